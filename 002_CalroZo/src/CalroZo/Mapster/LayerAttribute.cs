@@ -1,0 +1,24 @@
+/*
+ * Attribute that gives a member an integer layer number. MapMarker.GetLayer reads it from members
+ * of 챎.
+ */
+namespace CalroZo.Mapster;
+
+internal class LayerAttribute : System.Attribute {
+
+    public LayerAttribute(int layer) {
+        Layer = layer;
+    }
+
+    public int Layer {
+        get {
+            return layer;
+        }
+
+        set {
+            layer = value;
+        }
+    }
+
+    private int layer;
+}

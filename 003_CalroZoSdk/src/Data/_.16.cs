@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [CalroZo.Sdk.Properties.EnumSource(587202746u)]internal enum BlendMode:uint {[System.ComponentModel.Description("Additive")]Additive=1,[System.ComponentModel.Description("Overriding")]Overriding=2}

@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [CalroZo.Sdk.Properties.EnumSource(587202827u)]internal enum SelectionCriterion:uint {[System.ComponentModel.Description("Greatest")]Greatest=1,[System.ComponentModel.Description("Least")]Least=2,[System.ComponentModel.Description("ClosestTo")]ClosestTo=3,[System.ComponentModel.Description("FarthestFrom")]FarthestFrom=4}

@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [CalroZo.Sdk.Properties.EnumSource(587203027u)]internal enum ServerMessageType:uint {[System.ComponentModel.Description("Multiserver")]Multiserver=1,[System.ComponentModel.Description("Status")]Status=2,[System.ComponentModel.Description("Error")]Error=3,[System.ComponentModel.Description("Warning")]Warning=4}

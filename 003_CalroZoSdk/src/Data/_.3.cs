@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [CalroZo.Sdk.Properties.EnumSource(587203387u)]internal enum AccountProvider:uint {[System.ComponentModel.Description("Xsolla")]Xsolla=0x1000_0001,[System.ComponentModel.Description("Demo")]Demo=0x1000_0002,[System.ComponentModel.Description("FreeToPlay")]FreeToPlay=0x1000_0003,[System.ComponentModel.Description("Toadman")]Toadman=0x1000_0004}

@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential,CharSet=System.Runtime.InteropServices.CharSet.Auto)]internal struct UShortTriple{public ushort First;public ushort Second;public ushort Third;}

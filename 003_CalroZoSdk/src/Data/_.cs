@@ -1,0 +1,1 @@
+namespace CalroZo.Sdk.Data; [CalroZo.Sdk.Properties.EnumSource(587202830u)]internal enum SetOperation:uint {[System.ComponentModel.Description("Union")]Union=1,[System.ComponentModel.Description("Difference")]Difference=2,[System.ComponentModel.Description("Intersect")]Intersect=3,[System.ComponentModel.Description("Subtraction")]Subtraction=4}

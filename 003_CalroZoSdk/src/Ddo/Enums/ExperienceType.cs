@@ -1,0 +1,32 @@
+namespace CalroZo.Sdk.Ddo.Enums;
+
+/// <summary>
+/// Experience types.
+/// </summary>
+public enum ExperienceType
+{
+    /// <summary>
+    /// Heroic experience.
+    /// </summary>
+    Heroic = 0,
+
+    /// <summary>
+    /// Epic experience.
+    /// </summary>
+    Epic = 1,
+
+    /// <summary>
+    /// Legendary experience.
+    /// </summary>
+    Legendary = 2,
+
+    /// <summary>
+    /// Reaper experience.
+    /// </summary>
+    Reaper = 3,
+
+    /// <summary>
+    /// Invalid.
+    /// </summary>
+    Unknown = 0xff,
+}

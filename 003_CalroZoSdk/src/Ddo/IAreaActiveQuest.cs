@@ -1,0 +1,15 @@
+#region Using Directives
+
+
+#endregion
+
+namespace CalroZo.Sdk.Ddo;
+
+public interface IAreaActiveQuest
+{
+    uint QuestId { get; }
+
+    uint SecondaryId { get; }
+
+    string Name { get; }
+}

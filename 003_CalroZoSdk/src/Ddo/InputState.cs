@@ -1,0 +1,10 @@
+namespace CalroZo.Sdk.Ddo;
+
+/// <summary>
+/// The values are fixed wire codes: Pressed is 4 and Released is 5.
+/// </summary>
+public enum InputState : uint
+{
+    Pressed = 0x04,
+    Released = 0x05,
+}

@@ -1,0 +1,8 @@
+namespace CalroZo.Sdk.Ddo;
+
+public enum PartyType
+{
+    None,
+    Party,
+    Raid
+}

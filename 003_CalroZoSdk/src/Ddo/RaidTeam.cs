@@ -1,0 +1,8 @@
+namespace CalroZo.Sdk.Ddo;
+
+public enum RaidTeam
+{
+    Random,
+    Red,
+    Blue
+}

@@ -1,0 +1,9 @@
+namespace CalroZo.Sdk.Ddo;
+
+public enum TradeCurrency
+{
+    Platinum,
+    Gold,
+    Silver,
+    Copper
+}

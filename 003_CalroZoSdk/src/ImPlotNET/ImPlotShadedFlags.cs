@@ -1,0 +1,9 @@
+using System;
+
+namespace ImPlotNET;
+
+[Flags]
+public enum ImPlotShadedFlags
+{
+    None = 0,
+}

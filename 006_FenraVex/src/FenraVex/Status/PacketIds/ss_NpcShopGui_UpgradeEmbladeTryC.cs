@@ -1,0 +1,39 @@
+namespace FenraVex.Status.PacketIds
+{
+    /// <summary>
+    /// Same layout and attribute arguments as UpgradeEmbladeGem, except for the second attribute
+    /// argument.
+    /// </summary>
+    [global::줅.줒((ushort)1274, (ushort)90, 11127400724031052401UL, false, global::줅.죷.죮)]
+    internal sealed class ss_NpcShopGui_UpgradeEmbladeTryC : global::줐.줁
+    {
+        private uint value1;
+
+        private uint value2;
+
+        public uint Value1
+        {
+            get { return this.value1; }
+            private set { this.value1 = value; }
+        }
+
+        public uint Value2
+        {
+            get { return this.value2; }
+            private set { this.value2 = value; }
+        }
+
+        /// <summary>
+        /// Reads two unsigned integers in order.
+        /// </summary>
+        public override void 죗(global::죗.줅 reader)
+        {
+            uint first;
+            reader.awg(out first);
+            this.Value1 = first;
+            uint second;
+            reader.awg(out second);
+            this.Value2 = second;
+        }
+    }
+}

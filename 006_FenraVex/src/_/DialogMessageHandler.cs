@@ -1,0 +1,29 @@
+using CalroZo.Sdk.Ddo;
+using 죌;
+using 줅;
+
+namespace 죗
+{
+    [죧]
+    internal sealed class DialogMessageHandler
+    {
+        [죧]
+        public void Handle(중 message)
+        {
+            // When this check holds, the other branch is skipped, so the byte value is never read.
+            if (message.줅())
+            {
+                좼.죛(); return;
+            }
+            좼.줅((byte?)message.죗());
+        }
+        [죧]
+        public void Handle(좴 message)
+        {
+            // The same screen object goes to both calls that follow.
+            죛.죲 screen = 죛.죲.줅(message);
+            좩.줅(screen);
+            좼.줅((IDialogScreen)screen);
+        }
+    }
+}

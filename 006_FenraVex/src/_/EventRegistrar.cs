@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CalroZo.Sdk;
+using CalroZo.Sdk.Enums;
+using CalroZo.Sdk.Events;
+using 죁;
+
+namespace 줅;
+
+/// <summary> 공개 이벤트 등록을 중재한다. </summary>
+internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1, NameType2>
+{
+    public 죆 Kind() => kind;
+    private 죆 kind;
+
+    private IPlugin plugin;
+
+    private List<Func<NameType1, NameType2, Task>> handlers = new();
+
+    public EventRegistrar(IPlugin in_plugin, 죆 in_kind)
+    {
+        plugin = in_plugin;
+        kind = in_kind;
+    }
+
+    /// <summary>
+    /// Duplicates are kept, so the same handler added twice is invoked twice per event.
+    /// </summary>
+    public void AddHandler(Func<NameType1, NameType2, Task> in_handler) => handlers.Add(in_handler);
+
+    /// <summary>
+    /// One invocation per registered handler, in registration order, all sharing the same
+    /// arguments. With no handlers the list is empty.
+    /// </summary>
+    public List<죽> CreateInvocations(
+        NameType1 in_param1,
+        NameType2 in_param2)
+    {
+        return handlers.Select(handler =>
+                (죽) new EventInvocation<NameType1, NameType2>(
+                    plugin.Manifest.Id,
+                    kind,
+                    in_param1,
+                    in_param2,
+                    handler))
+            .ToList();
+    }
+}

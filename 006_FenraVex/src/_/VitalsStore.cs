@@ -1,0 +1,19 @@
+using 죛;
+
+namespace 줅;
+
+// Holds the player's latest vitals. A copy is stored on write and handed out on read;
+// the lock guards the reference.
+internal static class VitalsStore
+{
+	private static readonly object sync = new object();
+
+	private static 좙 latest;
+
+	// A copy of the latest vitals; null before any are set or after Clear.
+	public static 좙 Get() { lock (sync) { return latest?.Clone(); } }
+
+	public static void Set(좙 vitals) { lock (sync) { latest = vitals?.Clone(); } }
+
+	public static void Clear() { lock (sync) { latest = null; } }
+}

@@ -1,0 +1,8 @@
+namespace Scooper.Assignment {
+    internal enum ContainmentKind {
+        Ground,
+        OpenChest,
+        RewardContainer,
+        OtherContainer
+    }
+}

@@ -1,0 +1,8 @@
+namespace Scooper.Frame {
+    internal enum CoroutineState {
+        Running,
+        Completed,
+        TimedOut,
+        Faulted
+    }
+}

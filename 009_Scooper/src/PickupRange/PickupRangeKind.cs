@@ -1,0 +1,6 @@
+namespace Scooper.PickupRange {
+    internal enum PickupRangeKind {
+        Item,
+        Container
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Threading.Tasks;
+using Velopack;
+using Velopack.Locators;
+using a;
+using log4net;
+
+namespace 쪭;
+
+/// <summary>
+/// Checks for, downloads and applies app updates. Instances that are not installed, or that run on
+/// the debug channel, never check online.
+/// </summary>
+public sealed class 쬖 : 쫜
+{
+	private const string DownloadsUrl = "https://downloads.example/app/";
+
+	private static readonly ILog Log = LogManager.GetLogger(aq.쬏쪮());
+
+	private readonly 쪩 settingsService;
+
+	private UpdateInfo pendingUpdate;
+
+	public const string hz = "debug";
+
+	public 쬖(쪩 settingsService)
+	{
+		this.settingsService = settingsService;
+	}
+
+	public string 쪭()
+	{
+		UpdateManager updateManager = CreateUpdateManager();
+		// Falls back to the assembly version when not installed, and to a fixed string when that
+		// is null too.
+		if (updateManager.IsInstalled && updateManager.CurrentVersion != null)
+		{
+			return updateManager.CurrentVersion.ToString();
+		}
+		System.Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+		if (!(version != null))
+		{
+			return aq.쬏쬛();
+		}
+		return version.ToString();
+	}
+
+	public bool 쫶()
+	{
+		if (!new UpdateManager(aq.쬏쫱(), null, null).IsInstalled)
+		{
+			return false;
+		}
+		return !IsDebugChannel(CurrentChannel());
+	}
+
+	public string 쬏()
+	{
+		if (!new UpdateManager(aq.쬏쫱(), null, null).IsInstalled)
+		{
+			return null;
+		}
+		return CurrentChannel();
+	}
+
+	public async Task<쬏> 쫑()
+	{
+		UpdateManager updateManager = CreateUpdateManager();
+		if (!updateManager.IsInstalled)
+		{
+			return global::쪭.쬏.쫑;
+		}
+		if (IsDebugChannel(CurrentChannel()))
+		{
+			return global::쪭.쬏.쫑;
+		}
+		try
+		{
+			// The result is kept so that the later download applies exactly the release that was
+			// found; any failure clears it so no stale update gets applied.
+			pendingUpdate = await updateManager.CheckForUpdatesAsync().ConfigureAwait(continueOnCapturedContext: false);
+			if (pendingUpdate == null)
+			{
+				return global::쪭.쬏.쫶;
+			}
+			return global::쪭.쬏.쪭;
+		}
+		catch (Exception ex)
+		{
+			pendingUpdate = null;
+			Log.Warn(aq.쫑쫈() + ex.Message);
+			return global::쪭.쬏.쬏;
+		}
+	}
+
+	public async Task 쪠()
+	{
+		if (pendingUpdate == null)
+		{
+			return;
+		}
+		UpdateManager updateManager = CreateUpdateManager();
+		if (!updateManager.IsInstalled)
+		{
+			return;
+		}
+		try
+		{
+			await updateManager.DownloadUpdatesAsync(pendingUpdate).ConfigureAwait(continueOnCapturedContext: false);
+			// Restarts the process on success; download or apply failures are swallowed and the
+			// app keeps running on the current version.
+			updateManager.ApplyUpdatesAndRestart(pendingUpdate.TargetFullRelease);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private UpdateManager CreateUpdateManager()
+	{
+		string text = settingsService.쪭().UpdateChannel;
+		if (string.IsNullOrEmpty(text))
+		{
+			text = null;
+		}
+		UpdateManager updateManager = new UpdateManager(aq.쬏쫱(), null, null);
+		// Downgrades are allowed only when switching to a different channel from the installed
+		// one, since the other channel's latest release may have a lower version.
+		bool allowVersionDowngrade = text != null && updateManager.IsInstalled && !string.Equals(text, CurrentChannel(), StringComparison.OrdinalIgnoreCase);
+		UpdateOptions options = new UpdateOptions
+		{
+			ExplicitChannel = text,
+			AllowVersionDowngrade = allowVersionDowngrade
+		};
+		return new UpdateManager(aq.쬏쫱(), options, null);
+	}
+
+	private static string CurrentChannel()
+	{
+		try
+		{
+			// A locator failure is treated as having no channel, which never matches the debug
+			// channel.
+			if (VelopackLocator.IsCurrentSet)
+			{
+				return VelopackLocator.Current.Channel;
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return null;
+	}
+
+	private static bool IsDebugChannel(string channel)
+	{
+		return string.Equals(channel, aq.쬏쫚(), StringComparison.OrdinalIgnoreCase);
+	}
+}

@@ -1,0 +1,30 @@
+using System.Drawing;
+
+namespace CalroZo.Trove;
+
+// https://stackoverflow.com/questions/778678/how-to-change-the-color-of-progressbar-in-c-sharp
+// Recolors progress bars using the control's background and foreground colors
+class ProgressBarEx : ProgressBar
+{
+    public ProgressBarEx()
+    {
+        this.SetStyle(ControlStyles.UserPaint, true);
+    }
+
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        // Use Background and Foreground colors
+        SolidBrush brush = new SolidBrush(this.BackColor);
+        e.Graphics.FillRectangle(brush, 0, 0, this.Width, this.Height);
+        Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
+
+        // Work out percentage of completness
+        double scaleFactor = (((double)Value - (double)Minimum) / ((double)Maximum - (double)Minimum));
+        rec.Width = (int)(rec.Width * scaleFactor - 4);
+        rec.Height = rec.Height - 4;
+
+        // Draw colour of progress section using UI foreground color
+        SolidBrush brush2 = new SolidBrush(this.ForeColor);
+        e.Graphics.FillRectangle(brush2, 2, 2, rec.Width, rec.Height);
+    }
+}

@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Numerics;
+using CalroZo.Sdk.Ddo;
+
+namespace AutoFollow;
+
+/// <summary>
+/// Renders world-space rings around the player and around enabled followers.
+/// </summary>
+internal static class WorldRingRenderer
+{
+    /// <summary>
+    /// Count of consecutive frames with rings submitted but no usable depth buffer before the
+    /// one-time warning is logged.
+    /// </summary>
+    private const int MissingDepthWarningFrames = 30;
+    private static readonly 롅 Player = new();
+    private static readonly 롅 Followers = new();
+    private static readonly List<롔> PlayerTargets = new();
+    private static readonly List<롔> FollowerTargets = new();
+    private static readonly List<ulong> TrackedFollowerIds = new();
+    /// <summary>
+    /// Per-entity smoothed positions keyed by entity id; sampled each frame in Render and then
+    /// given the frame time once after the loop.
+    /// </summary>
+    private static readonly 렏 TrackedPositions = new();
+    private static Vector3 lastFadeReference;
+    private static bool hasLastFadeReference;
+    private static int framesWithoutDepth;
+    private static bool depthWarningLogged;
+    private static bool renderFailureLogged;
+    private static bool syncFailureLogged;
+
+    /// <summary>
+    /// Per-frame entry point. Any exception is swallowed so one bad frame cannot stop the host's
+    /// draw loop, and only the first failure is logged to avoid flooding the log every frame.
+    /// </summary>
+    public static void Draw(IDdoGameDataProvider game)
+    {
+        if (game is null)
+            return;
+
+        try
+        {
+            Render(game);
+        }
+        catch (Exception ex)
+        {
+            if (!renderFailureLogged)
+            {
+                renderFailureLogged = true;
+                AutoFollow.AAF.cc.Warn("World ring rendering failed.", ex);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gathers the same targets as rendering and hands their ids to 롑.렺; failures are logged once,
+    /// like Draw.
+    /// </summary>
+    public static void SyncTrackedEntities(IDdoGameDataProvider game)
+    {
+        if (game is null)
+            return;
+
+        try
+    {
+        CollectTargets(game, FollowerTargets);
+        TrackedFollowerIds.Clear();
+        foreach (롔 t in FollowerTargets)
+            TrackedFollowerIds.Add(t.렠렎);
+
+        롑.렺(game, TrackedFollowerIds);
+    }
+    catch (Exception ex)
+    {
+        if (!syncFailureLogged)
+        {
+            syncFailureLogged = true;
+            AutoFollow.AAF.cc.Warn("World ring entity sync failed.", ex);
+        }
+    }
+    }
+
+    private static void Render(IDdoGameDataProvider game)
+    {
+        CollectTargets(game, PlayerTargets);
+        // With nothing to draw the missing-depth counter resets, so only frames that actually
+        // submitted geometry count toward the warning.
+        if (PlayerTargets.Count == 0)
+        {
+            framesWithoutDepth = 0;
+            return;
+        }
+
+        CalroZo.Sdk.CameraView camera = game.GetCameraView();
+        if (!camera.IsValid)
+            return;
+
+        System.Numerics.Vector3 fadeReference = camera.Eye;
+        bool hasCameraFade = true;
+        // When the camera eye fails this check, the last eye that passed is reused for fading; if
+        // none has ever passed, rings draw at full strength with no distance cull.
+        if (렽.렺(fadeReference))
+        {
+            lastFadeReference = fadeReference;
+            hasLastFadeReference = true;
+        }
+        else if (hasLastFadeReference)
+        {
+            fadeReference = lastFadeReference;
+        }
+        else
+        {
+            hasCameraFade = false;
+        }
+
+        float time = (float)ImGuiNET.ImGui.GetTime();
+        Player.렺();
+        Followers.렺();
+
+        foreach (롔 target in PlayerTargets)
+        {
+            CalroZo.Sdk.ILocation? location = game.GetEntityLocation(target.렠렎);
+            // A LandblockRaw of uint.MaxValue is treated as no usable location and the target is
+            // skipped.
+            if (location is null || location.LandblockRaw == uint.MaxValue)
+                continue;
+
+            if (location.Position is not System.Numerics.Vector3 local)
+                continue;
+
+            // Landblocks are 160 units wide, so landblock (2, 3) with local (10, 20) gives world
+            // (330, 500). Z is lifted 0.05 to keep the ring just above the ground surface.
+            var world = new System.Numerics.Vector3(
+                160f * location.LandblockX + local.X,
+                160f * location.LandblockY + local.Y,
+                local.Z + 0.05f);
+
+            var velocity = location.Velocity ?? System.Numerics.Vector3.Zero;
+            var stablePosition = TrackedPositions.렺(target.렠렎, world, velocity, time);
+            float fade = 1.0f;
+
+            if (hasCameraFade)
+            {
+                float distance = System.Numerics.Vector3.Distance(stablePosition, fadeReference);
+                // Targets more than 120 units from the fade reference are not drawn at all.
+                if (distance > 120.0f)
+                    continue;
+
+                fade = 렽.렺(distance);
+            }
+
+            Player.렺(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade, 렠렓 = target.렠렋, 렠롯 = time });
+            // The second buffer gets the same ring at 35% strength; it is submitted as occluded
+            // geometry so a faint echo still shows through walls.
+            Followers.렺(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade * 0.35f, 렠렓 = target.렠렋, 렠롯 = time });
+        }
+
+        // Called after all targets are sampled this frame.
+        TrackedPositions.렺(time);
+
+        // Both buffers receive one ring per target, so an empty player buffer means there is
+        // nothing to submit.
+        if (Player.렠렕 == 0)
+        {
+            framesWithoutDepth = 0;
+            return;
+        }
+
+        // Solid rings first, then a fainter echo of each ring.
+        game.SubmitColoredWorldTriangles(
+            Player.렠롙.AsSpan(0, Player.렠렕),
+            Player.렠렰.AsSpan(0, Player.렠렟),
+            CalroZo.Sdk.WorldDrawDepthMode.DepthRead);
+        game.SubmitColoredWorldTriangles(
+            Followers.렠롙.AsSpan(0, Followers.렠렕),
+            Followers.렠렰.AsSpan(0, Followers.렠렟),
+            CalroZo.Sdk.WorldDrawDepthMode.Occluded);
+        CheckDepthBufferHealth(game);
+    }
+
+    /// <summary>
+    /// Clears and refills the list: first the marked entity from 렌 when the setting is on, then, if
+    /// the follower setting is enabled, each follower profile that passes its check and belongs to
+    /// the current character.
+    /// </summary>
+    private static void CollectTargets(IDdoGameDataProvider game, List<롔> targets)
+    {
+        targets.Clear();
+        럽 settings = AutoFollow.AAF.렛();
+        if (settings is not null && settings.례렬 && 렌.롉() && 렌.cj() is not 0UL)
+            targets.Add(new 롔
+            {
+                렠렎 = 렌.cj(),
+                렠롛 = 렽.렠렚,
+                렠렋 = settings.례롵
+            });
+
+        롬 follower = AutoFollow.AAF.롸();
+        if (follower is null || !follower.례롧)
+            return;
+
+        ulong local = game.GetCurrentCharacterId() ?? 0;
+        // Without a current character id no follower profile can be matched, so only the first
+        // entry, if any, is kept.
+        if (local is 0)
+            return;
+
+        foreach (롞 followerProfile in 렗.례())
+        {
+            if (!followerProfile.렺() || followerProfile.렠() != local)
+                continue;
+
+            System.Numerics.Vector3 color;
+            if (followerProfile.렲())
+                color = 렽.렠렡;
+            else if (followerProfile.렌() == 롚.롄롞)
+                color = 렽.렠롈;
+            else if (followerProfile.렌() == 롚.롄렗)
+                color = 렽.렠롋;
+            else
+                continue;
+
+            targets.Add(new 롔
+            {
+                렠렎 = followerProfile.롄(),
+                렠롛 = color,
+                렠렋 = follower.례렫
+            });
+        }
+    }
+
+    private static void CheckDepthBufferHealth(IDdoGameDataProvider game)
+    {
+        // Any frame with depth available restarts the count, so the warning needs an unbroken run
+        // of frames without depth.
+        if (game.IsWorldDrawAvailable)
+        {
+            framesWithoutDepth = 0;
+            return;
+        }
+
+        framesWithoutDepth++;
+        if (framesWithoutDepth >= MissingDepthWarningFrames && !depthWarningLogged)
+        {
+            depthWarningLogged = true;
+            AutoFollow.AAF.cc.Warn(
+                $"Submitted world ring geometry for {MissingDepthWarningFrames} consecutive " +
+                "frames but FenraVex reports no usable depth buffer; " +
+                "the rings may not be visible.");
+        }
+    }
+}

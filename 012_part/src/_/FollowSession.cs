@@ -1,0 +1,177 @@
+/*
+ * Holds the mutable state of one follow session, with the State setter driving two flags: any
+ * value other than 롄롞 clears both the stop request and the user-pause flag. Reset, run by the
+ * constructor, returns every field except Name and TargetInstanceId to its default. Resume only
+ * moves from 롄롞 to 롄렗, while TogglePause switches between them from any state.
+ */
+namespace 렺;
+
+internal class FollowSession
+	{
+		internal const float MinSpeedFactor = 1f;
+		internal const float MaxSpeedFactor = 5f;
+		private ulong id;
+		private string name;
+		private float speedFactor;
+		private 롵 mode;
+		private 롚 state;
+		private bool isPausedByUser;
+		private bool isStopRequested;
+		private 롚 lastState;
+		private ulong? targetInstanceId;
+		private bool isLeader;
+		/// <summary>
+		/// Maps non-positive input, and also NaN because its comparison is false, to 1; other
+		/// values are clamped, so 7.5 gives 5 and 0.4 gives 1.
+		/// </summary>
+		internal static float NormalizeSpeedFactor(float h)
+		{
+			if (h > 0f)
+			{
+				return System.Math.Clamp(h, 1f, 5f);
+			}
+			return 1f;
+		}
+
+		public FollowSession()
+		{
+			this.Reset();
+		}
+
+		public ulong Id
+		{
+			get { return id; }
+			set { id = value; }
+		}
+
+		public string Name
+		{
+			get { return name; }
+			set { name = value; }
+		}
+
+		public float SpeedFactor
+		{
+			get { return speedFactor; }
+			set { speedFactor = value; }
+		}
+
+		public 롵 Mode
+		{
+			get { return mode; }
+			set { mode = value; }
+		}
+
+		public 롚 State
+		{
+			get { return state; }
+			set
+			{
+				state = value;
+				if (value != global::렺.롚.롄롞)
+				{
+					IsStopRequested = false;
+					IsPausedByUser = false;
+				}
+			}
+		}
+
+		public bool IsPausedByUser
+		{
+			get { return isPausedByUser; }
+			private set { isPausedByUser = value; }
+		}
+
+		public bool IsStopRequested
+		{
+			get { return isStopRequested; }
+			private set { isStopRequested = value; }
+		}
+
+		public 롚 LastState
+		{
+			get { return lastState; }
+			set { lastState = value; }
+		}
+
+		public ulong? TargetInstanceId
+		{
+			get { return targetInstanceId; }
+			set { targetInstanceId = value; }
+		}
+
+		public bool IsLeader
+		{
+			get { return isLeader; }
+			set { isLeader = value; }
+		}
+
+		public void Reset()
+		{
+			this.Id = 0uL;
+			SpeedFactor = 1f;
+			this.Mode = global::렺.롵.롄렵;
+			this.State = global::렺.롚.롄롕;
+			LastState = global::렺.롚.롄롕;
+			this.IsLeader = false;
+			IsStopRequested = false;
+			this.IsPausedByUser = false;
+		}
+
+		public void Pause()
+		{
+			this.State = global::렺.롚.롄롞;
+			this.IsPausedByUser = true;
+		}
+
+		/// <summary>
+		/// Has an effect only while paused, and any later change of State to another value clears
+		/// the request again.
+		/// </summary>
+		public void RequestStopWhilePaused()
+		{
+			if (this.State == global::렺.롚.롄롞)
+			{
+				IsStopRequested = true;
+			}
+		}
+
+		public void AutoPause()
+		{
+			this.State = global::렺.롚.롄롞;
+			this.IsPausedByUser = false;
+		}
+
+		public void Stop()
+		{
+			this.State = global::렺.롚.롄롕;
+		}
+
+		public void Resume()
+		{
+			if (this.State != global::렺.롚.롄롞)
+			{
+				global::AutoFollow.AAF.cc.Warn("Resume attempted from non-paused state.");
+			}
+			else
+			{
+				this.State = global::렺.롚.롄렗;
+			}
+		}
+
+		/// <summary>
+		/// Pausing this way leaves IsPausedByUser false, because reaching any other state has
+		/// already cleared it.
+		/// </summary>
+		public void TogglePause()
+		{
+			if (this.State == global::렺.롚.롄롞)
+			{
+				this.State = global::렺.롚.롄렗;
+			}
+			else
+			{
+				this.State = global::렺.롚.롄롞;
+			}
+		}
+	}
