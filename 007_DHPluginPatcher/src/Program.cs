@@ -77,7 +77,7 @@ namespace DH.PluginPatcher
             }
 
             // fix the path used for extraction
-            var fixedRootPathForExtraction = currentPath.Replace("plugins\\", string.Empty);
+            var fixedRootPathForExtraction = currentPath.Replace("plugins" + Path.DirectorySeparatorChar, string.Empty);
             foreach (var plugin in installedPlugins)
             {
                 var pugMetadata = await GetMetadata(plugin);
@@ -258,9 +258,10 @@ namespace DH.PluginPatcher
                         var postExtractionVersion = GetVersion(providerMetadata.PluginName, destinationPath);
                         Log($"New Version: {postExtractionVersion}");
 
-                        pluginUpdateResult = providerMetadata.CurrentVersion == postExtractionVersion;
+                        pluginUpdateResult = desiredVersion == postExtractionVersion;
                         if (pluginUpdateResult)
                         {
+                            providerMetadata.CurrentVersion = postExtractionVersion;
                             var metaPath = Path.Combine(destinationPath, "plugins", providerMetadata.PluginName, "plugin.metadata");
                             File.WriteAllText(metaPath, JsonConvert.SerializeObject(providerMetadata, Newtonsoft.Json.Formatting.Indented));
                             Log($"Writing metadata: {metaPath}");
