@@ -26,6 +26,13 @@ public static class MachineIdentity
 	/// <summary>This machine's `mid`; `null` when the registry key cannot be read.</summary>
 	public static string? Current()
 	{
+		// Outside Windows the nearest reading is the system's own machine id file.
+		if (!OperatingSystem.IsWindows())
+		{
+			try { return Hash(File.ReadAllText("/etc/machine-id")); }
+			catch (Exception) { return null; }
+		}
+
 		try
 		{
 			using RegistryKey root = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);

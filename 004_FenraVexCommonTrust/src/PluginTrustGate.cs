@@ -252,9 +252,12 @@ public sealed class PluginTrustGate : IPluginTrustGate
         try
         {
             // CreateFromSignedFile throws when the file has no embedded signature; the catch below
-            // turns that into a null fingerprint.
-            using (var certificate = new System.Security.Cryptography.X509Certificates.X509Certificate2(
-                       System.Security.Cryptography.X509Certificates.X509Certificate.CreateFromSignedFile(dllPath)))
+            // turns that into a null fingerprint. It reads signed files on Windows only; elsewhere
+            // the verifier's own reading gives the signer, or null.
+            using (var certificate = OperatingSystem.IsWindows()
+                       ? new System.Security.Cryptography.X509Certificates.X509Certificate2(
+                           System.Security.Cryptography.X509Certificates.X509Certificate.CreateFromSignedFile(dllPath))
+                       : AuthenticodeVerifier.SignerCertificate(dllPath))
             {
                 return PublicKeyFingerprint.FromCertificate(certificate);
             }
