@@ -49,7 +49,8 @@ internal sealed class DatDbStore
     {
         // Normalizes to exactly one trailing slash so later concatenations like BaseUrl +
         // "latest.json" form valid URLs.
-        _baseUrl = (baseUrl ?? DefaultBaseUrl).TrimEnd('/') + "/";
+        // DH_DAT_BASE_URL points the download at another data server (e.g. one on this machine).
+        _baseUrl = (baseUrl ?? Environment.GetEnvironmentVariable("DH_DAT_BASE_URL") ?? DefaultBaseUrl).TrimEnd('/') + "/";
         _cacheDir = cacheDir ?? Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
             "FenraVexData", "dat-cache");

@@ -5,7 +5,7 @@ public sealed class Placement
     public EquipSlot Slot;
     public long ItemId;
     public string ItemName;
-    public IReadOnlyList<long> Gems;
+    public List<long> Gems;
 }
 
 public sealed class SolveOutcome

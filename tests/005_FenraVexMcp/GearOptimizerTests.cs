@@ -1,0 +1,46 @@
+using FenraVex.Mcp.Gear;
+using Microsoft.Data.Sqlite;
+
+namespace FenraVex.Mcp.Tests;
+
+/// <summary>The optimizer's rules on the stand-in database.</summary>
+public class GearOptimizerTests
+{
+    private static OptimizeResult Optimize(OptimizeRequest req)
+    {
+        using var data = new TempData();
+        using var conn = new SqliteConnection($"Data Source={data.MakeDb()};Pooling=False");
+        conn.Open();
+        return GearOptimizer.Optimize(conn, req);
+    }
+
+    private static readonly PriorityEntry Con = new("Constitution", EntryKind.Stat, false, null);
+
+    [Fact]
+    public void RequiredEffectNoItemCarries_GivesZeroObjectiveAndReportsItAbsent()
+    {
+        var r = Optimize(new OptimizeRequest { Priorities = new[] { Con, new PriorityEntry("Deathward", EntryKind.Effect, true, null) } });
+        Assert.False(r.PerEntry[1].Present);
+        Assert.Equal(0, r.Objective);
+        Assert.True(r.Optimal);
+    }
+
+    [Fact]
+    public void ExcludedSlot_StaysEmpty_AndTheBestOfTheRestIsFound()
+    {
+        var r = Optimize(new OptimizeRequest { Priorities = new[] { Con }, ExcludeSlots = new[] { EquipSlot.Head } });
+        Assert.DoesNotContain(r.Loadout, s => s.EquipSlot == "Head");
+        // Ring (Enhancement 7) beats the boots and sword of the same type; the sword's Red socket adds the ruby.
+        Assert.Equal(9, r.PerEntry[0].Achieved);
+        Assert.Contains(r.Loadout, s => s.EquipSlot == "Weapon" && s.Augments.Single().GemId == 101);
+    }
+
+    [Fact]
+    public void OwnedItems_LimitThePoolToThem()
+    {
+        var r = Optimize(new OptimizeRequest { Priorities = new[] { Con }, OwnedItems = new long[] { 2, 3 } });
+        Assert.Equal(new long[] { 2, 3 }, r.Loadout.Select(s => s.ItemId).OrderBy(i => i).ToArray());
+        Assert.All(r.Loadout, s => Assert.Empty(s.Augments));
+        Assert.Equal(5, r.PerEntry[0].Achieved);
+    }
+}
