@@ -59,7 +59,12 @@ namespace FenraVex.App
 		{
 			string label = mode == DeployMode.Remove ? "companion removal" : "companion install";
 			int exitCode;
-			try
+			// Elevation is a Windows feature; elsewhere this process runs the same pass itself.
+			if (!OperatingSystem.IsWindows())
+			{
+				exitCode = mode == DeployMode.Remove ? RunRemovePass(filePath) : RunDeployPass(filePath);
+			}
+			else try
 			{
 				// Shell execution is required for the "runas" verb; without it elevation is not
 				// requested.

@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using FenraVex.App.ViewModels;
 using FenraVex.App.Views;
+using FenraVex.App.Services.Plugins;
 using FenraVex.Common.Trust;
 using System;
 using File = System.IO.File;
@@ -9,7 +10,7 @@ namespace FenraVex.App;
 
 /// <summary>
 /// The composition root: wires production collaborators from System.IO / System.Environment, behind the
-/// <see cref="IFileSystem"/>/<see cref="ISystemEnvironment"/> seams.
+/// <see cref="IFileSystem"/> seams.
 /// </summary>
 public static class CompositionRoot
 {
@@ -25,62 +26,72 @@ public static class CompositionRoot
         // The preferences store gets its own PhysicalFileSystem rather than the registered
         // IFileSystem, so substituting IFileSystem does not redirect preference reads and writes.
         n.AddSingleton<IPreferencesStore>(_ => new JsonPreferencesStore(new PhysicalFileSystem(), AppPaths.PreferencesFile()));
-        n.AddSingleton<ISystemEnvironment, SystemEnvironment>();
-        // Both the local application data folder and the DH_USERPROFILE variable are read once,
-        // when the locator is first resolved; a later change to either is not seen. An unset
-        // variable arrives as null.
-        n.AddSingleton<GameInstallLocator>(p => new GameInstallLocator(p.GetRequiredService<IFileSystem>(), p.GetRequiredService<ISystemEnvironment>(), Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Environment.GetEnvironmentVariable("DH_USERPROFILE")));
-        n.AddSingleton<IAppProcess>(_ => new AppProcess(Environment.ProcessPath));
+        n.AddSingleton<쪭.쪩>(p => p.GetRequiredService<IPreferencesStore>());
+        n.AddSingleton<IAppFileSystem, PhysicalFileSystem>();
+        n.AddSingleton<IPluginFileSystem, PhysicalFileSystem>();
+        n.AddSingleton<DesktopServices>();
+        n.AddSingleton<IAppFolderPicker>(p => p.GetRequiredService<DesktopServices>());
+        n.AddSingleton<IPluginFilePicker>(p => p.GetRequiredService<DesktopServices>());
+        n.AddSingleton<IClipboardService>(p => p.GetRequiredService<DesktopServices>());
+        n.AddSingleton<쪭.쫲, 쪭.ProcessLocator>();
+        // Registered under its concrete type, which is how the installer, catalog and startup
+        // check all resolve it, so they share one loaded revocation store.
+        n.AddSingleton(_ => CompositionRoot.LoadRevocationStore());
+        n.AddSingleton<쪭.쬑>(p => new 쪭.RevocationProbe(p.GetRequiredService<RevocationStore>()));
+
+        // Installation: where the game loads FenraVex, and the companion DLL per DDO install.
+        n.AddSingleton(_ => new ComhostService(Environment.GetEnvironmentVariable("FENRAVEX_HOST") ?? AppContext.BaseDirectory));
+        n.AddSingleton<IComhostLocator>(p => p.GetRequiredService<ComhostService>());
+        n.AddSingleton<IComhostTester>(p => p.GetRequiredService<ComhostService>());
+        n.AddSingleton(_ => new TurbineInstallLocator(AppPaths.InstallsFile(), new[]
+        {
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Standing Stone Games", "Dungeons and Dragons Online")
+        }));
+        n.AddSingleton<쪭.쬐>(p => p.GetRequiredService<TurbineInstallLocator>());
+        n.AddSingleton<ICompanionPayload, CompanionPayload>();
+        n.AddSingleton<TurbineDndplDeployService>();
+        n.AddSingleton<쪭.쫀>(p => p.GetRequiredService<TurbineDndplDeployService>());
         n.AddSingleton<InGameSectionViewModel>();
-        n.AddSingleton<IGameProcess, GameProcess>();
-        n.AddSingleton<IPluginJarProbe, PluginJarProbe>();
-        n.AddSingleton<IRevocationUpdateService, RevocationUpdateService>();
-        n.AddSingleton<IUninstallPluginUseCase, UninstallPluginUseCase>();
         n.AddSingleton<CompanionDllSectionViewModel>();
         n.AddSingleton<InstallationSectionViewModel>();
-        n.AddSingleton<IPluginConfigStore, PluginConfigStore>();
-        n.AddSingleton<IPluginJarImportService, PluginJarImportService>();
-        // The trust gate is created through a factory, so each call gets a new gate whose clock is
-        // DateTime.UtcNow at that moment rather than at registration or first resolution.
-        n.AddSingleton<IPluginInstaller>(p => new PluginInstaller(AppPaths.PluginsDirectory(), p.GetRequiredService<IFileSystem>(), IssuerKeys.All,
-            new System.Func<IPluginTrustGate>(() => new PluginTrustGate(AppPaths.TrustDirectory(), IssuerKeys.All,
-                MachineIdentity.Current(), DateTime.UtcNow, p.GetRequiredService<RevocationStore>()))));
-        // Registered under its concrete type, which is how the installer, catalog and use cases
-        // all resolve it, so they share one loaded revocation store.
-        n.AddSingleton(_ => CompositionRoot.LoadRevocationStore());
-        // Registration order does not matter here: the catalog needs the audit log registered
-        // below, but the container resolves dependencies lazily.
-        n.AddSingleton<IPluginCatalog>(p => new PluginCatalog(AppPaths.PluginsDirectory(), p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IPluginJarImportService>(), IssuerKeys.All,
-            p.GetRequiredService<RevocationStore>(), p.GetRequiredService<PluginAuditLog>()));
-        n.AddSingleton<PluginAuditLog>(p => new PluginAuditLog(p.GetRequiredService<IPluginConfigStore>(), p.GetRequiredService<IFileSystem>(), AppPaths.TrustDirectory()));
-        n.AddSingleton<IUpdatePluginUseCase>(p => new UpdatePluginUseCase(
-            p.GetRequiredService<IPluginInstaller>(), p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IPluginConfigStore>(), p.GetRequiredService<IPluginJarImportService>(),
-            AppPaths.PluginsDirectory(), new ManifestVerifier(p.GetRequiredService<IFileSystem>(), AppPaths.ManifestDirectory()), CompositionRoot.TrustRootHex(), p.GetRequiredService<IGameProcess>(), IssuerKeys.All,
-            p.GetRequiredService<RevocationStore>(), p.GetRequiredService<PluginAuditLog>()));
-        n.AddSingleton<ITogglePluginUseCase>(p => new TogglePluginUseCase(
-            p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IPluginCatalog>(), p.GetRequiredService<IPluginJarImportService>(), AppPaths.PluginsDirectory(),
-            new ManifestVerifier(p.GetRequiredService<IFileSystem>(), AppPaths.ManifestDirectory()), IssuerKeys.All));
-        n.AddSingleton<IReinstallPluginUseCase>(p => new ReinstallPluginUseCase(AppPaths.PluginsDirectory(), p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IGameProcess>(), IssuerKeys.All));
-        n.AddSingleton<IPluginDetailsProvider, PluginDetailsProvider>();
+
+        // Plugins: the scanner lists the plugins folder and asks a fresh trust gate per scan, so
+        // each gate's clock is DateTime.UtcNow at that moment.
+        n.AddSingleton<쪭.쪳, 쪭.PluginFileSystem>();
+        n.AddSingleton<쪭.쫦, 쪭.ZipPackageWriter>();
+        n.AddSingleton<쪭.쫫, 쪭.HttpDownloader>();
+        n.AddSingleton<쪭.쪾>(p => new PluginScanner(AppPaths.PluginsDirectory(), p.GetRequiredService<쪭.쪳>(), IssuerKeys.All,
+            () => new PluginTrustGate(AppPaths.TrustDirectory(), IssuerKeys.All, MachineIdentity.Current(), DateTime.UtcNow, p.GetRequiredService<RevocationStore>())));
+        n.AddSingleton<쪭.쪣>(p => new SecurePluginUpdater(AppPaths.PluginsDirectory(), p.GetRequiredService<쪭.쪳>(), p.GetRequiredService<쪭.쫦>(), IssuerKeys.All,
+            p.GetRequiredService<RevocationStore>(), p.GetRequiredService<쪭.쬑>()));
+        n.AddSingleton<IPluginUpdater>(p => new PluginUpdater(p.GetRequiredService<쪭.쪾>(),
+            new PluginUpdateChecker(p.GetRequiredService<쪭.쫫>(), p.GetRequiredService<쪭.쪳>(), IssuerKeys.All), p.GetRequiredService<쪭.쪳>(),
+            p.GetRequiredService<쪭.쫫>(), p.GetRequiredService<쪭.쪣>(), System.IO.Path.Combine(AppPaths.AppDataDirectory(), "plugin-state")));
+        n.AddSingleton<IPluginRemover, PluginRemover>();
         n.AddSingleton<PluginsSectionViewModel>();
-        n.AddSingleton<IUpdatesOptionsStore>(p => new UpdatesOptionsStore(p.GetRequiredService<IFileSystem>(), AppPaths.UpdatesOptionsFile()));
-        n.AddSingleton<SettingsSectionViewModel>();
-        n.AddSingleton<IUpdateChecker, UpdateChecker>();
-        n.AddSingleton<IDataMaintenance>(p => new DataMaintenance(p.GetRequiredService<IFileSystem>(), p.GetRequiredService<IPluginJarImportService>(), AppPaths.AppDataDirectory(), AppPaths.TrustDirectory()));
-        n.AddSingleton<ITrustStatusProvider>(p => new TrustStatusProvider(AppPaths.TrustDirectory(), IssuerKeys.All));
-        n.AddSingleton<ILogExporter, LogExporter>();
-        n.AddSingleton<MaintenanceSectionViewModel>();
-        n.AddSingleton<IBundledAssets>(p => new BundledAssets(new PhysicalFileSystem(), AppContext.BaseDirectory));
-        // The five health checks are registered under one interface, so consumers asking for all
-        // IHealthCheck services get them in this order; a single resolution gets only the last
-        // one.
-        n.AddSingleton<IHealthCheck>(p => ConfigHealthCheck.Create(p.GetRequiredService<IFileSystem>()));
-        n.AddSingleton<IHealthCheck>(p => PluginJarHealthCheck.Create(p.GetRequiredService<IFileSystem>()));
-        n.AddSingleton<IHealthCheck>(p => McpPluginHealthCheck.Create(p.GetRequiredService<IFileSystem>()));
-        n.AddSingleton<IHealthCheck>(p => RelaunchHealthCheck.Create(p.GetRequiredService<IFileSystem>()));
-        n.AddSingleton<IHealthCheck>(p => new McpLivenessCheck(IMcpLaunchTarget.DefaultMcpEndpoint, BuildInfo.DefaultNonce));
-        n.AddSingleton<IMcpLaunchTarget, McpLaunchTarget>();
+
+        // AI Assistants: one config writer per client, pointing at the MCP server found below the
+        // app's folder.
+        n.AddSingleton<IRunnerLocator>(p => new RunnerDiscovery(p.GetRequiredService<IFileSystem>(), AppContext.BaseDirectory));
+        n.AddSingleton<IMcpConfigManager>(p => CodexConfigManager.Create(p.GetRequiredService<IFileSystem>()));
+        n.AddSingleton<IMcpConfigManager>(p => CursorConfigManager.Create(p.GetRequiredService<IFileSystem>()));
+        n.AddSingleton<IMcpConfigManager>(p => VsCodeConfigManager.Create(p.GetRequiredService<IFileSystem>()));
+        n.AddSingleton<IExitCleanup, McpExitCleanup>();
         n.AddSingleton<McpClientsSectionViewModel>();
+
+        n.AddSingleton<IDhConfigService>(p => new DhConfigService(AppPaths.HostConfigFile()));
+        n.AddSingleton<SettingsSectionViewModel>();
+
+        // Maintenance: app updates, the log bundle, the machine entitlement.
+        n.AddSingleton<쪭.쫜, 쪭.쬖>();
+        n.AddSingleton<ILogExporter>(_ => new LogExporter(new PhysicalFileSystem(), new ZipLogArchiveWriter(),
+            System.IO.Path.Combine(AppPaths.AppDataDirectory(), LogExporter.LogsDirectoryName), AppPaths.AppDataDirectory()));
+        n.AddSingleton<ILicenseStatusProvider>(_ => new LicenseStatusProvider(AppPaths.TrustDirectory(), IssuerKeys.All));
+        n.AddSingleton<MaintenanceSectionViewModel>();
+
+        // The startup readiness check behind the main window's notice.
+        n.AddSingleton<쪭.쫪>(p => new 쪭.쫽(p.GetRequiredService<쪭.쫜>(), p.GetRequiredService<쪭.쪩>(), p.GetRequiredService<쪭.쬐>(),
+            p.GetRequiredService<쪭.쫀>(), p.GetRequiredService<쪭.쫲>(), p.GetRequiredService<쪭.쬑>(), p.GetRequiredService<RevocationStore>()));
         // Each section is also exposed as SectionViewModel by forwarding to its concrete
         // singleton, so both lookups return the same instance. The order of these lines is the
         // order in which the sections are enumerated.
@@ -89,37 +100,15 @@ public static class CompositionRoot
         n.AddSingleton<SectionViewModel>(p => p.GetRequiredService<McpClientsSectionViewModel>());
         n.AddSingleton<SectionViewModel>(p => p.GetRequiredService<SettingsSectionViewModel>());
         n.AddSingleton<SectionViewModel>(p => p.GetRequiredService<MaintenanceSectionViewModel>());
-        n.AddSingleton<UserDocuments>(p => new UserDocuments(p.GetRequiredService<IFileSystem>(), Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)));
-        n.AddSingleton<IDialogService, DialogService>();
         n.AddSingleton<MainWindowViewModel>();
         n.AddSingleton(p => new MainWindow { DataContext = p.GetRequiredService<MainWindowViewModel>() });
         return n;
     }
 
     /// <summary>
-    /// The trust root read from its file in the app data directory, as hex; null when absent or unreadable.
-    /// </summary>
-    private static string? TrustRootHex()
-    {
-        // Only IOException is caught; any other exception from the file read propagates to whoever
-        // resolves the update use case.
-        try
-        {
-            var path = System.IO.Path.Combine(AppPaths.AppDataDirectory(), TrustRoot.FileName());
-            // A missing file yields null rather than throwing, so the update use case must accept
-            // the absence of a trust root.
-            return File.Exists(path) ? TrustRoot.ToHex(File.ReadAllBytes(path)) : null;
-        }
-        catch (System.IO.IOException)
-        {
-            return null;
-        }
-    }
-
-    /// <summary>
     /// The persisted revocation store, loaded from the app data.
     /// </summary>
-    internal static RevocationStore LoadRevocationStore() => RevocationStores.Loaded(AppPaths.AppDataDirectory(), AppPaths.TrustDirectory());
+    internal static RevocationStore LoadRevocationStore() => RevocationStores.Loaded(AppContext.BaseDirectory, AppPaths.TrustDirectory());
 
     /// <summary>
     /// A fresh store at <paramref name="storePath"/>.

@@ -32,7 +32,7 @@ namespace FenraVex.App
 			LicenseStatus status = new LicenseStatus { MachineId = machineId };
 			// A null folder is treated as empty, so the lookup is relative to the working
 			// directory.
-			if (!File.Exists(Path.Combine(licenseDirectory ?? string.Empty, "license.json")))
+			if (!File.Exists(Path.Combine(licenseDirectory ?? string.Empty, EntitlementResolver.MachineFileName)))
 			{
 				status.State = LicenseState.Missing;
 				return status;

@@ -12,11 +12,11 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MainWindowViewModel : ObservableObject
 {
-    private readonly IStartupChecker _startupChecker;
+    private readonly 쪭.쫪 _startupChecker;
 
     public MainWindowViewModel(
         IEnumerable<SectionViewModel> sections,
-        IStartupChecker startupChecker)
+        쪭.쫪 startupChecker)
     {
         _startupChecker = startupChecker;
         Sections = new ObservableCollection<SectionViewModel>(sections);
@@ -39,13 +39,13 @@ public sealed partial class MainWindowViewModel : ObservableObject
     [RelayCommand]
     private async Task RefreshStartupStatus()
     {
-        var outcome = await _startupChecker.Check().ConfigureAwait(false);
-        NotificationMessage = outcome.Message;
+        var outcome = await _startupChecker.쪭().ConfigureAwait(false);
+        NotificationMessage = outcome.쫤();
         // The message is always stored, but the notification is shown only when the outcome asks
         // for it.
-        HasNotification = outcome.ShouldNotify;
+        HasNotification = outcome.쫜();
 
-        if (outcome.ChangedCount > 0)
+        if (outcome.쬏() > 0)
         {
             var installation = Sections.OfType<InstallationSectionViewModel>().FirstOrDefault();
             if (installation is not null)

@@ -12,11 +12,11 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 {
-    private readonly IUpdateService _updateService;
-    private readonly ILogBundleService _logBundleService;
+    private readonly 쪭.쫜 _updateService;
+    private readonly ILogExporter _logBundleService;
     private readonly IPreferencesStore _preferences;
     private readonly IClipboardService _clipboard;
-    private readonly MachineEntitlementStatus _machineStatus;
+    private readonly LicenseStatus _machineStatus;
     /// <summary>
     /// True only while the constructor sets the initial channel, so OnSelectedChannelChanged
     /// neither saves nor checks for updates during that assignment.
@@ -24,10 +24,10 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     private bool _loading;
 
     public MaintenanceSectionViewModel(
-        IUpdateService updateService,
-        ILogBundleService logBundleService,
+        쪭.쫜 updateService,
+        ILogExporter logBundleService,
         IPreferencesStore preferences,
-        IMachineIdentityService machineIdentity,
+        ILicenseStatusProvider machineIdentity,
         IClipboardService clipboard)
     {
         _updateService = updateService;
@@ -56,14 +56,14 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 
         // Read once; MachineId, HasMachineId and the entitlement message all come from this
         // snapshot.
-        _machineStatus = machineIdentity.Load();
+        _machineStatus = machineIdentity.GetStatus();
     }
 
     public override string Title => "Maintenance";
 
-    public string CurrentVersion => _updateService.Current();
+    public string CurrentVersion => _updateService.쪭();
 
-    public bool IsUpdateSupported => _updateService.IsSupported;
+    public bool IsUpdateSupported => _updateService.쫶();
 
     public IReadOnlyList<UpdateChannelOption> Channels { get; }
 
@@ -116,29 +116,29 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     /// </summary>
     private string BuildEntitlementStatus() => _machineStatus.State switch
     {
-        EntitlementState.Active => $"A {_machineStatus.Kind} entitlement is installed and active for this machine — issued to {_machineStatus.IssuedTo}, expires {_machineStatus.Expires}.",
-        EntitlementState.OtherMachine => $"A machine entitlement is installed, but it does not apply to this machine: {_machineStatus.Reason}. Request a new one with the id above.",
-        EntitlementState.Rejected => $"A machine entitlement is installed, but FenraVex will not accept it: {_machineStatus.Reason}.",
+        LicenseState.Valid => $"A {_machineStatus.Tier} entitlement is installed and active for this machine — issued to {_machineStatus.AuthorName}, expires {_machineStatus.ValidUntil}.",
+        LicenseState.OtherMachine => $"A machine entitlement is installed, but it does not apply to this machine: {_machineStatus.Reason}. Request a new one with the id above.",
+        LicenseState.Invalid => $"A machine entitlement is installed, but FenraVex will not accept it: {_machineStatus.Reason}.",
         _ => "No machine entitlement is installed. This id is what you request a personal entitlement with.",
     };
 
     [RelayCommand]
     private async Task CheckForUpdates()
     {
-        if (!_updateService.IsSupported)
+        if (!_updateService.쫶())
         {
             UpdateStatus = "Updates not available in this build.";
             return;
         }
 
         UpdateStatus = "Checking for updates…";
-        var status = await _updateService.CheckForUpdate().ConfigureAwait(false);
+        var status = await _updateService.쫑().ConfigureAwait(false);
 
         switch (status)
         {
-            case UpdateCheckResult.UpdateAvailable: UpdateStatus = "Update available."; break;
-            case UpdateCheckResult.UpToDate: UpdateStatus = "Up to date."; break;
-            case UpdateCheckResult.NotSupported: UpdateStatus = "Updates not available in this build."; break;
+            case 쪭.쬏.쪭: UpdateStatus = "Update available."; break;
+            case 쪭.쬏.쫶: UpdateStatus = "Up to date."; break;
+            case 쪭.쬏.쫑: UpdateStatus = "Updates not available in this build."; break;
             // Any result other than the three named ones is reported as the service being
             // unreachable, noting that the installed version is unaffected.
             default:
@@ -153,7 +153,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         UpdateStatus = "Applying update…";
         // No status is set after Apply returns, so the in-progress text stays until something else
         // replaces it.
-        await _updateService.Apply().ConfigureAwait(false);
+        await _updateService.쪠().ConfigureAwait(false);
     }
 
     [RelayCommand]
@@ -161,7 +161,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     {
         // The path and crash-dump flag are passed exactly as the user left them, including an
         // empty path, and the service's message is shown unchanged.
-        var outcome = _logBundleService.Create(LogDestinationPath, IncludeCrashDumps);
+        var outcome = _logBundleService.Export(LogDestinationPath, IncludeCrashDumps);
         LogBundleResultMessage = outcome.Message;
     }
 
@@ -171,7 +171,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         // stored "WIN" selects the option whose id is "win".
         if (string.IsNullOrEmpty(id))
         {
-            id = _updateService.DefaultChannel;
+            id = _updateService.쬏();
         }
 
         foreach (var option in Channels)
@@ -198,7 +198,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         // Choosing the default channel stores null rather than its id, so the preference keeps
         // following whatever DefaultChannel the service reports; FindChannel maps null back to
         // that channel on the next load.
-        preferences.UpdateChannel = string.Equals(value.Id, _updateService.DefaultChannel, StringComparison.OrdinalIgnoreCase)
+        preferences.UpdateChannel = string.Equals(value.Id, _updateService.쬏(), StringComparison.OrdinalIgnoreCase)
             ? null
             : value.Id;
         _preferences.Save(preferences);

@@ -11,26 +11,26 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class McpClientRowViewModel : ObservableObject
 {
-    private readonly IMcpClientAdapter _adapter;
-    private readonly IMcpServerLocator _locator;
+    private readonly IMcpConfigManager _adapter;
+    private readonly IRunnerLocator _locator;
     /// <summary>
     /// Both fields are cached by RefreshStatus and read by the CanExecute checks, so they are only
     /// as current as the last refresh.
     /// </summary>
-    private McpConnectionState _state;
+    private McpInstallStatus _state;
     private string? _serverExePath;
 
-    public McpClientRowViewModel(IMcpClientAdapter adapter, IMcpServerLocator locator)
+    public McpClientRowViewModel(IMcpConfigManager adapter, IRunnerLocator locator)
     {
         _adapter = adapter;
         _locator = locator;
         RefreshStatus();
     }
 
-    public string DisplayName => _adapter.DisplayName;
+    public string DisplayName => _adapter.ClientName;
     public bool IsSupported => _adapter.IsSupported;
     public string UnsupportedReason => _adapter.UnsupportedReason;
-    public string RestartHint => _adapter.RestartHint;
+    public string RestartHint => _adapter.ConfigHint;
 
     [ObservableProperty]
     private string _statusText = null!;
@@ -52,9 +52,9 @@ public sealed partial class McpClientRowViewModel : ObservableObject
 
         try
         {
-            _adapter.Connect(_serverExePath);
+            _adapter.Install(_serverExePath);
         }
-        catch (McpConfigurationException e)
+        catch (McpConfigException e)
         {
             ErrorText = e.Message;
         }
@@ -62,25 +62,25 @@ public sealed partial class McpClientRowViewModel : ObservableObject
     }
 
     /// <summary>
-    /// Enabled only for a supported client with a located server in the NotConnected state;
-    /// NotInstalled keeps Connect disabled.
+    /// Enabled only for a supported client with a located server in the NotInstalled state (not connected);
+    /// ClientNotFound keeps Connect disabled.
     /// </summary>
-    private bool CanConnect() => IsSupported && _serverExePath is not null && _state == McpConnectionState.NotConnected;
+    private bool CanConnect() => IsSupported && _serverExePath is not null && _state == McpInstallStatus.NotInstalled;
 
     [RelayCommand(CanExecute = nameof(CanDisconnect))]
     private void Disconnect()
     {
         ErrorText = null;
-        _adapter.Disconnect();
+        _adapter.Uninstall();
         RefreshStatus();
     }
 
-    private bool CanDisconnect() => IsSupported && _state == McpConnectionState.Connected;
+    private bool CanDisconnect() => IsSupported && _state == McpInstallStatus.Installed;
 
     public void RefreshStatus()
     {
-        _serverExePath = _locator.FindServerExe();
-        _state = _adapter.GetState();
+        _serverExePath = _locator.FindRunner();
+        _state = _adapter.GetStatus();
         StatusText = BuildStatusText();
         ConnectCommand.NotifyCanExecuteChanged();
         DisconnectCommand.NotifyCanExecuteChanged();
@@ -88,15 +88,15 @@ public sealed partial class McpClientRowViewModel : ObservableObject
 
     /// <summary>
     /// Checks run in order: unsupported, then missing server, then adapter state, so a missing
-    /// server hides the connection state; any state besides NotInstalled and Connected reads "Not
+    /// server hides the connection state; any state besides ClientNotFound and Installed reads "Not
     /// connected".
     /// </summary>
     private string BuildStatusText() => !IsSupported ? "Not supported"
         : _serverExePath is null ? "Server not found — reinstall FenraVex"
         : _state switch
         {
-            McpConnectionState.NotInstalled => "Not installed",
-            McpConnectionState.Connected => "Connected",
+            McpInstallStatus.ClientNotFound => "Not installed",
+            McpInstallStatus.Installed => "Connected",
             _ => "Not connected",
         };
 }

@@ -7,7 +7,6 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using FenraVex.Common.Mcp;
 
 
 namespace FenraVex.App.ViewModels;
@@ -18,12 +17,12 @@ namespace FenraVex.App.ViewModels;
 /// </summary>
 public sealed partial class McpClientsSectionViewModel : SectionViewModel
 {
-    private readonly List<IMcpClientAdapter> _adapters;
-    private readonly McpServerLocator _locator;
+    private readonly List<IMcpConfigManager> _adapters;
+    private readonly IRunnerLocator _locator;
 
     public ObservableCollection<McpClientRowViewModel> Clients { get; } = new();
 
-    public McpClientsSectionViewModel(IEnumerable<IMcpClientAdapter> adapters, McpServerLocator locator)
+    public McpClientsSectionViewModel(IEnumerable<IMcpConfigManager> adapters, IRunnerLocator locator)
     {
         // The adapters are copied once, so every later refresh walks this list and never
         // re-enumerates the sequence that was passed in.
@@ -47,12 +46,12 @@ public sealed partial class McpClientsSectionViewModel : SectionViewModel
     /// afterwards, so order within each group is kept; for example, unsupported A followed by
     /// supported B and C gives B, C, A.
     /// </summary>
-    private static IEnumerable<IMcpClientAdapter> SupportedFirst(List<IMcpClientAdapter> adapters)
+    private static IEnumerable<IMcpConfigManager> SupportedFirst(List<IMcpConfigManager> adapters)
     {
-        var supported = new List<IMcpClientAdapter>();
+        var supported = new List<IMcpConfigManager>();
         foreach (var a in adapters)
         {
-            if (a.IsSupported()) yield return a;
+            if (a.IsSupported) yield return a;
             else supported.Add(a);
         }
         foreach (var a in supported) yield return a;

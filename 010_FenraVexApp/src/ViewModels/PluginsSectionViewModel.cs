@@ -14,9 +14,9 @@ using System.IO;
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using FenraVex.Common.Entitlements;
 using FenraVex.Common.Plugins;
-using FenraVex.Common.Security;
+using FenraVex.App.Updates;
+using PluginInstallResult = 쪭.쪹;
 
 namespace FenraVex.App.ViewModels
 {
@@ -45,8 +45,8 @@ namespace FenraVex.App.ViewModels
         /// Injected collaborators that are never replaced. This class only calls them and turns
         /// their results into text.
         /// </summary>
-        private readonly IPluginCatalog _catalog;
-        private readonly IPluginInstaller _installer;
+        private readonly 쪭.쪾 _catalog;
+        private readonly 쪭.쪣 _installer;
         private readonly IPluginUpdater _updater;
         private readonly IPluginRemover _remover;
         private readonly IPluginFileSystem _fs;
@@ -91,8 +91,8 @@ namespace FenraVex.App.ViewModels
         public ObservableCollection<AvailableUpdateViewModel> AvailableUpdates { get; } = new ObservableCollection<AvailableUpdateViewModel>();
 
         public PluginsSectionViewModel(
-            IPluginCatalog catalog,
-            IPluginInstaller installer,
+            쪭.쪾 catalog,
+            쪭.쪣 installer,
             IPluginUpdater updater,
             IPluginRemover remover,
             IPluginFileSystem fs,
@@ -115,7 +115,7 @@ namespace FenraVex.App.ViewModels
         private void Refresh()
         {
             Plugins.Clear();
-            foreach (InstalledPluginInfo plugin in _catalog.List())
+            foreach (쪭.쫷 plugin in _catalog.쪭())
             {
                 // Each row gets the three removal commands, so its buttons invoke RequestRemove,
                 // ConfirmRemove and CancelRemove with the row itself.
@@ -128,7 +128,7 @@ namespace FenraVex.App.ViewModels
         private void CheckForUpdates()
         {
             AvailableUpdates.Clear();
-            foreach (AvailableUpdate update in _updater.CheckForUpdates())
+            foreach (PluginUpdate update in _updater.CheckForUpdates())
             {
                 // Each update row gets the four install commands, which call back into this class
                 // with that row.
@@ -223,7 +223,7 @@ namespace FenraVex.App.ViewModels
             row.IsInstalling = true;
             row.Result = "Installing…";
 
-            AvailableUpdate update = row.Update;
+            PluginUpdate update = row.Update;
             PluginUpdateResult result;
             try
             {
@@ -505,7 +505,7 @@ namespace FenraVex.App.ViewModels
             {
                 // Authorization outcomes come back as result values and are mapped below;
                 // exceptions are shown with their message.
-                result = _installer.Install(bytes);
+                result = _installer.쪭(bytes);
             }
             catch (Exception e)
             {

@@ -1,3 +1,4 @@
+using System.Reflection.Metadata;
 using FenraVex.App.Resources;
 
 namespace FenraVex.App.Services.Trust;
