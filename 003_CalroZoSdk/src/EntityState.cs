@@ -23,5 +23,9 @@ public enum EntityState
     /// <summary>
     /// Entity has been removed as it is no longer in view.
     /// </summary>
-    Removed
+    Removed,
+
+    // Names the host and plugins use for the loaded, interactable state.
+    Active = Aware,
+    Visible = Aware,
 }

@@ -30,6 +30,11 @@ public enum GameId
     DDO = 3,
 
     /// <summary>
+    /// The name the host uses for DDO.
+    /// </summary>
+    Ddo = DDO,
+
+    /// <summary>
     /// The Lord of the Rings Online.
     /// </summary>
     [Executable("lotroclient")]

@@ -33,7 +33,7 @@ public static class LegacyBankConverter {
         Convert(
             source:      legacyFile?.SharedBank,
             target:      cache.SharedBank,
-            container:   BankCache.ContainerFor(BankType.Shared),
+            container:   BankCache.ContainerFor(BankType.Account),
             description: "SharedBank");
         // The crafting bank uses a fixed container rather than the one ContainerFor gives for its
         // bank type.
@@ -57,7 +57,7 @@ public static class LegacyBankConverter {
         Convert(
             source:      legacyFile?.PersonalBank,
             target:      cache.PersonalBank,
-            container:   BankCache.ContainerFor(BankType.Personal),
+            container:   BankCache.ContainerFor(BankType.Character),
             description: $"{cache.Name}'s PersonalBank");
         Convert(
             source:      legacyFile?.ReincarnationBank,

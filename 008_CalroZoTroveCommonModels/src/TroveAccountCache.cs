@@ -8,14 +8,14 @@ namespace CalroZo.Trove.Common.Models;
 
 public class TroveAccountCache : TroveCache {
     public BankCache SharedBank { get; set; } = new BankCache {
-        BankType = BankType.Shared
+        BankType = BankType.Account
     };
 
     /// <summary>
     /// This bank starts with BankType Shared as well.
     /// </summary>
     public BankCache CraftingBank { get; set; } = new BankCache {
-        BankType = BankType.Shared
+        BankType = BankType.Account
     };
 
     #region Constructor

@@ -10,10 +10,10 @@ namespace Scooper {
 		public System.Nullable<CalroZo.Sdk.Ddo.Enums.WeenieType> WeenieType { get; set; }
 		public System.Nullable<uint> Did { get; set; }
 		public string Name { get; set; }
-		public Scooper.Assignment.GateClass Gate { get; set; }
-		public Scooper.Assignment.ContainmentKind Containment { get; set; }
+		public Assignment.GateClass Gate { get; set; }
+		public Assignment.ContainmentKind Containment { get; set; }
 		public string ContainmentDetail { get; set; }
-		public Scooper.Assignment.PickupDestination Destination { get; set; }
+		public Assignment.PickupDestination Destination { get; set; }
 		public System.Nullable<float> Distance { get; set; }
 		public System.Nullable<float> Reach { get; set; }
 		public System.Nullable<float> Score { get; set; }

@@ -22,9 +22,9 @@ internal class PickupLedger
     /// <summary>
     /// Trigger-object gates and wallet or gathering-bag pickups settle on the longer slack.
     /// </summary>
-    internal static double SettlementSlackMs(Scooper.Assignment.PickupDestination destination, Scooper.Assignment.GateClass gateClass) =>
+    internal static double SettlementSlackMs(Assignment.PickupDestination destination, Assignment.GateClass gateClass) =>
         gateClass is GateClass.TriggerObject
-                     || destination is Scooper.Assignment.PickupDestination.Wallet or Scooper.Assignment.PickupDestination.GatheringBag
+                     || destination is Assignment.PickupDestination.Wallet or Assignment.PickupDestination.GatheringBag
             ? MappedSlackMs
             : UnmappedSlackMs;
 

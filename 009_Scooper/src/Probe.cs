@@ -12,11 +12,11 @@ namespace Scooper {
     /// Appends JSON lines about one object to <c>&lt;folder&gt;/ScooperProbes/0x&lt;object id&gt;.jsonl</c>.
     /// The first failure to create the folder or write the file disables the probe file for the rest of the session and reports it once.
     /// </summary>
-    internal class Probe {
+    internal class ProbeFile {
         private readonly string _folder;
         private readonly Action<string>? _log;
 
-        public Probe(string folder, Action<string>? log) {
+        public ProbeFile(string folder, Action<string>? log) {
             _folder = folder;
             _log = log;
         }

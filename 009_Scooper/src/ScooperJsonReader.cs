@@ -1,5 +1,5 @@
 /*
- * Loads one character's loot settings from a Scooper.json file and builds a LootProfile from them.
+ * Loads one character's loot settings from a Scooper.json file and builds a CharacterConfig from them.
  * It returns null whenever the folder, the file or the character entry is missing, or when reading
  * or parsing fails. Load reads and deserializes the whole file into RootDocument, picks the
  * character by id, and passes its CharacterSettings to Map. Map starts from the default rule list
@@ -12,6 +12,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Scooper.Configuration;
+using Scooper.Core;
 
 namespace Scooper
 {
@@ -21,8 +23,8 @@ namespace Scooper
     /// </summary>
     internal static class ScooperJsonReader
     {
-        // Loads and maps character Scooper JSON into an in-memory LootProfile.
-        internal static LootProfile Load(ulong characterId, string directory)
+        // Loads and maps character Scooper JSON into an in-memory CharacterConfig.
+        internal static CharacterConfig Load(ulong characterId, string directory)
         {
             // This check sits outside the try block: Path.Combine throws on a null folder, and an
             // empty one would look for the file in the current working directory.
@@ -60,15 +62,15 @@ namespace Scooper
         }
 
         // Converts JSON switches into the default Scooper rules; rules without a matching switch are disabled.
-        private static LootProfile Map(CharacterSettings settings)
+        private static CharacterConfig Map(CharacterSettings settings)
         {
-            // The switches and the two Apply steps below change these LootRule objects in place
+            // The switches and the two Apply steps below change these Rule objects in place
             // rather than building new ones.
-            System.Collections.Generic.List<LootRule> rules = RuleDefaults.Create();
+            System.Collections.Generic.List<Rule> rules = RuleFactory.CreateDefaultRules();
 
             // Enabled is set before the Apply steps; those steps change other fields and never
             // touch Enabled.
-            foreach (LootRule r in rules)
+            foreach (Rule r in rules)
                 r.Enabled = IsRuleEnabled(r.Name, settings);
 
             ApplyMythicLevel(rules, settings.MythicLevel);
@@ -80,7 +82,7 @@ namespace Scooper
             // Load turns into a null profile. A missing CustomTargets list stays null rather than
             // empty. StartOnLoad defaults to true, and the three chest and bindable flags default
             // to false.
-            return new LootProfile
+            return new CharacterConfig
             {
                 Id = 0,
                 Rules = rules,
@@ -88,13 +90,13 @@ namespace Scooper
                 LootFromChests = settings.LootChests.GetValueOrDefault(),
                 LootBindableItems = settings.LootBindableItems.GetValueOrDefault(),
                 LootOnlyChests = settings.LootOnlyChests.GetValueOrDefault(),
-                CustomTargets = settings.CustomTargets?.Select(x => new CustomTarget { Name = x }).ToList(),
+                CustomTargets = settings.CustomTargets?.Select(x => new CustomPickupTarget { Name = x }).ToList(),
                 StartOnLoad = settings.StartOnLoad.GetValueOrDefault(true)
             };
         }
 
         // Marks the mythic tiers below the configured level as excluded on the Mythic Bonus rule.
-        private static void ApplyMythicLevel(System.Collections.Generic.List<LootRule> rules, int? mythicLevel)
+        private static void ApplyMythicLevel(System.Collections.Generic.List<Rule> rules, int? mythicLevel)
         {
             // A missing level, or a level of 1 or less, leaves the rule's exclusion flags as
             // RuleDefaults set them.
@@ -116,7 +118,7 @@ namespace Scooper
         }
 
         // Forces pickup on the rules whose items are always acquired.
-        private static void ApplyAlwaysAcquire(System.Collections.Generic.List<LootRule> rules, bool enabled)
+        private static void ApplyAlwaysAcquire(System.Collections.Generic.List<Rule> rules, bool enabled)
         {
             if (!enabled)
                 return;

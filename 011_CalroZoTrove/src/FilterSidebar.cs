@@ -180,17 +180,17 @@ namespace CalroZo.Trove
             // places would be counted twice, and a type in neither would match no checkbox.
             var itemTypesWithDedicatedFilters = new HashSet<WeenieType>
             {
-                WeenieType.Ammunition,
-                WeenieType.Augmentation,
+                WeenieType.Missile,
+                WeenieType.Augment,
                 WeenieType.Armor,
-                WeenieType.Container,
+                WeenieType.BagOfSingletons,
                 WeenieType.Clothing,
                 WeenieType.Coin,
-                WeenieType.Collectible,
+                WeenieType.Collectable,
                 WeenieType.Ingredient,
                 WeenieType.Jewelry,
-                WeenieType.Salvage,
-                WeenieType.RunePouch,
+                WeenieType.Potion,
+                WeenieType.Runearm,
                 WeenieType.Scroll,
                 WeenieType.Shield,
                 WeenieType.Weapon
@@ -208,18 +208,18 @@ namespace CalroZo.Trove
             ]);
 
             yOffset = CreateSection("Item Type", FilterType.ItemType, yOffset, [
-                new FilterItem("Ammunition", FilterType.ItemType, WeenieType.Ammunition.ToString()),
-                new FilterItem("Augment", FilterType.ItemType, WeenieType.Augmentation.ToString()),
+                new FilterItem("Ammunition", FilterType.ItemType, WeenieType.Missile.ToString()),
+                new FilterItem("Augment", FilterType.ItemType, WeenieType.Augment.ToString()),
                 new FilterItem("Armor", FilterType.ItemType, WeenieType.Armor.ToString()),
-                new FilterItem("Bags", FilterType.ItemType, WeenieType.Container.ToString()),
+                new FilterItem("Bags", FilterType.ItemType, WeenieType.BagOfSingletons.ToString()),
                 new FilterItem("Clothing", FilterType.ItemType, WeenieType.Clothing.ToString()),
                 new FilterItem("Coin", FilterType.ItemType, WeenieType.Coin.ToString()),
-                new FilterItem("Collectible", FilterType.ItemType, WeenieType.Collectible.ToString()),
+                new FilterItem("Collectible", FilterType.ItemType, WeenieType.Collectable.ToString()),
                 new FilterItem("Ingredient", FilterType.ItemType, WeenieType.Ingredient.ToString()),
                 new FilterItem("Jewelry", FilterType.ItemType, WeenieType.Jewelry.ToString()),
                 new FilterItem("Miscellaneous", FilterType.ItemType, miscellaneousItemTypes),
-                new FilterItem("Potion", FilterType.ItemType, WeenieType.Salvage.ToString()),
-                new FilterItem("Runearm", FilterType.ItemType, WeenieType.RunePouch.ToString()),
+                new FilterItem("Potion", FilterType.ItemType, WeenieType.Potion.ToString()),
+                new FilterItem("Runearm", FilterType.ItemType, WeenieType.Runearm.ToString()),
                 new FilterItem("Scroll", FilterType.ItemType, WeenieType.Scroll.ToString()),
                 new FilterItem("Shield", FilterType.ItemType, WeenieType.Shield.ToString()),
                 new FilterItem("Unknown", FilterType.ItemType, "<Unknown>"),
@@ -228,29 +228,29 @@ namespace CalroZo.Trove
 
             // Equipment Slot Filter
             yOffset = CreateSection("Equipment Slots", FilterType.ContainerSlot, yOffset, [
-                new FilterItem("Ammo", FilterType.ContainerSlot, new[] { ContainerSlot.SlotAmmo }),
+                new FilterItem("Ammo", FilterType.ContainerSlot, new[] { ContainerSlot.Ammo }),
                 new FilterItem("Armor", FilterType.ContainerSlot, new[] { ContainerSlot.Armor }),
                 new FilterItem("Cloak", FilterType.ContainerSlot, new[] { ContainerSlot.Cloak }),
                 new FilterItem("Eyes", FilterType.ContainerSlot, new[] { ContainerSlot.Eyes }),
                 new FilterItem("Feet", FilterType.ContainerSlot, new[] { ContainerSlot.Feet }),
-                new FilterItem("Fingers", FilterType.ContainerSlot, new[] { ContainerSlot.Ring }),
+                new FilterItem("Fingers", FilterType.ContainerSlot, new[] { ContainerSlot.Finger1 }),
                 new FilterItem("Hands", FilterType.ContainerSlot, new[] { ContainerSlot.Hands }),
                 new FilterItem("Head", FilterType.ContainerSlot, new[] { ContainerSlot.Head }),
                 new FilterItem("Neck", FilterType.ContainerSlot, new[] { ContainerSlot.Neck }),
                 new FilterItem("Quiver", FilterType.ContainerSlot, new[] { ContainerSlot.Quiver }),
-                new FilterItem("Rune Arm", FilterType.ContainerSlot, new[] { ContainerSlot.RuneArm }),
+                new FilterItem("Rune Arm", FilterType.ContainerSlot, new[] { ContainerSlot.Runearm }),
                 new FilterItem("Trinket", FilterType.ContainerSlot, new[] { ContainerSlot.Trinket }),
                 new FilterItem("Waist", FilterType.ContainerSlot, new[] { ContainerSlot.Waist }),
-                new FilterItem("Weapon", FilterType.ContainerSlot, new[] { ContainerSlot.RightHand, ContainerSlot.LeftHand }),
-                new FilterItem("Wrists", FilterType.ContainerSlot, new[] { ContainerSlot.Wrist }),
+                new FilterItem("Weapon", FilterType.ContainerSlot, new[] { ContainerSlot.Weapon1, ContainerSlot.Weapon2 }),
+                new FilterItem("Wrists", FilterType.ContainerSlot, new[] { ContainerSlot.Wrists }),
             ]);
 
             // Cosmetic Filters
             yOffset = CreateSection("Cosmetics", FilterType.ContainerSlot, yOffset, [
-                new FilterItem("Cosmetic Armor", FilterType.ContainerSlot, new[] { ContainerSlot.CosmeticChest }),
-                new FilterItem("Cosmetic Cloak", FilterType.ContainerSlot, new[] { ContainerSlot.CosmeticBack }),
-                new FilterItem("Cosmetic Helmet", FilterType.ContainerSlot, new[] { ContainerSlot.CosmeticHelmet }),
-                new FilterItem("Cosmetic Weapon", FilterType.ContainerSlot, new[] { ContainerSlot.CosmeticLeftHand, ContainerSlot.CosmeticRightHand }),
+                new FilterItem("Cosmetic Armor", FilterType.ContainerSlot, new[] { ContainerSlot.Cosmetic_Armor }),
+                new FilterItem("Cosmetic Cloak", FilterType.ContainerSlot, new[] { ContainerSlot.Cosmetic_Cloak }),
+                new FilterItem("Cosmetic Helmet", FilterType.ContainerSlot, new[] { ContainerSlot.Cosmetic_Helmet }),
+                new FilterItem("Cosmetic Weapon", FilterType.ContainerSlot, new[] { ContainerSlot.Cosmetic_Weapon2, ContainerSlot.Cosmetic_Weapon1 }),
             ]);
 
             // Weapon Proficiency Filters
@@ -267,8 +267,8 @@ namespace CalroZo.Trove
                 new FilterItem("Dart", FilterType.Weapon, new[] { WeaponType.Dart }),
                 new FilterItem("Heavy Crossbow", FilterType.Weapon, new[] { WeaponType.HeavyCrossbow }),
                 new FilterItem("Light Crossbow", FilterType.Weapon, new[] { WeaponType.LightCrossbow }),
-                new FilterItem("Light Mace", FilterType.Weapon, new[] { WeaponType.LightMace }),
-                new FilterItem("Heavy Mace", FilterType.Weapon, new[] { WeaponType.Mace }),
+                new FilterItem("Light Mace", FilterType.Weapon, new[] { WeaponType.Lightmace }),
+                new FilterItem("Heavy Mace", FilterType.Weapon, new[] { WeaponType.HeavyMace }),
                 new FilterItem("Morningstar", FilterType.Weapon, new[] { WeaponType.Morningstar }),
                 new FilterItem("Quarterstaff", FilterType.Weapon, new[] { WeaponType.Quarterstaff }),
                 new FilterItem("Sickle", FilterType.Weapon, new[] { WeaponType.Sickle })
@@ -276,34 +276,34 @@ namespace CalroZo.Trove
 
             // Martial Weapons
             yOffset = CreateSection("Martial Weapons", FilterType.Weapon, yOffset, [
-                new FilterItem("Battle Axe", FilterType.Weapon, new[] { WeaponType.Axe }),
+                new FilterItem("Battle Axe", FilterType.Weapon, new[] { WeaponType.Battleaxe }),
                 new FilterItem("Falchion", FilterType.Weapon, new[] { WeaponType.Falchion }),
-                new FilterItem("Great Axe", FilterType.Weapon, new[] { WeaponType.GreatAxe }),
-                new FilterItem("Great Club", FilterType.Weapon, new[] { WeaponType.DirtyFightingClub }),
-                new FilterItem("Great Sword", FilterType.Weapon, new[] { WeaponType.GreatSword }),
-                new FilterItem("Hand Axe", FilterType.Weapon, new[] { WeaponType.HandAxe }),
+                new FilterItem("Great Axe", FilterType.Weapon, new[] { WeaponType.Greataxe }),
+                new FilterItem("Great Club", FilterType.Weapon, new[] { WeaponType.Greatclub }),
+                new FilterItem("Great Sword", FilterType.Weapon, new[] { WeaponType.Greatsword }),
+                new FilterItem("Hand Axe", FilterType.Weapon, new[] { WeaponType.Handaxe }),
                 new FilterItem("Heavy Pick", FilterType.Weapon, new[] { WeaponType.HeavyPick }),
                 new FilterItem("Kukri", FilterType.Weapon, new[] { WeaponType.Kukri }),
                 new FilterItem("Light Hammer", FilterType.Weapon, new[] { WeaponType.LightHammer }),
                 new FilterItem("Light Pick", FilterType.Weapon, new[] { WeaponType.LightPick }),
                 new FilterItem("Longbow", FilterType.Weapon, new[] { WeaponType.Longbow }),
-                new FilterItem("Long Sword", FilterType.Weapon, new[] { WeaponType.LongSword }),
+                new FilterItem("Long Sword", FilterType.Weapon, new[] { WeaponType.Longsword }),
                 new FilterItem("Maul", FilterType.Weapon, new[] { WeaponType.Maul }),
                 new FilterItem("Rapier", FilterType.Weapon, new[] { WeaponType.Rapier }),
                 new FilterItem("Scimitar", FilterType.Weapon, new[] { WeaponType.Scimitar }),
                 new FilterItem("Shortbow", FilterType.Weapon, new[] { WeaponType.Shortbow }),
-                new FilterItem("Short Sword", FilterType.Weapon, new[] { WeaponType.ShortSword }),
+                new FilterItem("Short Sword", FilterType.Weapon, new[] { WeaponType.Shortsword }),
                 new FilterItem("Throwing Axe", FilterType.Weapon, new[] { WeaponType.ThrowingAxe }),
                 new FilterItem("Throwing Hammer", FilterType.Weapon, new[] { WeaponType.ThrowingHammer }),
-                new FilterItem("War Hammer", FilterType.Weapon, new[] { WeaponType.WarHammer }),
+                new FilterItem("War Hammer", FilterType.Weapon, new[] { WeaponType.Warhammer }),
             ]);
 
             // Exotic Weapons
             yOffset = CreateSection("Exotic Weapons", FilterType.Weapon, yOffset, [
-                new FilterItem("Bastard Sword", FilterType.Weapon, new[] { WeaponType.BastardSword }),
+                new FilterItem("Bastard Sword", FilterType.Weapon, new[] { WeaponType.Bastardsword }),
                 new FilterItem("Dwarven Axe", FilterType.Weapon, new[] { WeaponType.DwarvenWarAxe }),
                 new FilterItem("Great Crossbow", FilterType.Weapon, new[] { WeaponType.GreatCrossbow }),
-                new FilterItem("Handwrap", FilterType.Weapon, new[] { WeaponType.Handwrap }),
+                new FilterItem("Handwrap", FilterType.Weapon, new[] { WeaponType.Handwraps }),
                 new FilterItem("Kama", FilterType.Weapon, new[] { WeaponType.Kama }),
                 new FilterItem("Khopesh", FilterType.Weapon, new[] { WeaponType.Khopesh }),
                 new FilterItem("Repeating Heavy Crossbow", FilterType.Weapon, new[] { WeaponType.RepeatingHeavyCrossbow }),
@@ -322,12 +322,12 @@ namespace CalroZo.Trove
 
             // Shield Types
             yOffset = CreateSection("Shield Types", FilterType.ShieldType, yOffset, [
-                new FilterItem("All Shields", FilterType.Weapon, new[] { WeaponType.DartShield }),
+                new FilterItem("All Shields", FilterType.Weapon, new[] { WeaponType.Shield }),
                 new FilterItem("Orb", FilterType.ShieldType, ShieldType.Orb),
                 new FilterItem("Buckler", FilterType.ShieldType, ShieldType.Buckler),
-                new FilterItem("Small", FilterType.ShieldType, ShieldType.SmallShield),
-                new FilterItem("Large", FilterType.ShieldType, ShieldType.LargeShield),
-                new FilterItem("Tower", FilterType.ShieldType, ShieldType.TowerShield)
+                new FilterItem("Small", FilterType.ShieldType, ShieldType.Small),
+                new FilterItem("Large", FilterType.ShieldType, ShieldType.Large),
+                new FilterItem("Tower", FilterType.ShieldType, ShieldType.Tower)
             ]);
 
             // Augment Slots

@@ -65,7 +65,7 @@ internal static class IEntityExtensions
 				IArrayProperty itemProperties = (IArrayProperty)property;
 				try
 				{
-					Item item = global::Trove.ItemParser.ParseItem(entity, (IPropertyCollection)itemProperties, gameData, owner, bankType, tab);
+					Item item = global::Trove.Items.ItemConverter.FromContainedEntity(entity, (IPropertyCollection)itemProperties, gameData, owner, bankType, tab);
 					list.Add(item);
 				}
 				catch (Exception value)

@@ -1,9 +1,9 @@
 /*
  * Keeps one character's options for drawing the route, the party trail and traps in the 3D world,
- * and moves them between a JSON file, the PathLook struct and SharedSettings. GetFilePath turns a
+ * and moves them between a JSON file, the PathLookSettings look and MapsterConfig. GetFilePath turns a
  * character name into a file path, Load and Save read and write that file with Newtonsoft.Json,
- * and FromSettings builds an instance from SharedSettings values. GetPathLook and SetPathLook,
- * with their party-trail twins, copy one group of fields into or out of a PathLook, and
+ * and FromSettings builds an instance from MapsterConfig values. GetPathLook and SetPathLook,
+ * with their party-trail twins, copy one group of fields into or out of a PathLookSettings, and
  * SeedPartyTrailLook uses that pair once to start the trail with the route's look.
  */
 using System;
@@ -22,7 +22,7 @@ namespace Mapster
 		private bool drawPathInWorld = false;
 
 		/// <summary>
-		/// Index into PathEffects.Effects; any int may be stored, and only GetPathLook clamps it
+		/// Index into Overlays.All; any int may be stored, and only GetPathLook clamps it
 		/// into range.
 		/// </summary>
 		private int pathEffectIndex = 0;
@@ -42,7 +42,7 @@ namespace Mapster
 		private float pathHeightOffset = 0.3f;
 
 		/// <summary>
-		/// Stored as a uint; ColorHelper.Convert turns it into PathLook's colour type in
+		/// Stored as a uint; PathStore.ToVector turns it into PathLookSettings's colour type in
 		/// GetPathLook, and SetPathLook converts it back.
 		/// </summary>
 		private uint pathPulseColor = 16777215u;
@@ -691,17 +691,17 @@ namespace Mapster
 		/// maximum (Length - 1) is below its minimum. PathStyle3D, PathTubeRingSpacing and
 		/// PathTubeSides are not part of the look.
 		/// </summary>
-		public PathLook GetPathLook()
+		public PathLookSettings GetPathLook()
 		{
-			PathLook result = default(PathLook);
-			result.EffectIndex = Math.Clamp(PathEffectIndex, 0, PathEffects.Effects.Length - 1);
-			result.PulseColor = ColorHelper.Convert(PathPulseColor);
-			result.PulseAlpha = PathPulseAlpha;
-			result.LineScale = PathLineScale;
-			result.AlphaScale = PathAlphaScale;
+			PathLookSettings result = new PathLookSettings();
+			result.FlowEffect = Math.Clamp(PathEffectIndex, 0, Overlays.All.Length - 1);
+			result.FlowColor = PathStore.ToVector(PathPulseColor);
+			result.FlowAlpha = PathPulseAlpha;
+			result.LineWidth = PathLineScale;
+			result.LineAlpha = PathAlphaScale;
 			result.TubeRadius = PathTubeRadius;
-			result.HeightOffset = PathHeightOffset;
-			result.GhostWhenOccluded = PathGhostWhenOccluded;
+			result.Height = PathHeightOffset;
+			result.WallOutline = PathGhostWhenOccluded;
 			result.OutlineThickness = PathOutlineThickness;
 			return result;
 		}
@@ -709,18 +709,18 @@ namespace Mapster
 		/// <summary>
 		/// Inverse of GetPathLook. It writes the look back without clamping, so an out-of-range
 		/// EffectIndex is stored as given and clamped again on the next read; route fields outside
-		/// PathLook are left unchanged.
+		/// PathLookSettings are left unchanged.
 		/// </summary>
-		public void SetPathLook(PathLook look)
+		public void SetPathLook(PathLookSettings look)
 		{
-			PathEffectIndex = look.EffectIndex;
-			PathPulseColor = ColorHelper.Convert(look.PulseColor);
-			PathPulseAlpha = look.PulseAlpha;
-			PathLineScale = look.LineScale;
-			PathAlphaScale = look.AlphaScale;
+			PathEffectIndex = look.FlowEffect;
+			PathPulseColor = PathStore.ToRgb(look.FlowColor);
+			PathPulseAlpha = look.FlowAlpha;
+			PathLineScale = look.LineWidth;
+			PathAlphaScale = look.LineAlpha;
 			PathTubeRadius = look.TubeRadius;
-			PathHeightOffset = look.HeightOffset;
-			PathGhostWhenOccluded = look.GhostWhenOccluded;
+			PathHeightOffset = look.Height;
+			PathGhostWhenOccluded = look.WallOutline;
 			PathOutlineThickness = look.OutlineThickness;
 		}
 
@@ -729,35 +729,35 @@ namespace Mapster
 		/// PartyTrailDimAlpha, PartyTrailFadeEnabled and PartyTrailDurationSec stay outside the
 		/// look.
 		/// </summary>
-		public PathLook GetPartyTrailLook()
+		public PathLookSettings GetPartyTrailLook()
 		{
-			PathLook result = default(PathLook);
-			result.EffectIndex = Math.Clamp(PartyTrailEffectIndex, 0, PathEffects.Effects.Length - 1);
-			result.PulseColor = ColorHelper.Convert(PartyTrailPulseColor);
-			result.PulseAlpha = PartyTrailPulseAlpha;
-			result.LineScale = PartyTrailLineScale;
-			result.AlphaScale = PartyTrailAlphaScale;
+			PathLookSettings result = new PathLookSettings();
+			result.FlowEffect = Math.Clamp(PartyTrailEffectIndex, 0, Overlays.All.Length - 1);
+			result.FlowColor = PathStore.ToVector(PartyTrailPulseColor);
+			result.FlowAlpha = PartyTrailPulseAlpha;
+			result.LineWidth = PartyTrailLineScale;
+			result.LineAlpha = PartyTrailAlphaScale;
 			result.TubeRadius = PartyTrailTubeRadius;
-			result.HeightOffset = PartyTrailHeightOffset;
-			result.GhostWhenOccluded = PartyTrailGhostWhenOccluded;
+			result.Height = PartyTrailHeightOffset;
+			result.WallOutline = PartyTrailGhostWhenOccluded;
 			result.OutlineThickness = PartyTrailOutlineThickness;
 			return result;
 		}
 
 		/// <summary>
-		/// Writes every PathLook member to the matching PartyTrail property, unclamped, and leaves
+		/// Writes every PathLookSettings member to the matching PartyTrail property, unclamped, and leaves
 		/// the other party trail options as they are.
 		/// </summary>
-		public void SetPartyTrailLook(PathLook look)
+		public void SetPartyTrailLook(PathLookSettings look)
 		{
-			PartyTrailEffectIndex = look.EffectIndex;
-			PartyTrailPulseColor = ColorHelper.Convert(look.PulseColor);
-			PartyTrailPulseAlpha = look.PulseAlpha;
-			PartyTrailLineScale = look.LineScale;
-			PartyTrailAlphaScale = look.AlphaScale;
+			PartyTrailEffectIndex = look.FlowEffect;
+			PartyTrailPulseColor = PathStore.ToRgb(look.FlowColor);
+			PartyTrailPulseAlpha = look.FlowAlpha;
+			PartyTrailLineScale = look.LineWidth;
+			PartyTrailAlphaScale = look.LineAlpha;
 			PartyTrailTubeRadius = look.TubeRadius;
-			PartyTrailHeightOffset = look.HeightOffset;
-			PartyTrailGhostWhenOccluded = look.GhostWhenOccluded;
+			PartyTrailHeightOffset = look.Height;
+			PartyTrailGhostWhenOccluded = look.WallOutline;
 			PartyTrailOutlineThickness = look.OutlineThickness;
 		}
 
@@ -767,6 +767,15 @@ namespace Mapster
 		/// later calls return false and leave the trail look as it is. The copy passes through
 		/// GetPathLook, so the trail receives an already clamped effect index.
 		/// </summary>
+		/// <summary>
+		/// Brings loaded or newly made settings to a usable state: the party trail starts with the
+		/// route's look once.
+		/// </summary>
+		public void Normalize()
+		{
+			SeedPartyTrailLook();
+		}
+
 		public bool SeedPartyTrailLook()
 		{
 			if (PartyTrailLookSeeded)
@@ -779,12 +788,12 @@ namespace Mapster
 		}
 
 		/// <summary>
-		/// Copies only the route and trap options from SharedSettings. Every party trail option,
+		/// Copies only the route and trap options from MapsterConfig. Every party trail option,
 		/// TrapMarkerSolidity, TrapHullFaceAlpha, DrawExplorersInWorld and DrawJournalsInWorld keep
 		/// their initialisers. PartyTrailLookSeeded stays false, so a later SeedPartyTrailLook will
 		/// copy the route look over.
 		/// </summary>
-		public static CharacterSettings FromSettings(SharedSettings settings)
+		public static CharacterSettings FromSettings(MapsterConfig settings)
 		{
 			return new CharacterSettings
 			{

@@ -10,7 +10,7 @@ using System.IO;
 
 namespace Mapster
 {
-    internal sealed class MapSettings
+    internal sealed class MapViewSettings
     {
         /// <summary>
         /// Each property is stored in the file under its name, so renaming one loses its saved
@@ -65,15 +65,15 @@ namespace Mapster
         [JsonIgnore]
         private string _filePath;
 
-        public static MapSettings Load(string directory)
+        public static MapViewSettings Load(string directory)
         {
             string path = Path.Combine(directory, "mapview.json");
-            MapSettings settings = null;
+            MapViewSettings settings = null;
             // A missing file, an unreadable file or malformed JSON leaves settings null. A file
             // holding only the JSON literal null makes DeserializeObject return null too. All of
             // these end in defaults below.
-            try { if (File.Exists(path)) settings = JsonConvert.DeserializeObject<MapSettings>(File.ReadAllText(path)); } catch { }
-            if (settings == null) settings = new MapSettings();
+            try { if (File.Exists(path)) settings = JsonConvert.DeserializeObject<MapViewSettings>(File.ReadAllText(path)); } catch { }
+            if (settings == null) settings = new MapViewSettings();
             // This is set on both branches, so every loaded instance saves back to the file it was
             // read from.
             settings._filePath = path;

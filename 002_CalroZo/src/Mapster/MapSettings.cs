@@ -293,5 +293,22 @@ namespace Mapster
 				chineseCrowdsourceNames = value;
 			}
 		}
-	}
+	
+		/// <summary>
+		/// Address of the crowdsource data service; null uses the built-in one.
+		/// </summary>
+		private string crowdsourceUrl;
+
+		public string CrowdsourceUrl
+		{
+			get
+			{
+				return crowdsourceUrl;
+			}
+			set
+			{
+				crowdsourceUrl = value;
+			}
+		}
+}
 }

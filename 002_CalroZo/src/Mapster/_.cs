@@ -535,6 +535,7 @@ internal readonly struct CameraProjection
 	/// eye and avoids dividing by a near-zero depth. Accepted points are not clipped to the
 	/// viewport, so screen may fall outside 0..width or 0..height.
 	/// </summary>
+	public Vector2 GetViewportSize() => new Vector2(width, height);
 	public bool TryProject(Vector3 world, out Vector2 screen, out float depth)
 	{
 		Vector3 offset = world - eye;
@@ -560,71 +561,71 @@ internal readonly struct CameraProjection
 /// </summary>
 internal enum EntityKind
 {
-	Kind0 = 0,
-	Kind1 = 1,
-	Kind2 = 2,
-	Kind3 = 3,
-	Kind4 = 4,
-	[챐(-1)]
-	Kind5 = 5,
-	Kind6 = 6,
-	Kind7 = 7,
-	Kind8 = 8,
-	Kind9 = 9,
-	Kind10 = 10,
-	[챐(2)]
-	Kind11 = 11,
-	Kind12 = 12,
-	Kind13 = 13,
-	Kind14 = 14,
-	Kind15 = 15,
-	Kind16 = 16,
-	Kind17 = 17,
-	Kind18 = 18,
-	Kind19 = 19,
-	Kind20 = 20,
-	Kind21 = 21,
-	Kind22 = 22,
-	Kind23 = 23,
-	Kind24 = 24,
-	[챐(2)]
-	Kind25 = 25,
-	[챐(4)]
-	Kind26 = 26,
-	[챐(4)]
-	Kind27 = 27,
-	[챐(4)]
-	Kind28 = 28,
-	[챐(5)]
-	Kind29 = 29,
-	[챐(3)]
-	Kind30 = 30,
-	Kind31 = 31,
-	Kind32 = 32,
-	Kind33 = 33,
-	Kind34 = 34,
-	Kind35 = 35,
-	[챐(6)]
-	Kind36 = 36,
-	Kind37 = 37,
-	Kind38 = 38,
-	Kind39 = 39,
-	Kind40 = 40,
-	Kind41 = 41,
-	Kind42 = 42,
-	Kind43 = 43,
-	Kind44 = 44,
-	Kind45 = 45,
-	Kind46 = 46,
-	[챐(1)]
-	Kind47 = 47,
-	Kind48 = 48,
-	Kind49 = 49,
-	Kind50 = 50,
-	Kind51 = 51,
-	Kind52 = 52,
-	Kind53 = 53,
-	Kind54 = 54
+	AdventureArea = 0,
+	Airship = 1,
+	Arrow = 2,
+	Auction = 3,
+	Banker = 4,
+	[Layer(-1)]
+	Breakable = 5,
+	Broken = 6,
+	Chest = 7,
+	Collected = 8,
+	Collectible = 9,
+	ControlPanel = 10,
+	[Layer(2)]
+	Crest = 11,
+	DangerZone = 12,
+	DimDoor = 13,
+	Door = 14,
+	Dungeon = 15,
+	Explorer = 16,
+	GeneralVendor = 17,
+	Hireling = 18,
+	Journal = 19,
+	Key = 20,
+	Lever = 21,
+	Lifestone = 22,
+	LostSoul = 23,
+	Mailbox = 24,
+	[Layer(2)]
+	Monster = 25,
+	[Layer(4)]
+	MonsterChampion = 26,
+	[Layer(4)]
+	MonsterOrange = 27,
+	[Layer(4)]
+	MonsterPurple = 28,
+	[Layer(5)]
+	MonsterReaper = 29,
+	[Layer(3)]
+	MonsterRed = 30,
+	NPC = 31,
+	PartyMember = 32,
+	PartyArrow = 33,
+	Patron = 34,
+	Pet = 35,
+	[Layer(6)]
+	Player = 36,
+	PointOfInterest = 37,
+	PurpleCrystal = 38,
+	Quest = 39,
+	Raid = 40,
+	Remnants = 41,
+	ResShrine = 42,
+	RestShrine = 43,
+	SecretDoor = 44,
+	Shrine = 45,
+	Soulstone = 46,
+	[Layer(1)]
+	Nebula = 47,
+	TargetArrow = 48,
+	Tavern = 49,
+	Trainer = 50,
+	Trap = 51,
+	TreasureBag = 52,
+	Unknown = 53,
+	Waypoint = 54
 }
 internal enum DisplayMode
 {

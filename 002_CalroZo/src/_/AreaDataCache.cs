@@ -37,17 +37,19 @@ namespace 챑
         private static readonly TimeSpan RetryDelay = TimeSpan.FromMinutes(5);       // retry window when a request could not be completed
         private static readonly TimeSpan RequestTimeout = TimeSpan.FromSeconds(10);  // per-request ceiling, so nothing waits on a stalled download
 
+        private readonly string baseUrl;                                   // BaseUrl unless the settings name another service
         private readonly string cacheRoot;                                 // the "collector" directory below the data directory
         private readonly Action<string> log;                               // diagnostics; a no-op when no logger is given
         private readonly HttpClient http;
         private readonly SemaphoreSlim gate = new(1, 1);                   // serializes area loads, index refreshes and cache clearing
         private readonly Dictionary<string, BranchState> branches = [];    // per-branch snapshot, built on first use
 
-        public AreaDataCache(string dataDir, Action<string> debugLog)
+        public AreaDataCache(string dataDir, Action<string> debugLog, string? serviceUrl = null)
         {
             // Both branches and all their area folders live under this one directory, which
             // ClearAsync deletes whole.
             cacheRoot = Path.Combine(dataDir, "collector");
+            baseUrl = string.IsNullOrEmpty(serviceUrl) ? BaseUrl : serviceUrl.TrimEnd('/') + "/";
             log = debugLog ?? (static _ => { });
 
             // Proxy lookup is off and compressed responses are decoded automatically, so the
@@ -73,7 +75,7 @@ namespace 챑
             return "0x" + key.ToString("X8", CultureInfo.InvariantCulture);
         }
 
-        public async Task<첵?> GetAreaAsync(uint areaId, bool preview)
+        public async Task<AreaSpawns?> GetAreaAsync(uint areaId, bool preview)
         {
             string branch = preview ? PreviewBranch : LiveBranch;
             string key = FormatAreaKey(areaId);
@@ -84,7 +86,7 @@ namespace 챑
             await gate.WaitAsync().ConfigureAwait(false);
             try
             {
-                첳? index = await GetIndexAsync(branch).ConfigureAwait(false);
+                AreaIndex? index = await GetIndexAsync(branch).ConfigureAwait(false);
                 // If there is no index (never fetched and the refresh failed), no areas map, or
                 // the key is not in it, the result is null and nothing more is requested.
                 if (index?.Areas == null || !index.Areas.TryGetValue(key, out string? version))
@@ -104,17 +106,17 @@ namespace 챑
                 string entryFile = Path.Combine(entryDir, version + ".json");
                 // ReadJson gives null both for a missing file and for one that does not parse, so
                 // a damaged cached copy is downloaded again.
-                첵? cached = ReadJson<첵>(entryFile);
+                AreaSpawns? cached = ReadJson<AreaSpawns>(entryFile);
                 if (cached != null)
                 {
                     return cached;
                 }
 
                 // Not cached (different environment than before, or version updated) — fetch from the network.
-                string? body = await DownloadStringAsync($"{BaseUrl}{branch}/{key}/{version}.json").ConfigureAwait(false);
+                string? body = await DownloadStringAsync($"{baseUrl}{branch}/{key}/{version}.json").ConfigureAwait(false);
                 // body is null when the request failed or returned a non-success status; a body
                 // that deserializes to null is handled the same way.
-                첵? fresh = body == null ? null : ParseJson<첵>(body);
+                AreaSpawns? fresh = body == null ? null : ParseJson<AreaSpawns>(body);
 
                 // The body did not parse: fall back to the newest copy of this entry on disk.
                 if (fresh == null)
@@ -191,7 +193,7 @@ namespace 챑
         {
             try
             {
-                using HttpRequestMessage request = new(HttpMethod.Get, $"{BaseUrl}{branch}/{IndexFileName}");
+                using HttpRequestMessage request = new(HttpMethod.Get, $"{baseUrl}{branch}/{IndexFileName}");
                 // The validator is sent only when an index body is held in memory, so a 304 always
                 // has a body to keep serving.
                 if (state.Index != null && EntityTagHeaderValue.TryParse(state.Meta?.ETag, out EntityTagHeaderValue? tag))
@@ -209,7 +211,7 @@ namespace 챑
                 if (response.StatusCode == HttpStatusCode.NotModified)
                 {
                     // Same snapshot: only the expiry window advances, its body is already on disk
-                    (state.Meta ??= new 첃()).FetchedUtc = now;
+                    (state.Meta ??= new CacheInfo()).FetchedUtc = now;
                     state.Meta!.MaxAgeSeconds = maxAge;
                     // Only the metadata file is rewritten; the index file and the stored ETag stay
                     // as they were.
@@ -223,8 +225,8 @@ namespace 챑
                     // With an empty index every area lookup on this branch returns null until the
                     // default hour passes. No ETag is stored, so the next refresh is
                     // unconditional.
-                    state.Index = new 첳();
-                    state.Meta = new 첃
+                    state.Index = new AreaIndex();
+                    state.Meta = new CacheInfo
                     {
                         FetchedUtc = now,
                         MaxAgeSeconds = (int)DefaultMaxAge.TotalSeconds
@@ -244,7 +246,7 @@ namespace 챑
                 }
 
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
-                첳? parsed = ParseJson<첳>(body);
+                AreaIndex? parsed = ParseJson<AreaIndex>(body);
                 if (parsed == null)
                 {
                     state.NextCheckUtc = now + RetryDelay; // body did not parse: keep the old copy, retry later
@@ -257,7 +259,7 @@ namespace 챑
                 state.Index = parsed;
                 // The ETag is stored in header form, with its quotes and any W/ prefix, so
                 // EntityTagHeaderValue.TryParse can read it back on the next refresh.
-                state.Meta = new 첃
+                state.Meta = new CacheInfo
                 {
                     ETag = response.Headers.ETag?.ToString(),
                     FetchedUtc = now,
@@ -284,15 +286,15 @@ namespace 챑
             if (!branches.TryGetValue(branch, out BranchState? state))
             {
                 state = new BranchState();
-                state.Index = ReadJson<첳>(Path.Combine(cacheRoot, branch, IndexFileName));
-                state.Meta = ReadJson<첃>(Path.Combine(cacheRoot, branch, MetaFileName));
+                state.Index = ReadJson<AreaIndex>(Path.Combine(cacheRoot, branch, IndexFileName));
+                state.Meta = ReadJson<CacheInfo>(Path.Combine(cacheRoot, branch, MetaFileName));
                 branches[branch] = state;
             }
 
             return state;
         }
 
-        private 첵? ReadNewest(string entryDir)
+        private AreaSpawns? ReadNewest(string entryDir)
         {
             if (!Directory.Exists(entryDir))
             {
@@ -305,10 +307,10 @@ namespace 챑
                 .OrderByDescending(file => file.LastWriteTimeUtc)
                 .FirstOrDefault();
 
-            return newest != null ? ReadJson<첵>(newest.FullName) : null;
+            return newest != null ? ReadJson<AreaSpawns>(newest.FullName) : null;
         }
 
-        private void WriteMeta(string branch, 첃 meta)
+        private void WriteMeta(string branch, CacheInfo meta)
         {
             string branchDir = Path.Combine(cacheRoot, branch);
             WriteAtomic(branchDir, Path.Combine(branchDir, MetaFileName), JsonConvert.SerializeObject(meta));
@@ -398,7 +400,7 @@ namespace 챑
             return !string.IsNullOrEmpty(version) && version.Length <= 64 && version.All(Uri.IsHexDigit);
         }
 
-        private async Task<첳?> GetIndexAsync(string branch)
+        private async Task<AreaIndex?> GetIndexAsync(string branch)
         {
             // Fresh enough: nothing is sent. Expired: refresh with If-None-Match, unless a recent
             // failure is still backing off.
@@ -438,9 +440,9 @@ namespace 챑
         /// </summary>
         private sealed class BranchState
         {
-            public 첳? Index { get; set; }
+            public AreaIndex? Index { get; set; }
 
-            public 첃? Meta { get; set; }
+            public CacheInfo? Meta { get; set; }
 
             /// <summary>
             /// This value is never reset on success. It only matters once the index has expired

@@ -34,7 +34,7 @@ namespace 챑;
 /// stops the recorder, disposes the window and the collector client, and empties marker and pin
 /// state.
 /// </summary>
-internal class MapsterMap : IDisposable
+internal partial class MapController : IDisposable
 {
     /// <summary>
     /// World-unit radius (160 units per landblock, as in WorldPosition) within which a pin and a
@@ -68,7 +68,7 @@ internal class MapsterMap : IDisposable
     /// </summary>
     private const uint LandblockDidBase = 0x80200000u;
 
-    private static readonly ILog Log = LogManager.GetLogger(typeof(MapsterMap).Assembly, "MapsterMap");
+    private static readonly ILog Log = LogManager.GetLogger(typeof(MapController).Assembly, "MapsterMap");
     private static readonly TimeSpan PathReloadInterval = TimeSpan.FromSeconds(2);
     /// <summary>
     /// Throttle for UpdateObjects and BuildMarkers inside Update. TrackMarkers still moves mobile
@@ -122,7 +122,7 @@ internal class MapsterMap : IDisposable
     /// </summary>
     private static (int, int)? blankMapSize;
 
-    private readonly 첶 collectorClient;
+    private readonly AreaDataCache collectorClient;
     /// <summary>
     /// Current pin set. It is only ever replaced as a whole array, so readers take one snapshot and
     /// detect changes by comparing references.
@@ -174,7 +174,7 @@ internal class MapsterMap : IDisposable
     private readonly string metaDataPath;
     private readonly string clientFolder;
     private readonly IImageExporter imageExporter;
-    private readonly 챹 mapWindow;
+    private readonly ImGuiMapWindow mapWindow;
     private string areaName;
     private ulong characterId;
     private IEntity character;
@@ -187,7 +187,7 @@ internal class MapsterMap : IDisposable
     /// Map geometry and image. LoadArea and UseBlankMap set it on background threads, Update reads
     /// it, and ClearParty and Dispose null it.
     /// </summary>
-    private volatile 챫 mapInfo;
+    private volatile MapViewInfo mapInfo;
     /// <summary>
     /// Region shifted left 32 bits plus the raw landblock of the last load. Together with mapDid it
     /// decides whether LoadArea rebuilds the map.
@@ -200,9 +200,9 @@ internal class MapsterMap : IDisposable
     /// </summary>
     private volatile uint currentAreaDid;
     private volatile bool inTown;
-    private readonly 챉 pathRecorder;
-    private readonly 챆 pathStore;
-    private readonly 첖 partyTrail;
+    private readonly PathRecorder pathRecorder;
+    private readonly PathStore pathStore;
+    private readonly TrailRunStore partyTrail;
     private readonly Stopwatch clock = Stopwatch.StartNew();
     /// <summary>
     /// Set after the unknown-instance warning is logged. ReportInstance then logs the return of a
@@ -217,19 +217,19 @@ internal class MapsterMap : IDisposable
     /// <summary>
     /// Markers found in the latest UpdateObjects pass. The whole dictionary is replaced each pass.
     /// </summary>
-    private Dictionary<ulong, 챟> instanceMarkers = new Dictionary<ulong, 챟>();
+    private Dictionary<ulong, MapMarker> instanceMarkers = new Dictionary<ulong, MapMarker>();
     /// <summary>
     /// Markers kept across passes until resetPersistent is set. Entries leave only through
     /// RemoveMarker, PruneSpentChests or a reset, so objects stay on the map after they move out of
     /// range.
     /// </summary>
-    private Dictionary<ulong, 챟> persistentMarkers = new Dictionary<ulong, 챟>();
+    private Dictionary<ulong, MapMarker> persistentMarkers = new Dictionary<ulong, MapMarker>();
     /// <summary>
     /// When true, the next UpdateObjects starts persistentMarkers from an empty dictionary.
     /// ClearMarkers, ClearCharacter and LoadMapNotes set it.
     /// </summary>
     private bool resetPersistent = true;
-    private List<챟> mapNoteMarkers = new List<챟>();
+    private List<MapMarker> mapNoteMarkers = new List<MapMarker>();
     private IReadOnlyList<IPartyMember> partyMembers = new List<IPartyMember>();
     /// <summary>
     /// Landblock data read once per DID, nulls included. Access goes through landblockLock because
@@ -237,7 +237,7 @@ internal class MapsterMap : IDisposable
     /// </summary>
     private readonly Dictionary<uint, LandblockInfo> landblockCache = new Dictionary<uint, LandblockInfo>();
     private readonly object landblockLock = new object();
-    private 챛 settings;
+    private MapSettings settings;
     private DateTime lastObjectUpdate = DateTime.MinValue;
     private DateTime lastAreaPoll = DateTime.MinValue;
     /// <summary>
@@ -320,7 +320,7 @@ internal class MapsterMap : IDisposable
     private readonly Dictionary<ulong, 첨> boxPositions = new Dictionary<ulong, 첨>();
     private TrapBoxLink[] trapBoxLinks = Array.Empty<TrapBoxLink>();
 
-    public MapsterMap(IDdoGameDataProvider gameDataProvider, string metaDataPath)
+    public MapController(IDdoGameDataProvider gameDataProvider, string metaDataPath)
     {
         // Settings load before the window is created because its on-top flag is passed right
         // after. InitAsync then runs in the background, so currentAreaDid stays 0 until the first
@@ -332,12 +332,12 @@ internal class MapsterMap : IDisposable
         imageExporter = gameDataProvider.ImageExporter;
         settings = LoadSettings(metaDataPath);
 
-        pathStore = new 챆(e => Log.Warn("[pathcfg] " + e));
-        pathRecorder = new 챉(metaDataPath, null, false, e => Log.Warn("[path] " + e), OnPathFileChanged, AreaNameAt);
-        mapWindow = new 챹(metaDataPath);
-        mapWindow.첶(settings.MapAlwaysOnTop.GetValueOrDefault());
-        collectorClient = new 첶(metaDataPath, e => Log.Warn("[collector] " + e));
-        partyTrail = new 첖(e => Log.Warn("[partytrail] " + e));
+        pathStore = new PathStore(e => Log.Warn("[pathcfg] " + e));
+        pathRecorder = new PathRecorder(metaDataPath, null, false, e => Log.Warn("[path] " + e), OnPathFileChanged, AreaNameAt);
+        mapWindow = new ImGuiMapWindow(metaDataPath);
+        mapWindow.SetAlwaysOnTop(settings.MapAlwaysOnTop.GetValueOrDefault());
+        collectorClient = new AreaDataCache(metaDataPath, e => Log.Warn("[collector] " + e), settings.CrowdsourceUrl);
+        partyTrail = new TrailRunStore(e => Log.Warn("[partytrail] " + e));
         _ = Task.Run(InitAsync);
     }
 
@@ -418,9 +418,9 @@ internal class MapsterMap : IDisposable
     /// <summary>
     /// Exposed for the side views; partyTrail is advanced in UpdatePartyTrail on the Update thread.
     /// </summary>
-    public double PartyTrailTime => partyTrail.챑();
+    public double PartyTrailTime => partyTrail.WallClockNowSeconds;
 
-    public IReadOnlyList<청> PartyTrailEntries => partyTrail.첶();
+    public IReadOnlyList<TrailRun> PartyTrailEntries => partyTrail.Trails;
 
     /// <summary>
     /// LeaderId and IsLeader are recomputed by RefreshCharacter on every Update that reaches it.
@@ -433,7 +433,7 @@ internal class MapsterMap : IDisposable
 
     public PathsStatus PathStatus { get; private set; }
 
-    public bool IsMapOpen => mapWindow.첵();
+    public bool IsMapOpen => mapWindow.IsVisible();
 
     public bool MapAlwaysOnTop
     {
@@ -442,21 +442,21 @@ internal class MapsterMap : IDisposable
         {
             settings.MapAlwaysOnTop = value;
             SaveSettings();
-            mapWindow.첶(value);
+            mapWindow.SetAlwaysOnTop(value);
         }
     }
 
-    public bool IsRecording => pathRecorder.첶();
+    public bool IsRecording => pathRecorder.IsRecording;
 
-    public bool HasRecordedPath => pathRecorder.첳();
+    public bool HasRecordedPath => pathRecorder.HasPath;
 
-    public string RecordingName => pathRecorder.첃();
+    public string RecordingName => pathRecorder.Name;
 
-    public int RecordedPointCount => pathRecorder.첁();
+    public int RecordedPointCount => pathRecorder.PointCount;
 
-    public DateTime RecordingStartedAt => pathRecorder.첵();
+    public DateTime RecordingStartedAt => pathRecorder.StartedUtc;
 
-    public 챆 PathStore => pathStore;
+    public PathStore PathStore => pathStore;
 
     internal double TrapScanMs { get; private set; }
 
@@ -524,7 +524,7 @@ internal class MapsterMap : IDisposable
         {
             // The renamed count is only logged. foldersMigrated is set in finally, so path
             // features unblock even if the migration throws.
-            int renamed = 챖.챑(metaDataPath, AreaNameAt, e => Log.Warn("[path] " + e));
+            int renamed = PathFiles.MigrateAreaFolders(metaDataPath, AreaNameAt, e => Log.Warn("[path] " + e));
             if (renamed > 0)
             {
                 Log.Info($"[path] renamed {renamed} paths folder(s) to their area names");
@@ -557,7 +557,7 @@ internal class MapsterMap : IDisposable
 
     private void OnPathFileChanged(string path)
     {
-        pathStore.첳(path);
+        pathStore.AddPath(path);
     }
 
     // ---- Collector pins ----
@@ -585,7 +585,7 @@ internal class MapsterMap : IDisposable
         {
             try
             {
-                첵 data = await collectorClient.챑(areaDid, preview);
+                AreaSpawns data = await collectorClient.GetAreaAsync(areaDid, preview);
                 첫[] pins = data == null ? Array.Empty<첫>() : BuildPins(data, areaDid);
                 // A slow reply for an older area is thrown away: pins are stored only if the
                 // player is still in areaDid. A null reply stores an empty array, and failures are
@@ -736,7 +736,7 @@ internal class MapsterMap : IDisposable
             return false;
         }
 
-        if (pin.챑 == 챎.챏)
+        if (pin.챑 == EntityKind.Explorer)
         {
             return true;
         }
@@ -744,7 +744,7 @@ internal class MapsterMap : IDisposable
         return pin.acv == 0u || scope.챑 == 0u || pin.acv == scope.챑;
     }
 
-    private 첫[] BuildPins(첵 data, uint areaDid)
+    private 첫[] BuildPins(AreaSpawns data, uint areaDid)
     {
         // Spawns whose type TryParseKind rejects are skipped. A spawn with a non-empty location
         // list makes one pin per non-null location and ignores its own coordinates; otherwise its
@@ -756,9 +756,9 @@ internal class MapsterMap : IDisposable
         }
 
         bool chinese = ChineseCrowdsourceNames;
-        foreach (첁 spawn in data.Spawns)
+        foreach (SpawnEntry spawn in data.Spawns)
         {
-            if (spawn == null || !TryParseKind(spawn.Type, out 챎 kind))
+            if (spawn == null || !TryParseKind(spawn.Type, out EntityKind kind))
             {
                 continue;
             }
@@ -770,11 +770,11 @@ internal class MapsterMap : IDisposable
             챕 category = CategoryOf(kind);
             // Payloads are parsed only for Trap and ControlPanel spawns. All other kinds get an
             // empty payload with placement 0 and no boxes.
-            TrapPayload payload = kind != 챎.챧 && kind != 챎.챐 ? default : ParsePayload(spawn.Payload);
+            TrapPayload payload = kind != EntityKind.Trap && kind != EntityKind.ControlPanel ? default : ParsePayload(spawn.Payload);
 
             if (spawn.Locations != null && spawn.Locations.Count > 0)
             {
-                foreach (챓 location in spawn.Locations)
+                foreach (SpawnLocation location in spawn.Locations)
                 {
                     if (location != null)
                     {
@@ -791,27 +791,27 @@ internal class MapsterMap : IDisposable
         return pins.ToArray();
     }
 
-    private static 챕 CategoryOf(챎 kind)
+    private static 챕 CategoryOf(EntityKind kind)
     {
         // Groups kinds for the hiding rules in AddCollectorMarkers. Chest, RaidBoss, BossMonster
         // and Npc kinds share 챕.첶, AdventureArea and ExplorerZone share 챕.챑, and every other kind
         // gets 챕.첳.
         switch (kind)
         {
-            case 챎.첷:
-            case 챎.쳂:
-            case 챎.쳁:
-            case 챎.청:
+            case EntityKind.Chest:
+            case EntityKind.MonsterPurple:
+            case EntityKind.MonsterRed:
+            case EntityKind.NPC:
                 return 챕.첶;
-            case 챎.챑:
-            case 챎.챏:
+            case EntityKind.AdventureArea:
+            case EntityKind.Explorer:
                 return 챕.챑;
             default:
                 return 챕.첳;
         }
     }
 
-    private void AddPin(List<첫> pins, 챎 kind, string label, 챕 category, 첁 spawn, TrapPayload payload, uint landblockRaw, uint cellId, Vector3 position, uint areaDid)
+    private void AddPin(List<첫> pins, EntityKind kind, string label, 챕 category, SpawnEntry spawn, TrapPayload payload, uint landblockRaw, uint cellId, Vector3 position, uint areaDid)
     {
         // Landblock X is the low byte and Y the next byte: 0x1234 gives X 0x34 and Y 0x12.
         byte landblockX = (byte)(landblockRaw & 255u);
@@ -829,7 +829,7 @@ internal class MapsterMap : IDisposable
         }
 
         // BossMonster and RaidBoss pins are not persistent. Every other kind is.
-        bool persistent = kind != 챎.쳁 && kind != 챎.쳂;
+        bool persistent = kind != EntityKind.MonsterRed && kind != EntityKind.MonsterPurple;
         pins.Add(new 첫(kind, label, spawn.WeenieId, (byte)spawn.Region, landblockX, landblockY, position, pinMapDid, persistent, category, spawn.QuestDid, TierOfName(spawn.Tier), payload.PlacementId, payload.Boxes));
     }
 
@@ -894,66 +894,66 @@ internal class MapsterMap : IDisposable
         return ulong.TryParse(text.AsSpan(2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out id) && id != 0ul;
     }
 
-    private static bool TryParseKind(string type, out 챎 kind)
+    private static bool TryParseKind(string type, out EntityKind kind)
     {
-        // Null and unknown type strings return false and leave 챎.첥, so BuildPins skips the spawn.
+        // Null and unknown type strings return false and leave EntityKind.Unknown, so BuildPins skips the spawn.
         // Chest and TreasureTable share one kind.
         switch (type)
         {
             case "Chest":
             case "TreasureTable":
-                kind = 챎.첷;
+                kind = EntityKind.Chest;
                 return true;
             case "Trap":
-                kind = 챎.챧;
+                kind = EntityKind.Trap;
                 return true;
             case "ControlPanel":
-                kind = 챎.챐;
+                kind = EntityKind.ControlPanel;
                 return true;
             case "Collectible":
-                kind = 챎.챫;
+                kind = EntityKind.Collectible;
                 return true;
             case "Key":
-                kind = 챎.챛;
+                kind = EntityKind.Key;
                 return true;
             case "Lever":
-                kind = 챎.철;
+                kind = EntityKind.Lever;
                 return true;
             case "RestShrine":
-                kind = 챎.첕;
+                kind = EntityKind.RestShrine;
                 return true;
             case "RezShrine":
-                kind = 챎.챖;
+                kind = EntityKind.ResShrine;
                 return true;
             case "BossMonster":
-                kind = 챎.쳁;
+                kind = EntityKind.MonsterRed;
                 return true;
             case "RaidBoss":
-                kind = 챎.쳂;
+                kind = EntityKind.MonsterPurple;
                 return true;
             case "Npc":
-                kind = 챎.청;
+                kind = EntityKind.NPC;
                 return true;
             case "Waypoint":
-                kind = 챎.첅;
+                kind = EntityKind.Waypoint;
                 return true;
             case "AdventureArea":
-                kind = 챎.챑;
+                kind = EntityKind.AdventureArea;
                 return true;
             case "ExplorerZone":
-                kind = 챎.챏;
+                kind = EntityKind.Explorer;
                 return true;
             case "Journal":
-                kind = 챎.챮;
+                kind = EntityKind.Journal;
                 return true;
             case "Crest":
-                kind = 챎.챹;
+                kind = EntityKind.Crest;
                 return true;
             case "CrestSocket":
-                kind = 챎.첢;
+                kind = EntityKind.PointOfInterest;
                 return true;
             default:
-                kind = 챎.첥;
+                kind = EntityKind.Unknown;
                 return false;
         }
     }
@@ -1000,14 +1000,14 @@ internal class MapsterMap : IDisposable
 
             Vector3 position = WorldPosition(pin.첶, pin.첳, pin.acr);
             // A Collectible pin at a spot already collected in this instance is dropped.
-            if (pin.챑 == 챎.챫 && IsCollected(pin.acp, position))
+            if (pin.챑 == EntityKind.Collectible && IsCollected(pin.acp, position))
             {
                 continue;
             }
 
             // A ControlPanel pin adds a box position under its acx only when no real box
             // registered one, so AddTrapClusters can still link a cluster to it.
-            if (pin.챑 == 챎.챐 && pin.acx != 0ul && !boxPositions.ContainsKey(pin.acx))
+            if (pin.챑 == EntityKind.ControlPanel && pin.acx != 0ul && !boxPositions.ContainsKey(pin.acx))
             {
                 boxPositions[pin.acx] = new 첨 { 챑 = pin.첶, 첶 = pin.첳, qg = pin.acr };
             }
@@ -1028,7 +1028,7 @@ internal class MapsterMap : IDisposable
                 case 챕.첶:
                     {
                         bool visible = AnyVisible(nearby, pin.acp);
-                        if (visible && (!pin.act || pin.챑 == 챎.청))
+                        if (visible && (!pin.act || pin.챑 == EntityKind.NPC))
                         {
                             continue;
                         }
@@ -1039,7 +1039,7 @@ internal class MapsterMap : IDisposable
                 // pin with no acx is also hidden by a clustered trap of its weenie within
                 // ClusterRadius.
                 case 챕.첳:
-                    if (IsMapNoteNear(in pin, position) || pin.챑 == 챎.챧 && pin.acx == 0ul && AnyClusteredNear(nearby, pin.acp, position, ClusterRadius, clusteredTrapIds))
+                    if (IsMapNoteNear(in pin, position) || pin.챑 == EntityKind.Trap && pin.acx == 0ul && AnyClusteredNear(nearby, pin.acp, position, ClusterRadius, clusteredTrapIds))
                     {
                         continue;
                     }
@@ -1077,7 +1077,7 @@ internal class MapsterMap : IDisposable
 
             // Trap pins with a box list go into a cluster, not straight into the result.
             // AddTrapClusters emits them later.
-            if (pin.챑 == 챎.챧 && pin.acy != null)
+            if (pin.챑 == EntityKind.Trap && pin.acy != null)
             {
                 AddToCluster(marker, pin.acx, pin.acy);
             }
@@ -1116,24 +1116,24 @@ internal class MapsterMap : IDisposable
         return nearby;
     }
 
-    private static void AddNearby(Dictionary<uint, List<NearbyEntity>> nearby, IEnumerable<챟> source, HashSet<ulong> visible)
+    private static void AddNearby(Dictionary<uint, List<NearbyEntity>> nearby, IEnumerable<MapMarker> source, HashSet<ulong> visible)
     {
-        foreach (챟 marker in source)
+        foreach (MapMarker marker in source)
         {
             // Skips markers for which 챓() is true, markers without an entity weenie, and markers
             // without a positioned location. A marker's own location wins over its entity's.
-            if (marker == null || marker.챓())
+            if (marker == null || marker.IsActive())
             {
                 continue;
             }
 
-            uint weenie = marker.첃()?.WeenieId ?? 0u;
+            uint weenie = marker.Entity()?.WeenieId ?? 0u;
             if (weenie == 0u)
             {
                 continue;
             }
 
-            ILocation location = marker.첵() ?? marker.첃().Location;
+            ILocation location = marker.Location() ?? marker.Entity().Location;
             if (location == null || !location.Position.HasValue)
             {
                 continue;
@@ -1144,7 +1144,7 @@ internal class MapsterMap : IDisposable
                 nearby[weenie] = list = new List<NearbyEntity>();
             }
 
-            list.Add(new NearbyEntity(marker.첶(), WorldPosition(location.LandblockX, location.LandblockY, location.Position.Value), visible.Contains(marker.첶())));
+            list.Add(new NearbyEntity(marker.MapId(), WorldPosition(location.LandblockX, location.LandblockY, location.Position.Value), visible.Contains(marker.MapId())));
         }
     }
 
@@ -1316,20 +1316,20 @@ internal class MapsterMap : IDisposable
     private bool IsMapNoteNear(in 첫 pin, Vector3 position)
     {
         // Compares only notes of the pin's kind, and only those with a positioned location.
-        foreach (챟 note in mapNoteMarkers)
+        foreach (MapMarker note in mapNoteMarkers)
         {
-            if (note.챑() != pin.챑)
+            if (note.Kind() != pin.챑)
             {
                 continue;
             }
 
-            ILocation location = note.첵();
+            ILocation location = note.Location();
             if (location == null || !location.Position.HasValue)
             {
                 continue;
             }
 
-            if (Vector3.DistanceSquared(WorldPosition(note.첵().LandblockX, note.첵().LandblockY, note.첵().Position.Value), position) <= PinRadius * PinRadius)
+            if (Vector3.DistanceSquared(WorldPosition(note.Location().LandblockX, note.Location().LandblockY, note.Location().Position.Value), position) <= PinRadius * PinRadius)
             {
                 return true;
             }
@@ -1347,7 +1347,7 @@ internal class MapsterMap : IDisposable
         {
             try
             {
-                await collectorClient.챑();
+                await collectorClient.ClearAsync();
                 if (areaDid != 0u && areaDid == currentAreaDid)
                 {
                     LoadCollectorPins(areaDid);
@@ -1382,7 +1382,7 @@ internal class MapsterMap : IDisposable
         var result = new List<OverlayMarker>();
         foreach (첫 pin in pins)
         {
-            if (pin.acq == region.Value && PinInScope(in pin, scope) && (pin.챑 == 챎.챏 || pin.챑 == 챎.챮))
+            if (pin.acq == region.Value && PinInScope(in pin, scope) && (pin.챑 == EntityKind.Explorer || pin.챑 == EntityKind.Journal))
             {
                 result.Add(new OverlayMarker(pin.챑, WorldPosition(pin.첶, pin.첳, pin.acr)));
             }
@@ -1408,7 +1408,7 @@ internal class MapsterMap : IDisposable
         // Uses the recorder's folder, or a paths folder under the metadata path when it has none.
         // The folder is created, then opened with explorer.exe. Returns an empty string on success
         // or a message on failure.
-        string folder = pathRecorder.챓() ?? Path.Combine(metaDataPath, "paths");
+        string folder = pathRecorder.Folder ?? Path.Combine(metaDataPath, "paths");
         try
         {
             Directory.CreateDirectory(folder);
@@ -1426,17 +1426,17 @@ internal class MapsterMap : IDisposable
 
     public void ShowMap()
     {
-        mapWindow.첁();
+        mapWindow.Show();
     }
 
     public void HideMap()
     {
-        mapWindow.챓();
+        mapWindow.Hide();
     }
 
     public void ToggleMap()
     {
-        mapWindow.첷();
+        mapWindow.Toggle();
     }
 
     public void Update()
@@ -1473,10 +1473,10 @@ internal class MapsterMap : IDisposable
             }
         }
 
-        bool mapOpen = mapWindow.첵();
+        bool mapOpen = mapWindow.IsVisible();
         // With no consumer open, character, marker and trap state is dropped, so nothing stale
         // shows when a view opens again.
-        if (!mapOpen && !pathRecorder.첶() && !ObjectListOpen && !TrapScanEnabled && !ShowPartyTrail && !CollectorPanelOpen)
+        if (!mapOpen && !pathRecorder.IsRecording && !ObjectListOpen && !TrapScanEnabled && !ShowPartyTrail && !CollectorPanelOpen && !drawPathsInWorld)
         {
             ClearCharacter();
             ClearTraps();
@@ -1497,12 +1497,11 @@ internal class MapsterMap : IDisposable
         // warning is re-armed, and an inactive state is shown.
         if (!RefreshCharacter())
         {
-            pathRecorder.챟();
-            partyTrail.첳();
+            pathRecorder.Stop();
+            partyTrail.Clear();
             instanceUnknownWarned = false;
-            var idle = new 챏();
-            idle.챑(false);
-            mapWindow.챑(idle);
+            var idle = new MapState { InWorld = false };
+            mapWindow.SetMapState(idle);
             return;
         }
 
@@ -1528,10 +1527,10 @@ internal class MapsterMap : IDisposable
         // marker rebuilds.
         RefreshEntityProperties();
 
-        챫 map = mapInfo;
+        MapViewInfo map = mapInfo;
         // A blank map, or no map, sends image id 0 to the window.
-        mapWindow.챑(map != null && !map.챑() ? map.챓() : 0ul, map?.첊());
-        mapWindow.챑(BuildState(map, TrackMarkers(markers)));
+        mapWindow.SetHotspotAtlas(map != null && !map.Enabled() ? map.MapId() : 0ul, map?.Data());
+        mapWindow.SetMapState(BuildState(map, TrackMarkers(markers)));
     }
 
     private 첂[] TrackMarkers(첂[] source)
@@ -1568,23 +1567,23 @@ internal class MapsterMap : IDisposable
         return tracked;
     }
 
-    private static bool IsMobileKind(챎 kind)
+    private static bool IsMobileKind(EntityKind kind)
     {
         // Kinds whose markers follow their entity each frame, among them the Npc, BossMonster and
-        // RaidBoss kinds and the party kind 첖 that AddPartyMembers uses.
+        // RaidBoss kinds and the party kind TrailRunStore that AddPartyMembers uses.
         switch (kind)
         {
-            case 챎.첨:
-            case 챎.첞:
-            case 챎.첡:
-            case 챎.첫:
-            case 챎.쳂:
-            case 챎.첱:
-            case 챎.쳁:
-            case 챎.청:
-            case 챎.첖:
-            case 챎.첟:
-            case 챎.챣:
+            case EntityKind.Hireling:
+            case EntityKind.Monster:
+            case EntityKind.MonsterChampion:
+            case EntityKind.MonsterOrange:
+            case EntityKind.MonsterPurple:
+            case EntityKind.MonsterReaper:
+            case EntityKind.MonsterRed:
+            case EntityKind.NPC:
+            case EntityKind.PartyMember:
+            case EntityKind.Pet:
+            case EntityKind.Player:
                 return true;
             default:
                 return false;
@@ -1646,7 +1645,7 @@ internal class MapsterMap : IDisposable
     {
         // Drains every queued selection from the window. Id 0 is ignored, and a failed selection
         // is logged so the remaining queue is still handled.
-        while (mapWindow.챑(out ulong selected))
+        while (mapWindow.TryDequeueClickedMarker(out ulong selected))
         {
             if (selected == 0ul)
             {
@@ -1673,7 +1672,7 @@ internal class MapsterMap : IDisposable
 
         if (this.HidePathsHere)
         {
-            pathRecorder.챟();
+            pathRecorder.Stop();
             return;
         }
 
@@ -1683,7 +1682,7 @@ internal class MapsterMap : IDisposable
             return;
         }
 
-        pathRecorder.챑(ToWorld(objLoc));
+        pathRecorder.AddPoint(ToWorld(objLoc));
     }
 
     private ILocation PartyMemberLocation(IPartyMember member)
@@ -1731,7 +1730,7 @@ internal class MapsterMap : IDisposable
 
         // The trail gets the stopwatch time, then one call per other member with a placed
         // location, then the full member list and the player's instance, then the length setting.
-        partyTrail.챑(clock.Elapsed.TotalSeconds);
+        partyTrail.WallClockNowSeconds = (clock.Elapsed.TotalSeconds);
         trailMemberIds.Clear();
         foreach (IPartyMember member in partyMembers)
         {
@@ -1744,14 +1743,14 @@ internal class MapsterMap : IDisposable
             ILocation location = PartyMemberLocation(member);
             if (location != null)
             {
-                partyTrail.챑(member.Id, member.Name, ToWorld(location), location.InstanceId);
+                partyTrail.UpdatePlayerTile(member.Id, member.Name, ToWorld(location), location.InstanceId);
             }
         }
 
         uint instance = character?.Location?.InstanceId ?? 0u;
         ReportInstance(instance);
-        partyTrail.챑(trailMemberIds, instance);
-        partyTrail.챑(PartyTrailLength);
+        partyTrail.PruneMissing(trailMemberIds, instance);
+        partyTrail.Expire(PartyTrailLength);
     }
 
     private void ReportInstance(uint instance)
@@ -1789,17 +1788,17 @@ internal class MapsterMap : IDisposable
 
         uint areaDid = currentAreaDid;
         // A new area rebinds the recorder and the path store to it and restarts the reload timer.
-        if (areaDid != pathRecorder.챑())
+        if (areaDid != pathRecorder.AreaDid)
         {
-            pathRecorder.챑(areaDid, false);
-            pathStore.챑(pathRecorder.챓());
+            pathRecorder.SetArea(areaDid, false);
+            pathStore.SetFolder(pathRecorder.Folder);
             lastPathReload = DateTime.UtcNow;
             return;
         }
 
         // While recording nothing is reloaded, and otherwise at most every PathReloadInterval;
-        // pathRecorder.챜() runs only when pathStore.첳() returns true.
-        if (pathRecorder.첶())
+        // pathRecorder.Reload() runs only when pathStore.Refresh() returns true.
+        if (pathRecorder.IsRecording)
         {
             return;
         }
@@ -1810,9 +1809,9 @@ internal class MapsterMap : IDisposable
         }
 
         lastPathReload = DateTime.UtcNow;
-        if (pathStore.첳())
+        if (pathStore.Refresh())
         {
-            pathRecorder.챜();
+            pathRecorder.Reload();
         }
     }
 
@@ -1829,60 +1828,62 @@ internal class MapsterMap : IDisposable
         return new Vector3(160f * location.LandblockX + location.Position.Value.X, 160f * location.LandblockY + location.Position.Value.Y, location.Position.Value.Z);
     }
 
-    private 챏 BuildState(챫 map, 첂[] stateMarkers)
+    private MapState BuildState(MapViewInfo map, 첂[] stateMarkers)
     {
         ILocation location = character?.Location;
         // A heading is shown only with a position, a rotation and a real landblock.
         bool hasHeading = location != null && location.Position.HasValue && location.Heading.HasValue && location.LandblockRaw != uint.MaxValue;
         // A blank map sends image id 0, like the window update in Update.
-        ulong mapImage = map == null || map.챑() ? 0ul : map.챓();
+        ulong mapImage = map == null || map.Enabled() ? 0ul : map.MapId();
 
-        var state = new 챏();
-        state.챑(true);
-        state.첶(map != null);
-        state.첳(map?.챑() ?? false);
-        state.챑(areaName);
-        state.챑(mapImage);
-        state.챑(map?.첷() ?? 0);
-        state.첶(map?.챹() ?? 0);
-        state.첳(map?.첶() ?? 0);
-        state.첃(map?.첳() ?? 0);
-        state.첵(map?.첵() ?? 0);
-        state.첁(map?.첁() ?? 0);
-        // Scale defaults to 1 when there is no map. All other geometry defaults to 0.
-        state.챑(map?.첃() ?? 1f);
-        state.첃(hasHeading);
-        state.챑(location != null ? location.LandblockX : (byte)0);
-        state.첶(location != null ? location.LandblockY : (byte)0);
-        state.챑(location?.Position ?? Vector3.Zero);
-        state.첶(hasHeading ? (float)HeadingDegrees(location.Heading.Value) : 0f);
-        state.챑(stateMarkers);
-        state.챑(BuildPathLines());
-        state.첵(pathRecorder.첶());
-        state.첶(pathRecorder.챓());
-        state.첁(EnableCrowdsourceData);
+        var state = new MapState
+        {
+            InWorld = true,
+            HasMap = map != null,
+            IsBlank = map?.Enabled() ?? false,
+            AreaName = areaName,
+            MapImageId = mapImage,
+            MapWidth = map?.Width() ?? 0,
+            MapHeight = map?.Height() ?? 0,
+            OriginLandblockX = map?.X() ?? 0,
+            OriginLandblockY = map?.Y() ?? 0,
+            OffsetX = map?.OffsetX() ?? 0,
+            OffsetY = map?.OffsetY() ?? 0,
+            // Scale defaults to 1 when there is no map. All other geometry defaults to 0.
+            Scale = map?.Scale() ?? 1f,
+            HasHeading = hasHeading,
+            LandblockX = location != null ? location.LandblockX : (byte)0,
+            LandblockY = location != null ? location.LandblockY : (byte)0,
+            Position = location?.Position ?? Vector3.Zero,
+            Heading = hasHeading ? (float)HeadingDegrees(location.Heading.Value) : 0f,
+            Markers = stateMarkers,
+            Paths = BuildPathLines(),
+            Recording = pathRecorder.IsRecording,
+            PathsFolder = pathRecorder.Folder,
+            CrowdsourceEnabled = EnableCrowdsourceData,
+        };
         return state;
     }
 
-    private IReadOnlyList<챜> BuildPathLines()
+    private IReadOnlyList<PathSegment> BuildPathLines()
     {
         // Returns nothing in town unless allowed, matching GetPathLines.
         if (HidePathsHere)
         {
-            return Array.Empty<챜>();
+            return Array.Empty<PathSegment>();
         }
 
-        var lines = new List<챜>();
-        foreach (챈 path in pathStore.챓())
+        var lines = new List<PathSegment>();
+        foreach (VisiblePath path in pathStore.MapPaths)
         {
-            lines.Add(new 챜(path.aga, path.agb, path.agc, false));
+            lines.Add(new PathSegment(path.Points, path.Count, path.Rgb, false));
         }
 
-        if (pathRecorder.첶() && pathRecorder.챫() >= 2)
+        if (pathRecorder.IsRecording && pathRecorder.PointCount >= 2)
         {
             // The path being recorded is appended last with a fixed color and the flag set to
             // true. It needs at least two points to form a line.
-            lines.Add(new 챜(pathRecorder.첊(), pathRecorder.챫(), 16728284u, true));
+            lines.Add(new PathSegment(pathRecorder.Points, pathRecorder.PointCount, 16728284u, true));
         }
 
         return lines;
@@ -1904,7 +1905,7 @@ internal class MapsterMap : IDisposable
             AddMarkers(result, persistentMarkers.Values);
         }
 
-        foreach (챟 note in mapNoteMarkers)
+        foreach (MapMarker note in mapNoteMarkers)
         {
             AddMarker(result, note);
         }
@@ -1916,26 +1917,26 @@ internal class MapsterMap : IDisposable
         return result.ToArray();
     }
 
-    private void AddMarkers(List<첂> result, IEnumerable<챟> source)
+    private void AddMarkers(List<첂> result, IEnumerable<MapMarker> source)
     {
         // Each marker goes through AddMarker, so removed markers and unplaced locations are
         // skipped.
-        foreach (챟 marker in source)
+        foreach (MapMarker marker in source)
         {
             AddMarker(result, marker);
         }
     }
 
-    private void AddMarker(List<첂> result, 챟 marker)
+    private void AddMarker(List<첂> result, MapMarker marker)
     {
         // A marker's own location wins, and the live entity location is the fallback. Markers with
         // neither placed are left out.
-        if (marker == null || marker.챓())
+        if (marker == null || marker.IsActive())
         {
             return;
         }
 
-        ILocation location = marker.첵() ?? gameDataProvider.GetEntityLocation(marker.첶());
+        ILocation location = marker.Location() ?? gameDataProvider.GetEntityLocation(marker.MapId());
         if (location == null || !location.Position.HasValue || location.LandblockRaw == uint.MaxValue)
         {
             return;
@@ -1944,23 +1945,23 @@ internal class MapsterMap : IDisposable
         // Markers with a custom icon get a key mixed from the name hash and the position hash,
         // with the top bit forced on, so the key is never 0 when an icon exists.
         ulong iconKey = 0ul;
-        if (marker.첁() != null)
+        if (marker.IconData() != null)
         {
-            long nameHash = (marker.첳()?.GetHashCode() ?? 0) * 397;
+            long nameHash = (marker.ItemKey()?.GetHashCode() ?? 0) * 397;
             iconKey = (ulong)nameHash ^ (ulong)location.Position.Value.GetHashCode() | 0x8000000000000000UL;
         }
 
         result.Add(new 첂
         {
-            챑 = marker.챑(),
-            pw = marker.첶(),
-            px = marker.첳(),
+            챑 = marker.Kind(),
+            pw = marker.MapId(),
+            px = marker.ItemKey(),
             py = location.LandblockX,
             첶 = location.LandblockY,
             pz = location.Position.Value,
-            qa = marker.첷(),
+            qa = marker.IsPinned(),
             qc = iconKey,
-            qd = marker.첁(),
+            qd = marker.IconData(),
         });
     }
 
@@ -1988,7 +1989,7 @@ internal class MapsterMap : IDisposable
 
             result.Add(new 첂
             {
-                챑 = 챎.첖,
+                챑 = EntityKind.PartyMember,
                 pw = member.Id,
                 px = member.Name,
                 py = memberLocation.LandblockX,
@@ -2070,18 +2071,18 @@ internal class MapsterMap : IDisposable
         }
     }
 
-    private Vector2 MapPoint(ILocation location, 챫 map, double scale)
+    private Vector2 MapPoint(ILocation location, MapViewInfo map, double scale)
     {
         // The offset from the map's origin landblock is scaled, then shifted, and y is flipped.
-        // With map.첶() 10, map.첳() 10, map.첃() 0.5, map.첵() 100, map.첁() 400, scale 1, and the
+        // With map.X() 10, map.Y() 10, map.Scale() 0.5, map.OffsetX() 100, map.OffsetY() 400, scale 1, and the
         // player in landblock (11, 10) at (20, 30): x = 180 × 0.5 + 100 = 190 and y = 400 − 30 ×
         // 0.5 = 385.
-        double x = 160d * (location.LandblockX - map.첶()) + location.Position.Value.X;
-        double y = 160d * (location.LandblockY - map.첳()) + location.Position.Value.Y;
-        x *= map.첃() * scale;
-        y *= map.첃() * scale;
-        x += map.첵() * scale;
-        y = map.첁() * scale - y;
+        double x = 160d * (location.LandblockX - map.X()) + location.Position.Value.X;
+        double y = 160d * (location.LandblockY - map.Y()) + location.Position.Value.Y;
+        x *= map.Scale() * scale;
+        y *= map.Scale() * scale;
+        x += map.OffsetX() * scale;
+        y = map.OffsetY() * scale - y;
         return new Vector2((float)x, (float)y);
     }
 
@@ -2109,13 +2110,13 @@ internal class MapsterMap : IDisposable
 
     public string RunPathCommand(string command)
     {
-        return pathRecorder.첶(command);
+        return pathRecorder.RunCommand(command);
     }
 
     public bool CanRecordPath(out string reason)
     {
         // Already recording returns false with no reason, so the caller shows nothing.
-        if (pathRecorder.첶())
+        if (pathRecorder.IsRecording)
         {
             reason = null;
             return false;
@@ -2154,10 +2155,10 @@ internal class MapsterMap : IDisposable
 
         // Binds the recorder to the current area first, in case ReloadPathsIfChanged has not run
         // since the area changed.
-        if (pathRecorder.챑() != currentAreaDid)
+        if (pathRecorder.AreaDid != currentAreaDid)
         {
-            pathRecorder.챑(currentAreaDid, false);
-            pathStore.챑(pathRecorder.챓());
+            pathRecorder.SetArea(currentAreaDid, false);
+            pathStore.SetFolder(pathRecorder.Folder);
         }
 
         // Reads the character afresh, so this works even when Update has no cached character.
@@ -2167,22 +2168,22 @@ internal class MapsterMap : IDisposable
             return false;
         }
 
-        return pathRecorder.챑(name, ToWorld(location));
+        return pathRecorder.Start(name, ToWorld(location));
     }
 
     public void StopPathRecording()
     {
-        pathRecorder.챟();
+        pathRecorder.Stop();
     }
 
     public void SavePath()
     {
-        pathRecorder.챎();
+        pathRecorder.Save();
     }
 
     public void TogglePathRecording(string name)
     {
-        if (pathRecorder.첶())
+        if (pathRecorder.IsRecording)
         {
             StopPathRecording();
             return;
@@ -2203,16 +2204,16 @@ internal class MapsterMap : IDisposable
             return lines;
         }
 
-        foreach (챈 path in pathStore.첷())
+        foreach (VisiblePath path in pathStore.WorldPaths)
         {
-            lines.Add(new PathLine(path.aga, path.agb, path.챑()));
+            lines.Add(new PathLine(path.Points, path.Count, path.Color));
         }
 
-        if (pathRecorder.첶() && pathRecorder.챫() >= 2)
+        if (pathRecorder.IsRecording && pathRecorder.PointCount >= 2)
         {
             // The path being recorded uses the same fixed color as BuildPathLines, converted by
-            // 챆.챑.
-            lines.Add(new PathLine(pathRecorder.첊(), pathRecorder.챫(), 챆.챑(16728284u)));
+            // PathStore.챑.
+            lines.Add(new PathLine(pathRecorder.Points, pathRecorder.PointCount, PathStore.ToVector(16728284u)));
         }
 
         status = lines.Count != 0 ? PathsStatus.Shown : PathsStatus.Empty;
@@ -2539,7 +2540,7 @@ internal class MapsterMap : IDisposable
             if (resetPersistent)
             {
                 resetPersistent = false;
-                persistentMarkers = new Dictionary<ulong, 챟>();
+                persistentMarkers = new Dictionary<ulong, MapMarker>();
             }
 
             IReadOnlyList<IEntity> entities = gameDataProvider.GetEntitiesAsync().GetAwaiter().GetResult();
@@ -2572,7 +2573,7 @@ internal class MapsterMap : IDisposable
             visibleEntityIds = new HashSet<ulong>(candidates.Select(e => e.InstanceId));
             PruneSpentChests(visibleEntityIds);
 
-            var found = new Dictionary<ulong, 챟>();
+            var found = new Dictionary<ulong, MapMarker>();
             foreach (IEntity entity in candidates)
             {
                 if (entity == null)
@@ -2632,7 +2633,7 @@ internal class MapsterMap : IDisposable
                         // Only entities with a known instance get a marker.
                         if (entity.Location.InstanceId > 0u)
                         {
-                            AddMarker(found, id, (챎)(inParty ? 32 : 36), name, entity, entity.Location);
+                            AddMarker(found, id, (EntityKind)(inParty ? 32 : 36), name, entity, entity.Location);
                         }
                     }
                     else if (idKind == 3 || idKind == 4)
@@ -2643,7 +2644,7 @@ internal class MapsterMap : IDisposable
 
                         // Known weenies bypass the type rules, and a blank known name falls back
                         // to the entity's name.
-                        if (TryKnownWeenie(weenie, out string knownName, out 챎 knownKind))
+                        if (TryKnownWeenie(weenie, out string knownName, out EntityKind knownKind))
                         {
                             if (string.IsNullOrWhiteSpace(knownName))
                             {
@@ -2653,10 +2654,10 @@ internal class MapsterMap : IDisposable
                             // Collectibles, remnants, treasure bags and 첎 kinds that IsAvailable
                             // rejects are removed rather than shown. Collectibles also record
                             // their spot so matching pins hide.
-                            if ((knownKind == 챎.챫 || knownKind == 챎.첩 || knownKind == 챎.첑 || knownKind == 챎.첎) && !IsAvailable(entity))
+                            if ((knownKind == EntityKind.Collectible || knownKind == EntityKind.Remnants || knownKind == EntityKind.TreasureBag || knownKind == EntityKind.LostSoul) && !IsAvailable(entity))
                             {
                                 RemoveMarker(persistentMarkers, id);
-                                if (knownKind == 챎.챫)
+                                if (knownKind == EntityKind.Collectible)
                                 {
                                     RememberCollected(entity);
                                 }
@@ -2702,42 +2703,42 @@ internal class MapsterMap : IDisposable
                                                     IArrayProperty items = weenieProperties.GetArrayProperty(550u);
                                                     if (vendorProperty != null)
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.챆, name, entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.Quest, name, entity, entity.Location);
                                                     }
                                                     else if (items != null && items.OfType<IProperty>(null).Count > 0)
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.첢, name, entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.PointOfInterest, name, entity, entity.Location);
                                                     }
                                                     else
                                                     {
                                                         IBitFieldProperty noteFlags = entity.GetBitFieldProperty(992u);
                                                         if (noteFlags != null && noteFlags.HasEnumFlag(15u))
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.챫, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Collectible, name, entity, entity.Location);
                                                         }
                                                         else if (noteFlags != null && noteFlags.HasEnumFlag(22u))
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.첃, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Auction, name, entity, entity.Location);
                                                         }
                                                         else if (noteFlags != null && noteFlags.HasEnumFlag(27u))
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.첵, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Banker, name, entity, entity.Location);
                                                         }
                                                         else if (role.Contains("Farshifter"))
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.첅, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Waypoint, name, entity, entity.Location);
                                                         }
                                                         else if (title?.Contains("Patron") == true)
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.챻, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Patron, name, entity, entity.Location);
                                                         }
                                                         else if (title == "Hireling Vendor")
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.첨, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.Hireling, name, entity, entity.Location);
                                                         }
                                                         else
                                                         {
-                                                            AddMarker(persistentMarkers, id, 챎.청, name, entity, entity.Location);
+                                                            AddMarker(persistentMarkers, id, EntityKind.NPC, name, entity, entity.Location);
                                                         }
                                                     }
 
@@ -2771,32 +2772,32 @@ internal class MapsterMap : IDisposable
                                                         string title = entity.GetStringInfoProperty(268448002u)?.GetText(master, weenie, null);
                                                         if (tags != null && tags.HasEnumFlag(4u))
                                                         {
-                                                            AddMarker(found, id, 챎.쳂, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.MonsterPurple, name, entity, entity.Location);
                                                         }
                                                         else if (rank != null && rank.HasEnumFlag(1u) && !string.IsNullOrWhiteSpace(title))
                                                         {
-                                                            AddMarker(found, id, 챎.쳁, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.MonsterRed, name, entity, entity.Location);
                                                         }
                                                         else if (tags != null && tags.HasEnumFlag(6u) && !string.IsNullOrWhiteSpace(title))
                                                         {
-                                                            AddMarker(found, id, 챎.첫, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.MonsterOrange, name, entity, entity.Location);
                                                         }
                                                         else if (!(champion?.EnumString?.Equals("Invalid") ?? true))
                                                         {
-                                                            AddMarker(found, id, 챎.첡, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.MonsterChampion, name, entity, entity.Location);
                                                         }
                                                         else if (creatureType?.EnumString?.Equals("Reaper") ?? false)
                                                         {
-                                                            AddMarker(found, id, 챎.첱, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.MonsterReaper, name, entity, entity.Location);
                                                         }
                                                         else
                                                         {
-                                                            AddMarker(found, id, 챎.첞, name, entity, entity.Location);
+                                                            AddMarker(found, id, EntityKind.Monster, name, entity, entity.Location);
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        AddMarker(found, id, 챎.청, name, entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.NPC, name, entity, entity.Location);
                                                     }
 
                                                     handled = true;
@@ -2810,7 +2811,7 @@ internal class MapsterMap : IDisposable
                                                     ulong? ownerId = (ulong?)entity.InstanceProperties?.GetInt64PropertyValue(268451634u);
                                                     if (ownerId.HasValue && (partyMembers.Any(m => m.Id == ownerId.Value) || ownerId.Value == characterId))
                                                     {
-                                                        AddMarker(found, id, 챎.첟, name, entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.Pet, name, entity, entity.Location);
                                                         continue;
                                                     }
 
@@ -2825,7 +2826,7 @@ internal class MapsterMap : IDisposable
                                     // Low 3 with high 1 is a chest, named Chest when blank.
                                     if (typeHigh == 1u)
                                     {
-                                        AddMarker(persistentMarkers, id, 챎.첷, string.IsNullOrWhiteSpace(name) ? "Chest" : name, entity, entity.Location);
+                                        AddMarker(persistentMarkers, id, EntityKind.Chest, string.IsNullOrWhiteSpace(name) ? "Chest" : name, entity, entity.Location);
                                         handled = true;
                                         continue;
                                     }
@@ -2835,7 +2836,7 @@ internal class MapsterMap : IDisposable
                                 case 1u:
                                     if (name == "Harper Camp Marker")
                                     {
-                                        AddMarker(found, id, 챎.첢, name, entity, entity.Location);
+                                        AddMarker(found, id, EntityKind.PointOfInterest, name, entity, entity.Location);
                                     }
 
                                     break;
@@ -2851,18 +2852,18 @@ internal class MapsterMap : IDisposable
                                                     // Secret Door.
                                                     if (flagged || locked == 1)
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.챟, "Door", entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.Door, "Door", entity, entity.Location);
                                                     }
                                                     else
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.챷, "Secret Door", entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.SecretDoor, "Secret Door", entity, entity.Location);
                                                     }
 
                                                     handled = true;
                                                     continue;
                                                 }
                                             case 12u:
-                                                AddMarker(found, id, 챎.챛, name, entity, entity.Location);
+                                                AddMarker(found, id, EntityKind.Key, name, entity, entity.Location);
                                                 continue;
                                             case 19u:
                                                 {
@@ -2874,15 +2875,15 @@ internal class MapsterMap : IDisposable
                                                     // get no marker.
                                                     if (name?.Contains("Crest") == true)
                                                     {
-                                                        AddMarker(found, id, 챎.챹, entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.Crest, entity, entity.Location);
                                                     }
                                                     else if (name?.Contains("Socket") == true)
                                                     {
-                                                        AddMarker(found, id, 챎.첢, entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.PointOfInterest, entity, entity.Location);
                                                     }
                                                     else if (noBitField && lockedValue == 0)
                                                     {
-                                                        AddMarker(found, id, 챎.첁, "Breakable", entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.Breakable, "Breakable", entity, entity.Location);
                                                     }
 
                                                     handled = true;
@@ -2893,7 +2894,7 @@ internal class MapsterMap : IDisposable
                                                 // recorded so pins at it hide too.
                                                 if (IsAvailable(entity))
                                                 {
-                                                    AddMarker(persistentMarkers, id, 챎.챫, "Collectible", entity, entity.Location);
+                                                    AddMarker(persistentMarkers, id, EntityKind.Collectible, "Collectible", entity, entity.Location);
                                                 }
                                                 else
                                                 {
@@ -2904,15 +2905,15 @@ internal class MapsterMap : IDisposable
                                                 handled = true;
                                                 continue;
                                             case 22u:
-                                                AddMarker(persistentMarkers, id, 챎.챐, "Control Panel", entity, entity.Location);
+                                                AddMarker(persistentMarkers, id, EntityKind.ControlPanel, "Control Panel", entity, entity.Location);
                                                 handled = true;
                                                 continue;
                                             case 25u:
-                                                AddMarker(persistentMarkers, id, 챎.챮, NameOf(weenieProperties), entity, entity.Location);
+                                                AddMarker(persistentMarkers, id, EntityKind.Journal, NameOf(weenieProperties), entity, entity.Location);
                                                 handled = true;
                                                 continue;
                                             case 32u:
-                                                AddMarker(persistentMarkers, id, 챎.첛, entity.Name, entity, entity.Location);
+                                                AddMarker(persistentMarkers, id, EntityKind.DangerZone, entity.Name, entity, entity.Location);
                                                 handled = true;
                                                 continue;
                                             case 80u:
@@ -2923,19 +2924,19 @@ internal class MapsterMap : IDisposable
                                                     string destination = entity.GetStringInfoProperty(1012u)?.GetText(master, weenie, null);
                                                     if (string.IsNullOrWhiteSpace(destination))
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.첅, entity.Name, entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.Waypoint, entity.Name, entity, entity.Location);
                                                     }
                                                     else if (destination == "Dimension Door")
                                                     {
-                                                        AddMarker(found, id, 챎.챎, "Door", entity, entity.Location);
+                                                        AddMarker(found, id, EntityKind.DimDoor, "Door", entity, entity.Location);
                                                     }
                                                     else if (name == "Waypoint")
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.챜, entity.Name, entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.Dungeon, entity.Name, entity, entity.Location);
                                                     }
                                                     else
                                                     {
-                                                        AddMarker(persistentMarkers, id, 챎.챆, name, entity, entity.Location);
+                                                        AddMarker(persistentMarkers, id, EntityKind.Quest, name, entity, entity.Location);
                                                     }
 
                                                     handled = true;
@@ -2946,11 +2947,11 @@ internal class MapsterMap : IDisposable
                                                 // shrine kinds apart.
                                                 if (entity.GetArrayProperty(268438044u) == null)
                                                 {
-                                                    AddMarker(persistentMarkers, id, 챎.첕, string.IsNullOrWhiteSpace(name) ? "Rest Shrine" : name, entity, entity.Location);
+                                                    AddMarker(persistentMarkers, id, EntityKind.RestShrine, string.IsNullOrWhiteSpace(name) ? "Rest Shrine" : name, entity, entity.Location);
                                                 }
                                                 else
                                                 {
-                                                    AddMarker(persistentMarkers, id, 챎.챖, string.IsNullOrWhiteSpace(name) ? "Resurrection Shrine" : name, entity, entity.Location);
+                                                    AddMarker(persistentMarkers, id, EntityKind.ResShrine, string.IsNullOrWhiteSpace(name) ? "Resurrection Shrine" : name, entity, entity.Location);
                                                 }
 
                                                 handled = true;
@@ -2965,7 +2966,7 @@ internal class MapsterMap : IDisposable
                                         {
                                             if (IsAvailable(entity))
                                             {
-                                                AddMarker(persistentMarkers, id, 챎.첑, "Treasure Bag", entity, entity.Location);
+                                                AddMarker(persistentMarkers, id, EntityKind.TreasureBag, "Treasure Bag", entity, entity.Location);
                                             }
                                             else
                                             {
@@ -2980,7 +2981,7 @@ internal class MapsterMap : IDisposable
                                         {
                                             if (IsAvailable(entity))
                                             {
-                                                AddMarker(persistentMarkers, id, 챎.챫, name, entity, entity.Location);
+                                                AddMarker(persistentMarkers, id, EntityKind.Collectible, name, entity, entity.Location);
                                             }
                                             else
                                             {
@@ -2993,13 +2994,13 @@ internal class MapsterMap : IDisposable
 
                                         if (placeable != null && placeable.Int32Value == 1879064032)
                                         {
-                                            AddMarker(persistentMarkers, id, 챎.철, name, entity, entity.Location);
+                                            AddMarker(persistentMarkers, id, EntityKind.Lever, name, entity, entity.Location);
                                             continue;
                                         }
 
                                         if (mapFlags != null && mapFlags.HasEnumFlag(20u))
                                         {
-                                            AddMarker(persistentMarkers, id, 챎.챕, name, entity, entity.Location);
+                                            AddMarker(persistentMarkers, id, EntityKind.Mailbox, name, entity, entity.Location);
                                             // break rather than continue, so this entity still
                                             // reaches the shared category check and the
                                             // customization check after the switch.
@@ -3008,14 +3009,14 @@ internal class MapsterMap : IDisposable
 
                                         if (flagged && objectClass != null && objectClass.UInt32Value == 10u)
                                         {
-                                            AddMarker(found, id, 챎.첥, name, entity, entity.Location);
+                                            AddMarker(found, id, EntityKind.Unknown, name, entity, entity.Location);
                                         }
 
                                         break;
                                     }
 
                                 case 271u:
-                                    AddMarker(persistentMarkers, id, 챎.챧, "Trap", entity, entity.Location);
+                                    AddMarker(persistentMarkers, id, EntityKind.Trap, "Trap", entity, entity.Location);
                                     handled = true;
                                     continue;
                             }
@@ -3027,11 +3028,11 @@ internal class MapsterMap : IDisposable
                         {
                             if (IsAvailable(entity))
                             {
-                                AddMarker(persistentMarkers, id, 챎.챫, entity, entity.Location);
+                                AddMarker(persistentMarkers, id, EntityKind.Collectible, entity, entity.Location);
                             }
                             else
                             {
-                                AddMarker(persistentMarkers, id, 챎.첊, entity, entity.Location);
+                                AddMarker(persistentMarkers, id, EntityKind.Collected, entity, entity.Location);
                                 RememberCollected(entity);
                             }
 
@@ -3043,7 +3044,7 @@ internal class MapsterMap : IDisposable
                     // rule handled.
                     if (!handled && entity.WeenieId.HasValue && settings.Customizations.Contains(entity.WeenieId.Value))
                     {
-                        AddMarker(found, id, 챎.첥, entity, entity.Location);
+                        AddMarker(found, id, EntityKind.Unknown, entity, entity.Location);
                     }
                 }
                 catch (Exception ex)
@@ -3060,21 +3061,21 @@ internal class MapsterMap : IDisposable
             // The refresh list covers every marker entity in both dictionaries, so
             // RefreshEntityProperties cycles through all of them.
             var refresh = new List<IEntity>(found.Count + persistentMarkers.Count);
-            foreach (챟 marker in found.Values)
+            foreach (MapMarker marker in found.Values)
             {
-                if (marker.첃() != null)
+                if (marker.Entity() != null)
                 {
-                    refresh.Add(marker.첃());
+                    refresh.Add(marker.Entity());
                 }
             }
 
             lock (persistentMarkers)
             {
-                foreach (챟 marker in persistentMarkers.Values)
+                foreach (MapMarker marker in persistentMarkers.Values)
                 {
-                    if (marker.첃() != null)
+                    if (marker.Entity() != null)
                     {
-                        refresh.Add(marker.첃());
+                        refresh.Add(marker.Entity());
                     }
                 }
             }
@@ -3109,22 +3110,22 @@ internal class MapsterMap : IDisposable
         }
     }
 
-    private bool TryKnownWeenie(uint weenie, out string name, out 챎 kind)
+    private bool TryKnownWeenie(uint weenie, out string name, out EntityKind kind)
     {
         // Fixed weenie ids with their kind and, for some, a name. A null name is later replaced by
         // the entity's name. Unlisted ids return false and the type rules apply.
         name = null;
-        kind = 챎.첥;
+        kind = EntityKind.Unknown;
         switch (weenie)
         {
             case 2030155296:
-                kind = 챎.챧;
+                kind = EntityKind.Trap;
                 return true;
             case 1879121032:
             case 1879121033:
             case 1879121034:
             case 1879138492:
-                kind = 챎.챈;
+                kind = EntityKind.PurpleCrystal;
                 name = "Purple Crystal";
                 return true;
             case 1879062608:
@@ -3140,7 +3141,7 @@ internal class MapsterMap : IDisposable
             case 1879231490:
             case 1879231492:
                 name = "Collectible";
-                kind = 챎.챫;
+                kind = EntityKind.Collectible;
                 return true;
             case 1879208494:
             case 1879208497:
@@ -3150,81 +3151,81 @@ internal class MapsterMap : IDisposable
             case 1879208743:
             case 1879208745:
                 name = "Mysterious Remnant";
-                kind = 챎.첩;
+                kind = EntityKind.Remnants;
                 return true;
             case 1879110792:
                 name = "Airship";
-                kind = 챎.첶;
+                kind = EntityKind.Airship;
                 return true;
             case 1879095557:
                 name = "Treasure Bag";
-                kind = 챎.첑;
+                kind = EntityKind.TreasureBag;
                 return true;
             case 1879269730:
                 name = "Portal to Eberron";
-                kind = 챎.첅;
+                kind = EntityKind.Waypoint;
                 return true;
             case 1879053595:
-                kind = 챎.챉;
+                kind = EntityKind.Soulstone;
                 return true;
             case 1879054748:
             case 1879086748:
-                kind = 챎.첕;
+                kind = EntityKind.RestShrine;
                 return true;
             case 1879053845:
             case 1879088349:
-                kind = 챎.챖;
+                kind = EntityKind.ResShrine;
                 return true;
             case 1879236386:
-                kind = 챎.첎;
+                kind = EntityKind.LostSoul;
                 return true;
             case 1879272692:
-                kind = 챎.챭;
+                kind = EntityKind.Nebula;
                 return true;
             case 1879180810:
             case 1879180811:
-                kind = 챎.첢;
+                kind = EntityKind.PointOfInterest;
                 return true;
             default:
                 return false;
         }
     }
 
-    private void PutMarker(Dictionary<ulong, 챟> target, 챟 marker)
+    private void PutMarker(Dictionary<ulong, MapMarker> target, MapMarker marker)
     {
         // The marker is told whether it is persistent before it is stored.
-        marker.첶(ReferenceEquals(target, persistentMarkers));
+        marker.SetIsPinned(ReferenceEquals(target, persistentMarkers));
         lock (target)
         {
-            if (!target.ContainsKey(marker.첶()))
+            if (!target.ContainsKey(marker.MapId()))
             {
-                target.TryAdd(marker.첶(), marker);
+                target.TryAdd(marker.MapId(), marker);
                 return;
             }
 
             // A replacement without a location inherits the previous marker's location, so it
             // keeps its place on the map.
-            if (marker.첵() == null)
+            if (marker.Location() == null)
             {
-                marker.챑(target[marker.첶()].첵());
+                marker.SetLocation(target[marker.MapId()].Location());
             }
 
-            target[marker.첶()] = marker;
+            target[marker.MapId()] = marker;
         }
     }
 
-    private void AddMarker(Dictionary<ulong, 챟> target, ulong id, 챎 kind, IEntity entity, ILocation location)
+    private void AddMarker(Dictionary<ulong, MapMarker> target, ulong id, EntityKind kind, IEntity entity, ILocation location)
     {
         // Marker without a name.
-        PutMarker(target, new 챟(kind, id, null, entity, location));
+        PutMarker(target, new MapMarker(kind, id, null, entity, location));
     }
 
-    private void AddMarker(Dictionary<ulong, 챟> target, ulong id, 챎 kind, string name, IEntity entity, ILocation location)
+    private void AddMarker(Dictionary<ulong, MapMarker> target, ulong id, EntityKind kind, string name, IEntity entity, ILocation location)
     {
-        PutMarker(target, new 챟(kind, id, name, entity, location));
+        PutMarker(target, new MapMarker(kind, id, name, entity, location));
     }
 
-    private void RemoveMarker(Dictionary<ulong, 챟> target, ulong id)
+    private void RemoveMarker(Dictionary<ulong, MapMarker> target, ulong id)
     {
         // Locks the same dictionary PutMarker does.
         lock (target)
@@ -3248,9 +3249,9 @@ internal class MapsterMap : IDisposable
         lock (persistentMarkers)
         {
             List<ulong> spent = null;
-            foreach (챟 marker in persistentMarkers.Values)
+            foreach (MapMarker marker in persistentMarkers.Values)
             {
-                if (marker == null || marker.챑() != 챎.첷)
+                if (marker == null || marker.Kind() != EntityKind.Chest)
                 {
                     continue;
                 }
@@ -3259,20 +3260,20 @@ internal class MapsterMap : IDisposable
                 // gone, it is spent if the player is within SpentChestRadius of that spot.
                 // Example: last seen at (100, 100, 0) with the player at (110, 120, 0) gives 100 +
                 // 400 = 500 < 900, so the marker is removed.
-                if (visible.Contains(marker.첶()))
+                if (visible.Contains(marker.MapId()))
                 {
-                    if (RemnantWeenies.Contains(marker.첃()?.WeenieId ?? 0u))
+                    if (RemnantWeenies.Contains(marker.Entity()?.WeenieId ?? 0u))
                     {
-                        ILocation markerLocation = marker.첃()?.Location ?? marker.첵();
+                        ILocation markerLocation = marker.Entity()?.Location ?? marker.Location();
                         if (IsPlaced(markerLocation))
                         {
-                            remnantPositions[marker.첶()] = WorldPositionOf(markerLocation);
+                            remnantPositions[marker.MapId()] = WorldPositionOf(markerLocation);
                         }
                     }
                 }
-                else if (remnantPositions.TryGetValue(marker.첶(), out Vector3 seen) && Vector3.DistanceSquared(here, seen) < SpentChestRadius * SpentChestRadius)
+                else if (remnantPositions.TryGetValue(marker.MapId(), out Vector3 seen) && Vector3.DistanceSquared(here, seen) < SpentChestRadius * SpentChestRadius)
                 {
-                    (spent ??= new List<ulong>()).Add(marker.첶());
+                    (spent ??= new List<ulong>()).Add(marker.MapId());
                 }
             }
 
@@ -3416,7 +3417,7 @@ internal class MapsterMap : IDisposable
                 return;
             }
 
-            byte[] image = ToPng(imageExporter.GetImage((uint)imageId.Value, ref imageName, ref imageFormat));
+            byte[] image = ToPng(imageExporter.GetImage((uint)imageId.Value, out imageName, out imageFormat));
             if (image == null || image.Length == 0)
             {
                 UseBlankMap(location);
@@ -3425,17 +3426,17 @@ internal class MapsterMap : IDisposable
 
             (int width, int height) = CheckUrlDimensions(image);
             // Copies the five geometry values (scale defaulting to 1), the image id, the PNG bytes
-            // and the size from its header into a new 챫.
-            var map = new 챫();
-            map.챑(mapProperties.GetInt32PropertyValue(1599u).GetValueOrDefault());
-            map.첶(mapProperties.GetInt32PropertyValue(1602u).GetValueOrDefault());
-            map.첳(mapProperties.GetInt32PropertyValue(1604u).GetValueOrDefault());
-            map.첃(mapProperties.GetInt32PropertyValue(1605u).GetValueOrDefault());
-            map.챑(mapProperties.GetFloatPropertyValue(1606u).GetValueOrDefault(1f));
-            map.챑((ulong)(uint)imageId.Value);
-            map.챑(image);
-            map.첵(width);
-            map.첁(height);
+            // and the size from its header into a new MapViewInfo.
+            var map = new MapViewInfo();
+            map.SetX(mapProperties.GetInt32PropertyValue(1599u).GetValueOrDefault());
+            map.SetY(mapProperties.GetInt32PropertyValue(1602u).GetValueOrDefault());
+            map.SetOffsetX(mapProperties.GetInt32PropertyValue(1604u).GetValueOrDefault());
+            map.SetOffsetY(mapProperties.GetInt32PropertyValue(1605u).GetValueOrDefault());
+            map.SetScale(mapProperties.GetFloatPropertyValue(1606u).GetValueOrDefault(1f));
+            map.SetMapId((ulong)(uint)imageId.Value);
+            map.SetData(image);
+            map.SetWidth(width);
+            map.SetHeight(height);
 
             Vector2 point = MapPoint(location, map, 1d);
             // If the player's point on this map is more than 30000 pixels from its origin, the map
@@ -3532,12 +3533,12 @@ internal class MapsterMap : IDisposable
 
     private void LoadMapNotes(uint areaDid)
     {
-        var notes = new List<챟>();
+        var notes = new List<MapMarker>();
         // New notes mean the persistent markers restart with the new area.
         resetPersistent = true;
         foreach (MapNote note in MapNoteCollection.GetMapNotesForArea(clientFolder, areaDid))
         {
-            챟 marker = MarkerFromNote(note);
+            MapMarker marker = MarkerFromNote(note);
             if (marker != null)
             {
                 notes.Add(marker);
@@ -3547,7 +3548,7 @@ internal class MapsterMap : IDisposable
         mapNoteMarkers = notes;
     }
 
-    private 챟 MarkerFromNote(MapNote note)
+    private MapMarker MarkerFromNote(MapNote note)
     {
         // Notes without an entity DID, and those whose entity is named RandomEncounter, Slain
         // Cannith Guard or contains " Socket", give no marker.
@@ -3562,9 +3563,9 @@ internal class MapsterMap : IDisposable
             return null;
         }
 
-        var marker = new 챟();
-        marker.챑((ILocation)note.Position);
-        marker.챑(note.Text);
+        var marker = new MapMarker();
+        marker.SetLocation((ILocation)note.Position);
+        marker.SetItemKey(note.Text);
 
         // The note's own flags win over the entity's. With flags, an icon is exported for ids
         // above the threshold and the kind goes through 첛.첶, with 첛.챑 applied first only to the
@@ -3575,66 +3576,66 @@ internal class MapsterMap : IDisposable
             long value = ((IProperty)flags).Value is long flagValue ? flagValue : 0L;
             if (note.IconId > 1090519040u)
             {
-                marker.챑(imageExporter.GetPngImageBytes(note.IconId));
+                marker.SetIconData(imageExporter.GetPngImageBytes(note.IconId));
             }
 
-            marker.챑(첛.첶(note.MapNoteFlags != null ? 첛.챑(value) : value));
+            marker.SetKind(MapNoteFlags.GetKind(note.MapNoteFlags != null ? MapNoteFlags.HighPart(value) : value));
         }
         else if (NameOf(properties) == "Sign")
         {
-            marker.챑(챎.첋);
+            marker.SetKind(EntityKind.Tavern);
         }
         else if (NameOf(properties) == "Waypoint")
         {
-            marker.챑(챎.첅);
+            marker.SetKind(EntityKind.Waypoint);
         }
         else
         {
             long value = ((IProperty)note.MapNoteFlags)?.Value is long noteValue ? noteValue : 0L;
             if ((value & (1L << 57)) != 0L)
             {
-                marker.챑(챎.첅);
+                marker.SetKind(EntityKind.Waypoint);
             }
             else if ((value & (1L << 58)) != 0L)
             {
-                marker.챑(챎.첵);
+                marker.SetKind(EntityKind.Banker);
             }
             else if ((value & (1L << 54)) != 0L)
             {
-                marker.챑(챎.첨);
+                marker.SetKind(EntityKind.Hireling);
             }
             else if ((value & (1L << 49)) != 0L)
             {
-                marker.챑(챎.첽);
+                marker.SetKind(EntityKind.Raid);
             }
             else if ((value & (1L << 43)) != 0L)
             {
-                marker.챑(챎.청);
+                marker.SetKind(EntityKind.NPC);
             }
             else if ((value & (1L << 44)) != 0L)
             {
-                marker.챑(챎.첾);
+                marker.SetKind(EntityKind.Trainer);
             }
             else
             {
                 // Without flags or a Sign or Waypoint name, the entity's title picks among a few
-                // kinds, else 챎.첥.
+                // kinds, else EntityKind.Unknown.
                 string title = properties?.GetStringInfoProperty(268448002u)?.Text;
                 if (title == "Bartender")
                 {
-                    marker.챑(챎.첋);
+                    marker.SetKind(EntityKind.Tavern);
                 }
                 else if (title == "Hireling Vendor")
                 {
-                    marker.챑(챎.첨);
+                    marker.SetKind(EntityKind.Hireling);
                 }
                 else if (title == "General Vendor")
                 {
-                    marker.챑(챎.첂);
+                    marker.SetKind(EntityKind.GeneralVendor);
                 }
                 else
                 {
-                    marker.챑(챎.첥);
+                    marker.SetKind(EntityKind.Unknown);
                 }
             }
         }
@@ -3662,22 +3663,22 @@ internal class MapsterMap : IDisposable
     {
         // An existing blank map is kept, so its origin stays at the landblock where it was first
         // made.
-        if (mapInfo != null && mapInfo.챑())
+        if (mapInfo != null && mapInfo.Enabled())
         {
             return;
         }
 
         (int width, int height) = BlankMapSize();
-        var map = new 챫();
-        map.챑(true);
-        map.챑(0ul);
-        map.챑((int)location.LandblockX);
-        map.첶((int)location.LandblockY);
-        map.첳(width / 2);
-        map.첃(height / 2);
-        map.챑(1.5f);
-        map.첵(width);
-        map.첁(height);
+        var map = new MapViewInfo();
+        map.SetEnabled(true);
+        map.SetMapId(0ul);
+        map.SetX((int)location.LandblockX);
+        map.SetY((int)location.LandblockY);
+        map.SetOffsetX(width / 2);
+        map.SetOffsetY(height / 2);
+        map.SetScale(1.5f);
+        map.SetWidth(width);
+        map.SetHeight(height);
         mapInfo = map;
     }
 
@@ -3710,23 +3711,23 @@ internal class MapsterMap : IDisposable
 
     // ---- Settings ----
 
-    internal static 챛 LoadSettings(string metaDataPath)
+    internal static MapSettings LoadSettings(string metaDataPath)
     {
         // A missing, unreadable or null-deserialising file gives default settings, so callers
         // always get an object.
         string path = Path.Combine(metaDataPath, "settings.json");
         if (!File.Exists(path))
         {
-            return new 챛();
+            return new MapSettings();
         }
 
         try
         {
-            return JsonConvert.DeserializeObject<챛>(File.ReadAllText(path)) ?? new 챛();
+            return JsonConvert.DeserializeObject<MapSettings>(File.ReadAllText(path)) ?? new MapSettings();
         }
         catch
         {
-            return new 챛();
+            return new MapSettings();
         }
     }
 
@@ -3813,7 +3814,7 @@ internal class MapsterMap : IDisposable
     public void Dispose()
     {
         // Stops recording before the window goes away, then empties marker, note and pin state.
-        pathRecorder?.챟();
+        pathRecorder?.Stop();
         mapWindow?.Dispose();
         lock (instanceMarkers)
         {
@@ -3825,7 +3826,7 @@ internal class MapsterMap : IDisposable
             persistentMarkers.Clear();
         }
 
-        mapNoteMarkers = new List<챟>();
+        mapNoteMarkers = new List<MapMarker>();
         collectorPins = Array.Empty<첫>();
         collectorClient?.Dispose();
         mapInfo = null;
@@ -4016,13 +4017,13 @@ internal class MapsterMap : IDisposable
                 continue;
             }
 
-            if (marker.챑 == 챎.챐)
+            if (marker.챑 == EntityKind.ControlPanel)
             {
                 ulong box = BaseId(marker.pw);
                 boxes.Add(box);
                 boxPositions[box] = new 첨 { 챑 = marker.py, 첶 = marker.첶, qg = marker.pz };
             }
-            else if (marker.챑 == 챎.챧)
+            else if (marker.챑 == EntityKind.Trap)
             {
                 trapIds.Add(marker.pw);
                 trapIndices.Add(i);
@@ -4188,7 +4189,7 @@ internal class MapsterMap : IDisposable
             byte landblockY = (byte)Math.Clamp((int)MathF.Floor(center.Y / 160f), 0, 255);
             result.Add(new 첂
             {
-                챑 = 챎.챧,
+                챑 = EntityKind.Trap,
                 pw = 0ul,
                 px = $"Trap x{cluster.Markers.Count}",
                 py = landblockX,
@@ -4290,10 +4291,10 @@ internal class MapsterMap : IDisposable
 
     public readonly struct OverlayMarker
     {
-        public readonly 챎 Kind;
+        public readonly EntityKind Kind;
         public readonly Vector3 Position;
 
-        public OverlayMarker(챎 kind, Vector3 position)
+        public OverlayMarker(EntityKind kind, Vector3 position)
         {
             Kind = kind;
             Position = position;

@@ -1,6 +1,6 @@
 /*
  * PathStore keeps one PathEntry per path file in a folder, merging what config.json says with the
- * stamp dictionary that 챖.첃 returns for the folder. SetFolder clears all state and calls Reload.
+ * stamp dictionary that PathFiles.Stamps returns for the folder. SetFolder clears all state and calls Reload.
  * Reload rebuilds the entries, gives colours to new or uncoloured ones, and rewrites config.json
  * when anything changed. Refresh compares a new stamp dictionary with the stored one and reloads
  * only on a difference, first evicting cached point arrays for changed or vanished files. MapPaths
@@ -185,7 +185,7 @@ internal sealed class PathStore
 		}
 
 		// A null result keeps the current state and reports no change.
-		Dictionary<string, long> scan = 챖.첃(folder);
+		Dictionary<string, long> scan = PathFiles.Stamps(folder);
 		if (scan == null || SameStamps(scan, stamps))
 		{
 			return false;
@@ -234,11 +234,11 @@ internal sealed class PathStore
 	private void Reload(Dictionary<string, long> scan = null)
 	{
 		// This fallback chain keeps stamps non-null even when no scan is available.
-		stamps = scan ?? 챖.첃(folder) ?? new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
+		stamps = scan ?? PathFiles.Stamps(folder) ?? new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
 		Dictionary<string, PathEntry> configured = LoadConfig().ToDictionary((PathEntry entry) => entry.File, StringComparer.OrdinalIgnoreCase);
-		// Entry order follows the array 챖.챑 returns for the stamp keys, not the order in
+		// Entry order follows the array PathFiles.Sort returns for the stamp keys, not the order in
 		// config.json.
-		string[] files = 챖.챑(stamps.Keys);
+		string[] files = PathFiles.Sort(stamps.Keys);
 		List<PathEntry> list = new List<PathEntry>(files.Length);
 		bool changed = false;
 		foreach (string file in files)
@@ -285,7 +285,7 @@ internal sealed class PathStore
 
 	private void RescanStamps()
 	{
-		stamps = ((folder != null) ? (챖.첃(folder) ?? new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase)) : new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase));
+		stamps = ((folder != null) ? (PathFiles.Stamps(folder) ?? new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase)) : new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase));
 	}
 
 	private List<PathEntry> LoadConfig()
@@ -402,7 +402,7 @@ internal sealed class PathStore
 		}
 
 		// With no folder, null is cached under the name too.
-		Vector3[] points = ((folder != null) ? 챖.첵(챖.첶(folder, file)) : null);
+		Vector3[] points = ((folder != null) ? PathFiles.Read(PathFiles.FullPath(folder, file)) : null);
 		lines[file] = points;
 		return points;
 	}
@@ -525,17 +525,17 @@ internal sealed class PathStore
 
 		// If the result equals the current name ignoring case, nothing moves and the stored name
 		// is returned.
-		string text = 챖.첶(newName);
+		string text = PathFiles.SanitizeName(newName);
 		if (string.Equals(text, file, StringComparison.OrdinalIgnoreCase))
 		{
 			return entry.File;
 		}
 
-		// The name 챖.첳 returns is the one moved to, cached, stored and returned.
-		text = 챖.첳(folder, text);
+		// The name PathFiles.UniqueName returns is the one moved to, cached, stored and returned.
+		text = PathFiles.UniqueName(folder, text);
 		try
 		{
-			File.Move(챖.첶(folder, file), 챖.첶(folder, text));
+			File.Move(PathFiles.FullPath(folder, file), PathFiles.FullPath(folder, text));
 		}
 		catch (Exception ex)
 		{
@@ -577,7 +577,7 @@ internal sealed class PathStore
 		try
 		{
 			// A file already gone is treated as deleted, and its entry is still removed.
-			string text = 챖.첶(folder, path.File);
+			string text = PathFiles.FullPath(folder, path.File);
 			if (File.Exists(text))
 			{
 				File.Delete(text);

@@ -2,11 +2,11 @@
  * Builds two marker meshes once per instance, as lists of planar polygons in local space. On each
  * call it poses one of them above an anchor and appends it to shared buffers that grow as needed,
  * as vertices plus fan-triangle indices. A mesh is skipped whole when the anchor is beyond 120
- * units, when its distance fade is nearly zero, or when its full vertex count would push ew past
+ * units, when its distance fade is nearly zero, or when its full vertex count would push VertexCount past
  * MaxVertices. Each pose adds a hover height with a sine bob and a spin about Z, both driven by
- * ez. Faces turned away from the viewer are culled, and each vertex is shaded with a light that
+ * Time. Faces turned away from the viewer are culled, and each vertex is shaded with a light that
  * follows the viewer. The reset method must run before each new batch, because appending only
- * advances ew and ey.
+ * advances VertexCount and IndexCount.
  */
 using System;
 using System.Collections.Generic;
@@ -19,32 +19,32 @@ namespace 챑
     /// Процедурные меши маркеров: пятиконечная звезда и наклонённый спиральный значок.
     /// Анимация: покачивание по высоте и вращение вокруг вертикальной оси.
     /// </summary>
-    internal sealed class 첷
+    internal sealed class CrowdMarkerBuilder
     {
         /// <summary>
-        /// Output vertex buffer in which only the first ew entries are valid. EnsureVertexCapacity
+        /// Output vertex buffer in which only the first VertexCount entries are valid. EnsureVertexCapacity
         /// may replace it with a larger array via Array.Resize, so a reference taken before
         /// appending can go stale.
         /// </summary>
-        public WorldDrawVertex[] ev = new WorldDrawVertex[8192];
+        public WorldDrawVertex[] Vertices = new WorldDrawVertex[8192];
         /// <summary>
-        /// Triangle index buffer into ev, three entries per triangle; only the first ey entries are
+        /// Triangle index buffer into Vertices, three entries per triangle; only the first IndexCount entries are
         /// valid, and it grows the same way.
         /// </summary>
-        public int[] ex = new int[16384];
+        public int[] Indices = new int[16384];
         /// <summary>
-        /// Number of vertices written to ev, which is also the base index of the next polygon.
+        /// Number of vertices written to Vertices, which is also the base index of the next polygon.
         /// </summary>
-        public int ew;
+        public int VertexCount;
         /// <summary>
-        /// Number of indices written to ex, always a multiple of three.
+        /// Number of indices written to Indices, always a multiple of three.
         /// </summary>
-        public int ey;
+        public int IndexCount;
         /// <summary>
         /// Animation clock: times BobFrequency for the bob phase and times SpinSpeed for the spin
         /// angle. No method of this class changes it.
         /// </summary>
-        public float ez;
+        public float Time;
 
         /// <summary>
         /// Checked before a mesh is posed; a mesh that would not fit is dropped whole rather than
@@ -149,17 +149,17 @@ namespace 챑
         /// Rewinds both counters so later appends overwrite the arrays from index zero. Without
         /// this call the counters keep growing until the MaxVertices check drops every mesh.
         /// </summary>
-        public void 챑()
+        public void Reset()
         {
-            ew = 0;
-            ey = 0;
+            VertexCount = 0;
+            IndexCount = 0;
         }
-        public void 챑(Vector3 anchor, Vector3 viewer)
+        public void AddExplorer(Vector3 anchor, Vector3 viewer)
         {
             // Star: posed above anchor and shaded toward viewer.
             AppendMesh(starFaces, anchor, viewer);
         }
-        public void 첶(Vector3 anchor, Vector3 viewer)
+        public void AddJournal(Vector3 anchor, Vector3 viewer)
         {
             // Tilted spiral emblem, through the same path as the star.
             AppendMesh(compassFaces, anchor, viewer);
@@ -181,14 +181,14 @@ namespace 챑
             foreach (Face f in faces)
                 vertexCount += f.Vertices.Length;
 
-            if (ew + vertexCount > MaxVertices)
+            if (VertexCount + vertexCount > MaxVertices)
                 return;
 
-            // With ez = 0 the bob is 0 and the center sits 1.6 above anchor; at the bob's peak the
+            // With Time = 0 the bob is 0 and the center sits 1.6 above anchor; at the bob's peak the
             // center reaches 1.68.
-            float bob = MathF.Sin(ez * BobFrequency) * BobAmplitude;
+            float bob = MathF.Sin(Time * BobFrequency) * BobAmplitude;
             Vector3 center = anchor + new Vector3(0f, 0f, HoverHeight + bob);
-            Quaternion rotation = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, ez * SpinSpeed);
+            Quaternion rotation = Quaternion.CreateFromAxisAngle(Vector3.UnitZ, Time * SpinSpeed);
 
             Vector3 toViewer = viewer - center;
             // The light is the direction to the viewer tilted upward and renormalized. If the
@@ -222,10 +222,10 @@ namespace 챑
 
             // A polygon of n vertices needs n vertices and (n - 2) * 3 indices: 4 and 6 for a
             // quad, 12 and 30 for a star cap.
-            EnsureVertexCapacity(ew + count);
-            EnsureIndexCapacity(ey + (count - 2) * 3);
+            EnsureVertexCapacity(VertexCount + count);
+            EnsureIndexCapacity(IndexCount + (count - 2) * 3);
 
-            int first = ew;
+            int first = VertexCount;
 
             for (int k = 0; k < count; k++)
             {
@@ -235,18 +235,18 @@ namespace 챑
                 Vector3 normal = Vector3.Transform(face.VertexNormals?[k] ?? face.Normal, rotation);
                 float shade = AmbientLight + DiffuseLight * MathF.Max(0f, Vector3.Dot(normal, light));
                 // Rotates the position about the mesh origin, then moves it to the posed center;
-                // the shaded color and the fade are handed to 첋.챑.
-                ev[ew++] = new WorldDrawVertex(
+                // the shaded color and the fade are handed to VertexColor.Pack.
+                Vertices[VertexCount++] = new WorldDrawVertex(
                     Vector3.Transform(face.Vertices[k], rotation) + origin,
-                    첋.챑(face.Color * shade, alpha));
+                    VertexColor.Pack(face.Color * shade, alpha));
             }
 
             // For a quad at first = 100 this emits 100,101,102 and 100,102,103.
             for (int k = 1; k + 1 < count; k++)
             {
-                ex[ey++] = first;
-                ex[ey++] = first + k;
-                ex[ey++] = first + k + 1;
+                Indices[IndexCount++] = first;
+                Indices[IndexCount++] = first + k;
+                Indices[IndexCount++] = first + k + 1;
             }
         }
 
@@ -828,14 +828,14 @@ namespace 챑
         {
             // Grows to at least double the size, keeping the existing contents, so repeated small
             // appends trigger few copies.
-            if (ev.Length < required)
-                Array.Resize(ref ev, Math.Max(required, ev.Length * 2));
+            if (Vertices.Length < required)
+                Array.Resize(ref Vertices, Math.Max(required, Vertices.Length * 2));
         }
 
         private void EnsureIndexCapacity(int required)
         {
-            if (ex.Length < required)
-                Array.Resize(ref ex, Math.Max(required, ex.Length * 2));
+            if (Indices.Length < required)
+                Array.Resize(ref Indices, Math.Max(required, Indices.Length * 2));
         }
     }
 }

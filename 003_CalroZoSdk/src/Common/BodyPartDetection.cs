@@ -1,6 +1,5 @@
 using System.IO;
 using CalroZo.Sdk.Properties;
-using CalroZo.Sdk.Properties.NewProp;
 
 namespace CalroZo.Sdk.Common
 {

@@ -1,4 +1,3 @@
-using CalroZo.Sdk.Common.BuildingBlocks;
 using CalroZo.Sdk.Dat;
 using CalroZo.Sdk.Properties;
 using Newtonsoft.Json;

@@ -29,7 +29,10 @@ namespace CalroZo.Sdk.Common
         /// <param name="uMapType"></param>
         /// <returns></returns>
         [System.Runtime.InteropServices.DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Unicode, EntryPoint = "MapVirtualKey", SetLastError = true, ThrowOnUnmappableChar = false)]
-        private static extern uint MapVirtualKey(uint uCode, uint uMapType);
+        private static extern uint MapVirtualKeyNative(uint uCode, uint uMapType);
+
+        // user32 exists only on Windows; elsewhere the common keys come from the scan-code table.
+        private static uint MapVirtualKey(uint uCode, uint uMapType) => OperatingSystem.IsWindows() ? MapVirtualKeyNative(uCode, uMapType) : CalroZo.Sdk.Events.ScanCodes.Map(uCode, uMapType);
 
         /// <summary>
         /// 加载引擎可用键位配置

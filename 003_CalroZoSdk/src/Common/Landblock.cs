@@ -430,7 +430,7 @@ namespace CalroZo.Sdk.Common
 
             for (int i = 0; i < count3; i++)
             {
-                Entities.Add(EntityDesc.Read(reader, propertyMaster));
+                Entities.Add(EntityDesc.LoadFromStream(reader, propertyMaster));
             }
 
             if (Entities.Count == 0)

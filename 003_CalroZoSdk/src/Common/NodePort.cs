@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Properties;
-using CalroZo.Sdk.Properties.NewProp;
 
 namespace CalroZo.Sdk.Common
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Numerics;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Dat;
-using CalroZo.Sdk.Entities.Interfaces;
 
 namespace CalroZo.Sdk.Common;
 

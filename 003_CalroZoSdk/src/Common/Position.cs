@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Numerics;
 using Newtonsoft.Json;
-using CalroZo.Sdk.Entities.Interfaces;
 
 namespace CalroZo.Sdk.Common;
 

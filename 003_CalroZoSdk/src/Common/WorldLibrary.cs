@@ -4,6 +4,7 @@ using System.IO;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Dat;
 using CalroZo.Sdk.Properties;
+using 콍;
 
 namespace CalroZo.Sdk.Common
 {

@@ -6,7 +6,7 @@ namespace CalroZo.Sdk.Dat;
 /// <summary>
 /// A game data file.
 /// </summary>
-public interface IDatFile
+public partial interface IDatFile
 {
 	/// <summary>
 	/// Path of the data file.

@@ -68,7 +68,7 @@ namespace DatInternals
         public int LowerBound { get; set; }
 
         public List<DatDirectoryNode> Children { get; set; } = new List<DatDirectoryNode>();
-        public List<DatFileEntry> Files { get; set; } = new List<DatFileEntry>();
+        public List<global::콍.DatFileInfo> Files { get; set; } = new List<global::콍.DatFileInfo>();
 
         /// <summary>
         /// This seeds the visited set with the node's own address. Create starts with an empty set
@@ -147,7 +147,7 @@ namespace DatInternals
                     // zero reads none.
                     for (var idx = 0; idx < Math.Min(MaxFiles, fileCount); ++idx)
                     {
-                        var file = DatFileEntry.Read(nodeReader, address);
+                        var file = global::콍.DatFileInfo.Create(nodeReader, address);
                         this.Files.Add(file);
                     }
 
@@ -172,9 +172,9 @@ namespace DatInternals
 
         public int GetFileCount() => Files.Count + Children.Sum(x => x.GetFileCount());
 
-        public List<DatFileEntry> GetAllFiles()
+        public List<global::콍.DatFileInfo> GetAllFiles()
         {
-            var result = new List<DatFileEntry>();
+            var result = new List<global::콍.DatFileInfo>();
             result.AddRange(Files);
             Children.ForEach(x => result.AddRange(x.GetAllFiles()));
             return result;
@@ -205,8 +205,8 @@ namespace DatInternals
 
     internal partial class DatFile : IDatFile
     {
-        private List<DatFileEntry> files = new List<DatFileEntry>();
-        private Dictionary<uint, DatFileEntry> fileIndex = new Dictionary<uint, DatFileEntry>();
+        private List<global::콍.DatFileInfo> files = new List<global::콍.DatFileInfo>();
+        private Dictionary<uint, global::콍.DatFileInfo> fileIndex = new Dictionary<uint, global::콍.DatFileInfo>();
 
         private string datFilePath;
         private const int HeaderOffset = 0x140;
@@ -269,7 +269,7 @@ namespace DatInternals
 
         public DatDirectoryNode RootNode => rootNode;
 
-        public ReadOnlyDictionary<uint, DatFileEntry> FileEntries => new ReadOnlyDictionary<uint, DatFileEntry>(fileIndex);
+        public ReadOnlyDictionary<uint, global::콍.DatFileInfo> FileEntries => new ReadOnlyDictionary<uint, global::콍.DatFileInfo>(fileIndex);
 
         public bool HasFile(uint fileId) => fileIndex.ContainsKey(fileId);
 
@@ -305,7 +305,7 @@ namespace DatInternals
             using (var stream = new FileStream(datFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, bufferSize: 4096, FileOptions.RandomAccess))
             {
                 using (var reader = new BinaryReader(stream))
-                    return fileIndex[fileId].ReadContents(reader);
+                    return fileIndex[fileId].ReadData(reader);
             }
         }
 
@@ -425,7 +425,7 @@ namespace DatInternals
             return Open(path);
         }
 
-        private void RemoveFile(DatFileEntry entry)
+        private void RemoveFile(global::콍.DatFileInfo entry)
         {
             files.Remove(entry);
         }
@@ -440,7 +440,7 @@ namespace DatInternals
         /// The cache is static, so it is shared across all instances and keyed only by fileId.
         /// Tables loaded from one archive are also served to caches opened on another archive.
         /// </summary>
-        private static readonly ConcurrentDictionary<uint, EntryTable> Tables = new ConcurrentDictionary<uint, EntryTable>();
+        private static readonly ConcurrentDictionary<uint, global::콍.StringTable> Tables = new ConcurrentDictionary<uint, global::콍.StringTable>();
         private static object SyncRoot = new object();
 
         public DatEntryCache()
@@ -459,22 +459,22 @@ namespace DatInternals
             datFile = DatFile.Open(datFilePath);
         }
 
-        public TableEntry GetEntry(uint id, uint fileId)
+        public global::콍.StringEntry GetEntry(uint id, uint fileId)
         {
             if (string.IsNullOrWhiteSpace(datFilePath))
                 return null;
 
-            EntryTable table;
+            global::콍.StringTable table;
 
             // This is a lock-free fast path. The check is repeated under the lock so that only one
             // thread parses a missing table.
             if (Tables.TryGetValue(fileId, out table))
-                return table.Entries.FirstOrDefault(x => x.Id == id);
+                return table.entries.FirstOrDefault(x => x.Id == id);
 
             lock (SyncRoot)
             {
                 if (Tables.TryGetValue(fileId, out table))
-                    return table.Entries.FirstOrDefault(x => x.Id == id);
+                    return table.entries.FirstOrDefault(x => x.Id == id);
 
                 if (!string.IsNullOrWhiteSpace(datFilePath) && File.Exists(datFilePath))
                 {
@@ -486,7 +486,7 @@ namespace DatInternals
                     if (result != null)
                     {
                         Tables[fileId] = result;
-                        return result.Entries.FirstOrDefault(x => x.Id == id);
+                        return result.entries.FirstOrDefault(x => x.Id == id);
                     }
                 }
             }
@@ -499,11 +499,11 @@ namespace DatInternals
             return string.Empty;
         }
 
-        public EntryTable Parse(byte[] data)
+        public global::콍.StringTable Parse(byte[] data)
         {
             // Null or empty data returns null without building a table.
             if (data == null || data.Length == 0) return null;
-            EntryTable table = null;
+            global::콍.StringTable table = null;
             using (Stream stream = new MemoryStream(data))
             using (var br = new BinaryReader(stream))
             {
@@ -511,7 +511,7 @@ namespace DatInternals
                 {
                     // Any exception from Unpack is turned into null, so a malformed table looks
                     // the same as a missing one to GetEntry.
-                    table = new EntryTable();
+                    table = new global::콍.StringTable();
                     table.Unpack(br);
                     return table;
                 }

@@ -7,4 +7,7 @@ public enum InputState : uint
 {
     Pressed = 0x04,
     Released = 0x05,
+    // Names the plugins use.
+    KeyDown = Pressed,
+    KeyUp = Released,
 }

@@ -16,8 +16,11 @@ namespace CalroZo.Sdk.Events
         readonly int key;
         readonly uint directInputKey;
 
-        [DllImport("user32.dll", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall, ThrowOnUnmappableChar = false)]
-        static extern uint MapVirtualKey(uint uCode, uint uMapType);
+        [DllImport("user32.dll", EntryPoint = "MapVirtualKey", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall, ThrowOnUnmappableChar = false)]
+        static extern uint MapVirtualKeyNative(uint uCode, uint uMapType);
+
+        // user32 exists only on Windows; elsewhere the common keys come from the scan-code table.
+        static uint MapVirtualKey(uint uCode, uint uMapType) => OperatingSystem.IsWindows() ? MapVirtualKeyNative(uCode, uMapType) : ScanCodes.Map(uCode, uMapType);
 
         /// <summary>
         /// Create HotKeyEventArgs from the D3D scan code, as provided by the CTRLKEYOVERRIDE message.

@@ -1,5 +1,4 @@
 using System;
-using CalroZo.Sdk.Client;
 
 namespace CalroZo.Sdk.Events
 {

@@ -29,5 +29,25 @@ public enum MouseEventType
     RightButtonDoubleClick,
     RightButtonUp,
     Wheel,
-    WheelHorizontal
+    WheelHorizontal,
+
+    // The Win32 message names the host and plugins use for the same events.
+    LeftClick = LeftButtonClick,
+    LeftDown = LeftButtonDown,
+    LButtonDown = LeftButtonDown,
+    LeftUp = LeftButtonUp,
+    LeftDoubleClick = LeftButtonDoubleClick,
+    MiddleClick = MiddleButtonClick,
+    MiddleDown = MiddleButtonDown,
+    MiddleUp = MiddleButtonUp,
+    MiddleDoubleClick = MiddleButtonDoubleClick,
+    RightClick = RightButtonClick,
+    RightDown = RightButtonDown,
+    RightUp = RightButtonUp,
+    RightDoubleClick = RightButtonDoubleClick,
+    NcMouseMove = NonClientMove,
+    NcMouseLeave = NonClientLeave,
+    NcMouseHover = NonClientHover,
+    VScroll = Wheel,
+    HScroll = WheelHorizontal,
 }

@@ -72,9 +72,9 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 			{
 				Array.Clear(buffer, 0, indexBytes);
 				Array.Clear(dataBuffer, 0, dataBytes);
-				mmfIndex = MemoryMappedFile.CreateNew(indexName, indexBytes, MemoryMappedFileAccess.ReadWrite);
+				mmfIndex = SharedMap.CreateNew(indexName, indexBytes, MemoryMappedFileAccess.ReadWrite);
 				accessorIndex = mmfIndex.CreateViewAccessor(0, indexBytes, MemoryMappedFileAccess.ReadWrite);
-				mmfData = MemoryMappedFile.CreateNew(dataName, dataBytes, MemoryMappedFileAccess.ReadWrite);
+				mmfData = SharedMap.CreateNew(dataName, dataBytes, MemoryMappedFileAccess.ReadWrite);
 				accessorData = mmfData.CreateViewAccessor(0, dataBytes, MemoryMappedFileAccess.ReadWrite);
 				accessorIndex.WriteArray(0, buffer, 0, indexBytes);
 				accessorData.WriteArray(0, dataBuffer, 0, dataBytes);
@@ -105,8 +105,10 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 				}
 			}
 
-			if (myIndex >= 0)
+			if (myIndex >= 0 && OperatingSystem.IsWindows())
 				mutationEvent = new EventWaitHandle(false, EventResetMode.ManualReset, GetEventName(name, myIndex));
+			else if (myIndex >= 0)
+				liveness = SharedMap.HoldLiveness(GetEventName(name, myIndex));
 
 			accessorIndex.ReadArray(0, buffer, 0, indexBytes);
 		}
@@ -124,6 +126,8 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 
 	private static bool EventExists(string mmfName, int index)
 	{
+		if (!OperatingSystem.IsWindows())
+			return SharedMap.IsAlive(GetEventName(mmfName, index));
 		try
 		{
 			var ok = EventWaitHandle.TryOpenExisting(GetEventName(mmfName, index), out var evt);
@@ -170,9 +174,9 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 	{
 		try
 		{
-			mmfIndex = MemoryMappedFile.OpenExisting(indexName, MemoryMappedFileRights.ReadWrite);
+			mmfIndex = SharedMap.OpenExisting(indexName, MemoryMappedFileRights.ReadWrite);
 			accessorIndex = mmfIndex.CreateViewAccessor(0, indexBytes, MemoryMappedFileAccess.ReadWrite);
-			mmfData = MemoryMappedFile.OpenExisting(dataName, MemoryMappedFileRights.ReadWrite);
+			mmfData = SharedMap.OpenExisting(dataName, MemoryMappedFileRights.ReadWrite);
 			accessorData = mmfData.CreateViewAccessor(0, dataBytes, MemoryMappedFileAccess.ReadWrite);
 			return true;
 		}
@@ -338,6 +342,8 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 		accessorIndex.Write(start, 0L);
 		mutationEvent?.Dispose();
 		mutationEvent = null;
+		liveness?.Dispose();
+		liveness = null;
 		sharedMutex.Dispose();
 
 		accessorIndex.Dispose();

@@ -69,7 +69,7 @@ public partial class MessageBusMmf<T> : IDisposable where T : struct
 			if (!TryOpen(mmfName))
 			{
 				Array.Clear(buffer, 0, mmfTotalBytes);
-				mmf = MemoryMappedFile.CreateNew(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
+				mmf = SharedMap.CreateNew(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 				accessor = mmf.CreateViewAccessor(0, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 				accessor.WriteArray(0, buffer, 0, mmfTotalBytes);
 			}
@@ -93,7 +93,7 @@ public partial class MessageBusMmf<T> : IDisposable where T : struct
 	{
 		try
 		{
-			mmf = MemoryMappedFile.OpenExisting(mmfName, MemoryMappedFileRights.ReadWrite);
+			mmf = SharedMap.OpenExisting(mmfName, MemoryMappedFileRights.ReadWrite);
 			accessor = mmf.CreateViewAccessor(0, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 			return true;
 		}

@@ -53,13 +53,13 @@ public partial class SimpleMmf<T> : IDisposable where T : struct
 		{
 			// CreateNew fails with an IOException when the map already exists; the fallback opens
 			// it without clearing the existing value.
-			mmf = MemoryMappedFile.CreateNew(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
+			mmf = SharedMap.CreateNew(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 			accessor = mmf.CreateViewAccessor(0, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 			accessor.WriteArray(0, fileBuffer, 0, mmfTotalBytes);
 		}
 		catch (IOException)
 		{
-			mmf = MemoryMappedFile.CreateOrOpen(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
+			mmf = SharedMap.CreateOrOpen(mmfName, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 			accessor = mmf.CreateViewAccessor(0, mmfTotalBytes, MemoryMappedFileAccess.ReadWrite);
 		}
 		finally

@@ -88,7 +88,7 @@ namespace CalroZo.Sdk.Mmf
                     // CreateNew throws IOException when a map of that name already exists. Only
                     // the creating process zero-fills the map, so every version starts at 0, and a
                     // later opener keeps the existing content.
-                    _mmf = MemoryMappedFile.CreateNew(mmfName, _totalSize, MemoryMappedFileAccess.ReadWrite);
+                    _mmf = SharedMap.CreateNew(mmfName, _totalSize, MemoryMappedFileAccess.ReadWrite);
                     _accessor = _mmf.CreateViewAccessor(0, _totalSize, MemoryMappedFileAccess.ReadWrite);
 
                     _accessor.WriteArray(0, _buffer, 0, _totalSize);
@@ -97,7 +97,7 @@ namespace CalroZo.Sdk.Mmf
                 {
                     // The map already exists here, so it is opened without clearing and its
                     // current frames are kept.
-                    _mmf = MemoryMappedFile.CreateOrOpen(mmfName, _totalSize, MemoryMappedFileAccess.ReadWrite);
+                    _mmf = SharedMap.CreateOrOpen(mmfName, _totalSize, MemoryMappedFileAccess.ReadWrite);
                     _accessor = _mmf.CreateViewAccessor(0, _totalSize, MemoryMappedFileAccess.ReadWrite);
                 }
             }

@@ -4,7 +4,7 @@ namespace CalroZo.Sdk.Properties
     /// Hands out one cached property service per game, built on first request, plus uncached
     /// services built from a supplied data file.
     /// </summary>
-    public static class PropertyMasterFactory
+    public static partial class PropertyMasterFactory
     {
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(f.bs.콄());
 
@@ -86,7 +86,7 @@ namespace CalroZo.Sdk.Properties
             {
                 if (ddoPropertyMaster == null && game == GameId.DDO)
                 {
-                    ddoPropertyMaster = new 콧.켖<CalroZo.Sdk.Ddo.DdoPropertyTypes>(datlastLoaded);
+                    ddoPropertyMaster = new CalroZo.Sdk.Ddo.DdoPropertyMaster<CalroZo.Sdk.Ddo.DdoPropertyTypes>(datlastLoaded);
                 }
                 else if (lotroPropertyMaster == null && game == GameId.LOTRO)
                 {
@@ -154,7 +154,7 @@ namespace CalroZo.Sdk.Properties
             switch (game)
             {
                 case GameId.DDO:
-                    return new 콧.켖<CalroZo.Sdk.Ddo.DdoPropertyTypes>(gameLogic);
+                    return new CalroZo.Sdk.Ddo.DdoPropertyMaster<CalroZo.Sdk.Ddo.DdoPropertyTypes>(gameLogic);
                 case GameId.LOTRO:
                     return new 콧.켖<콍.콐>(gameLogic);
                 default:

@@ -6,7 +6,7 @@ namespace 콍
     /// An attribute class that allows attaching a simple .NET object type to enum values.
     /// </summary>
     [System.AttributeUsage(System.AttributeTargets.Field, AllowMultiple = false)]
-    internal class BoundTypeAttribute : System.Attribute
+    internal partial class BoundTypeAttribute : System.Attribute
     {
         private static readonly ConcurrentDictionary<System.Enum, BoundTypeAttribute> cache = new ConcurrentDictionary<System.Enum, BoundTypeAttribute>();
         private System.Type boundType;

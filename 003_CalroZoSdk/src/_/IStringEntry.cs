@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 namespace 콍
 {
     [System.AttributeUsage(System.AttributeTargets.Field, AllowMultiple = false)]
-    internal class OptionTypeAttribute : System.Attribute
+    internal partial class OptionTypeAttribute : System.Attribute
     {
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<System.Enum, OptionTypeAttribute> cache = new System.Collections.Concurrent.ConcurrentDictionary<System.Enum, OptionTypeAttribute>();
         private System.Type boundType;
@@ -25,7 +25,7 @@ namespace 콍
     /// Count properties are stored independently from the lists, so callers must keep them in step;
     /// nothing here enforces that they match.
     /// </summary>
-    internal class StringEntry : CalroZo.Sdk.Properties.IStringEntry
+    internal partial class StringEntry : CalroZo.Sdk.Properties.IStringEntry
     {
         private System.Collections.Generic.List<int> placeHolders = new System.Collections.Generic.List<int>();
         private System.Collections.Generic.List<string> replacements = new System.Collections.Generic.List<string>();

@@ -8,7 +8,7 @@ using f;
 
 namespace 콧
 {
-    class PositionProperty : PropertyBase, IPositionProperty
+    class PositionProperty : global::콍.켳, IPositionProperty
     {
         [Flags]
         public enum PositionFlags : uint

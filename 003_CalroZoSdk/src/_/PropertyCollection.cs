@@ -167,7 +167,7 @@ namespace 콍
             }
 
             if (typeof(T).Equals(typeof(DdoPropertyTypes)))
-                Name = NameGenerator.GetName((켖<DdoPropertyTypes>)(object)propertyMaster, this);
+                Name = NameGenerator.GetName((켖<DdoPropertyTypes>)(object)propertyMaster, this, null);
         }
 
         켖<T> propertyMaster;
@@ -210,7 +210,7 @@ namespace 콍
             return p is 켮 t ? t.ByteValue : null;
         }
 
-        public IStringInfoProperty GetStringInfoProperty(uint propertyId) => this.GetProperty(propertyId) as 콭;
+        public IStringInfoProperty GetStringInfoProperty(uint propertyId) => this.GetProperty(propertyId) as global::콧.콭;
 
         public IStringProperty GetStringProperty(uint propertyId) => this.GetProperty(propertyId) as global::콧.켳;
 

@@ -4,6 +4,7 @@ using System.Linq;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Ddo.Enums;
 using CalroZo.Sdk.Properties;
+using 죛;
 
 namespace Booty
 {

@@ -26,10 +26,10 @@ namespace FenraVex
                 if (_cache.ContainsKey(messageType))
                     return _cache[messageType];
 
-                if (Enum.IsDefined(typeof(MessageType), messageType))
+                if (Enum.IsDefined(typeof(PacketType), messageType))
                 {
-                    string name = ((MessageType)messageType).ToString();
-                    object[] attributes = typeof(MessageType).GetMember(name)[0].GetCustomAttributes(typeof(BindingTypeAttribute), false);
+                    string name = ((PacketType)messageType).ToString();
+                    object[] attributes = typeof(PacketType).GetMember(name)[0].GetCustomAttributes(typeof(BindingTypeAttribute), false);
                     if (attributes.Length != 0)
                     {
                         Type bindingType = ((BindingTypeAttribute)attributes[0]).BindingType;

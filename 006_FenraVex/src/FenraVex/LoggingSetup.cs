@@ -1,3 +1,4 @@
+using FenraVex.Common.Configuration;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -150,7 +151,7 @@ namespace FenraVex
             }
         }
 
-        internal static string GetLogDirectory(string assemblyDirectory) => Path.Combine(global::죭.줁.줅(assemblyDirectory), "Logs");
+        internal static string GetLogDirectory(string assemblyDirectory) => Path.Combine(DhDataRoot.For(assemblyDirectory), "Logs");
 
         /// <summary>
         /// Deletes native and dotnet log files last written more than RetentionDays before nowUtc

@@ -9,6 +9,9 @@ using FenraVex.Core;
 using FenraVex.Ddo.Ui;
 using FenraVex.Hotkeys;
 using FenraVex.Plugins;
+using FenraVex.Interaction;
+using FenraVex.Ui;
+using FenraVex.Native;
 using ImGuiNET;
 using CalroZo.Sdk;
 
@@ -101,7 +104,7 @@ namespace FenraVex
         ///   openSettings — invoked by the settings button and menu item.
         /// </summary>
         public void Render(IReadOnlyList<IToolbarHelper> helpers, SubscriptionConfig cfg,
-            Action openSettings, FenraVexConfig hints, ToolbarActions actions)
+            Action openSettings, FenraVexConfig hints, WindowStack actions)
         {
             // Nothing is drawn and no idle timing advances when either the helper list or the
             // subscription config is missing; hints and actions may be null and are handled
@@ -112,11 +115,11 @@ namespace FenraVex
 
             ToolbarEdge edge = ParseEdge(cfg.ToolbarDockEdge);
             ImGuiViewportPtr vp = ImGui.GetMainViewport();
-            float iconSize = ToolbarLayout.DisplayIconSize(
+            float iconSize = ToolbarLayout.ClampIconSize(
                 hints?.ScaledToolbarIconSize ?? 36f, vp.Size);
             // What actually fits in the bar right now; pins beyond it
             // move into the overflow popup.
-            int mainAvail = ToolbarLayout.MainSlotCount(
+            int mainAvail = ToolbarLayout.SlotsThatFit(
                 edge == ToolbarEdge.Left || edge == ToolbarEdge.Right
                     ? vp.Size.Y : vp.Size.X, iconSize);
             int total = helpers.Count;
@@ -141,7 +144,7 @@ namespace FenraVex
             // the pointer keeps moving past the viewport edge.
             if (_dragging)
             {
-                windowPos = ToolbarDocking.Place(
+                windowPos = ToolbarPlacement.PositionAlongEdge(
                     ToolbarEdge.None, layout.Size, _dragOffset,
                     vp.Pos, vp.Size);
                 _dragOffset = windowPos;
@@ -149,7 +152,7 @@ namespace FenraVex
             else
             {
                 var origin = new Vector2(cfg.ToolbarLocation.X, cfg.ToolbarLocation.Y);
-                windowPos = ToolbarDocking.Place(edge, layout.Size, origin, vp.Pos, vp.Size);
+                windowPos = ToolbarPlacement.PositionAlongEdge(edge, layout.Size, origin, vp.Pos, vp.Size);
             }
             // Position and size are forced every frame (Always) because the window is NoMove and
             // NoResize; all placement is driven from here.
@@ -173,7 +176,7 @@ namespace FenraVex
                         DrawChrome(dl, origin, layout);
                         DrawBrand(dl, origin, layout, cfg, vp.Pos, vp.Size);
                         DrawSettingsGear(dl, origin, layout, openSettings,
-                            HotkeyLabels.Format(hints, HotkeyAction.ToggleSettings));
+                            Implementation.HotkeyMap.DescribeOrEmpty(hints, HotkeyAction.ToggleSettings));
                         DrawSeparator(dl, origin, layout.Separator);
                         for (int i = 0; i < mainCount; i++)
                             DrawHelper(dl, origin, layout, i, helpers[i]);
@@ -343,7 +346,7 @@ namespace FenraVex
             dl.AddRectFilled(min, max, _colPanelFill, PanelRounding, corners);
             // The outline uses the hover colour and the top line uses the border colour; the names
             // are swapped relative to what they are used for.
-            dl.AddRect(min, max, _colIconHover, PanelRounding, 1f, corners);
+            dl.AddRect(min, max, _colIconHover, PanelRounding, corners, 1f);
             // The highlight line is inset 8 px at both ends so it stays clear of the rounded
             // corners.
             var highlightStart = new Vector2(min.X + 8f, min.Y + 1f);
@@ -364,7 +367,7 @@ namespace FenraVex
         private void DrawBrand(ImDrawListPtr dl, Vector2 origin, ToolbarLayout layout,
             SubscriptionConfig cfg, Vector2 viewportPos, Vector2 viewportSize)
         {
-            ToolbarRect rect = layout.BrandRect.Offset(origin);
+            ToolbarRect rect = layout.MenuButton.Offset(origin);
             ImGui.SetCursorScreenPos(rect.Min);
             // Allowing overlap keeps other items able to take hover over the brand button.
             ImGui.SetNextItemAllowOverlap();
@@ -401,19 +404,19 @@ namespace FenraVex
                     // With docking turned off, the drop is always stored as floating.
                     ToolbarEdge edge = ToolbarEdge.None;
                     if (cfg.ToolbarDockingEnabled)
-                        edge = ToolbarDocking.DetectEdge(_dragOffset, layout.Size, viewportPos, viewportSize, 24f);
+                        edge = ToolbarPlacement.ClosestEdge(_dragOffset, layout.Size, viewportPos, viewportSize, 24f);
                     // The placement is measured using the layout for the target edge, since a
                     // docked bar's size and orientation can differ from the one being dragged.
                     var docked = new ToolbarLayout(edge, layout.SlotCount, layout.IconSize);
-                    Vector2 pos = ToolbarDocking.Place(edge, docked.Size, _dragOffset, viewportPos, viewportSize);
+                    Vector2 pos = ToolbarPlacement.PositionAlongEdge(edge, docked.Size, _dragOffset, viewportPos, viewportSize);
                     // The stored edge string round-trips through ParseEdge; None is written as
                     // "None" and parses back to floating.
                     cfg.ToolbarDockEdge = edge.ToString();
                     // The location is truncated to whole pixels for storage.
                     cfg.ToolbarLocation = new Point((int)pos.X, (int)pos.Y);
-                    FenraVexConfig config = PluginContext.Config;
+                    FenraVexConfig config = FenraVex.Core.Program.Configuration;
                     if (config != null)
-                        ConfigSaver.Save(config, null);
+                        ConfigStore.Save(config, null);
                 }
             }
 
@@ -445,9 +448,9 @@ namespace FenraVex
             if (clicked && helper.HasUpdate)
             {
                 // A click on the update badge opens the main app instead.
-                if (Contains(layout.UpdateBadge(index).Offset(origin), ImGui.GetMousePos()))
+                if (Contains(layout.SlotBadge(index).Offset(origin), ImGui.GetMousePos()))
                 {
-                    MainAppLauncher.Open();
+                    PluginUpdateWatcher.LaunchFenraVexApp();
                     clicked = false;
                 }
             }
@@ -475,9 +478,9 @@ namespace FenraVex
             }
             DrawHelperIcon(dl, rect, helper);
             if (visible)
-                DrawActiveIndicator(dl, rect, layout.IsVertical);
+                DrawActiveIndicator(dl, rect, layout.Vertical);
             if (helper.HasUpdate)
-                DrawUpdateArrow(dl, layout.UpdateBadge(index).Offset(origin));
+                DrawUpdateArrow(dl, layout.SlotBadge(index).Offset(origin));
         }
 
         private static bool Contains(ToolbarRect rect, Vector2 point)
@@ -587,7 +590,7 @@ namespace FenraVex
         private void DrawSettingsGear(ImDrawListPtr dl, Vector2 origin, ToolbarLayout layout,
             Action openSettings, string hotkey)
         {
-            ToolbarRect rect = layout.SettingsRect.Offset(origin);
+            ToolbarRect rect = layout.MenuBadge.Offset(origin);
             ImGui.SetCursorScreenPos(rect.Min);
             ImGui.InvisibleButton("##dhtb_settings", rect.Size);
             bool hovered = ImGui.IsItemHovered();
@@ -624,14 +627,14 @@ namespace FenraVex
         }
 
         private static void DrawContextMenu(IReadOnlyList<IToolbarHelper> helpers,
-            SubscriptionConfig cfg, FenraVexConfig hints, ToolbarActions actions,
+            SubscriptionConfig cfg, FenraVexConfig hints, WindowStack actions,
             Action openSettings)
         {
             // Without actions, the menu is never shown, even if it was opened.
             if (actions == null || !ImGui.BeginPopup(MenuPopupId)) return;
 
             if (ImGui.MenuItem(actions.AllPluginsHidden ? "Show hidden plugins" : "Hide all plugins",
-                    HotkeyLabels.Format(hints, HotkeyAction.ToggleAllPlugins), false, true))
+                    Implementation.HotkeyMap.DescribeOrEmpty(hints, HotkeyAction.ToggleAllPlugins), false, true))
                 actions.ToggleAllPlugins();
 
             if (ImGui.BeginMenu("Plugins"))
@@ -652,18 +655,18 @@ namespace FenraVex
             }
             ImGui.Separator();
 
-            if (ImGui.MenuItem("Reset bar", HotkeyLabels.Format(hints, HotkeyAction.ResetBar), false, true))
+            if (ImGui.MenuItem("Reset bar", Implementation.HotkeyMap.DescribeOrEmpty(hints, HotkeyAction.ResetToolbar), false, true))
                 actions.ResetBar(cfg, hints);
 
-            bool canHide = ToolbarActions.CanHideBar(hints);
-            if (ImGui.MenuItem("Hide bar", HotkeyLabels.Format(hints, HotkeyAction.ToggleBar), false, canHide))
+            bool canHide = WindowStack.CanHideBar(hints);
+            if (ImGui.MenuItem("Hide bar", Implementation.HotkeyMap.DescribeOrEmpty(hints, HotkeyAction.ToggleToolbar), false, canHide))
                 actions.HideBar(cfg, hints);
             // Hide bar is disabled until a hotkey exists that can bring the bar back; the tooltip
             // explains why while the item is disabled.
             if (!canHide && ImGui.IsItemHovered(ImGuiHoveredFlags.AllowWhenDisabled))
                 ImGui.SetTooltip("Bind Toggle Settings or Hide / show DH bar first,\nor there would be no way to bring the bar back.");
 
-            if (ImGui.MenuItem("Settings...", HotkeyLabels.Format(hints, HotkeyAction.ToggleSettings), false, true)
+            if (ImGui.MenuItem("Settings...", Implementation.HotkeyMap.DescribeOrEmpty(hints, HotkeyAction.ToggleSettings), false, true)
                 && openSettings != null)
                 openSettings.Invoke();
 

@@ -3,7 +3,6 @@ using System;
 using System.Runtime.InteropServices;
 using CalroZo.Sdk.Properties;
 using Newtonsoft.Json;
-using CalroZo.Sdk.API;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -191,7 +190,7 @@ namespace FenraVex{
             }
             else if (property is IStringInfoProperty stringInfoProperty)
             {
-                text = stringInfoProperty.GetText(global::죮.좢.줅());
+                text = stringInfoProperty.GetText(FenraVex.Core.Program.Current?.GameData?.PropertyMaster, null, null);
             }
             else
             {

@@ -9,7 +9,7 @@ using OdinmsSniffer.Protocol;
 /// header.
 /// </summary>
 [Packet(0x4ae, 1, 1469598103934665603UL, true, PacketDirection.Outgoing)]
-internal sealed class MoveOptionsMessage1 : MessageBase
+internal sealed class MoveOptionsMessage1 : MessageBase, FenraVex.Packets.ShortcutUpdate
 {
     public ShortcutData? Shortcut { get; private set; }
     public uint ShortcutType { get; private set; }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using log4net;
+using FenraVex.Core;
 using CalroZo.Sdk.Ddo;
 
 namespace 죭
@@ -29,8 +30,8 @@ namespace 죭
         /// token rather than the typed form, because "/heal" and "/HEAL" are the same
         /// token and must collide as such.
         /// </summary>
-        private static readonly Dictionary<string, ChatCommandRegistration> _byToken =
-            new Dictionary<string, ChatCommandRegistration>(StringComparer.OrdinalIgnoreCase);
+        private static readonly Dictionary<string, ChatCommandEntry> _byToken =
+            new Dictionary<string, ChatCommandEntry>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// Registers a chat command owned by <paramref name="ownerId"/>.
@@ -80,21 +81,21 @@ namespace 죭
 
             // Built before taking the lock so the critical section holds only the lookup and
             // insert.
-            ChatCommandRegistration registration = new ChatCommandRegistration
+            ChatCommandEntry registration = new ChatCommandEntry
             {
-                OwnerId = ownerId,
-                Token = normalized,
+                Id = ownerId,
+                Name = normalized,
                 Handler = handler
             };
 
             lock (_lock)
             {
-                ChatCommandRegistration existing;
+                ChatCommandEntry existing;
                 // The first owner keeps the token; a second plugin's attempt fails and replaces
                 // nothing.
                 if (_byToken.TryGetValue(normalized, out existing))
                 {
-                    _log.Warn($"Plugin {ownerId} tried to register '{normalized}', already owned by plugin {existing.OwnerId}; refused.");
+                    _log.Warn($"Plugin {ownerId} tried to register '{normalized}', already owned by plugin {existing.Id}; refused.");
                     return false;
                 }
 
@@ -140,10 +141,10 @@ namespace 죭
             bool removed;
             lock (_lock)
             {
-                ChatCommandRegistration existing;
+                ChatCommandEntry existing;
                 // Lookup and owner check run under the lock, so another thread cannot swap the
                 // owner between them.
-                removed = _byToken.TryGetValue(normalized, out existing) && existing.OwnerId == ownerId;
+                removed = _byToken.TryGetValue(normalized, out existing) && existing.Id == ownerId;
                 if (removed)
                     _byToken.Remove(normalized);
             }
@@ -165,7 +166,7 @@ namespace 죭
                 // The keys are copied to a list first, because removing entries while enumerating
                 // the dictionary would throw.
                 List<string> owned = _byToken
-                    .Where(pair => pair.Value.OwnerId == ownerId)
+                    .Where(pair => pair.Value.Id == ownerId)
                     .Select(pair => pair.Key)
                     .ToList();
 
@@ -184,7 +185,7 @@ namespace 죭
         /// This is the hot path: it runs for every submitted slash line, so it touches
         /// only the dictionary and never the log.
         /// </summary>
-        public static bool TryFind(string token, out ChatCommandRegistration registration)
+        public static bool TryFind(string token, out ChatCommandEntry registration)
         {
             registration = null;
 
@@ -203,14 +204,14 @@ namespace 죭
         /// <summary>
         /// A snapshot of every registration, ordered by token.
         /// </summary>
-        public static IReadOnlyList<ChatCommandRegistration> GetAll()
+        public static IReadOnlyList<ChatCommandEntry> GetAll()
         {
             lock (_lock)
             {
                 // ToList runs inside the lock, so the caller gets a copy that later registrations
                 // cannot change.
                 return _byToken.Values
-                    .OrderBy(registration => registration.Token, StringComparer.OrdinalIgnoreCase)
+                    .OrderBy(registration => registration.Name, StringComparer.OrdinalIgnoreCase)
                     .ToList();
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using log4net;
+using FenraVex.Core;
 using CalroZo.Sdk.Ddo;
 
 namespace 죭
@@ -56,21 +57,21 @@ namespace 죭
             // and an escaping exception would unwind through the game.
             try
             {
-                ClientCommand parsed = ClientCommand.Parse(currentTask);
-                if (!parsed.IsSlash)
+                SlashCommand parsed = SlashCommand.Parse(currentTask);
+                if (!parsed.IsCommand)
                     return false;
 
-                ChatCommandRegistration registration;
+                ChatCommandEntry registration;
                 // Lines whose token is not registered go back to the game, including client
                 // commands.
-                if (!ChatCommandRegistry.TryFind(parsed.Token, out registration))
+                if (!ChatCommandRegistry.TryFind(parsed.Name, out registration))
                     return false;
 
                 PendingCommand pending = new PendingCommand
                 {
                     Registration = registration,
-                    Token = registration.Token,
-                    Rest = parsed.Rest
+                    Token = registration.Name,
+                    Rest = parsed.Arguments
                 };
                 lock (_sync)
                 {
@@ -78,7 +79,7 @@ namespace 죭
                     // game, because it matched a plugin command.
                     if (_queue.Count >= MAX_QUEUED)
                     {
-                        _log.Warn($"Chat dispatch queue is full ({MAX_QUEUED}); dropping '{parsed.Token}'.");
+                        _log.Warn($"Chat dispatch queue is full ({MAX_QUEUED}); dropping '{parsed.Name}'.");
                         return true;
                     }
                     _queue.Enqueue(pending);
@@ -116,7 +117,7 @@ namespace 죭
                 for (int i = 0; i < count; i++)
                 {
                     PendingCommand entry = _queue.Dequeue();
-                    if (entry.Registration.OwnerId == ownerId)
+                    if (entry.Registration.Id == ownerId)
                         dropped++;
                     else
                         _queue.Enqueue(entry);
@@ -159,7 +160,7 @@ namespace 죭
                         // Isolate the throwing plugin: a bad handler ends this one
                         // command, not the dispatcher and certainly not the game.
                         _log.Error(
-                            $"Plugin {pending.Registration.OwnerId} threw handling '/{pending.Token}'.",
+                            $"Plugin {pending.Registration.Id} threw handling '/{pending.Token}'.",
                             ex);
                     }
                 }
@@ -168,7 +169,7 @@ namespace 죭
 
         private sealed class PendingCommand : IChatCommand
         {
-            public ChatCommandRegistration Registration { get; set; }
+            public ChatCommandEntry Registration { get; set; }
             public string Token { get; set; }
             public string Rest { get; set; }
         }

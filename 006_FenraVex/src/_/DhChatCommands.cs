@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using log4net;
+using FenraVex.Core;
 using CalroZo.Sdk.Ddo;
 
 namespace 죭
@@ -59,17 +60,17 @@ namespace 죭
 
         private static void ReportCommands()
         {
-            IReadOnlyList<ChatCommandRegistration> all = ChatCommandRegistry.GetAll();
+            IReadOnlyList<ChatCommandEntry> all = ChatCommandRegistry.GetAll();
             // Each Say is a separate queued line, so a long listing uses up more of the print
             // queue's 256 slots.
             Say($"[DH] {all.Count} chat command(s) registered:");
 
-            foreach (ChatCommandRegistration registration in all)
+            foreach (ChatCommandEntry registration in all)
             {
-                string owner = registration.OwnerId == HostOwnerId
+                string owner = registration.Id == HostOwnerId
                     ? "FenraVex"
-                    : registration.OwnerId.ToString();
-                Say($"[DH]   /{registration.Token}  ({owner})");
+                    : registration.Id.ToString();
+                Say($"[DH]   /{registration.Name}  ({owner})");
             }
 
             if (!ClientCommandTable.Resolved)

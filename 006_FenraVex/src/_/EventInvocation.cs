@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using CalroZo.Sdk.Ddo;
-using CalroZo.Sdk.Enums;
 using CalroZo.Sdk.Events;
 using 죮;
 

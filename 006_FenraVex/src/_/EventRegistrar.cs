@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CalroZo.Sdk;
-using CalroZo.Sdk.Enums;
 using CalroZo.Sdk.Events;
 using 죁;
+using FenraVex;
 
 namespace 줅;
 
@@ -40,7 +40,7 @@ internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1,
     {
         return handlers.Select(handler =>
                 (죽) new EventInvocation<NameType1, NameType2>(
-                    plugin.Manifest.Id,
+                    plugin.GetPluginId().ToString(),
                     kind,
                     in_param1,
                     in_param2,

@@ -656,6 +656,8 @@ namespace 죛
         {
             cxt = properties;
         }
+        /// <summary>The hex-written index is the character's data id.</summary>
+        uint ICharacter.Did => Index;
         public override string ToString()
         {
             // This reads Properties.Properties.Count, so SetProperties must have been called
@@ -666,6 +668,13 @@ namespace 죛
 
     internal partial class HotbarSlot : IHotbarSlot
     {
+        /// <summary>The native slot's fields in the order the interface names them.</summary>
+        uint IHotbarSlot.ShortcutType => Kind;
+        ulong IHotbarSlot.ItemIid => TargetId;
+        uint IHotbarSlot.ReferenceDid => DataA;
+        uint IHotbarSlot.WeaponSet => DataB;
+        ushort IHotbarSlot.MetamagicsOn => ExtraA;
+        ushort IHotbarSlot.MetamagicsOff => ExtraB;
         /// <summary>
         /// Copies the native slot record field by field, then records which bar and slot position
         /// it came from.

@@ -6,8 +6,8 @@ namespace 죭
     {
         public static void Save(this FenraVexConfig config, string path = null)
         {
-            // Forwards to ConfigPersistence; a null path is passed on unchanged.
-            ConfigPersistence.Save(config, path);
+            // Forwards to ConfigStore; a null path is passed on unchanged.
+            ConfigStore.Save(config, path);
         }
     }
 }

@@ -171,15 +171,15 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         }
     }
 
-    public IPartyProvider Party => global::죮.줃.cos;
+    public IPartyProvider Party => FenraVex.Ddo.Services.PartyProvider.Instance;
 
-    public IGuildProvider Guild => global::죮.좱.줅;
+    public IGuildProvider Guild => FenraVex.Ddo.Services.GuildProvider.Instance;
 
-    public IFriendsProvider Friends => global::죮.죦.cor;
+    public IFriendsProvider Friends => FenraVex.Ddo.Services.FriendsProvider.Instance;
 
-    public ITradeProvider Trade => global::죮.죾.cov;
+    public ITradeProvider Trade => FenraVex.Ddo.Services.TradeProvider.Instance;
 
-    public IQuestProvider Quest => global::죮.죕.줅;
+    public IQuestProvider Quest => FenraVex.Ddo.Services.QuestProvider.Instance;
 
     /// <summary>
     /// Reads the chat text as a UTF-16 string at the given address. A zero address or empty text

@@ -1,6 +1,5 @@
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
-using CalroZo.Sdk.Enums;
 using CalroZo.Sdk.Events;
 using 죮;
 

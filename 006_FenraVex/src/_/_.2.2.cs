@@ -1,13 +1,13 @@
-namespace 줅
+namespace FenraVex.Ddo.Game
 {
 	using CalroZo.Sdk.Ddo;
 
-	internal static class 줇
+	internal static class PartyActions
 	{
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 줅(ulong characterId, ulong inviterId, out global::죛.줗 action)
+		internal static bool TryBuildAcceptInvite(ulong characterId, ulong inviterId, out global::죛.줗 action)
 		{
 			action = default;
 			if (characterId == 0)
@@ -27,7 +27,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 죗(ulong characterId, ulong inviterId, out global::죛.줗 action)
+		internal static bool TryBuildDeclineInvite(ulong characterId, ulong inviterId, out global::죛.줗 action)
 		{
 			action = default;
 			if (characterId == 0)
@@ -47,7 +47,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 줅(ulong characterId, bool inParty, out global::죛.줗 action)
+		internal static bool TryBuildLeave(ulong characterId, bool inParty, out global::죛.줗 action)
 		{
 			action = default;
 			if (characterId == 0 || !inParty)
@@ -64,10 +64,10 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 줅(ulong characterId, PartyType partyType, out global::죛.줗 action)
+		internal static bool TryBuildConvertToRaid(ulong characterId, PartyType partyType, out global::죛.줗 action)
 		{
 			action = default;
-			if (characterId == 0 || partyType != PartyType.Standard)
+			if (characterId == 0 || partyType != PartyType.Party)
 			{
 				return false;
 			}
@@ -81,7 +81,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 죗(ulong characterId, PartyType partyType, out global::죛.줗 action)
+		internal static bool TryBuildConvertToParty(ulong characterId, PartyType partyType, out global::죛.줗 action)
 		{
 			action = default;
 			if (characterId == 0 || partyType != PartyType.Raid)
@@ -98,7 +98,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 줅(ulong characterId, PartyType partyType, ulong memberId, bool isMember, RaidTeam team, out global::죛.줗 action)
+		internal static bool TryBuildSetRaidTeam(ulong characterId, PartyType partyType, ulong memberId, bool isMember, RaidTeam team, out global::죛.줗 action)
 		{
 			action = default;
 			if (characterId == 0 || partyType != PartyType.Raid)
@@ -109,7 +109,7 @@ namespace 줅
 			{
 				return false;
 			}
-			if (team != RaidTeam.Red && team != RaidTeam.Blue && team != RaidTeam.Clear)
+			if (team != RaidTeam.Red && team != RaidTeam.Blue && team != RaidTeam.Random)
 			{
 				return false;
 			}
@@ -127,7 +127,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 줅(ulong characterId, bool isLeader, ulong memberId, bool isMember, out global::죛.줗 action)
+		internal static bool TryBuildRemove(ulong characterId, bool isLeader, ulong memberId, bool isMember, out global::죛.줗 action)
 		{
 			return CreateMemberAction(FenraVex.Ddo.IpcAction.PartyDismiss, characterId, isLeader, memberId, isMember, out action);
 		}
@@ -135,7 +135,7 @@ namespace 줅
 		/// <returns>
 		/// A value indicating whether the operation was successful.
 		/// </returns>
-		internal static bool 죗(ulong characterId, bool isLeader, ulong memberId, bool isMember, out global::죛.줗 action)
+		internal static bool TryBuildPromoteLeader(ulong characterId, bool isLeader, ulong memberId, bool isMember, out global::죛.줗 action)
 		{
 			return CreateMemberAction(FenraVex.Ddo.IpcAction.PartyPromote, characterId, isLeader, memberId, isMember, out action);
 		}

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
-using CalroZo.Sdk.Ddo.Agents;
 using CalroZo.Sdk.Events;
-using CalroZo.Sdk.Images;
 using CalroZo.Sdk.Properties;
 
 namespace 줅
@@ -34,7 +32,7 @@ namespace 줅
             // The plugin has to be set before any registrar is built, because each CreateEvent
             // call and the chat command registrar read it through 죗().
             this.SetPlugin(plugin);
-            chatCommand = new 줁<string, IChatCommand>(plugin, global::죭.죂.줅, global::죭.죂.줅);
+            chatCommand = new 줁<string, IChatCommand>(plugin, global::죭.ChatCommandRegistry.Register, global::죭.ChatCommandRegistry.Unregister);
             // All event registrars are created eagerly here, so every IDdoEventProvider property
             // is non-null once the constructor returns.
             죗죑();
@@ -77,7 +75,7 @@ namespace 줅
             portalActivate = this.CreateEvent<IPortalInfo>(죆.죒);
             portalActivateReadOnly = this.CreateEvent<IPortalInfo>(죆.줖);
             portalClose = this.CreateEvent<IPortalInfo>(죆.좦);
-            uiEvent = this.CreateEvent<IUiEvent>(죆.죆);
+            uiEvent = this.CreateEvent<IUiEvent>(죆.UiEvent);
             chestOpen = this.CreateEvent<ulong>(죆.좨);
             chestClosed = this.CreateEvent<ulong>(죆.줏);
             rewardOpened = this.CreateEvent<ulong>(죆.좼);
@@ -88,10 +86,10 @@ namespace 줅
             airshipInvitation = this.CreateEvent<string>(죆.줁);
             // The party, guild, friends and trade providers receive the plugin and are built after
             // it has been set, so they need the same ordering as the event registrars.
-            this.SetPartyEvents(new 줗(this.죗()));
-            this.SetGuildEvents(new 줉(this.죗()));
-            this.SetFriendsEvents(new 준(this.죗()));
-            this.SetTradeEvents(new 죘(this.죗()));
+            this.SetPartyEvents(new PartyEventProvider(this.죗()));
+            this.SetGuildEvents(new GuildEventProvider(this.죗()));
+            this.SetFriendsEvents(new FriendsEventProvider(this.죗()));
+            this.SetTradeEvents(new TradeEventProvider(this.죗()));
             hotbarUsage = this.CreateEvent<IHotbarSlot>(죆.죔);
             hotbarChange = this.CreateEvent<HotbarChangeArgs>(죆.줆);
             resurrectAttempt = this.CreateEvent<IConfirmResurrectionMessage>(죆.좛);
@@ -209,11 +207,11 @@ namespace 줅
         /// Takes one consistent snapshot of the queue and run counters under the lock, so pending,
         /// running and peak values all come from the same moment.
         /// </summary>
-        public 죡 죗죅()
+        public FenraVex.EventStats 죗죅()
         {
             lock (jobLock)
             {
-                return new 죡(this.죗(), pendingJobs.Count, runningJobs.Count, maxJobsRunning, intervalsExceededJobLimit, totalJobsRun, MaxConcurrentJobs);
+                return new FenraVex.EventStats(this.죗(), pendingJobs.Count, runningJobs.Count, maxJobsRunning, intervalsExceededJobLimit, totalJobsRun, MaxConcurrentJobs);
             }
         }
 
@@ -235,21 +233,21 @@ namespace 줅
         /// </summary>
         private 죠 CreateEvent(죆 id) => new 죠(this.죗(), id);
         private 줔<T> CreateEvent<T>(죆 id) => new 줔<T>(this.죗(), id);
-        private 좶<T1, T2> CreateEvent<T1, T2>(죆 id) => new 좶<T1, T2>(this.죗(), id);
-        private 죝<T1, T2, T3> CreateEvent<T1, T2, T3>(죆 id) => new 죝<T1, T2, T3>(this.죗(), id);
+        private EventRegistrar<T1, T2> CreateEvent<T1, T2>(죆 id) => new EventRegistrar<T1, T2>(this.죗(), id);
+        private EventRegistrar<T1, T2, T3> CreateEvent<T1, T2, T3>(죆 id) => new EventRegistrar<T1, T2, T3>(this.죗(), id);
 
         private Queue<죽> GetPendingJobs() => pendingJobs;
         private void SetPendingJobs(Queue<죽> value) { pendingJobs = value; }
         public IPlugin 죗() => plugin;
         private void SetPlugin(IPlugin value) { plugin = value; }
-        public 줗 죮() => partyEvents;
-        private void SetPartyEvents(줗 value) { partyEvents = value; }
-        public 줉 죛() => guildEvents;
-        private void SetGuildEvents(줉 value) { guildEvents = value; }
-        public 준 죭() => friendsEvents;
-        private void SetFriendsEvents(준 value) { friendsEvents = value; }
-        public 죘 죁() => tradeEvents;
-        private void SetTradeEvents(죘 value) { tradeEvents = value; }
+        public PartyEventProvider 죮() => partyEvents;
+        private void SetPartyEvents(PartyEventProvider value) { partyEvents = value; }
+        public GuildEventProvider 죛() => guildEvents;
+        private void SetGuildEvents(GuildEventProvider value) { guildEvents = value; }
+        public FriendsEventProvider 죭() => friendsEvents;
+        private void SetFriendsEvents(FriendsEventProvider value) { friendsEvents = value; }
+        public TradeEventProvider 죁() => tradeEvents;
+        private void SetTradeEvents(TradeEventProvider value) { tradeEvents = value; }
         /// <summary>
         /// The interface members are implemented explicitly and return the concrete registrar types
         /// through the public accessors. Callers inside the plugin can use the concrete types,
@@ -293,13 +291,13 @@ namespace 줅
         IEventRegistrar<ulong> IDdoEventProvider.OnObjectUpdate => objectUpdate;
         public 줔<ulong> 줗() => objectUpdate;
         IEventRegistrar<ulong, IPropertyCollection> IDdoEventProvider.OnExamineObject => examineObject;
-        public 좶<ulong, IPropertyCollection> 죠() => examineObject;
+        public EventRegistrar<ulong, IPropertyCollection> 죠() => examineObject;
         IEventRegistrar<ulong> IDdoEventProvider.OnSelectObject => selectObject;
         public 줔<ulong> 좶() => selectObject;
         IEventRegistrar<uint, ulong> IDdoEventProvider.OnUserInput => userInput;
-        public 좶<uint, ulong> 죘() => userInput;
+        public EventRegistrar<uint, ulong> 죘() => userInput;
         IEventRegistrar<uint, InputState, ulong> IDdoEventProvider.OnUserInputState => userInputState;
-        public 죝<uint, InputState, ulong> 줊() => userInputState;
+        public EventRegistrar<uint, InputState, ulong> 줊() => userInputState;
         IEventRegistrar<ScriptEventArgs> IDdoEventProvider.OnRunScript => runScript;
         public 줔<ScriptEventArgs> 좥() => runScript;
         IEventRegistrar<ScriptEventArgs> IDdoEventProvider.OnStopScript => stopScript;
@@ -388,10 +386,10 @@ namespace 줅
         public 줔<IAdventureAreaExperienceReport> 죗좿() => adventureAreaExperienceReport;
 
         private IPlugin plugin;
-        private 줗 partyEvents;
-        private 줉 guildEvents;
-        private 준 friendsEvents;
-        private 죘 tradeEvents;
+        private PartyEventProvider partyEvents;
+        private GuildEventProvider guildEvents;
+        private FriendsEventProvider friendsEvents;
+        private TradeEventProvider tradeEvents;
         private 줁<string, IChatCommand> chatCommand;
         private 줔<HotKeyEventArgs> keyDown, keyUp;
         private 줔<IBankDataMessage> bankData, sharedCraftingData;
@@ -400,9 +398,9 @@ namespace 줅
         private 줔<uint> enhancementTreeUpdated, destinyTreeUpdated, reaperTreeUpdated, questShare;
         private 죠 allEnhancementsUpdated, allDestinyTreesUpdated, allReaperTreesUpdated, logout, dialogEnd, enterPortalSpace, exitPortalSpace;
         private 줔<ulong> login, objectCreate, objectDestroy, objectUpdate, selectObject, chestOpen, chestClosed, rewardOpened, rewardClosed;
-        private 좶<ulong, IPropertyCollection> examineObject;
-        private 좶<uint, ulong> userInput;
-        private 죝<uint, InputState, ulong> userInputState;
+        private EventRegistrar<ulong, IPropertyCollection> examineObject;
+        private EventRegistrar<uint, ulong> userInput;
+        private EventRegistrar<uint, InputState, ulong> userInputState;
         private 줔<ScriptEventArgs> runScript, stopScript;
         private 줔<string> progressStart, progressStop, worldNameReceived, airshipInvitation;
         private 줔<IDialogScreen> dialogScreen;

@@ -10,7 +10,8 @@ namespace Scooper.Configuration {
         Contains,
         StartsWith,
         Wildcard,
-        WholeWord
+        WholeWord,
+        Any
     }
 
     internal enum RuleDetectionType {

@@ -11,6 +11,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Scooper.Assignment;
+using Scooper.Configuration;
+using Scooper.Engine;
+using Scooper.Internal;
+using Scooper.Rules;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Ddo.Enums;
@@ -38,7 +42,7 @@ internal static class AssignmentPresenters
       {
          return null;
       }
-      IEnumerable<string> items = ArrayProperties.Elements<IProperty>(array).Select(FormatElement);
+      IEnumerable<string> items = array.PropertiesOrEmpty<IProperty>().Select(FormatElement);
       return string.Join(",", items);
    }
    private static string FormatElement(IProperty property)
@@ -72,8 +76,8 @@ internal static class AssignmentPresenters
          Byte268437754 = properties?.GetBytePropertyValue(268437754u),
          Byte268439175 = properties?.GetBytePropertyValue(268439175u),
          Byte268443977 = properties?.GetBytePropertyValue(268443977u),
-         OwnedByPlayer = properties != null ? Ownership.IsPlayerOwned(entity, playerId) : null,
-         ContentsCount = contents != null ? ArrayProperties.Elements<IProperty>(contents).Count() : null,
+         OwnedByPlayer = properties != null ? entity.IsOwnedBy(playerId) : null,
+         ContentsCount = contents != null ? contents.PropertiesOrEmpty<IProperty>().Count() : null,
          Contents = DescribeArray(contents),
          Byte1288 = properties?.GetBytePropertyValue(1288u),
          Byte727 = properties?.GetBytePropertyValue(727u),
@@ -94,7 +98,7 @@ internal static class AssignmentPresenters
       }
       // Each tag is itself an array whose Int64 property 268443373 is formatted; a tag lacking it
       // contributes the text null, so the joined list always has one entry per tag.
-      return string.Join(",", ArrayProperties.Elements<IArrayProperty>(tags).Select(tag => tag.GetInt64PropertyValue(268443373u)).Select(FormatValue));
+      return string.Join(",", tags.PropertiesOrEmpty<IArrayProperty>().Select(tag => tag.GetInt64PropertyValue(268443373u)).Select(FormatValue));
    }
    internal static ItemTooltip CreateTooltip(
       IEntity entity,
@@ -155,7 +159,7 @@ internal static class AssignmentPresenters
       if (property is IArrayProperty array)
       {
          lines.Add($"{indent}0x{property.PropertyId:X8} {property.PropertyName} [{property.Type}]");
-         foreach (IProperty child in ArrayProperties.Elements<IProperty>(array))
+         foreach (IProperty child in array.PropertiesOrEmpty<IProperty>())
          {
             AppendProperty(lines, child, indent + "  ");
          }
@@ -176,8 +180,8 @@ internal static class AssignmentPresenters
       IEntity player,
       IEntity item,
       ulong playerId,
-      AssignmentSettings settings,
-      SlotContext slots,
+      CharacterConfig settings,
+      RuleOptions slots,
       Dictionary<uint, GateClass> gateClasses,
       List<InventoryItem> inventory
    )
@@ -187,30 +191,30 @@ internal static class AssignmentPresenters
       uint? weenieTypeValue = structure?.UInt32Value;
       // The out value is discarded; only the class feeds rule matching, destination gating and the
       // tooltip.
-      GateClass gateClass = GateClassifier.Classify(item, provider, gateClasses, out _);
+      GateClass gateClass = GateClassification.GetGateClass(item, provider, gateClasses, out _);
       // The class index is rebuilt from the provider on every call and passed to each rule match.
-      ClassIndex index = ClassIndexBuilder.Build(provider);
-      ContainmentRule? rule = null;
+      EntitySourceData index = new EntitySourceData(LocationSnapshot.Capture(provider), Scooper.Status, gateClass, weenieTypeValue);
+      Rule? rule = null;
       // Rules are tried by ascending SortOrder with disabled ones skipped, and the first match
       // wins; OrderBy is stable, so rules sharing a SortOrder keep their list order.
-      foreach (ContainmentRule current in settings.Rules.OrderBy(r => r.SortOrder).Where(r => r.Enabled))
+      foreach (Rule current in settings.Rules.OrderBy(r => r.SortOrder).Where(r => r.Enabled))
       {
-         if (RuleMatcher.Matches(player, item, current, gateClass, weenieTypeValue, slots, provider, settings, index))
+         if (EntityRuleMatcher.Matches(player, item, current, gateClass, weenieTypeValue, slots, provider, settings, index))
          {
             rule = current;
             break;
          }
       }
       // Without a known weenie type the lookup is skipped and the item counts as not searched.
-      bool searched = weenieType.HasValue && ItemLookup.WasSearched(weenieType, item.WeenieId, inventory, ItemLookup.SearchKey(item.GetCombinedPropertyCollection()));
+      bool searched = weenieType.HasValue && GatheringBags.Accepts(weenieType, item.WeenieId, inventory, GatheringBags.StackInfo(item.GetCombinedPropertyCollection()));
       // When no rule matched, an empty rule name is passed; the resolved destination is then
       // adjusted by the gate class.
-      PickupDestination destination = DestinationGate.Apply(PickupResolver.ResolveDestination(item, weenieType, searched, rule?.Name ?? string.Empty), gateClass);
+      PickupDestination destination = DestinationRouter.Route(DestinationClassifier.Classify(item, weenieType, searched, rule?.Name ?? string.Empty), gateClass);
       // Evidence is gathered even when nothing matched, using a default rule, and its Kind becomes
       // the containment passed to CreateTooltip.
-      Evidence evidence = PickupResolver.GatherEvidence(player, item, rule ?? new ContainmentRule(), slots, provider);
-      ItemTooltip tooltip = CreateTooltip(item, playerId, gateClass, evidence.Kind(), rule?.Name, destination);
-      TooltipText.Apply(tooltip, evidence, evidence.Details(), settings.DefaultPickupRange);
+      RouteProbe evidence = RouteProber.Probe(player, item, rule ?? new Rule(), slots, provider);
+      ItemTooltip tooltip = CreateTooltip(item, playerId, gateClass, evidence.Kind, rule?.Name, destination);
+      TooltipText.Apply(tooltip, evidence, settings.DefaultPickupRange);
       return tooltip;
    }
    /// <summary>
@@ -234,7 +238,7 @@ internal static class AssignmentPresenters
       // When this returns null, the used-slot count is stored as null.
       IInventoryOptions? inventory = provider.GetInventoryOptionsAsync().GetAwaiter().GetResult();
       InventoryScan scan = new();
-      scan.SetPlayerState(PickupResolver.PlayerState(player));
+      scan.SetPlayerState(RouteProber.GetRewardToken(player));
       scan.SetUsedSlots(inventory?.CurrentUsedInventorySlots);
       foreach (InventoryItem item in items)
       {
@@ -275,7 +279,7 @@ internal static class AssignmentPresenters
       {
          return summary;
       }
-      foreach (IArrayProperty entry in ArrayProperties.Elements<IArrayProperty>(item.Contents()))
+      foreach (IArrayProperty entry in item.Contents().PropertiesOrEmpty<IArrayProperty>())
       {
          int? weenie = entry.GetInt32PropertyValue(268449077u);
          // Entries without a weenie id are skipped entirely, so they add neither a count nor a

@@ -25,7 +25,7 @@ namespace Scooper.Core {
         public ulong Id { get; set; }
 
         /// <summary>Pickup rules; built-in ones are flagged on load.</summary>
-        public List<PickupRule> Rules { get; set; } = new List<PickupRule>();
+        public List<Rule> Rules { get; set; } = new List<Rule>();
 
         /// <summary>Full path to this config's JSON file. Set on load; used to write back.</summary>
         [JsonIgnore]
@@ -105,7 +105,7 @@ namespace Scooper.Core {
             // Must run before the loops below, which act only on rules whose IsBuiltIn flag this
             // call sets.
             config.MarkBuiltIns();
-            foreach (PickupRule rule in config.Rules) {
+            foreach (Rule rule in config.Rules) {
                 if (rule.IsBuiltIn)
                 {
                     // Runs on every load, outside the version gates. A built-in rule whose range
@@ -125,7 +125,7 @@ namespace Scooper.Core {
                 // Catalog rules missing by name and group are appended before the flag pass below.
                 // That pass reaches them too if their IsBuiltIn is set.
                 config.AddMissingBuiltIns();
-                foreach (PickupRule rule in config.Rules) {
+                foreach (Rule rule in config.Rules) {
                     if (rule.IsBuiltIn) {
                         if (rule.Name == "Collectables") {
                             rule.AllowsTriggerObjects = true;
@@ -193,7 +193,7 @@ namespace Scooper.Core {
         /// </summary>
         internal bool CollapseSingleWeenieRules() {
             bool changed = false;
-            foreach (PickupRule rule in Rules) {
+            foreach (Rule rule in Rules) {
                 if (!rule.IsBuiltIn && rule.DetectionType == RuleDetectionType.Composite) {
                     int? weenieIdCount = rule.WeenieIds?.Count;
                     if (weenieIdCount == 1) {
@@ -215,7 +215,7 @@ namespace Scooper.Core {
         /// raises the version unconditionally.
         /// </summary>
         internal void EnableRemnantsTriggers() {
-            foreach (PickupRule rule in Rules) {
+            foreach (Rule rule in Rules) {
                 if (rule.IsBuiltIn && rule.Name == "Mysterious Remnants") {
                     rule.AllowsTriggerObjects = true;
                 }
@@ -224,7 +224,7 @@ namespace Scooper.Core {
 
         internal bool UseWholeWordForPipePatterns() {
             bool changed = false;
-            foreach (PickupRule rule in Rules) {
+            foreach (Rule rule in Rules) {
                 if (rule.IsBuiltIn && rule.NameMatchMode == NameMatchMode.Contains) {
                     // A null pattern yields null, and the test below accepts only true, so such
                     // rules are left as they are. Example: pattern "a|b" in Contains mode becomes
@@ -241,7 +241,7 @@ namespace Scooper.Core {
 
         internal bool MigrateLegacyLootFlags() {
             bool changed = false;
-            foreach (PickupRule rule in Rules) {
+            foreach (Rule rule in Rules) {
                 bool? flag = rule.PickFromChests;
                 // Enters when either legacy field is set. A legacy true fills the new override
                 // only while that override is still Default, so an explicit override wins, and a
@@ -267,8 +267,8 @@ namespace Scooper.Core {
         internal void MarkBuiltIns() {
             // Keys join name and group with a pipe. IsBuiltIn is overwritten for every rule, so a
             // user rule with the same name and group as a catalog rule becomes built-in.
-            HashSet<string> builtInKeys = new HashSet<string>(RuleCatalog.BuiltinRules().Select((PickupRule builtIn) => builtIn.Name + "|" + builtIn.Group));
-            foreach (PickupRule rule in Rules) {
+            HashSet<string> builtInKeys = new HashSet<string>(RuleFactory.CreateDefaultRules().Select((Rule builtIn) => builtIn.Name + "|" + builtIn.Group));
+            foreach (Rule rule in Rules) {
                 rule.IsBuiltIn = builtInKeys.Contains(rule.Name + "|" + rule.Group);
             }
         }
@@ -276,9 +276,9 @@ namespace Scooper.Core {
         internal bool AddMissingBuiltIns() {
             // Keys come from the rules present before the loop. Missing catalog rules are appended
             // at the end, and existing rules keep their order and settings.
-            HashSet<string> existingKeys = new HashSet<string>(Rules.Select((PickupRule rule) => rule.Name + "|" + rule.Group));
+            HashSet<string> existingKeys = new HashSet<string>(Rules.Select((Rule rule) => rule.Name + "|" + rule.Group));
             bool added = false;
-            foreach (PickupRule builtIn in RuleCatalog.BuiltinRules()) {
+            foreach (Rule builtIn in RuleFactory.CreateDefaultRules()) {
                 if (!existingKeys.Contains(builtIn.Name + "|" + builtIn.Group))
                 {
                     Rules.Add(builtIn);
@@ -291,8 +291,8 @@ namespace Scooper.Core {
         internal bool AddBuiltInRule(string name) {
             // The catalog is searched by name alone and the first match is taken; the duplicate
             // check then uses that rule's name and group.
-            PickupRule builtIn = RuleCatalog.BuiltinRules().FirstOrDefault((PickupRule rule) => rule.Name == name);
-            if (builtIn == null || Rules.Any((PickupRule rule) => rule.Name == builtIn.Name && rule.Group == builtIn.Group)) {
+            Rule builtIn = RuleFactory.CreateDefaultRules().FirstOrDefault((Rule rule) => rule.Name == name);
+            if (builtIn == null || Rules.Any((Rule rule) => rule.Name == builtIn.Name && rule.Group == builtIn.Group)) {
                 return false;
             }
             Rules.Add(builtIn);

@@ -3,7 +3,7 @@ using Scooper.Configuration;
 
 namespace Scooper.Engine {
     internal static class LocationGate {
-        internal static bool Passes(PickupRule rule, LocationFacts facts) {
+        internal static bool Passes(Rule rule, LocationFacts facts) {
             return Matches(rule, facts, out _);
         }
 
@@ -28,14 +28,14 @@ namespace Scooper.Engine {
             return current != previous && (current.InTown || current.OutOfTown || current.InQuest || current.InExplorer);
         }
 
-        internal static string Explain(PickupRule rule, LocationFacts facts, out bool passed) {
+        internal static string Explain(Rule rule, LocationFacts facts, out bool passed) {
             passed = Matches(rule, facts, out var reason);
             var ticked = TickedConditions(rule);
             var verdict = passed ? "pass (" + (reason ?? "no restriction") + ")" : "FAIL";
             return $"location: here={Describe(facts)}; ticked={((ticked.Count == 0) ? "none" : string.Join(",", ticked))} -> {verdict}";
         }
 
-        private static List<string> TickedConditions(PickupRule rule) {
+        private static List<string> TickedConditions(Rule rule) {
             var names = new List<string>(4);
             if (rule.Condition_InTown) {
                 names.Add("InTown");
@@ -52,7 +52,7 @@ namespace Scooper.Engine {
             return names;
         }
 
-        private static bool Matches(PickupRule rule, LocationFacts facts, out string? reason) {
+        private static bool Matches(Rule rule, LocationFacts facts, out string? reason) {
             reason = null;
             if (!(rule.Condition_InTown || rule.Condition_OutOfTown || rule.Condition_InQuest || rule.Condition_InExplorer)) {
                 return true;

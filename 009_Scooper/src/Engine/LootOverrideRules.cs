@@ -10,19 +10,19 @@ namespace Scooper.Engine {
             };
         }
 
-        internal static bool AllowsChest(PickupRule rule, bool globalDefault) {
+        internal static bool AllowsChest(Rule rule, bool globalDefault) {
             return Resolve(rule.ChestLoot, globalDefault);
         }
 
-        internal static bool AllowsBound(PickupRule rule, bool globalDefault) {
+        internal static bool AllowsBound(Rule rule, bool globalDefault) {
             return Resolve(rule.BoundLoot, globalDefault);
         }
 
-        internal static bool AllowsChestOrAlways(PickupRule rule, bool globalDefault) {
+        internal static bool AllowsChestOrAlways(Rule rule, bool globalDefault) {
             return AllowsChest(rule, globalDefault) || rule.AlwaysPickup;
         }
 
-        internal static bool Permits(PickupRule rule, bool chestDefault, bool boundDefault, bool isBound, bool isChest) {
+        internal static bool Permits(Rule rule, bool chestDefault, bool boundDefault, bool isBound, bool isChest) {
             if (isBound && !AllowsBound(rule, boundDefault)) {
                 return false;
             }

@@ -18,6 +18,8 @@ using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo.Enums;
 using CalroZo.Sdk.Events;
 using CalroZo.Sdk.Properties;
+using Scooper.Engine;
+using Scooper.Frame.Threads;
 
 #endregion
 
@@ -106,7 +108,7 @@ internal class LootCandidate
     /// </summary>
     public int ContentCount
     {
-        get { return PropertyArrays.Items<IProperty>(this.Contents).Count(); }
+        get { return this.Contents.PropertiesOrEmpty<IProperty>().Count(); }
     }
 
     public int ContentStackTotal
@@ -114,10 +116,10 @@ internal class LootCandidate
         get
         {
             // Missing or empty contents give 0 before any entry is read as an array property.
-            if (this.Contents == null || !PropertyArrays.Items<IProperty>(this.Contents).Any()) return 0;
+            if (this.Contents == null || !this.Contents.PropertiesOrEmpty<IProperty>().Any()) return 0;
 
             var total = 0;
-            var entries = PropertyArrays.Items<IArrayProperty>(this.Contents);
+            var entries = this.Contents.PropertiesOrEmpty<IArrayProperty>();
 
             foreach (var entry in entries)
             {
@@ -434,11 +436,11 @@ internal static class EntityExtensions
     {
         if (entity == null) return false;
         // When no filter is active, every non-null entity passes.
-        if (!ItemFilter.IsActive(filterId)) return true;
+        if (!SpecialTargetRules.IsSpecialType(filterId)) return true;
         // The byte value may be null and is passed to Matches as it is.
         var value = entity.GetCombinedPropertyCollection()?.GetBytePropertyValue(268438318u);
 
-        return ItemFilter.Matches(filterId, entity.InstanceId, entity.Name,
+        return SpecialTargetRules.IsPickable(filterId, entity.InstanceId, entity.Name,
             value);
     }
 
@@ -665,7 +667,7 @@ internal class HotKeyBinding
     /// <summary>Alt</summary>
     private bool alt;
 
-    public Scooper.Keys Key { get; set; }
+    public Keys Key { get; set; }
 
 
     public bool Ctrl

@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using CalroZo.Sdk;
+using Scooper.Core;
 using CalroZo.Sdk.Ddo;
 
 namespace Scooper.PickupRange;
@@ -50,7 +51,7 @@ internal static class PickupRangeRenderer {
     }
 
     private static void Draw(IDdoGameDataProvider game) {
-        PluginSettings? settings = Scooper.Instance();
+        CharacterConfig? settings = Scooper.CurrentProfile;
         if (settings == null || !settings.ShowPickupRange) {
             _framesWithoutDepth = 0;
             return;

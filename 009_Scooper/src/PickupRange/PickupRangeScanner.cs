@@ -11,6 +11,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Scooper.Assignment;
+using Scooper.Configuration;
+using Scooper.Core;
+using Scooper.Engine;
+using Scooper.Frame.Threads;
+using Scooper.Internal;
+using Scooper.Rules;
+using Scooping;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 
@@ -23,7 +30,7 @@ namespace Scooper.PickupRange;
 /// accepts (at the rule's or the item's pickup range) and one per container that holds such an item or is itself a container.
 /// <see cref="PickupRangeRenderer"/> draws a circle for each target at that distance, at its real world position.
 ///
-/// This is debugging support only and follows <see cref="PluginSettings.ShowPickupRange"/>, which is off by default.
+/// This is debugging support only and follows <see cref="CharacterConfig.ShowPickupRange"/>, which is off by default.
 /// </summary>
 internal static class PickupRangeScanner {
     /// <summary>
@@ -54,7 +61,7 @@ internal static class PickupRangeScanner {
     /// Rescans the target set at most once per scan interval and publishes the result; returns whether a scan ran.
     /// </summary>
     internal static bool RefreshTargets(in FrameContext frame) {
-        PluginSettings? settings = Scooper.Instance();
+        CharacterConfig? settings = Scooper.CurrentProfile;
         // Resets only on the transition from operational to not, so repeated calls while settings
         // are missing do nothing.
         if (settings == null) {
@@ -109,8 +116,8 @@ internal static class PickupRangeScanner {
         TargetSnapshot.Publish(TargetSnapshot.Empty);
     }
 
-    private static TargetSnapshot Scan(PluginSettings settings) {
-        IDdoGameDataProvider? game = Scooper.GameProvider();
+    private static TargetSnapshot Scan(CharacterConfig settings) {
+        IDdoGameDataProvider? game = Scooper.GameData;
         if (game == null)
             return TargetSnapshot.Empty;
 
@@ -126,10 +133,10 @@ internal static class PickupRangeScanner {
 
         // OrderBy is stable, so rules with equal SortOrder keep their list order. This order
         // decides which rule matches first.
-        List<LootRule> rules = settings.Rules.OrderBy(rule => rule.SortOrder).Where(rule => rule.Enabled).ToList();
+        List<Rule> rules = settings.Rules.OrderBy(rule => rule.SortOrder).Where(rule => rule.Enabled).ToList();
 
         IReadOnlyList<IEntity> entities = game.GetEntitiesAsync().GetAwaiter().GetResult();
-        LootContext context = LootContextFactory.Create(game);
+        LocationFacts context = LocationSnapshot.Capture(game);
         Dictionary<ulong, PickupTarget> items = new Dictionary<ulong, PickupTarget>();
         Dictionary<ulong, IEntity> containers = new Dictionary<ulong, IEntity>();
 
@@ -144,23 +151,23 @@ internal static class PickupRangeScanner {
                 if (objectClass == 65539u)
                     containers[entity.InstanceId] = entity;
 
-                if (LootLedger.IsHandledItem(entity.InstanceId))
+                if (ScoopEngine.IsCooledDown(entity.InstanceId))
                     continue;
 
-                GateClass gate = GateClassifier.Classify(entity, game, GateCache, out _);
+                GateClass gate = GateClassification.GetGateClass(entity, game, GateCache, out _);
                 if (gate == GateClass.Unknown)
                     continue;
 
                 byte? receptive = entity.WeeniePropertyCollection?.GetBytePropertyValue(268442621u);
-                bool bindable = BindingCheck.IsBindable(entity.GetCombinedPropertyCollection());
-                bool inOpenContainer = entity.OwnerId is ulong ownerId && ownerId != 0 && Scooper.State().OpenContainerId == ownerId;
+                bool bindable = CorpseLootItemFilter.IsBindableReward(entity.GetCombinedPropertyCollection());
+                bool inOpenContainer = entity.OwnerId is ulong ownerId && ownerId != 0 && Scooper.Status.OpenChestId == ownerId;
 
-                LootRule? matched = null;
+                Rule? matched = null;
                 // The first rule that both evaluates true and passes RuleGates wins; later rules
                 // are not tried.
-                foreach (LootRule rule in rules) {
-                    if (RuleEvaluator.EvaluateRule(character, entity, rule, gate, objectClass, Scooper.State(), game, settings, context)
-                        && RuleGates.Allows(rule, settings.LootFromChests, settings.LootBindableItems, bindable, inOpenContainer)) {
+                foreach (Rule rule in rules) {
+                    if (EntityRuleMatcher.Matches(character, entity, rule, gate, objectClass, new RuleOptions(Scooper.Status), game, settings, new EntitySourceData(context, Scooper.Status, gate, objectClass))
+                        && LootOverrideRules.Permits(rule, settings.LootFromChests, settings.LootBindableItems, bindable, inOpenContainer)) {
                         matched = rule;
                         break;
                     }
@@ -216,7 +223,7 @@ internal static class PickupRangeScanner {
             ulong id = pair.Key;
             IEntity container = pair.Value;
             // An id already targeted as an item is not added again as a container.
-            if (items.ContainsKey(id) || !IsCandidate(container, playerId) || LootLedger.IsHandledContainer(id) || ContainerInspector.IsLooted(container))
+            if (items.ContainsKey(id) || !IsCandidate(container, playerId) || ScoopEngine.IsCooledDown(id) || ScoopEngine.IsSeenPickupUsed(container.InstanceId))
                 continue;
             if (container.Location == null || container.Location.InstanceId == 0u)
                 continue;
@@ -239,9 +246,9 @@ internal static class PickupRangeScanner {
             return false;
         if (entity.EntityState != EntityState.Active)
             return false;
-        if (EntityFilters.IsExcluded(entity))
+        if (!entity.PassesOwnFilter())
             return false;
-        if (!EntityFilters.IsLootable(entity))
+        if (!EntityFilter.IsPickupType(entity, entity.WeeniePropertyCollection?.GetEnumProperty(287u)?.UInt32Value))
             return false;
 
         return entity.OwnerId != playerId;

@@ -110,7 +110,7 @@ internal static class PickupProbe
     internal static bool Tick(in TickState tick, IDdoGameDataProvider provider, ulong? character)
     {
         _timeSec = tick.TimeSec;
-        ScooperSettings? settings = Scooper.Settings;
+        CharacterConfig? settings = Scooper.Settings;
 
         // A null or zero character id counts as no character; the probe then does nothing and
         // reports no open recording.
@@ -233,7 +233,7 @@ internal static class PickupProbe
         {
             // With no pending attempt, the containment defaults to Ground.
             PickupProbeEvents.Open open = PickupProbeExtractor.Capture(entity, _character, gateClass, pending?.Containment ?? ContainmentKind.Ground, target.Source, target.Destination);
-            ScooperSettings? settings = Scooper.Settings;
+            CharacterConfig? settings = Scooper.Settings;
 
             // The capture time is stamped only when both a pending attempt and settings exist.
             if (pending != null && settings != null)
@@ -441,7 +441,7 @@ internal static class PickupProbe
         if (currentCharacter == null)
             return;
 
-        ScooperSettings? settings = Scooper.Settings;
+        CharacterConfig? settings = Scooper.Settings;
 
         if (settings == null)
             return;

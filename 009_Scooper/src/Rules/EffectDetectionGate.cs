@@ -18,7 +18,7 @@ internal static class EffectDetectionGate
         return typeCode is null || (typeCode.Value & 0xFFFF) != 79;
     }
 
-    internal static bool NeedsEffectData( IEnumerable<LootRule> rules )
+    internal static bool NeedsEffectData( IEnumerable<Rule> rules )
     {
         return rules.Any( r => r.Condition_HasMythicEffect || r.Condition_HasReaperEffect ||
                                r.DetectionType == RuleDetectionType.ExamEffect ||

@@ -9,6 +9,8 @@
  */
 using Scooper.Assignment;
 using Scooper.Configuration;
+using Scooper.Core;
+using Scooper.Engine;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Ddo.Enums;
@@ -25,8 +27,8 @@ internal static class EntityRuleMatcher
     /// Returns false at the first failing check, so the posture and detection tests run before the
     /// recipient and ownership lookups. Every check must pass for true.
     /// </summary>
-    internal static bool Matches( IEntity player, IEntity item, LootRule rule, GateClass gateClass, uint? collectionState,
-                                 RuleOptions ruleOptions, IDdoGameDataProvider entityResolver, LootPointSettings settings,
+    internal static bool Matches( IEntity player, IEntity item, Rule rule, GateClass gateClass, uint? collectionState,
+                                 RuleOptions ruleOptions, IDdoGameDataProvider entityResolver, CharacterConfig settings,
                                  EntitySourceData sourceData )
     {
         if ( !DetectionMatcher.MatchesPosture( item, rule ) )
@@ -44,7 +46,7 @@ internal static class EntityRuleMatcher
         if ( RouteProber.IsOwnedContainer( item ) )
             return false;
 
-        if ( !CollectionStateMatcher.Matches( gateClass, rule, collectionState ) )
+        if ( !GateClassification.IsGateAllowed( gateClass, rule, collectionState ) )
             return false;
 
         return true;
@@ -55,7 +57,7 @@ internal static class EntityRuleMatcher
     /// want the flag, or that reuse one ordered list, call the other overload.
     /// </summary>
     internal static RuleMatch? Match( IEntity player, IEntity item, GateClass gateClass, uint? collectionState,
-                                      RuleOptions ruleOptions, LootPointSettings settings, IDdoGameDataProvider entityResolver,
+                                      RuleOptions ruleOptions, CharacterConfig settings, IDdoGameDataProvider entityResolver,
                                       EntitySourceData sourceData )
     {
         bool hasMatchingRule;
@@ -65,8 +67,8 @@ internal static class EntityRuleMatcher
     }
 
     internal static RuleMatch? Match( IEntity player, IEntity item, GateClass gateClass, uint? collectionState,
-                                      RuleOptions ruleOptions, LootPointSettings settings, IDdoGameDataProvider entityResolver,
-                                      EntitySourceData sourceData, IReadOnlyList<LootRule> orderedRules,
+                                      RuleOptions ruleOptions, CharacterConfig settings, IDdoGameDataProvider entityResolver,
+                                      EntitySourceData sourceData, IReadOnlyList<Rule> orderedRules,
                                       out bool hasMatchingRule )
     {
         // Set before the loop so it stays false when the list is empty or no rule passes both the
@@ -84,13 +86,13 @@ internal static class EntityRuleMatcher
             fromOwnedContainer = owner != 0 && owner == ruleOptions.PersonalContainerId;
         }
 
-        foreach ( LootRule rule in orderedRules )
+        foreach ( Rule rule in orderedRules )
         {
             if ( !Matches( player, item, rule, gateClass, collectionState, ruleOptions, entityResolver, settings,
                            sourceData ) )
                 continue;
 
-            if ( !PickupReceptivityMatcher.Matches( rule, settings.LootFromChests, settings.LootBindableItems, bindableReward,
+            if ( !LootOverrideRules.Permits( rule, settings.LootFromChests, settings.LootBindableItems, bindableReward,
                                                     fromOwnedContainer ) )
                 continue;
 
@@ -101,7 +103,7 @@ internal static class EntityRuleMatcher
 
             // Probed per rule because the probe's UsablePickupRange is taken from the rule.
             RouteProbe probe = RouteProber.Probe( player, item, rule, ruleOptions, entityResolver );
-            bool nonReceptive = PickupReceptivityMatcher.IsNonReceptive( rule, settings.LootFromChests );
+            bool nonReceptive = LootOverrideRules.AllowsChestOrAlways( rule, settings.LootFromChests );
             // Any nonzero RewardContainerId sets this for every item, whether or not the item sits
             // in that container.
             bool treatAsHeld = ruleOptions.RewardContainerId is { } rewardContainerId && rewardContainerId != 0;
@@ -114,8 +116,8 @@ internal static class EntityRuleMatcher
                        MatchedRule = true,
                        RuleName = rule.Name,
                        AlwaysPickup = rule.AlwaysPickup,
-                       LootFromChests = PickupReceptivityMatcher.LootsFromChests( rule, settings.LootFromChests ),
-                       LootBindableItems = PickupReceptivityMatcher.LootsBindableItems( rule, settings.LootBindableItems ),
+                       LootFromChests = LootOverrideRules.AllowsChest( rule, settings.LootFromChests ),
+                       LootBindableItems = LootOverrideRules.AllowsBound( rule, settings.LootBindableItems ),
                        AllowsNonReceptive = rule.AllowsNonReceptive,
                        Probe = probe
                    };
@@ -128,7 +130,7 @@ internal static class EntityRuleMatcher
     /// Disabled rules are dropped before sorting, and OrderBy is stable, so rules that share a
     /// SortOrder keep their order from settings.Rules.
     /// </summary>
-    internal static List<LootRule> GetEnabledRulesForMatching( LootPointSettings settings )
+    internal static List<Rule> GetEnabledRulesForMatching( CharacterConfig settings )
     {
         return settings.Rules
                        .Where( r => r.Enabled )

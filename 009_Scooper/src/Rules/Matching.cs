@@ -10,6 +10,7 @@
 using Scooper.Assignment;
 using Scooper.Combine;
 using Scooper.Configuration;
+using Scooper.Engine;
 using Scooper.Core;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo.Enums;
@@ -26,7 +27,7 @@ internal static class Matching
     /// <summary>
     /// Check whether an entity matches a structural rule definition.
     /// </summary>
-    internal static bool MatchesRule(IEntity c, RuleDefinition f)
+    internal static bool MatchesRule(IEntity c, Rule f)
     {
         // Each detection type maps to exactly one matcher, and an unrecognised type never matches.
         // Composite and TypeAndName are built from the single-criterion matchers below.
@@ -49,7 +50,7 @@ internal static class Matching
     /// <summary>
     /// Check whether all conditions on a rule are met.
     /// </summary>
-    internal static bool ConditionsSatisfied(IEntity c, IEntity f, RuleDefinition rule, CombineCycleState cycleState,
+    internal static bool ConditionsSatisfied(IEntity c, IEntity f, Rule rule, CombineCycleState cycleState,
         GateContext gate, bool chestOpen, float lowSpThreshold = 10f)
     {
         // The gate is checked first; if it refuses, no other condition is evaluated.
@@ -116,7 +117,7 @@ internal static class Matching
     /// Like <see cref="ConditionsSatisfied"/>, but records a per-condition trace into
     /// <paramref name="evaluationOutput"/> as each check resolves.
     /// </summary>
-    internal static bool ConditionsSatisfied(IEntity c, IEntity f, RuleDefinition rule, CombineCycleState cycleState,
+    internal static bool ConditionsSatisfied(IEntity c, IEntity f, Rule rule, CombineCycleState cycleState,
         GateContext gate, bool chestOpen, System.Text.StringBuilder evaluationOutput, float lowSpThreshold = 10f)
     {
         bool fromGround = f.OwnerId == null || f.OwnerId == 0;
@@ -218,14 +219,14 @@ internal static class Matching
             // count + restore count + 3). Example: 2 items and 1 restore give 5 × 6 = 30.
             evaluationOutput.AppendLine(cycleState?.SpellPointRestoreCount > 0
                 ? $"      FAIL: Condition_OnlyWhenLowMana (reaper {cycleState.SpellPointRestoreCount}: missing less than the {5 * (cycleState.SpellPointItemCount + cycleState.SpellPointRestoreCount + 3)} SP a soul restores)"
-                : $"      FAIL: Condition_OnlyWhenLowMana (spell points not below {SpellPointPolicy.ThresholdPercent(lowSpThreshold):0.#}% of max)");
+                : $"      FAIL: Condition_OnlyWhenLowMana (spell points not below {InventoryHeadroom.ClampPercent(lowSpThreshold):0.#}% of max)");
             return false;
         }
         return true;
     }
 
     /// <summary>Check weenie type detection.</summary>
-    static bool MatchesWeenieType(IEntity c, RuleDefinition f)
+    static bool MatchesWeenieType(IEntity c, Rule f)
     {
         // A null or empty list never matches, so a rule with no types configured cannot match by
         // type.
@@ -236,7 +237,7 @@ internal static class Matching
     }
 
     /// <summary>Check weenie ID detection.</summary>
-    static bool MatchesWeenieId(IEntity c, RuleDefinition f)
+    static bool MatchesWeenieId(IEntity c, Rule f)
     {
         if (f.WeenieIds == null || f.WeenieIds.Count == 0) return false;
         // An entity without a weenie ID never matches, even if the rule lists IDs.
@@ -244,7 +245,7 @@ internal static class Matching
     }
 
     /// <summary>Check name pattern detection.</summary>
-    static bool MatchesNamePattern(IEntity c, RuleDefinition f)
+    static bool MatchesNamePattern(IEntity c, Rule f)
     {
         // An empty pattern or an empty or null entity name never matches.
         if (string.IsNullOrEmpty(f.NamePattern)) return false;
@@ -262,11 +263,11 @@ internal static class Matching
     }
 
     /// <summary>Check slot count detection (dual-slot augment).</summary>
-    static bool MatchesSlotCount(IEntity c, RuleDefinition f)
+    static bool MatchesSlotCount(IEntity c, Rule f)
         => HasAugmentProperties(c);
 
     /// <summary>Check type+name detection (weenie ID, or weenie type and name pattern together).</summary>
-    static bool MatchesTypeAndName(IEntity c, RuleDefinition f)
+    static bool MatchesTypeAndName(IEntity c, Rule f)
     {
         // An ID match alone is enough. Otherwise the type and the name must both match, so a name
         // pattern cannot widen a type match.
@@ -275,11 +276,11 @@ internal static class Matching
     }
 
     /// <summary>Check exam effect detection (mythic containers among the rule's weenie IDs).</summary>
-    static bool MatchesExamEffect(IEntity c, RuleDefinition f)
+    static bool MatchesExamEffect(IEntity c, Rule f)
         => HasMythicProperties(c, f.WeenieIds?.ToArray());
 
     /// <summary>Check composite detection (weenie type, weenie ID or name pattern).</summary>
-    static bool MatchesComposite(IEntity c, RuleDefinition f)
+    static bool MatchesComposite(IEntity c, Rule f)
     {
         // Any single criterion suffices, tried in the order type, ID, name.
         if (MatchesWeenieType(c, f)) return true;
@@ -347,14 +348,14 @@ internal static class Matching
     {
         // A missing array or an array with no entries means the entity is not mythic.
         var detailedDict = c.DetailedProperties?.GetArrayProperty(268442989u);
-        if (detailedDict == null || !detailedDict.GetSubProperties<IProperty>().Any())
+        if (detailedDict == null || !detailedDict.PropertiesOrEmpty<IProperty>().Any())
         {
             return false;
         }
 
         // Each entry must carry a container ID under a child key; entries without one are skipped,
         // so an array of only such entries returns false.
-        foreach (IPropertyCollection prop in detailedDict.GetSubProperties<IPropertyCollection>())
+        foreach (IPropertyCollection prop in detailedDict.PropertiesOrEmpty<IPropertyCollection>())
         {
             long? containerId = prop.GetInt32PropertyValue(268442990u);
             if (!containerId.HasValue) continue;
@@ -370,7 +371,7 @@ internal static class Matching
     /// Check whether a mythic item's item level is excluded per the rule flags.
     /// Returns true if the item level is NOT excluded (i.e., it passes the filter).
     /// </summary>
-    private static bool MatchesMythicLevel(IEntity c, RuleDefinition f)
+    private static bool MatchesMythicLevel(IEntity c, Rule f)
     {
         // With no level excluded, the check passes without reading any properties.
         if (!f.ExcludedMythic_Plus1 && !f.ExcludedMythic_Plus2 &&
@@ -380,7 +381,7 @@ internal static class Matching
         // A missing array passes here, because HasMythicProperties has already decided presence.
         if (detailedDict == null) return true;
 
-        foreach (IPropertyCollection prop in detailedDict.GetSubProperties<IPropertyCollection>())
+        foreach (IPropertyCollection prop in detailedDict.PropertiesOrEmpty<IPropertyCollection>())
         {
             long? containerId = prop.GetInt32PropertyValue(268442990u);
             if (!containerId.HasValue) continue;
@@ -414,7 +415,7 @@ internal static class Matching
         }
 
         // Exactly two entries count as dual-slot whether or not they are filled.
-        if (propertyList.GetSubProperties<IProperty>().Count() == 2)
+        if (propertyList.PropertiesOrEmpty<IProperty>().Count() == 2)
         {
             return true;
         }
@@ -422,10 +423,10 @@ internal static class Matching
         // With more than two entries, only slots whose bitfield is present and nonzero count, and
         // at least two must be filled. Example: three entries with two filled give true. Fewer
         // than two entries fall through to false.
-        if (propertyList.GetSubProperties<IProperty>().Count() > 2)
+        if (propertyList.PropertiesOrEmpty<IProperty>().Count() > 2)
         {
             var filledSlots = 0;
-            foreach (var slot in propertyList.GetSubProperties<IArrayProperty>())
+            foreach (var slot in propertyList.PropertiesOrEmpty<IArrayProperty>())
             {
                 var type = slot.GetBitFieldProperty(268478337u);
                 if (type != null && type.RawValue != 0)
@@ -449,7 +450,7 @@ internal static class Matching
         }
 
         // Exactly one entry counts as single-slot whether or not it is filled.
-        if (propertyList.GetSubProperties<IProperty>().Count() == 1)
+        if (propertyList.PropertiesOrEmpty<IProperty>().Count() == 1)
         {
             return true;
         }
@@ -457,10 +458,10 @@ internal static class Matching
         // With two or more entries, exactly one must be filled. Example: three entries with one
         // filled give true, while two filled give false. An item with two entries and one filled
         // passes both this check and the dual-slot check.
-        if (propertyList.GetSubProperties<IProperty>().Count() > 1)
+        if (propertyList.PropertiesOrEmpty<IProperty>().Count() > 1)
         {
             var filledSlots = 0;
-            foreach (var slot in propertyList.GetSubProperties<IArrayProperty>())
+            foreach (var slot in propertyList.PropertiesOrEmpty<IArrayProperty>())
             {
                 var type = slot.GetBitFieldProperty(268478337u);
                 if (type != null && type.RawValue != 0)
@@ -475,7 +476,7 @@ internal static class Matching
     }
 
     /// <summary>Check if any slot color is excluded per rule flags. Returns true if slot color passes.</summary>
-    static bool MatchesSlotColor(IEntity c, RuleDefinition f)
+    static bool MatchesSlotColor(IEntity c, Rule f)
     {
         // With no colour excluded, the check passes without reading any slots.
         if (!f.ExcludedSlot_Colorless && !f.ExcludedSlot_Red && !f.ExcludedSlot_Yellow &&
@@ -488,7 +489,7 @@ internal static class Matching
 
         // Any slot whose bitfield carries an excluded colour's flag (1–7, tested with HasEnumFlag)
         // fails the whole item. Slots without a bitfield are ignored.
-        foreach (var p in propertyList.GetSubProperties<IArrayProperty>())
+        foreach (var p in propertyList.PropertiesOrEmpty<IArrayProperty>())
         {
             var type = p.GetBitFieldProperty(268478337u);
             if (type != null)
@@ -530,9 +531,9 @@ internal static class Matching
         if (c == null)
             return false;
 
-        // The decision belongs to SpellPointPolicy.IsLow. Missing cycle state is passed as zero
+        // The decision belongs to InventoryHeadroom.HasHeadroom. Missing cycle state is passed as zero
         // restores and zero items.
-        return SpellPointPolicy.IsLow(c.SpellPoints_Current(), c.SpellPoints_Max(),
+        return InventoryHeadroom.HasHeadroom(c.SpellPoints_Current, c.SpellPoints_Max,
             cycleState?.SpellPointRestoreCount ?? 0, cycleState?.SpellPointItemCount ?? 0, threshold);
     }
 

@@ -37,7 +37,7 @@ internal static class RouteProber
                                             to.LandblockX, to.LandblockY, to.Position.Value );
     }
 
-    internal static RouteProbe Probe( IEntity player, IEntity item, LootRule rule, RuleOptions ruleOptions,
+    internal static RouteProbe Probe( IEntity player, IEntity item, Rule rule, RuleOptions ruleOptions,
                                       IDdoGameDataProvider entityResolver )
     {
         // UsablePickupRange is copied from the rule first so that every return path below carries

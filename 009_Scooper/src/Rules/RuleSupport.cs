@@ -83,7 +83,7 @@ internal static class GateClassification
     /// <summary>
     /// Determines whether the given gate class is allowed by this rule's type flags.
     /// </summary>
-    public static bool IsGateAllowed(GateClass gateClass, RuleDefinition rule, uint? weenieId)
+    public static bool IsGateAllowed(GateClass gateClass, Rule rule, uint? weenieId)
     {
         switch (gateClass)
         {

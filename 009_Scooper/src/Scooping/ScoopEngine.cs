@@ -4,7 +4,7 @@
  * verifies pending pickups every tick. At most every 60 ms it sweeps visible entities: each one is
  * filtered through static skip sets (used, unusable, owned, retry cooldown, pending examination,
  * fresh no-match), then ownership, reservation, examination and rule checks, and the first match
- * that passes starts a PickupSequence. A sequence that sent its use hands the pickup to the
+ * that passes starts a Pursuit. A sequence that sent its use hands the pickup to the
  * pending set, where wallet, gathering-bag, ownership and use observations decide confirmed,
  * ambiguous or failed, and failures get a backoff retry time. All state is static and shared
  * across ticks, and ResetState clears it whenever no character is present.
@@ -16,8 +16,19 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
+using EngineEvents = Scooper.EngineEvents;
+using Pursuit = Scooper.Pursuit;
+using PursuitSite = Scooper.PursuitSite;
+using ScoopStatus = Scooper.ScoopStatus;
 using Scooper.Assignment;
+using Scooper.Core;
+using Scooper.Configuration;
+using Scooper.Engine;
 using Scooper.Frame;
+using Scooper.Frame.Threads;
+using Scooper.Internal;
+using Scooper.PickupRange;
+using Scooper.Rules;
 
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
@@ -56,8 +67,8 @@ internal static class ScoopEngine
     /// </summary>
     private const double RESERVATION_RECHECK_MS = 250;
     /// <summary>
-    /// Passed to each PickupSequence; when it expires the coroutine reports TimedOut, and
-    /// AdvancePickupSequence then chooses between pending verification and a retry cooldown by
+    /// Passed to each Pursuit as its interact-key hold (Pursuit.CommandHoldMs); a wait that
+    /// outlasts its own timeout ends the coroutine as TimedOut, and AdvancePickupSequence then chooses between pending verification and a retry cooldown by
     /// whether the use was already sent.
     /// </summary>
     private const double PICKUP_SEQUENCE_TIMEOUT_MS = 480;
@@ -74,7 +85,7 @@ internal static class ScoopEngine
     private const EntityState ActiveEntityState = (EntityState)2;
     /// <summary>
     /// These three weenie types are compared against an entity's type enum to set IsChest, IsSealed
-    /// and the collectible flag passed to PickupSequence.
+    /// and the collectible flag passed to Pursuit.
     /// </summary>
     private const WeenieType ChestWeenieType = (WeenieType)983169u;
     private const WeenieType SealedWeenieType = (WeenieType)41943169u;
@@ -85,9 +96,9 @@ internal static class ScoopEngine
     /// _unusable holds entities excluded until ClearUnusable or a reset, and _owned holds items
     /// already held by the character or its containers.
     /// </summary>
-    private static readonly BoundedIdSet _used = new(500);
-    private static readonly BoundedIdSet _unusable = new(500);
-    private static readonly BoundedIdSet _owned = new(2000);
+    private static readonly RecentIdSet _used = new(500);
+    private static readonly RecentIdSet _unusable = new(500);
+    private static readonly RecentIdSet _owned = new(2000);
 
     /// <summary>Entity id to the time after which a failed pickup may be retried.</summary>
     private static readonly Dictionary<ulong, double> _retryAt = new();
@@ -96,8 +107,8 @@ internal static class ScoopEngine
     /// Gathering bags found during sweeps; each bag's id also goes into _unusable so the bag itself
     /// never becomes a pickup candidate.
     /// </summary>
-    private static readonly List<TrackedBag> _bags = new();
-    private static readonly ExaminationQueue _examinations = new();
+    private static readonly List<InventoryItem> _bags = new();
+    private static readonly RetrySchedule _examinations = new();
     /// <summary>
     /// Entities whose examine response has arrived, so the sweep never requests details for them a
     /// second time.
@@ -107,9 +118,9 @@ internal static class ScoopEngine
     /// Each log-once set is keyed by an entity together with a second id (reserver, holder or open
     /// chest), so a skip reason is logged once per pair rather than once per sweep.
     /// </summary>
-    private static readonly LogOnceSet _reservedLogged = new();
-    private static readonly LogOnceSet _npcHeldLogged = new();
-    private static readonly LogOnceSet _notMatchedLogged = new();
+    private static readonly ValueChangeTracker _reservedLogged = new();
+    private static readonly ValueChangeTracker _npcHeldLogged = new();
+    private static readonly ValueChangeTracker _notMatchedLogged = new();
     /// <summary>
     /// Pickups whose use has been sent but whose result is not yet verified; while any exist no new
     /// pickup is started.
@@ -120,13 +131,13 @@ internal static class ScoopEngine
     /// Entities whose rule match failed for a non-transient reason; they are skipped while still
     /// fresh, and an examine response forgets them so they are matched again with details.
     /// </summary>
-    private static readonly NoMatchCache _noMatch = new(1000);
+    private static readonly CooldownTracker _noMatch = new(1000);
     /// <summary>
     /// Limits how often a single entity may be refreshed with UpdateAsync during reservation checks
     /// in the sweep.
     /// </summary>
-    private static readonly RefreshThrottle _refreshThrottle = new(1000);
-    internal static readonly EngineTelemetry Telemetry = new();
+    private static readonly RepeatGate _refreshThrottle = new(1000);
+    internal static readonly PhaseTimings Telemetry = new();
     /// <summary>
     /// Gate classes cached by weenie id; the two sets beside it make lookup failures and sweep
     /// errors log once per weenie id.
@@ -155,7 +166,7 @@ internal static class ScoopEngine
     /// eligible tick.
     /// </summary>
     private static double _lastQuestContextMs = double.NegativeInfinity;
-    private static QuestLocation _lastLocation = QuestLocation.None;
+    private static LocationFacts _lastLocation = LocationFacts.Unknown;
     private static readonly PickupSpacing _pickupSpacing = new();
     private static double _lastSweepMs = double.NegativeInfinity;
     private static double _lastProfileNamePollMs = double.NegativeInfinity;
@@ -165,7 +176,7 @@ internal static class ScoopEngine
     /// ends; a non-null coroutine blocks any new attempt.
     /// </summary>
     private static Coroutine? _pickupCoroutine;
-    private static PickupSequence? _pickupSequence;
+    private static Pursuit? _pickupSequence;
     private static PendingPickup? _activePickup;
     private static bool _budgetWarned;
     /// <summary>
@@ -185,7 +196,7 @@ internal static class ScoopEngine
     /// <summary>
     /// Returns the live list, so callers see and share the same bags the engine refreshes.
     /// </summary>
-    internal static List<TrackedBag> Bags => _bags;
+    internal static List<InventoryItem> Bags => _bags;
 
     /// <summary>
     /// Clearing the no-match cache as well lets previously rejected entities be matched again on
@@ -230,17 +241,17 @@ internal static class ScoopEngine
 
     internal static IReadOnlyList<ulong> SeenPickupUsedIds()
     {
-        return _used.Ids();
+        return _used.Snapshot();
     }
 
     internal static IReadOnlyList<ulong> UnusableIds()
     {
-        return _unusable.Ids();
+        return _unusable.Snapshot();
     }
 
     internal static IReadOnlyList<ulong> OwnedIds()
     {
-        return _owned.Ids();
+        return _owned.Snapshot();
     }
 
     /// <summary>
@@ -252,9 +263,9 @@ internal static class ScoopEngine
         return new Dictionary<ulong, double>(_retryAt);
     }
 
-    internal static IReadOnlyList<ExaminationEntry> PendingExaminations()
+    internal static IReadOnlyList<PendingRetry> PendingExaminations()
     {
-        return _examinations.Entries().ToList();
+        return _examinations.Items.ToList();
     }
 
     internal static bool IsPendingPickup(ulong entityId)
@@ -283,7 +294,7 @@ internal static class ScoopEngine
         Scooper.Scooper.Status.Reset();
         Scooper.Scooper.CurrentProfile = null;
         _lastCharacterId = 0;
-        _lastLocation = QuestLocation.None;
+        _lastLocation = LocationFacts.Unknown;
         _used.Clear();
         _unusable.Clear();
         _owned.Clear();
@@ -308,7 +319,7 @@ internal static class ScoopEngine
         _pickupSequence = null;
         _activePickup = null;
         _pickupSpacing.Reset();
-        RangeOverlay.Reset();
+        PickupRangeScanner.ResetState();
         PickupProbe.Reset();
     }
 
@@ -316,7 +327,7 @@ internal static class ScoopEngine
     /// Called every frame; SyncCharacter runs even while disabled so a profile with StartOnLoad can
     /// switch the engine on.
     /// </summary>
-    internal static void Tick(in Frame frame)
+    internal static void Tick(in FrameContext frame)
     {
         IDdoGameDataProvider? provider = Scooper.Scooper.GameData;
 
@@ -354,7 +365,7 @@ internal static class ScoopEngine
             // The overlay and probe tick whether or not looting is enabled, and their time is
             // recorded only when their Tick returns true.
             long overlayStart = Stopwatch.GetTimestamp();
-            if (RangeOverlay.Tick(in frame))
+            if (PickupRangeScanner.RefreshTargets(in frame))
             {
                 Telemetry.Record(EnginePhase.RangeOverlay, Stopwatch.GetElapsedTime(overlayStart).TotalMilliseconds);
             }
@@ -374,14 +385,14 @@ internal static class ScoopEngine
     /// Errors are grouped by signature so a failure repeating every frame produces one log line per
     /// 5000 ms window instead of one per tick.
     /// </summary>
-    private static void LogTickError(in Frame frame, Exception exception)
+    private static void LogTickError(in FrameContext frame, Exception exception)
     {
-        string text = ErrorSignature.Of(exception);
+        string text = ExceptionFormatter.Describe(exception);
         // Example: a signature logged at 0 ms and repeated at 1000 and 2000 ms is counted twice; a
         // repeat at 6000 ms is logged with "(2 identical suppressed since last log)".
         if (text == _lastErrorSignature)
         {
-            if (frame.CurrentTime - _errorEmittedMs < ENGINE_ERROR_LOG_INTERVAL_MS)
+            if (frame.Now - _errorEmittedMs < ENGINE_ERROR_LOG_INTERVAL_MS)
             {
                 _errorDuplicatesSuppressed++;
                 return;
@@ -395,7 +406,7 @@ internal static class ScoopEngine
         }
         string suffix = _errorDuplicatesSuppressed > 0 ? $" ({_errorDuplicatesSuppressed} identical suppressed since last log)" : string.Empty;
         _lastErrorSignature = text;
-        _errorEmittedMs = frame.CurrentTime;
+        _errorEmittedMs = frame.Now;
         _errorDuplicatesSuppressed = 0;
         Scooper.Scooper.Log.Error($"ScoopEngine.Tick error{suffix}: {exception}");
     }
@@ -404,7 +415,7 @@ internal static class ScoopEngine
     /// The finally block records the prologue even when the core returns before reaching its own
     /// RecordPrologue call or throws.
     /// </summary>
-    private static void RunEngine(in Frame frame, IDdoGameDataProvider provider, ulong? currentCharacterId)
+    private static void RunEngine(in FrameContext frame, IDdoGameDataProvider provider, ulong? currentCharacterId)
     {
         long prologueStart = Stopwatch.GetTimestamp();
         try
@@ -431,10 +442,10 @@ internal static class ScoopEngine
     /// The prologue spans profile, character and liveness checks plus event draining and sequence
     /// stepping; everything after it is timed as separate phases.
     /// </summary>
-    private static void RunEngineCore(in Frame frame, IDdoGameDataProvider provider, ulong? currentCharacterId, long prologueStart)
+    private static void RunEngineCore(in FrameContext frame, IDdoGameDataProvider provider, ulong? currentCharacterId, long prologueStart)
     {
         _prologuePending = true;
-        CharacterProfile? profile = Scooper.Scooper.CurrentProfile;
+        CharacterConfig? profile = Scooper.Scooper.CurrentProfile;
         ScoopStatus status = Scooper.Scooper.Status;
         if (profile == null)
         {
@@ -468,26 +479,26 @@ internal static class ScoopEngine
         if (_pending.HasAny())
         {
             long verifyStopwatch = Stopwatch.GetTimestamp();
-            VerifyPendingPickups(provider, status, currentCharacterId.Value, frame.CurrentTime);
+            VerifyPendingPickups(provider, status, currentCharacterId.Value, frame.Now);
             Telemetry.Record(EnginePhase.PendingPickups, Stopwatch.GetElapsedTime(verifyStopwatch).TotalMilliseconds);
         }
 
         // Verification above has already run, so only the sweep waits for the 60 ms interval.
-        if (frame.CurrentTime - _lastSweepMs < SWEEP_INTERVAL_MS)
+        if (frame.Now - _lastSweepMs < SWEEP_INTERVAL_MS)
         {
             return;
         }
-        _lastSweepMs = frame.CurrentTime;
+        _lastSweepMs = frame.Now;
         // Iterates a ToList copy because expired entries are removed from _retryAt during the
         // loop; an entry expires once the frame time reaches its stored retry time.
         foreach (KeyValuePair<ulong, double> entry in _retryAt.ToList())
         {
-            if (frame.CurrentTime >= entry.Value)
+            if (frame.Now >= entry.Value)
             {
                 _retryAt.Remove(entry.Key);
             }
         }
-        _backoff.Prune(frame.CurrentTime);
+        _backoff.Prune(frame.Now);
         long sweepStopwatch = Stopwatch.GetTimestamp();
         Sweep(in frame, provider, profile, status, currentCharacterId.Value, character);
         Telemetry.Record(EnginePhase.Sweep, Stopwatch.GetElapsedTime(sweepStopwatch).TotalMilliseconds);
@@ -502,7 +513,7 @@ internal static class ScoopEngine
         while (EngineEvents.RemovedObjects.TryDequeue(out ulong removedId))
         {
             _pending.OnRemoved(removedId, _activePickup);
-            _examinations.Remove(removedId);
+            _examinations.Drop(removedId);
         }
         while (EngineEvents.MovedObjects.TryDequeue(out ulong movedId))
         {
@@ -516,7 +527,7 @@ internal static class ScoopEngine
         {
             // A completed examination marks the entity examined and drops its no-match entry, so
             // the next sweep re-evaluates it with details available.
-            _examinations.Complete(examinedId);
+            _examinations.Remove(examinedId);
             _examined.Add(examinedId);
             _noMatch.Forget(examinedId);
         }
@@ -526,13 +537,13 @@ internal static class ScoopEngine
     /// Steps the coroutine once per tick; once it stops running, its state, wait label and fault
     /// are read before Dispose and before the fields are cleared.
     /// </summary>
-    private static void AdvancePickupSequence(in Frame frame, ScoopStatus status)
+    private static void AdvancePickupSequence(in FrameContext frame, ScoopStatus status)
     {
         if (_pickupCoroutine == null)
         {
             return;
         }
-        _pickupCoroutine.Step(in frame);
+        _pickupCoroutine.Service(in frame);
         if (_pickupCoroutine.State == CoroutineState.Running)
         {
             return;
@@ -540,9 +551,9 @@ internal static class ScoopEngine
         // _activePickup and _pickupSequence are always set together with _pickupCoroutine, so both
         // are non-null here.
         PendingPickup pickup = _activePickup!;
-        bool useSent = _pickupSequence!.UseSent;
+        bool useSent = _pickupSequence!.KeyHolding;
         CoroutineState state = _pickupCoroutine.State;
-        string waitingFor = _pickupCoroutine.WaitingFor;
+        string waitingFor = _pickupCoroutine.StateReason;
         Exception fault = _pickupCoroutine.Fault;
         _pickupCoroutine.Dispose();
         _pickupCoroutine = null;
@@ -558,9 +569,9 @@ internal static class ScoopEngine
         {
             // The verify time is reset from the end of the sequence, not from when the attempt
             // started.
-            pickup.VerifyAtMs = frame.CurrentTime + PendingPickups.VerifyDelayMs(pickup.Destination, pickup.GateClass);
+            pickup.VerifyAtMs = frame.Now + PendingPickups.VerifyDelayMs(pickup.Destination, pickup.GateClass);
             _pending.Add(pickup);
-            PickupProbe.OnUsed(pickup.EntityId, frame.CurrentTime);
+            PickupProbe.OnUsed(pickup.EntityId, frame.Now);
             if (state == CoroutineState.TimedOut)
             {
                 status.Log("Used, but timed out waiting for \"" + waitingFor + "\": " + pickup.Name);
@@ -570,8 +581,8 @@ internal static class ScoopEngine
         // The sequence ended before sending its use, so the entity gets a backoff cooldown; for a
         // delay of d ms it stays out of sweeps until the frame time reaches now plus d.
         PickupProbe.OnAborted(pickup.EntityId);
-        double retryMs = _backoff.NextDelay(pickup.EntityId, frame.CurrentTime);
-        _retryAt[pickup.EntityId] = frame.CurrentTime + retryMs;
+        double retryMs = _backoff.NextDelay(pickup.EntityId, frame.Now);
+        _retryAt[pickup.EntityId] = frame.Now + retryMs;
         string reason = state switch
         {
             CoroutineState.TimedOut => "timed out waiting for \"" + waitingFor + "\"",
@@ -585,7 +596,7 @@ internal static class ScoopEngine
     /// Loads the profile for the current character, applies StartOnLoad when the character changes,
     /// and clears all engine state once no character is present.
     /// </summary>
-    private static void SyncCharacter(in Frame frame, IDdoGameDataProvider provider, ulong? currentCharacterId)
+    private static void SyncCharacter(in FrameContext frame, IDdoGameDataProvider provider, ulong? currentCharacterId)
     {
         if (!currentCharacterId.HasValue || currentCharacterId.Value == 0)
         {
@@ -612,19 +623,19 @@ internal static class ScoopEngine
             }
             _lastCharacterId = currentCharacterId.Value;
         }
-        CharacterProfile? profile = Scooper.Scooper.CurrentProfile;
+        CharacterConfig? profile = Scooper.Scooper.CurrentProfile;
         if (profile != null)
         {
             // Names are polled at most once per second until both are cached, and the profile is
             // saved only when ProfileNames.Update reports a change.
             if (string.IsNullOrWhiteSpace(profile.CachedCharacterName) || string.IsNullOrWhiteSpace(profile.CachedServerName))
             {
-                if (frame.CurrentTime - _lastProfileNamePollMs >= PROFILE_NAME_POLL_MS)
+                if (frame.Now - _lastProfileNamePollMs >= PROFILE_NAME_POLL_MS)
                 {
-                    _lastProfileNamePollMs = frame.CurrentTime;
+                    _lastProfileNamePollMs = frame.Now;
                     string characterName = provider.GetCurrentCharacterNameAsync().GetAwaiter().GetResult();
                     string serverName = provider.GetServerName();
-                    if (ProfileNames.Update(profile, characterName, serverName))
+                    if (LoginInfoCache.CacheLoginInfo(profile, characterName, serverName))
                     {
                         profile.Save();
                     }
@@ -689,22 +700,22 @@ internal static class ScoopEngine
     /// ownership, reservation, examination and rule checks; it starts at most one pickup and then
     /// stops.
     /// </summary>
-    private static void Sweep(in Frame frame, IDdoGameDataProvider provider, CharacterProfile profile, ScoopStatus status, ulong characterId, IEntity character)
+    private static void Sweep(in FrameContext frame, IDdoGameDataProvider provider, CharacterConfig profile, ScoopStatus status, ulong characterId, IEntity character)
     {
         IReadOnlyList<IEntity> entities = provider.GetEntitiesAsync().GetAwaiter().GetResult();
         var visibleIds = new HashSet<ulong>(entities.Select(entity => entity.InstanceId));
         // Examinations of entities no longer in view are dropped, and those past their retry time
         // are requested again.
-        _examinations.RetainVisible(visibleIds);
-        foreach (ulong examineId in _examinations.DueForRetry(frame.CurrentTime))
+        _examinations.RetainOnly(visibleIds);
+        foreach (ulong examineId in _examinations.TakeDue(frame.Now))
         {
             int position = provider.ExamineObject(examineId);
             Scooper.Scooper.Log.Debug($"Examine re-requested: 0x{examineId:X16} (queue pos {position})");
         }
-        _noMatch.SetOpenContainers(status.OpenChestId.GetValueOrDefault(), status.OtherContainerId.GetValueOrDefault());
-        _noMatch.Prune(frame.CurrentTime);
-        _refreshThrottle.Prune(frame.CurrentTime);
-        double now = frame.CurrentTime;
+        _noMatch.SetScope(status.OpenChestId.GetValueOrDefault(), status.OtherContainerId.GetValueOrDefault());
+        _noMatch.Prune(frame.Now);
+        _refreshThrottle.Prune(frame.Now);
+        double now = frame.Now;
         // An entity found in any one of these sets is not looked at this sweep, so no per-entity
         // check below runs for it.
         List<IEntity> candidates = entities.Where(entity =>
@@ -714,36 +725,36 @@ internal static class ScoopEngine
             && !_examinations.Contains(entity.InstanceId)
             && !_pending.Contains(entity.InstanceId)
             && !_owned.Contains(entity.InstanceId)
-            && !_noMatch.IsFresh(entity.InstanceId, now)).ToList();
+            && !_noMatch.IsCoolingDown(entity.InstanceId, now)).ToList();
         // Rules are compiled from the profile on every sweep, so profile edits take effect on the
         // next sweep.
-        List<CompiledRule> rules = RuleMatcher.Compile(profile);
-        bool rulesNeedDetails = Examination.RulesNeedDetails(rules);
+        List<Rule> rules = EntityRuleMatcher.GetEnabledRulesForMatching(profile);
+        bool rulesNeedDetails = EffectDetectionGate.NeedsEffectData(rules);
         int evaluated = 0;
         // New bags are tracked and also added to _unusable, which keeps them out of the candidate
         // list on every later sweep.
-        List<TrackedBag> discovered = GatheringBags.Discover(candidates, characterId);
+        List<InventoryItem> discovered = GatheringBags.Discover(candidates, characterId);
         if (discovered.Count > 0)
         {
             _bags.AddRange(discovered);
-            foreach (TrackedBag bag in discovered)
+            foreach (InventoryItem bag in discovered)
             {
-                _unusable.Add(bag.Id);
+                _unusable.Add(bag.InstanceId());
             }
         }
         // Tracked bags are refreshed at most every 5000 ms here; the gathering-bag route and
         // verification refresh them on demand as well.
-        if (_bags.Count > 0 && frame.CurrentTime - _lastBagRefreshMs > BAG_REFRESH_INTERVAL_MS)
+        if (_bags.Count > 0 && frame.Now - _lastBagRefreshMs > BAG_REFRESH_INTERVAL_MS)
         {
-            _lastBagRefreshMs = frame.CurrentTime;
+            _lastBagRefreshMs = frame.Now;
             GatheringBags.Refresh(_bags, provider);
         }
         status.Refresh();
         // Server properties are read at most every 2000 ms, and status is updated and logged only
         // when QuestContext.Update reports a change.
-        if (frame.CurrentTime - _lastQuestContextMs >= QUEST_CONTEXT_INTERVAL_MS)
+        if (frame.Now - _lastQuestContextMs >= QUEST_CONTEXT_INTERVAL_MS)
         {
-            _lastQuestContextMs = frame.CurrentTime;
+            _lastQuestContextMs = frame.Now;
             IPropertyCollection? serverProperties = provider.GetServerPropertiesAsync().GetAwaiter().GetResult();
             int? challengeRating = serverProperties?.GetInt32PropertyValue(268478903u);
             int? reaperLevel = serverProperties?.GetInt32PropertyValue(268478124u);
@@ -754,11 +765,11 @@ internal static class ScoopEngine
                 status.Log($"Quest context: CR {status.ChallengeRating}, Reaper {status.ReaperLevel}");
             }
         }
-        QuestLocation location = LocationReader.Read(provider);
-        if (LocationFormat.Changed(location, _lastLocation))
+        LocationFacts location = LocationSnapshot.Capture(provider);
+        if (LocationGate.ShouldReevaluate(location, _lastLocation))
         {
             _lastLocation = location;
-            status.Log($"Location: {LocationFormat.Describe(location)} (quest 0x{location.QuestId:X8})");
+            status.Log($"Location: {LocationGate.Describe(location)} (quest 0x{location.QuestDid:X8})");
         }
         // The panel counts as open when its UI element has a location; this limits container loot
         // to the open chest or other container.
@@ -784,7 +795,7 @@ internal static class ScoopEngine
                     _unusable.Add(entity.InstanceId);
                     continue;
                 }
-                if (EntityFilter.IsExcluded(entity))
+                if (!entity.PassesOwnFilter())
                 {
                     _unusable.Add(entity.InstanceId);
                     continue;
@@ -817,9 +828,9 @@ internal static class ScoopEngine
                     {
                         continue;
                     }
-                    if (OwnerFilter.IsNpcHeld(ownerType?.UInt32Value, entity.OwnerId.Value, status.OpenChestId, status.OtherContainerId))
+                    if (SpecialTargetRules.NeedsHandling(ownerType?.UInt32Value, entity.OwnerId.Value, status.OpenChestId, status.OtherContainerId))
                     {
-                        if (_npcHeldLogged.FirstTime(entity.InstanceId, entity.OwnerId.Value))
+                        if (_npcHeldLogged.Update(entity.InstanceId, entity.OwnerId.Value))
                         {
                             Scooper.Scooper.Log.Debug($"Skipped: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] held by NPC 0x{entity.OwnerId:X16} (its stock or its own gear)");
                         }
@@ -833,26 +844,26 @@ internal static class ScoopEngine
                     }
                 }
                 IPropertyCollection? properties = entity.GetCombinedPropertyCollection();
-                ulong? reservedFor = Reservation.Owner(properties);
+                ulong? reservedFor = AssigneeReader.ReadAssignee(properties);
                 // A reservation for another player is refreshed once, if the throttle allows,
                 // before giving up; when the throttle refuses, the item is simply skipped this
                 // sweep and tried again later.
-                if (Reservation.IsForOther(reservedFor, characterId))
+                if (AssigneeReader.IsAssignedToOther(reservedFor, characterId))
                 {
-                    if (!_refreshThrottle.TryAcquire(entity.InstanceId, frame.CurrentTime))
+                    if (!_refreshThrottle.TryEnter(entity.InstanceId, frame.Now))
                     {
                         continue;
                     }
                     entity.UpdateAsync().GetAwaiter().GetResult();
                     properties = entity.GetCombinedPropertyCollection();
-                    ulong? refreshedFor = Reservation.Owner(properties);
+                    ulong? refreshedFor = AssigneeReader.ReadAssignee(properties);
                     if (refreshedFor != reservedFor)
                     {
                         Scooper.Scooper.Log.Debug($"Reservation changed: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] 0x{reservedFor:X16} -> 0x{refreshedFor:X16}");
                     }
-                    if (Reservation.IsForOther(refreshedFor, characterId))
+                    if (AssigneeReader.IsAssignedToOther(refreshedFor, characterId))
                     {
-                        if (_reservedLogged.FirstTime(entity.InstanceId, refreshedFor.Value))
+                        if (_reservedLogged.Update(entity.InstanceId, refreshedFor.Value))
                         {
                             Scooper.Scooper.Log.Debug($"Skipped: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] reserved for 0x{refreshedFor:X16}");
                         }
@@ -877,7 +888,7 @@ internal static class ScoopEngine
                 }
                 // Classification results are cached per weenie id; an Unknown class skips the
                 // entity without caching, so it is classified again on later sweeps.
-                GateClass gateClass = ItemGate.Classify(entity, provider, _gateClassCache, out bool lookupFailed);
+                GateClass gateClass = GateClassification.GetGateClass(entity, provider, _gateClassCache, out bool lookupFailed);
                 if (lookupFailed && entity.WeenieId.HasValue && _gateLookupFailures.Add(entity.WeenieId.Value))
                 {
                     Scooper.Scooper.Log.Debug($"ItemGate dat lookup failed for 0x{entity.WeenieId:X8}");
@@ -886,7 +897,7 @@ internal static class ScoopEngine
                 {
                     continue;
                 }
-                bool detailsSupported = Examination.TypeSupportsDetails(typeProperty?.UInt32Value);
+                bool detailsSupported = EffectDetectionGate.AllowsEffectScan(typeProperty?.UInt32Value);
                 bool needsUseDetails = usedFlag == 1 || singleUseFlag == 1;
                 IEnumProperty? detailKind = entity.GetCombinedPropertyCollection()?.GetEnumProperty(268449458u);
                 // Details are requested only when some rule needs them, the type supports them,
@@ -899,13 +910,13 @@ internal static class ScoopEngine
                     && entity.DetailedProperties?.GetArrayProperty(268442989u) == null)
                 {
                     int position = provider.ExamineObject(entity.InstanceId);
-                    _examinations.Add(entity.InstanceId, frame.CurrentTime);
+                    _examinations.Add(entity.InstanceId, frame.Now);
                     status.Log($"Examining: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] (queue pos {position})");
                     continue;
                 }
                 // Checked before matching so the chest-only setting holds back every candidate
                 // while no qualifying container is open.
-                if (!ChestPolicy.Allows(profile.LootOnlyChests, status.OpenChestId, status.OtherContainerId))
+                if (!IdGate.HasAnyId(profile.LootOnlyChests, status.OpenChestId, status.OtherContainerId))
                 {
                     continue;
                 }
@@ -922,18 +933,18 @@ internal static class ScoopEngine
                 evaluated++;
                 // A transient failure is not cached, so the entity is matched again on the next
                 // sweep; other failures are remembered in the no-match cache.
-                RuleMatch? match = RuleMatcher.Match(character, entity, gateClass, weenieTypeValue, status, profile, provider, location, rules, out bool transient);
+                RuleMatch? match = EntityRuleMatcher.Match(character, entity, gateClass, weenieTypeValue, new RuleOptions(status), profile, provider, new EntitySourceData(location, status, gateClass, weenieTypeValue), rules, out bool transient);
                 if (match == null)
                 {
                     if (!transient)
                     {
-                        _noMatch.Remember(entity.InstanceId, frame.CurrentTime);
+                        _noMatch.Mark(entity.InstanceId, frame.Now);
                     }
                     // This diagnostic is logged once per entity and open chest pair, and only for
                     // reserved items in a container other than the open chest.
                     if (entity.OwnerId > 0 && entity.OwnerId != characterId && status.OpenChestId != entity.OwnerId
-                        && Reservation.Owner(properties) is ulong reservedOwner
-                        && _notMatchedLogged.FirstTime(entity.InstanceId, status.OpenChestId.GetValueOrDefault()))
+                        && AssigneeReader.ReadAssignee(properties) is ulong reservedOwner
+                        && _notMatchedLogged.Update(entity.InstanceId, status.OpenChestId.GetValueOrDefault()))
                     {
                         Scooper.Scooper.Log.Debug(
                             $"Not matched: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] reserved for 0x{reservedOwner:X16}, "
@@ -950,7 +961,7 @@ internal static class ScoopEngine
                     if (detailed == null || !detailed.GetBytePropertyValue(268438588u).HasValue)
                     {
                         int position = provider.ExamineObject(entity.InstanceId);
-                        _examinations.Add(entity.InstanceId, frame.CurrentTime);
+                        _examinations.Add(entity.InstanceId, frame.Now);
                         status.Log($"Examining: {entity.Name ?? "unknown"} [0x{entity.InstanceId:X16}] (queue pos {position})");
                         continue;
                     }
@@ -960,22 +971,22 @@ internal static class ScoopEngine
                 // The reservation is read again, with a throttled refresh, right before the
                 // attempt, because it may have changed since the filter checks earlier in this
                 // sweep.
-                ulong? reservedBefore = Reservation.Owner(properties);
+                ulong? reservedBefore = AssigneeReader.ReadAssignee(properties);
                 ulong? reservedNow = reservedBefore;
-                if (reservedBefore.HasValue && _refreshThrottle.TryAcquire(entity.InstanceId, frame.CurrentTime))
+                if (reservedBefore.HasValue && _refreshThrottle.TryEnter(entity.InstanceId, frame.Now))
                 {
                     entity.UpdateAsync().GetAwaiter().GetResult();
                     properties = entity.GetCombinedPropertyCollection() ?? properties;
-                    reservedNow = Reservation.Owner(properties);
+                    reservedNow = AssigneeReader.ReadAssignee(properties);
                 }
                 if (reservedNow != reservedBefore)
                 {
                     Scooper.Scooper.Log.Debug($"Reservation changed: {name} [0x{entity.InstanceId:X16}] 0x{reservedBefore:X16} -> 0x{reservedNow:X16}");
                 }
-                if (Reservation.IsForOther(reservedNow, characterId))
+                if (AssigneeReader.IsAssignedToOther(reservedNow, characterId))
                 {
                     status.Log("Skipped: " + name + " (assigned to another player)");
-                    if (_reservedLogged.FirstTime(entity.InstanceId, reservedNow.Value))
+                    if (_reservedLogged.Update(entity.InstanceId, reservedNow.Value))
                     {
                         Scooper.Scooper.Log.Debug($"Skipped: {name} [0x{entity.InstanceId:X16}] reserved for 0x{reservedNow:X16}");
                     }
@@ -983,17 +994,17 @@ internal static class ScoopEngine
                 }
                 // Each skip below is logged to status but not cached, so the item is reconsidered
                 // on every sweep.
-                if (PickupChecks.NotReceptive(entity.WeeniePropertyCollection?.GetBytePropertyValue(268442621u), match.IgnoreReceptive))
+                if (SkipReasons.IsNotReceptive(entity.WeeniePropertyCollection?.GetBytePropertyValue(268442621u), match.AllowsNonReceptive))
                 {
                     status.Log("Skipped: " + name + " (not receptive)");
                     continue;
                 }
-                if (Binding.IsBoundOnAcquire(properties) && !match.AllowBound)
+                if (CorpseLootItemFilter.IsBindableReward(properties) && !match.LootBindableItems)
                 {
                     status.Log("Skipped: " + name + " (bound on acquire)");
                     continue;
                 }
-                if (entity.OwnerId > 0 && !match.AllowChest && status.OpenChestId == entity.OwnerId)
+                if (entity.OwnerId > 0 && !match.LootFromChests && status.OpenChestId == entity.OwnerId)
                 {
                     status.Log("Skipped: " + name + " (in chest, chest loot disabled)");
                     continue;
@@ -1007,11 +1018,11 @@ internal static class ScoopEngine
                     IInventoryOptions? inventory = provider.GetInventoryOptionsAsync().GetAwaiter().GetResult();
                     if (inventory != null)
                     {
-                        long freeSlots = PickupChecks.FreeSlots(inventory.MaxInventorySlots, inventory.CurrentUsedInventorySlots);
+                        long freeSlots = SkipReasons.Difference(inventory.MaxInventorySlots, inventory.CurrentUsedInventorySlots);
                         // When the threshold is reached the status shows the inventory-full text
                         // and this item is skipped; the rule's override is passed in alongside the
                         // profile threshold.
-                        if (PickupChecks.ThresholdReached(true, freeSlots, profile.EmptySlotThreshold, match.ThresholdOverride))
+                        if (SkipReasons.IsAtThreshold(true, freeSlots, profile.EmptySlotThreshold, match.AlwaysPickup))
                         {
                             status.StatusText = INVENTORY_FULL_STATUS;
                             status.Log("Skipped: " + name + " (inventory threshold)");
@@ -1049,7 +1060,7 @@ internal static class ScoopEngine
                     RuleName = match.RuleName,
                     Destination = destination,
                     WeenieId = entity.WeenieId,
-                    StartedMs = frame.CurrentTime,
+                    StartedMs = frame.Now,
                     GateClass = gateClass,
                     ReservedForMe = reservedNow == characterId,
                     IsChest = weenieType == ChestWeenieType,
@@ -1058,21 +1069,21 @@ internal static class ScoopEngine
                     ActivatedBefore = activatedFlag,
                     OpenedBefore = properties?.GetBytePropertyValue(268443977u) == 1,
                     ContainerId = status.OpenChestId.HasValue && entity.OwnerId == status.OpenChestId ? status.OpenChestId : null,
-                    VerifyAtMs = frame.CurrentTime + PendingPickups.VerifyDelayMs(destination, gateClass),
-                    WalletBefore = destination == PickupDestination.Wallet ? DestinationClassifier.ReadWallet(character) : null,
+                    VerifyAtMs = frame.Now + PendingPickups.VerifyDelayMs(destination, gateClass),
+                    WalletBefore = destination == PickupDestination.Wallet ? RouteProber.GetRewardToken(character) : null,
                     BagQuantityBefore = destination == PickupDestination.GatheringBag ? GatheringBags.Quantity(_bags, entity.WeenieId) : null,
                 };
-                PickupProbe.OnAttempt(pickup, entity, character, gateClass, match.Reach, provider, frame.CurrentTime);
-                // float.MaxValue marks an unknown reach; otherwise the square root is shown, so a
-                // DistanceSquared of 9 prints "3.0m to item" or "3.0m to container".
-                string distance = match.Reach == null || match.Reach.DistanceSquared == float.MaxValue
+                PickupProbe.OnAttempt(pickup, entity, character, gateClass, match.Probe, provider, frame.Now);
+                // float.MaxValue marks an unknown reach; otherwise the distance is shown, so 3
+                // metres prints "3.0m to item" or "3.0m to container".
+                string distance = match.Probe == null || match.Probe.DistanceMeters == float.MaxValue
                     ? "distance unknown"
-                    : $"{Math.Sqrt(match.Reach.DistanceSquared):F1}m to {(match.Reach.Target == ReachTarget.Item ? "item" : "container")}";
+                    : $"{match.Probe.DistanceMeters:F1}m to {(match.Probe.InContainer ? "container" : "item")}";
                 status.Log($"Attempting: {name} [{match.RuleName} → {destination}, {distance}]");
                 bool isCollectible = weenieType.HasValue && weenieType.Value == CollectibleWeenieType;
                 // The bound flag is true only when the rule allows bound items and the item is
                 // bound on acquire.
-                _pickupSequence = new PickupSequence(new ProviderInput(provider), entity.InstanceId, isCollectible, match.AllowBound && Binding.IsBoundOnAcquire(properties), PICKUP_SEQUENCE_TIMEOUT_MS);
+                _pickupSequence = new Pursuit(new PursuitSite(provider), entity.InstanceId, isCollectible, match.LootBindableItems && CorpseLootItemFilter.IsBindableReward(properties), PICKUP_SEQUENCE_TIMEOUT_MS);
                 _pickupCoroutine = new Coroutine(_pickupSequence.Run());
                 _activePickup = pickup;
                 _pickupSpacing.MarkAttempt(in frame);
@@ -1090,7 +1101,7 @@ internal static class ScoopEngine
                 }
             }
         }
-        Telemetry.RecordSweep(entities.Count, candidates.Count, evaluated);
+        Telemetry.SetCounts(entities.Count, candidates.Count, evaluated);
     }
 
     /// <summary>
@@ -1126,7 +1137,7 @@ internal static class ScoopEngine
                 IEntity? entity = provider.GetEntityAsync(pickup.EntityId).GetAwaiter().GetResult();
                 if (entity != null && !entity.IsDeleted)
                 {
-                    IReadOnlyList<uint> refresh = pickup.Destination == PickupDestination.Use ? UseVerifyProperties : ItemVerifyProperties;
+                    IReadOnlyList<uint> refresh = pickup.Destination == PickupDestination.TriggerUse ? UseVerifyProperties : ItemVerifyProperties;
                     entity.UpdateProperties(refresh).GetAwaiter().GetResult();
                 }
                 // For pickups reserved for this character, the reservation is re-read at most
@@ -1136,8 +1147,8 @@ internal static class ScoopEngine
                 {
                     pickup.NextReservationCheckMs = now + RESERVATION_RECHECK_MS;
                     entity.UpdateAsync().GetAwaiter().GetResult();
-                    ulong? reservedFor = Reservation.Owner(entity.GetCombinedPropertyCollection());
-                    if (Reservation.IsForOther(reservedFor, characterId))
+                    ulong? reservedFor = AssigneeReader.ReadAssignee(entity.GetCombinedPropertyCollection());
+                    if (AssigneeReader.IsAssignedToOther(reservedFor, characterId))
                     {
                         pickup.ReservationLost = true;
                         Scooper.Scooper.Log.Debug($"Reservation passed away mid-attempt: {pickup.Name} [0x{pickup.EntityId:X16}] -> 0x{reservedFor:X16}");
@@ -1149,12 +1160,12 @@ internal static class ScoopEngine
                 {
                     NowMs = now,
                     EntityExists = entity != null && !entity.IsDeleted,
-                    WalletNow = pickup.Destination == PickupDestination.Wallet ? DestinationClassifier.ReadWallet(character) : null,
+                    WalletNow = pickup.Destination == PickupDestination.Wallet ? RouteProber.GetRewardToken(character) : null,
                     BagQuantityNow = pickup.Destination == PickupDestination.GatheringBag ? GatheringBags.Quantity(_bags, pickup.WeenieId) : null,
                 };
                 // Only Use pickups look for the UI element, and its presence counts as
                 // confirmation.
-                if (pickup.Destination == PickupDestination.Use)
+                if (pickup.Destination == PickupDestination.TriggerUse)
                 {
                     observation.UiConfirmed = provider.GetUiElementLocationAsync(268438083u).GetAwaiter().GetResult().HasValue;
                 }
@@ -1173,7 +1184,7 @@ internal static class ScoopEngine
                     // attempt, so an item already activated earlier gives no false confirmation.
                     observation.ToggleActivated = activated == 1 && pickup.ActivatedBefore != 1;
                     observation.Opened = entity.GetCombinedPropertyCollection()?.GetBytePropertyValue(268443977u) == 1;
-                    if (pickup.Destination == PickupDestination.Use)
+                    if (pickup.Destination == PickupDestination.TriggerUse)
                     {
                         IPropertyCollection? combined = entity.GetCombinedPropertyCollection();
                         byte? visible = combined?.GetBytePropertyValue(1288u);
@@ -1206,7 +1217,7 @@ internal static class ScoopEngine
                         _used.Add(pickup.EntityId);
                         status.PickedUpCount = status.PickedUpCount + 1;
                         status.Log($"Picked up: {pickup.Name} [{pickup.RuleName} → {pickup.Destination}]");
-                        _backoff.Reset(pickup.EntityId);
+                        _backoff.Remove(pickup.EntityId);
                         _pending.Remove(pickup);
                         if (observation.UiConfirmed)
                         {
@@ -1232,7 +1243,7 @@ internal static class ScoopEngine
                         // A single-use Use target that still exists is treated as already used and
                         // dropped; any other failure gets a backoff cooldown before the sweep may
                         // try it again.
-                        if (pickup.Destination == PickupDestination.Use && observation.EntityExists && pickup.SingleUse)
+                        if (pickup.Destination == PickupDestination.TriggerUse && observation.EntityExists && pickup.SingleUse)
                         {
                             _used.Add(pickup.EntityId);
                             status.Log("Pickup failed: " + pickup.Name + " (already used)");
@@ -1267,6 +1278,6 @@ internal static class ScoopEngine
     /// </summary>
     internal static bool IsUsedBy(IEntity entity, ulong characterId)
     {
-        return UseHistory.IsUsedBy(entity.GetCombinedPropertyCollection(), characterId);
+        return ContainerRules.ListsId(entity.GetCombinedPropertyCollection(), characterId);
     }
 }

@@ -26,14 +26,14 @@ namespace CalroZo.Trove.Viewer
 					TypeKey = group.Key,
 					DisplayText = GetItemTypeDisplayText(group.Key),
 					ItemCount = group.Count(),
-					AugmentGroups = string.Equals(group.Key, WeenieType.MeleeWeapon.ToString(), StringComparison.OrdinalIgnoreCase)
+					AugmentGroups = string.Equals(group.Key, WeenieType.Weapon.ToString(), StringComparison.OrdinalIgnoreCase)
 						|| string.Equals(group.Key, WeenieType.Armor.ToString(), StringComparison.OrdinalIgnoreCase)
 						|| string.Equals(group.Key, WeenieType.Clothing.ToString(), StringComparison.OrdinalIgnoreCase)
 						|| string.Equals(group.Key, WeenieType.Jewelry.ToString(), StringComparison.OrdinalIgnoreCase)
 						|| string.Equals(group.Key, WeenieType.Shield.ToString(), StringComparison.OrdinalIgnoreCase)
 							? null
 							: BuildAugmentGroups(group.ToList(), strictAugmentMatching),
-					WeaponProficiencyGroups = string.Equals(group.Key, WeenieType.MeleeWeapon.ToString(), StringComparison.OrdinalIgnoreCase)
+					WeaponProficiencyGroups = string.Equals(group.Key, WeenieType.Weapon.ToString(), StringComparison.OrdinalIgnoreCase)
 						? BuildWeaponProficiencyGroups(group.ToList(), strictAugmentMatching)
 						: null,
 					ArmorTypeGroups = string.Equals(group.Key, WeenieType.Armor.ToString(), StringComparison.OrdinalIgnoreCase)
@@ -61,8 +61,8 @@ namespace CalroZo.Trove.Viewer
 		private static bool IsCraftableItem(Item item)
 		{
 			return item?.IsMinorArtifact != true
-				&& item?.TreasureType != TreasureType.Gold
-				&& item?.TreasureType != TreasureType.Level_List;
+				&& item?.TreasureType.ToString() != "Gold"
+				&& item?.TreasureType.ToString() != "Level_List";
 		}
 
 		/// <summary>
@@ -969,20 +969,20 @@ namespace CalroZo.Trove.Viewer
 
 		private static readonly CategoryDefinition[] _itemTypeCategories =
 		{
-			new CategoryDefinition("Ammunition", WeenieType.Ammunition.ToString()),
-			new CategoryDefinition("Augment", WeenieType.Augmentation.ToString()),
+			new CategoryDefinition("Ammunition", WeenieType.Missile.ToString()),
+			new CategoryDefinition("Augment", WeenieType.Augment.ToString()),
 			new CategoryDefinition("Armor", WeenieType.Armor.ToString()),
-			new CategoryDefinition("Bags", WeenieType.Bags.ToString()),
+			new CategoryDefinition("Bags", WeenieType.BagOfSingletons.ToString()),
 			new CategoryDefinition("Clothing", WeenieType.Clothing.ToString()),
 			new CategoryDefinition("Coin", WeenieType.Coin.ToString()),
-			new CategoryDefinition("Collectible", WeenieType.Collectible.ToString()),
-			new CategoryDefinition("Ingredient", WeenieType.MiscTradeSkills.ToString()),
+			new CategoryDefinition("Collectible", WeenieType.Collectable.ToString()),
+			new CategoryDefinition("Ingredient", WeenieType.Ingredient.ToString()),
 			new CategoryDefinition("Jewelry", WeenieType.Jewelry.ToString()),
 			new CategoryDefinition("Potion", WeenieType.Potion.ToString()),
-			new CategoryDefinition("Runearm", WeenieType.RuneArm.ToString()),
+			new CategoryDefinition("Runearm", WeenieType.Runearm.ToString()),
 			new CategoryDefinition("Scroll", WeenieType.Scroll.ToString()),
 			new CategoryDefinition("Shield", WeenieType.Shield.ToString()),
-			new CategoryDefinition("Weapon", WeenieType.MeleeWeapon.ToString())
+			new CategoryDefinition("Weapon", WeenieType.Weapon.ToString())
 		};
 
 		/// <summary>
@@ -1032,21 +1032,21 @@ namespace CalroZo.Trove.Viewer
 
 		private static readonly SlotCategoryDefinition[] _jewelrySlotCategories =
 		{
-			new SlotCategoryDefinition("Eyes", ContainerSlot.Eye),
+			new SlotCategoryDefinition("Eyes", ContainerSlot.Eyes),
 			new SlotCategoryDefinition("Neck", ContainerSlot.Neck),
-			new SlotCategoryDefinition("Ring", ContainerSlot.FinghingerRight),
-			new SlotCategoryDefinition("Ring", ContainerSlot.FingerLeft),
+			new SlotCategoryDefinition("Ring", ContainerSlot.Finger1),
+			new SlotCategoryDefinition("Ring", ContainerSlot.Finger2),
             new SlotCategoryDefinition("Trinket", ContainerSlot.Trinket),
-			new SlotCategoryDefinition("Wrists", ContainerSlot.Wrist)
+			new SlotCategoryDefinition("Wrists", ContainerSlot.Wrists)
 		};
 
 		private static readonly SlotCategoryDefinition[] _clothingSlotCategories =
 		{
-			new SlotCategoryDefinition("Head", ContainerSlot.Hat),
+			new SlotCategoryDefinition("Head", ContainerSlot.Head),
 			new SlotCategoryDefinition("Cloak", ContainerSlot.Cloak),
-			new SlotCategoryDefinition("Hands", ContainerSlot.Glove),
-			new SlotCategoryDefinition("Waist", ContainerSlot.Belt),
-			new SlotCategoryDefinition("Feet", ContainerSlot.Boots)
+			new SlotCategoryDefinition("Hands", ContainerSlot.Hands),
+			new SlotCategoryDefinition("Waist", ContainerSlot.Waist),
+			new SlotCategoryDefinition("Feet", ContainerSlot.Feet)
 		};
 
 		/// <summary>
@@ -1071,21 +1071,21 @@ namespace CalroZo.Trove.Viewer
 		private static readonly CraftableWeaponCategoryDefinition[] _weaponCategoryDefinitions =
 		{
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Club", WeaponType.Club.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Dagger", WeaponType.Dagger.ToString(), WeaponType.IgnoreArmorDagger.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Dagger", WeaponType.Dagger.ToString(), "IgnoreArmorDagger"),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Dart", WeaponType.Dart.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Heavy Crossbow", WeaponType.HeavyCrossbow.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Light Crossbow", WeaponType.LightCrossbow.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Light Mace", WeaponType.LightMace.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Heavy Mace", WeaponType.Mace.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Morningstar", WeaponType.MorningStar.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Quarterstaff", WeaponType.Staff.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Light Mace", WeaponType.Lightmace.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Heavy Mace", WeaponType.HeavyMace.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Morningstar", WeaponType.Morningstar.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Quarterstaff", WeaponType.Quarterstaff.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Simple.ToString(), "Sickle", WeaponType.Sickle.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Battle Axe", WeaponType.Axe.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Battle Axe", WeaponType.Battleaxe.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Falchion", WeaponType.Falchion.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Great Axe", WeaponType.GreatAxe.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Great Club", WeaponType.GreatClub.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Great Axe", WeaponType.Greataxe.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Great Club", WeaponType.Greatclub.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Great Sword", WeaponType.Greatsword.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Hand Axe", WeaponType.HandAxe.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Hand Axe", WeaponType.Handaxe.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Heavy Pick", WeaponType.HeavyPick.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Kukri", WeaponType.Kukri.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Light Hammer", WeaponType.LightHammer.ToString()),
@@ -1100,10 +1100,10 @@ namespace CalroZo.Trove.Viewer
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Throwing Axe", WeaponType.ThrowingAxe.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "Throwing Hammer", WeaponType.ThrowingHammer.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Martial.ToString(), "War Hammer", WeaponType.Warhammer.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Bastard Sword", WeaponType.BastardSword.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Dwarven Axe", WeaponType.DwarvenWaraxe.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Bastard Sword", WeaponType.Bastardsword.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Dwarven Axe", WeaponType.DwarvenWarAxe.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Great Crossbow", WeaponType.GreatCrossbow.ToString()),
-			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Handwrap", WeaponType.HandWrap.ToString()),
+			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Handwrap", WeaponType.Handwraps.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Kama", WeaponType.Kama.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Khopesh", WeaponType.Khopesh.ToString()),
 			new CraftableWeaponCategoryDefinition(WeaponProficiencyType.Exotic.ToString(), "Repeating Heavy Crossbow", WeaponType.RepeatingHeavyCrossbow.ToString()),

@@ -82,7 +82,7 @@ namespace CalroZo.Trove.Viewer
 				}
 
 				using var output = new MemoryStream();
-				composed.Save(output, ImageFormat.Png);
+				composed.Save(output, System.Drawing.Imaging.ImageFormat.Png);
 				return output.ToArray();
 			}
 			catch (Exception ex)

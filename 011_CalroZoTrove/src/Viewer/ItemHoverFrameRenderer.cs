@@ -70,7 +70,7 @@ namespace CalroZo.Trove.Viewer
         /// Grey. Store items and items with TreasurePowerTotals of 4 or more get Gold before the
         /// Augment check, so a store augment is Gold.
         /// </summary>
-        public static HoverFrameStyle StyleFor(Trove.Models.Item item)
+        public static HoverFrameStyle StyleFor(global::CalroZo.Trove.Common.Models.Item item)
         {
             if (!_cachedStyle.HasValue)
                 _cachedStyle = ParseStyle(TroveViewerSettings.Load().HoverFrameStyle);
@@ -79,7 +79,7 @@ namespace CalroZo.Trove.Viewer
 
             if (item != null && (item.IsStoreItem == true || item.TreasurePowerTotals >= 4))
                 return HoverFrameStyle.Gold;
-            if (item != null && item.TreasureType == CalroZo.Sdk.Ddo.Enums.TreasureType.Augment)
+            if (item != null && item.TreasureType.ToString() == "Augment")
                 return HoverFrameStyle.Silver;
             return HoverFrameStyle.Grey;
         }

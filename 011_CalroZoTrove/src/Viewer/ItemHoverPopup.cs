@@ -36,6 +36,12 @@ namespace CalroZo.Trove.Viewer
         private const byte AC_SRC_OVER = 0;
         private const byte AC_SRC_ALPHA = 1;
         private readonly Control _owner;
+        /// <summary>
+        /// Outside Windows (Mono) there are no layered windows: the card is shown in a borderless
+        /// top-most form instead.
+        /// </summary>
+        private static readonly bool IsWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
+        private Form _fallback;
 
         /// <summary>
         /// Packed to match the native four-byte BLENDFUNCTION layout that UpdateLayeredWindow
@@ -82,7 +88,7 @@ namespace CalroZo.Trove.Viewer
         /// <summary>
         /// A null item hides any visible card instead of drawing an empty one.
         /// </summary>
-        public void Show(Trove.Models.Item item, Control control, Point mouseLocation)
+        public void Show(global::CalroZo.Trove.Common.Models.Item item, Control control, Point mouseLocation)
         {
             if (item == null)
             {
@@ -97,6 +103,11 @@ namespace CalroZo.Trove.Viewer
             using (Bitmap bitmap = Render(item, screen.WorkingArea.Height))
             {
                 Point location = Place(screenPoint, bitmap.Size);
+                if (!IsWindows)
+                {
+                    ShowFallback(new Bitmap(bitmap), location);
+                    return;
+                }
                 EnsureHandle();
                 UpdateLayered(bitmap, location);
                 ShowWindow(Handle, SW_SHOWNOACTIVATE);
@@ -105,12 +116,41 @@ namespace CalroZo.Trove.Viewer
 
         public void Hide()
         {
+            _fallback?.Hide();
             if (Handle != IntPtr.Zero) ShowWindow(Handle, SW_HIDE);
         }
 
         public void Dispose()
         {
+            _fallback?.Dispose();
             if (Handle != IntPtr.Zero) DestroyHandle();
+        }
+
+        /// <summary>A borderless window that never takes the focus from the list it describes.</summary>
+        private sealed class CardForm : Form
+        {
+            protected override bool ShowWithoutActivation => true;
+        }
+
+        /// <summary>The card currently shown by the non-Windows path, or null.</summary>
+        internal Image FallbackImage => _fallback != null && _fallback.Visible ? _fallback.BackgroundImage : null;
+
+        private void ShowFallback(Bitmap card, Point location)
+        {
+            _fallback ??= new CardForm
+            {
+                FormBorderStyle = FormBorderStyle.None,
+                ShowInTaskbar = false,
+                StartPosition = FormStartPosition.Manual,
+                TopMost = true,
+                BackgroundImageLayout = ImageLayout.None
+            };
+            _fallback.BackgroundImage?.Dispose();
+            _fallback.BackgroundImage = card;
+            _fallback.Bounds = new Rectangle(location, card.Size);
+            if (!_fallback.Visible)
+                _fallback.Show(_owner.FindForm());
+            _fallback.Invalidate();
         }
 
         /// <summary>
@@ -118,7 +158,7 @@ namespace CalroZo.Trove.Viewer
         /// as the final drawing, so measurement and drawing agree. The fallback path is taken when
         /// ItemHoverRenderer.CanRender rejects the item.
         /// </summary>
-        private static Bitmap Render(Trove.Models.Item item, int maxHeight)
+        private static Bitmap Render(global::CalroZo.Trove.Common.Models.Item item, int maxHeight)
         {
             bool canRender = ItemHoverRenderer.CanRender(item);
 

@@ -442,7 +442,7 @@ internal static class ItemHoverRenderer
    {
       // There is no badge for a missing or zero enhancement value or for Minor treasure, and only
       // armor, shields and weapons get one.
-      if (item.TreasureEnhancementValue is not > 0 || item.TreasureType == TreasureType.Minor)
+      if (item.TreasureEnhancementValue is not > 0 || item.TreasureType.ToString() == "Minor")
       {
          return null;
       }

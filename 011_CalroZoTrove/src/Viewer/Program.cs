@@ -25,7 +25,14 @@ namespace CalroZo.Trove.Viewer
         static void Main(string[] args)
         {
             // Called before any window exists, so the form that follows is created DPI-unaware.
-            SetThreadDpiAwarenessContext(DpiAwarenessContextUnaware);
+            // Outside Windows (Mono) there is no user32 and nothing to set.
+            try
+            {
+                SetThreadDpiAwarenessContext(DpiAwarenessContextUnaware);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+            }
 
             // Off the UI thread, so the window opens without waiting for the
             // legacy folder cleanup.

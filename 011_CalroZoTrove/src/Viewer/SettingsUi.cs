@@ -274,10 +274,12 @@ namespace CalroZo.Trove.Viewer
          if (MessageBox.Show("Exported to:\n" + string.Join("\n", written) + "\n\nOpen the folder?",
             "Trove", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
          {
+            // Outside Windows the folder itself is opened with the desktop's file manager.
+            var onWindows = Environment.OSVersion.Platform == PlatformID.Win32NT;
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
             {
-               FileName = "explorer.exe",
-               Arguments = $"/select,\"{written[0]}\"",
+               FileName = onWindows ? "explorer.exe" : System.IO.Path.GetDirectoryName(written[0]),
+               Arguments = onWindows ? $"/select,\"{written[0]}\"" : string.Empty,
                UseShellExecute = true
             });
          }

@@ -708,22 +708,22 @@ public partial class TroveForm : System.Windows.Forms.Form
         var locationParts = new List<string>();
         // Shared and always-shared tabs belong to the account, so those items show the account
         // name; other items show the character name.
-        var isAccountWideTab = item.Container == CalroZo.Sdk.Ddo.Enums.Container.Shared || item.Container == CalroZo.Sdk.Ddo.Enums.Container.AlwaysShared;
+        var isAccountWideTab = item.Container == CalroZo.Trove.Common.Models.Container.Shared || item.Container == CalroZo.Trove.Common.Models.Container.AlwaysShared;
 
         if (isAccountWideTab && !string.IsNullOrWhiteSpace(item.AccountDisplayName))
             locationParts.Add($"Account: {item.AccountDisplayName}");
         else if (!isAccountWideTab && !string.IsNullOrWhiteSpace(item.CharacterName))
             locationParts.Add($"Character: {item.CharacterName}");
 
-        if (item.Container != CalroZo.Sdk.Ddo.Enums.Container.None)
+        if (item.Container != CalroZo.Trove.Common.Models.Container.None)
             locationParts.Add(item.Container.ToString());
 
         if (!string.IsNullOrWhiteSpace(item.BagName))
             locationParts.Add($"Bag: {item.BagName}");
 
         var isBankContainer = isAccountWideTab
-            || item.Container == CalroZo.Sdk.Ddo.Enums.Container.Bank
-            || item.Container == CalroZo.Sdk.Ddo.Enums.Container.CharacterBank;
+            || item.Container == CalroZo.Trove.Common.Models.Container.Bank
+            || item.Container == CalroZo.Trove.Common.Models.Container.CharacterBank;
         // Bank containers with no tab name show "unknown" rather than a bare tab number.
         if (!string.IsNullOrWhiteSpace(item.TabName))
             locationParts.Add($"Tab: {item.TabName}");

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.Json;
-using CalroZo.Trove.ClientLib;
 
 namespace CalroZo.Trove.Viewer
 {

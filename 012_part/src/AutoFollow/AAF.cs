@@ -15,6 +15,10 @@ using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Mmf;
 using log4net;
 using AutoFollow.Logging;
+using AutoFollow.Hotbar;
+using AutoFollow.UI;
+using AwesomeAF;
+using 렺;
 
 namespace AutoFollow;
 
@@ -32,16 +36,16 @@ public class AAF
 
 	private static IDdoGameDataProvider? _gameDataProvider;
 	private static IDdoEventProvider? _eventProvider;
-	private static ArrayMmf<SessionData> _sessionMmf = new("AAF.SessionData", 100);
+	private static ArrayMmf<EntitySnapshot> _sessionMmf = new("AAF.SessionData", 24);
 	/// <summary>
 	/// The logger is named "AAF" so that RingAppender, which keeps only loggers whose names start
 	/// with "AAF", captures these lines.
 	/// </summary>
 	public static ILog Log = LogManager.GetLogger(typeof(AAF).Assembly, "AAF");
-	private static Commands? _commands = null;
-	private static CharacterSettings? _settings = null;
-	private static CharacterData? _character = null;
-	private static SessionData _sessionData;
+	private static HotKeysConfig? _commands = null;
+	private static FollowingConfig? _settings = null;
+	private static LeaderSettings? _character = null;
+	private static EntitySnapshot _sessionData;
 	private static ulong _frameIndex = 0;
 	private static AAF? _instance;
 	/// <summary>
@@ -93,25 +97,25 @@ public class AAF
 		set => _visible = value;
 	}
 
-	internal static Commands? Commands
+	internal static HotKeysConfig? Commands
 	{
 		get => _commands;
 		private set => _commands = value;
 	}
 
-	internal static CharacterSettings? Settings
+	internal static FollowingConfig? Settings
 	{
 		get => _settings;
 		private set => _settings = value;
 	}
 
-	internal static CharacterData? Character
+	internal static LeaderSettings? Character
 	{
 		get => _character;
 		private set => _character = value;
 	}
 
-	internal static SessionData SessionData
+	internal static EntitySnapshot SessionData
 	{
 		get => _sessionData;
 		private set => _sessionData = value;
@@ -131,7 +135,17 @@ public class AAF
 
 	public static IDdoGameDataProvider? GameDataProvider => _gameDataProvider;
 
-	internal static ArrayMmf<SessionData> SessionMmf => _sessionMmf;
+	// The names the other files call the same members by.
+	internal static IDdoGameDataProvider? 례() => _gameDataProvider;
+	internal static IDdoGameDataProvider? Game() => _gameDataProvider;
+	internal static ILog cc => Log;
+	internal static FollowingConfig? 렛() => _settings;
+	internal static FollowingConfig? CharacterSettings() => _settings;
+	internal static void SaveCharacterSettings() => _settings?.Save();
+	internal static LeaderSettings? 롸() => _character;
+	internal static ArrayMmf<EntitySnapshot> 롚() => _sessionMmf;
+
+	internal static ArrayMmf<EntitySnapshot> SessionMmf => _sessionMmf;
 
 	public AAF()
 	{
@@ -163,8 +177,8 @@ public class AAF
 		RingAppender.Install();
 		_gameDataProvider = gameDataProvider;
 		_eventProvider = eventProvider;
-		Commands = Commands.Create(AssemblyPath);
-		GameEvents.Subscribe(_eventProvider);
+		Commands = HotKeysConfig.Load(AssemblyPath);
+		AutoFollowHandlers.Register(_eventProvider);
 		FollowController.Initialize();
 		Log.Info("AAF Initialized.");
 	}
@@ -174,7 +188,7 @@ public class AAF
 		FollowController.Shutdown();
 		HotbarManager.StopMonitoring();
 		PluginWindow.Close();
-		FollowerStateManager.Terminate();
+		FollowerStateMmf.Dispose();
 		Animation.Shutdown();
 		_sessionMmf.Dispose();
 		Log.Info("AAF Terminated.");
@@ -232,7 +246,7 @@ public class AAF
 			long start = Stopwatch.GetTimestamp();
 			// Waits for the update to finish, so SessionData is replaced before TargetTracker and
 			// the follower state steps run in this same pass.
-			SessionData = SessionData.GetUpdate(_gameDataProvider).GetAwaiter().GetResult();
+			SessionData = EntitySnapshot.CaptureCurrentAsync(_gameDataProvider).GetAwaiter().GetResult();
 			SessionMmf.Write(SessionData);
 			StateCost.SessionDuration.Record(StateCost.ElapsedMs(start));
 			TargetTracker.Update(_gameDataProvider);
@@ -241,10 +255,10 @@ public class AAF
 			if (now - lastStateRefresh > StateRefreshInterval)
 			{
 				start = Stopwatch.GetTimestamp();
-				FollowerStateManager.UpdateBasicState().GetAwaiter().GetResult();
+				FollowerStateMmf.PublishStateAsync().GetAwaiter().GetResult();
 				StateCost.BasicStateDuration.Record(StateCost.ElapsedMs(start));
 				start = Stopwatch.GetTimestamp();
-				FollowerStateManager.UpdateHotbarState();
+				FollowerStateMmf.UpdateFollowingState();
 				StateCost.HotbarStateDuration.Record(StateCost.ElapsedMs(start));
 				lastStateRefresh = now;
 			}
@@ -276,19 +290,20 @@ public class AAF
 		{
 			Settings = null;
 			Character = null;
-			HotbarIcons.Reset();
+			HotbarIconLoader.Reset();
 			CooldownTracker.Reset();
 			return;
 		}
 		// Settings and Character are checked separately, so either one reloads alone when only its
 		// id differs.
-		if (Settings == null || character.Value != Settings.CharacterId)
+		if (Settings == null || character.Value != Settings.Id)
 		{
-			Settings = CharacterSettings.Load(character.Value, AssemblyPath);
+			Settings = FollowingConfig.Load(character.Value, AssemblyPath);
 		}
 		if (Character == null || character.Value != Character.CharacterId)
 		{
-			Character = CharacterData.Load(character.Value, AssemblyPath);
+			Character = LeaderSettings.Load(character.Value, AssemblyPath);
+			TriggerSync.Publish();
 			// Waypoints reload only when Character is replaced, not on a Settings-only reload.
 			Waypoints.Reload();
 		}

@@ -1,3 +1,4 @@
+using 렺;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +12,7 @@ internal static class ShortcutOutputRouter
 {
     private readonly record struct Output(ulong FollowerId, int Bar, int Slot);
     private static Dictionary<uint, List<Output>> outputsByInput = new();
-    private static List<(렸 Gesture, Output Output)> gestureOutputs = new();
+    private static List<(HotKeyBinding Gesture, Output Output)> gestureOutputs = new();
     private static readonly object syncRoot = new();
     /// <summary>
     /// Builds fresh collections and swaps them in under the lock, so readers see either the old
@@ -20,20 +21,20 @@ internal static class ShortcutOutputRouter
     public static void Rebuild()
     {
         var map = new Dictionary<uint, List<Output>>();
-        var physical = new List<(렸, Output)>();
-        foreach (var follower in AutoFollow.AAF.롸()?.례렀 ?? Enumerable.Empty<럺>())
-            foreach (var bar in follower?.례롭 ?? Enumerable.Empty<롡>())
-                foreach (var slot in bar?.례롑 ?? Enumerable.Empty<롧>())
+        var physical = new List<(HotKeyBinding, Output)>();
+        foreach (var follower in AutoFollow.AAF.Character?.Followers ?? Enumerable.Empty<FollowerEntry>())
+            foreach (var bar in follower?.Hotbars ?? Enumerable.Empty<HotbarMapping>())
+                foreach (var slot in bar?.Slots ?? Enumerable.Empty<SlotMapping>())
                 {
-                    var output = new Output(follower.례롰, bar.례롩, slot.례렏);
-                    foreach (var action in slot?.례롅 ?? Enumerable.Empty<렦>())
+                    var output = new Output(follower.CharacterId, bar.Index, slot.Index);
+                    foreach (var action in slot?.Bindings ?? Enumerable.Empty<SlotBinding>())
                     {
                         if (action is null) continue;
                         // An action with an input id maps that input to the slot, and several
                         // slots can share one input. Otherwise a gesture with a nonzero key code
                         // is bound to the slot.
-                        if (action.례롔.HasValue) { if (!map.TryGetValue(action.례롔.Value, out var l)) map[action.례롔.Value] = l = new(); l.Add(output); }
-                        else if (action.례렽 is { } hotkey && hotkey.렌롛 != 0) physical.Add((hotkey, output));
+                        if (action.InputId.HasValue) { if (!map.TryGetValue(action.InputId.Value, out var l)) map[action.InputId.Value] = l = new(); l.Add(output); }
+                        else if (action.Key is { } hotkey && hotkey.Key != 0) physical.Add((hotkey, output));
                     }
                 }
         lock (syncRoot) { outputsByInput = map; gestureOutputs = physical; }
@@ -61,25 +62,25 @@ internal static class ShortcutOutputRouter
         var parts = name.Substring(12).Split(["_KEY"], System.StringSplitOptions.None);
         if (parts.Length != 2 || !int.TryParse(parts[0], out int bar) || !int.TryParse(parts[1], out int slot)) return false;
         bool played = false;
-        foreach (var follower in AutoFollow.AAF.롸()?.례렀 ?? System.Linq.Enumerable.Empty<럺>())
-            if (follower?.례롭?.FirstOrDefault(r => r?.례렭 == true && r.례롥 == bar) is { } source)
+        foreach (var follower in AutoFollow.AAF.Character?.Followers ?? System.Linq.Enumerable.Empty<FollowerEntry>())
+            if (follower?.Hotbars?.FirstOrDefault(r => r?.Render == true && r.HirelingNumber == bar) is { } source)
             {
                 // This source slot number is 1-based and is sent minus one, unlike Play, which
                 // sends the stored slot as is.
-                롆.롄(follower.례롰, 롸.UseShortcut, (ulong)source.례롩, (ulong)(slot - 1), 0);
+                FollowerBroadcast.SendTo(follower.CharacterId, FollowerCommand.UseShortcut, (ulong)source.Index, (ulong)(slot - 1), 0);
                 played = true;
             }
         return played;
     }
     public static void HandleHotkey(HotKeyEventArgs args)
     {
-        List<(렸 Gesture, Output Output)> physical;
+        List<(HotKeyBinding Gesture, Output Output)> physical;
         // The list is snapshotted for the same reason as in HandleInput; every matching gesture
         // plays its slot, not just the first match.
         lock (syncRoot) { if (gestureOutputs.Count == 0) return; physical = gestureOutputs.ToList(); }
         foreach (var item in physical)
         {
-            if (item.Gesture.렺(args))
+            if (item.Gesture.Matches(args))
                 Play(item.Output);
         }
     }
@@ -89,11 +90,11 @@ internal static class ShortcutOutputRouter
         {
             foreach (var item in gestureOutputs)
             {
-                if (item.Gesture.렺(args))
+                if (item.Gesture.Matches(args))
                     return true;
             }
         }
         return false;
     }
-    private static void Play(Output o) { 롆.롄(o.FollowerId, 롸.UseShortcut, (ulong)o.Bar, (ulong)o.Slot, 0); }
+    private static void Play(Output o) { FollowerBroadcast.SendTo(o.FollowerId, FollowerCommand.UseShortcut, (ulong)o.Bar, (ulong)o.Slot, 0); }
 }

@@ -1,3 +1,4 @@
+using 렺;
 using System;
 using System.Collections.Generic;
 using System.Numerics;
@@ -15,8 +16,8 @@ internal static class WorldRingRenderer
     /// one-time warning is logged.
     /// </summary>
     private const int MissingDepthWarningFrames = 30;
-    private static readonly 롅 Player = new();
-    private static readonly 롅 Followers = new();
+    private static readonly RingMeshBuilder Player = new();
+    private static readonly RingMeshBuilder Followers = new();
     private static readonly List<롔> PlayerTargets = new();
     private static readonly List<롔> FollowerTargets = new();
     private static readonly List<ulong> TrackedFollowerIds = new();
@@ -24,7 +25,7 @@ internal static class WorldRingRenderer
     /// Per-entity smoothed positions keyed by entity id; sampled each frame in Render and then
     /// given the frame time once after the loop.
     /// </summary>
-    private static readonly 렏 TrackedPositions = new();
+    private static readonly AAFFlightSpeedPredictor TrackedPositions = new();
     private static Vector3 lastFadeReference;
     private static bool hasLastFadeReference;
     private static int framesWithoutDepth;
@@ -71,7 +72,7 @@ internal static class WorldRingRenderer
         foreach (롔 t in FollowerTargets)
             TrackedFollowerIds.Add(t.렠렎);
 
-        롑.렺(game, TrackedFollowerIds);
+        CharacterMetaCache.Refresh(game, TrackedFollowerIds);
     }
     catch (Exception ex)
     {
@@ -102,7 +103,7 @@ internal static class WorldRingRenderer
         bool hasCameraFade = true;
         // When the camera eye fails this check, the last eye that passed is reused for fading; if
         // none has ever passed, rings draw at full strength with no distance cull.
-        if (렽.렺(fadeReference))
+        if (CharacterSpawnRing.IsValidPosition(fadeReference))
         {
             lastFadeReference = fadeReference;
             hasLastFadeReference = true;
@@ -117,8 +118,8 @@ internal static class WorldRingRenderer
         }
 
         float time = (float)ImGuiNET.ImGui.GetTime();
-        Player.렺();
-        Followers.렺();
+        Player.Reset();
+        Followers.Reset();
 
         foreach (롔 target in PlayerTargets)
         {
@@ -139,7 +140,7 @@ internal static class WorldRingRenderer
                 local.Z + 0.05f);
 
             var velocity = location.Velocity ?? System.Numerics.Vector3.Zero;
-            var stablePosition = TrackedPositions.렺(target.렠렎, world, velocity, time);
+            var stablePosition = TrackedPositions.Predict(target.렠렎, world, velocity, time);
             float fade = 1.0f;
 
             if (hasCameraFade)
@@ -149,21 +150,21 @@ internal static class WorldRingRenderer
                 if (distance > 120.0f)
                     continue;
 
-                fade = 렽.렺(distance);
+                fade = CharacterSpawnRing.FadeForDistance(distance);
             }
 
-            Player.렺(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade, 렠렓 = target.렠렋, 렠롯 = time });
+            Player.AddRing(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade, 렠렓 = target.렠렋, 렠롯 = time });
             // The second buffer gets the same ring at 35% strength; it is submitted as occluded
             // geometry so a faint echo still shows through walls.
-            Followers.렺(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade * 0.35f, 렠렓 = target.렠렋, 렠롯 = time });
+            Followers.AddRing(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade * 0.35f, 렠렓 = target.렠렋, 렠롯 = time });
         }
 
         // Called after all targets are sampled this frame.
-        TrackedPositions.렺(time);
+        TrackedPositions.Prune(time);
 
         // Both buffers receive one ring per target, so an empty player buffer means there is
         // nothing to submit.
-        if (Player.렠렕 == 0)
+        if (Player.VertexCount == 0)
         {
             framesWithoutDepth = 0;
             return;
@@ -171,13 +172,13 @@ internal static class WorldRingRenderer
 
         // Solid rings first, then a fainter echo of each ring.
         game.SubmitColoredWorldTriangles(
-            Player.렠롙.AsSpan(0, Player.렠렕),
-            Player.렠렰.AsSpan(0, Player.렠렟),
+            Player.Vertices.AsSpan(0, Player.VertexCount),
+            Player.Indices.AsSpan(0, Player.IndexCount),
             CalroZo.Sdk.WorldDrawDepthMode.DepthRead);
         game.SubmitColoredWorldTriangles(
-            Followers.렠롙.AsSpan(0, Followers.렠렕),
-            Followers.렠렰.AsSpan(0, Followers.렠렟),
-            CalroZo.Sdk.WorldDrawDepthMode.Occluded);
+            Followers.Vertices.AsSpan(0, Followers.VertexCount),
+            Followers.Indices.AsSpan(0, Followers.IndexCount),
+            CalroZo.Sdk.WorldDrawDepthMode.OnlyBehindWalls);
         CheckDepthBufferHealth(game);
     }
 
@@ -189,17 +190,17 @@ internal static class WorldRingRenderer
     private static void CollectTargets(IDdoGameDataProvider game, List<롔> targets)
     {
         targets.Clear();
-        럽 settings = AutoFollow.AAF.렛();
-        if (settings is not null && settings.례렬 && 렌.롉() && 렌.cj() is not 0UL)
+        FollowingConfig settings = AutoFollow.AAF.Settings;
+        if (settings is not null && settings.ShowLeaderRing && FollowGlue.IsEnabled() && Following.TargetId() is not 0UL)
             targets.Add(new 롔
             {
-                렠렎 = 렌.cj(),
-                렠롛 = 렽.렠렚,
-                렠렋 = settings.례롵
+                렠렎 = Following.TargetId(),
+                렠롛 = CharacterSpawnRing.Blue,
+                렠렋 = settings.LeaderRingStyle
             });
 
-        롬 follower = AutoFollow.AAF.롸();
-        if (follower is null || !follower.례롧)
+        LeaderSettings follower = AutoFollow.AAF.Character;
+        if (follower is null || !follower.ShowFollowerRings)
             return;
 
         ulong local = game.GetCurrentCharacterId() ?? 0;
@@ -208,26 +209,26 @@ internal static class WorldRingRenderer
         if (local is 0)
             return;
 
-        foreach (롞 followerProfile in 렗.례())
+        foreach (FollowerBeacon followerProfile in FollowerStateMmf.ReadFollowerBeacons())
         {
-            if (!followerProfile.렺() || followerProfile.렠() != local)
+            if (!followerProfile.IsValid() || followerProfile.LeaderId() != local)
                 continue;
 
             System.Numerics.Vector3 color;
-            if (followerProfile.렲())
-                color = 렽.렠렡;
-            else if (followerProfile.렌() == 롚.롄롞)
-                color = 렽.렠롈;
-            else if (followerProfile.렌() == 롚.롄렗)
-                color = 렽.렠롋;
+            if (followerProfile.IsStuck())
+                color = CharacterSpawnRing.Red;
+            else if (followerProfile.State() == FollowState.Paused)
+                color = CharacterSpawnRing.Amber;
+            else if (followerProfile.State() == FollowState.Following)
+                color = CharacterSpawnRing.Green;
             else
                 continue;
 
             targets.Add(new 롔
             {
-                렠렎 = followerProfile.롄(),
+                렠렎 = followerProfile.Id(),
                 렠롛 = color,
-                렠렋 = follower.례렫
+                렠렋 = follower.FollowerRingStyle
             });
         }
     }

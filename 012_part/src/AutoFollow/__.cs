@@ -7,6 +7,7 @@
  * leader frames, and a follower check. The leader resends a held state every second and followers
  * drop it after 1.5 seconds of silence, which leaves half a second of slack.
  */
+using 렺;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -174,7 +175,7 @@ namespace AutoFollow
             // exceeds the tolerance, to avoid resending the same heading every frame.
             if (Math.Abs(fromHead - toHead) > HeadingTolerance)
             {
-                AAF.GetGame().SetCharacterHeading(toHead);
+                AAF.Game().SetCharacterHeading(toHead);
             }
         }
 
@@ -200,7 +201,7 @@ namespace AutoFollow
             // Same tolerance gate as TurnTowards, but takes headings that are already in radians.
             if (Math.Abs(heading - targetHeading) > HeadingTolerance)
             {
-                AAF.GetGame().SetCharacterHeading(targetHeading);
+                AAF.Game().SetCharacterHeading(targetHeading);
             }
         }
 
@@ -217,7 +218,7 @@ namespace AutoFollow
         {
             if (Math.Abs(from - to) > HeadingTolerance)
             {
-                AAF.GetGame().CameraPitchDegrees = to;
+                AAF.Game().CameraPitchDegrees = to;
             }
         }
 
@@ -227,10 +228,10 @@ namespace AutoFollow
         /// </summary>
         public static void SetCameraPitch(float to)
         {
-            float from = AAF.GetGame().CameraPitchDegrees;
+            float from = AAF.Game().CameraPitchDegrees;
             if (Math.Abs(from - to) > HeadingTolerance)
             {
-                AAF.GetGame().CameraPitchDegrees = to;
+                AAF.Game().CameraPitchDegrees = to;
             }
         }
 
@@ -494,7 +495,7 @@ namespace AutoFollow
                 {
                     // Missing settings count as off; the frame is ignored rather than stopping an
                     // attack already running, which CheckFollowers handles.
-                    if (AAF.GetSettings()?.FollowAttack != true)
+                    if (AAF.Settings?.AttackWithLeader != true)
                     {
                         return;
                     }
@@ -507,7 +508,7 @@ namespace AutoFollow
                         if (!followingAttack)
                         {
                             AAF.Log.Debug("HeldAttack: starting with the leader");
-                            AAF.GetGame().StartHeldAttack();
+                            AAF.Game().StartHeldAttack();
                             followingAttack = true;
                         }
                     }
@@ -518,7 +519,7 @@ namespace AutoFollow
                 }
                 else if (msg.GetKind() == (byte)MessageKind.HeldBlock)
                 {
-                    if (AAF.GetSettings()?.FollowBlock != true)
+                    if (AAF.Settings?.BlockWithLeader != true)
                     {
                         return;
                     }
@@ -531,7 +532,7 @@ namespace AutoFollow
                             AAF.Log.Debug("HeldBlock: blocking with the leader");
                             // Block is pressed by sending the input and released in ReleaseBlock,
                             // so followingBlock is what keeps the press and release paired.
-                            AAF.GetGame().SendInput(BlockInput);
+                            AAF.Game().SendInput(BlockInput);
                             followingBlock = true;
                         }
                     }
@@ -561,7 +562,7 @@ namespace AutoFollow
                     {
                         StopAttack("no longer following");
                     }
-                    else if (AAF.GetSettings()?.FollowAttack != true)
+                    else if (AAF.Settings?.AttackWithLeader != true)
                     {
                         StopAttack("the setting was turned off");
                     }
@@ -577,7 +578,7 @@ namespace AutoFollow
                     {
                         ReleaseBlock("no longer following");
                     }
-                    else if (AAF.GetSettings()?.FollowBlock != true)
+                    else if (AAF.Settings?.BlockWithLeader != true)
                     {
                         ReleaseBlock("the setting was turned off");
                     }
@@ -600,7 +601,7 @@ namespace AutoFollow
                 // Block be released; both are skipped when the game object is gone.
                 try
                 {
-                    if (followingAttack && AAF.GetGame() != null)
+                    if (followingAttack && AAF.Game() != null)
                     {
                         StopAttack("shutting down");
                     }
@@ -612,7 +613,7 @@ namespace AutoFollow
 
                 try
                 {
-                    if (followingBlock && AAF.GetGame() != null)
+                    if (followingBlock && AAF.Game() != null)
                     {
                         ReleaseBlock("shutting down");
                     }
@@ -630,14 +631,14 @@ namespace AutoFollow
             // The flag is cleared before the game call, so if that call throws, this client is
             // still marked as not attacking.
             followingAttack = false;
-            AAF.GetGame().StopHeldAttack();
+            AAF.Game().StopHeldAttack();
         }
 
         private static void ReleaseBlock(string reason)
         {
             AAF.Log.Debug($"HeldBlock: releasing ({reason})");
             followingBlock = false;
-            AAF.GetGame().ReleaseInput(BlockInput);
+            AAF.Game().ReleaseInput(BlockInput);
         }
 
         // Reads the autonomy byte of the current character.

@@ -7,6 +7,8 @@
  * filters a list by id and MaxAge and keeps the latest capture time. MovementPacket is an explicit
  * 80-byte layout with accessors for packed subfields and flag bits.
  */
+using AutoFollow;
+using 렺;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -363,9 +365,9 @@ internal struct EntitySnapshot
         // selected object, follow target, follow distance and the extra flag keep their default
         // values.
         snapshot.SetCameraPitch(-15f);
-        snapshot.SetStatusFirst(EntityStatus.GetFirst(entity));
-        snapshot.SetStatusSecond(EntityStatus.GetSecond(entity));
-        snapshot.SetStatusThird(EntityStatus.GetThird(entity));
+        snapshot.SetStatusFirst(Navigation.HasStateFlag(entity));
+        snapshot.SetStatusSecond(Navigation.HasActivityFlag(entity));
+        snapshot.SetStatusThird(Navigation.IsStatusSixOrMarked(entity));
         snapshot.SetRegion(location.Region);
         snapshot.SetLandblockX(location.LandblockX);
         snapshot.SetLandblockY(location.LandblockY);
@@ -391,10 +393,10 @@ internal struct EntitySnapshot
         // Each stage resets the timestamp before its read and records the elapsed time right
         // after. The map info and character reads are timed before the start mark is taken, so
         // they are not part of Total.
-        Timings.MapInfo.Record(Timings.Elapsed(timestamp));
+        StateCost.MapInfoDuration.Record(StateCost.ElapsedMs(timestamp));
         timestamp = System.Diagnostics.Stopwatch.GetTimestamp();
         var character = await provider.GetCurrentCharacterAsync();
-        Timings.CurrentCharacter.Record(Timings.Elapsed(timestamp));
+        StateCost.GetCharacterDuration.Record(StateCost.ElapsedMs(timestamp));
         if (character is null)
         {
             return snapshot;
@@ -406,28 +408,28 @@ internal struct EntitySnapshot
         var start = timestamp;
         var location = ((ISimpleEntity)character).Location;
         var instanceId = ((ISimpleEntity)character).InstanceId;
-        Timings.Location.Record(Timings.Elapsed(timestamp));
+        StateCost.LocationDuration.Record(StateCost.ElapsedMs(timestamp));
         snapshot.SetAreaId(area);
         snapshot.SetProcessId(Environment.ProcessId);
         timestamp = System.Diagnostics.Stopwatch.GetTimestamp();
         snapshot.SetCameraPitch(provider.CameraPitchDegrees);
-        Timings.CameraPitch.Record(Timings.Elapsed(timestamp));
+        StateCost.CameraDuration.Record(StateCost.ElapsedMs(timestamp));
         timestamp = System.Diagnostics.Stopwatch.GetTimestamp();
-        snapshot.SetStatusFirst(EntityStatus.GetFirst(character));
-        snapshot.SetStatusSecond(EntityStatus.GetSecond(character));
-        snapshot.SetStatusThird(EntityStatus.GetThird(character));
-        Timings.EntityStatus.Record(Timings.Elapsed(timestamp));
+        snapshot.SetStatusFirst(Navigation.HasStateFlag(character));
+        snapshot.SetStatusSecond(Navigation.HasActivityFlag(character));
+        snapshot.SetStatusThird(Navigation.IsStatusSixOrMarked(character));
+        StateCost.FollowMathDuration.Record(StateCost.ElapsedMs(timestamp));
         timestamp = System.Diagnostics.Stopwatch.GetTimestamp();
         // A null selection is stored as 0, the same value used for "no id".
         snapshot.SetSelectedObjectId(provider.GetSelectedObjectId() ?? 0);
-        Timings.SelectedObject.Record(Timings.Elapsed(timestamp));
-        Timings.Total.Record(Timings.Elapsed(start));
+        StateCost.SelectedDuration.Record(StateCost.ElapsedMs(timestamp));
+        StateCost.PropertyReadsDuration.Record(StateCost.ElapsedMs(start));
         // The capture time is set even when the position turns out to be missing. Such a snapshot
         // still has instance id 0, so freshness lookups will not return it.
         snapshot.SetCapturedAt(DateTime.UtcNow);
         // Both values are read at capture time; a missing leader or missing settings gives 0.
         snapshot.SetFollowTargetId(LeaderTracker.GetCurrent()?.GetInstanceId() ?? 0UL);
-        snapshot.SetFollowDistance(AutoFollow.AAF.GetSettings()?.FollowDistance ?? 0f);
+        snapshot.SetFollowDistance(AutoFollow.AAF.Character?.FollowDistance ?? 0f);
         // Only position-related fields depend on this check, and unlike CaptureAsync no landblock
         // check is made. Area, pitch, status flags and selection were already stored above,
         // whatever the outcome here.

@@ -1,4 +1,7 @@
+using AutoFollow.UI;
+using AwesomeAF;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
@@ -15,8 +18,24 @@ namespace 렺;
 
 internal class AutoFollowHandlers
 {
-    [DllImport("user32.dll")]
-    public static extern short GetAsyncKeyState(int vKey);
+    [DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
+    private static extern short NativeGetAsyncKeyState(int vKey);
+
+    /// <summary>Keys the host reported down and not yet up; the key state where user32 is absent.</summary>
+    private static readonly HashSet<int> heldKeys = new();
+
+    /// <summary>
+    /// The key's state with the high bit set while it is down. Without user32 it comes from the
+    /// host's key events, a generic modifier code standing for both its left and right keys.
+    /// </summary>
+    public static short GetAsyncKeyState(int vKey)
+    {
+        if (OperatingSystem.IsWindows())
+            return NativeGetAsyncKeyState(vKey);
+        int generic = vKey switch { 160 or 161 => 16, 162 or 163 => 17, 164 or 165 => 18, _ => vKey };
+        lock (heldKeys)
+            return (short)(heldKeys.Contains(vKey) || heldKeys.Contains(generic) ? 0x8000 : 0);
+    }
 
     private static bool IsCurrentCharacterActive()
     {
@@ -24,7 +43,7 @@ internal class AutoFollowHandlers
         var characterId = AAF.례()?.GetCurrentCharacterId() ?? 0;
         if (characterId == 0) return false;
 
-        return 렗.례().Any(entry => entry.렺() && entry.렠() == characterId && entry.렌() == 롚.롄롞);
+        return FollowerStateMmf.ReadFollowerBeacons().Any(entry => entry.IsValid() && entry.LeaderId() == characterId && entry.State() == FollowState.Paused);
     }
 
     public static void Register(IDdoEventProvider provider)
@@ -52,24 +71,27 @@ internal class AutoFollowHandlers
         provider.OnSelectObject.AddHandler(OnSelectObject);
         provider.OnUiEvent.AddHandler(OnUiEvent);
         provider.OnUserInput.AddHandler(OnUserInput);
-        provider.OnUserInputState.AddHandler(렁.렺);
+        provider.OnUserInputState.AddHandler(HeldInputSync.OnSendInput);
     }
 
     public static Task OnHotbarChange(HotbarChangeArgs args)
     {
-        렗.렺();
+        FollowerStateMmf.RequestHotbarRefresh();
         return Task.CompletedTask;
     }
 
     public static Task OnKeyDown(HotKeyEventArgs args)
     {
+        lock (heldKeys)
+            heldKeys.Add(args.Key);
+
         // ── Hotkey rebinding capture ──
         // A modifier alone waits for the real key; Esc cancels.
-        if (롩.롄렕 != 렛.롬)
+        if (UIRenderer.CapturingHotkey != HotkeyAction.None)
         {
             if (args.Key == 27) // Esc cancels capture
             {
-                롩.롄렕 = 렛.롬;
+                UIRenderer.CapturingHotkey = HotkeyAction.None;
                 return Task.CompletedTask;
             }
 
@@ -78,67 +100,67 @@ internal class AutoFollowHandlers
                 return Task.CompletedTask; // wait for a non-modifier key
             }
 
-            var bound = new 렸
+            var bound = new HotKeyBinding
             {
-                렌롛 = (Keys)args.Key,
-                렌롊 = args.Control,
-                렌롃 = args.Shift,
-                렌렋 = args.Alt
+                Key = (Keys)args.Key,
+                Ctrl = args.Control,
+                Shift = args.Shift,
+                Alt = args.Alt
             };
 
-            var capture = AAF.렠();
-            switch (롩.롄렕)
+            var capture = AAF.Commands;
+            switch (UIRenderer.CapturingHotkey)
             {
-                case 렛.렖:
-                    capture!.례렆 = bound;
+                case HotkeyAction.Follow:
+                    capture!.FollowHotkey = bound;
                     break;
-                case 렛.렂:
-                    capture!.례렍 = bound;
+                case HotkeyAction.PauseFollowers:
+                    capture!.ToggleHotkey = bound;
                     break;
-                case 렛.롒:
-                    capture!.례롍 = bound;
+                case HotkeyAction.PassAllItems:
+                    capture!.PassAllItemsHotkey = bound;
                     break;
-                case 렛.렩:
-                    capture!.례롫 = bound;
+                case HotkeyAction.PassOneItem:
+                    capture!.PassOneItemHotkey = bound;
                     break;
-                case 렛.렔:
-                    capture!.례롆 = bound;
+                case HotkeyAction.FollowMeNow:
+                    capture!.FollowMeNowHotkey = bound;
                     break;
-                case 렛.럼:
-                    capture!.례롕 = bound;
+                case HotkeyAction.LootAll:
+                    capture!.LootAllHotkey = bound;
                     break;
-                case 렛.렯:
-                    capture!.례렗 = bound;
+                case HotkeyAction.AllStop:
+                    capture!.AllStopHotkey = bound;
                     break;
-                case 렛.렇:
-                    capture!.례롞 = bound;
+                case HotkeyAction.UseDimensionDoor:
+                    capture!.DimensionDoorHotkey = bound;
                     break;
-                case 렛.로:
-                    capture!.례렘 = bound;
+                case HotkeyAction.DistanceNear:
+                    capture!.FollowDistanceNearHotkey = bound;
                     break;
-                case 렛.렝:
-                    capture!.례레 = bound;
+                case HotkeyAction.DistanceMid:
+                    capture!.FollowDistanceMidHotkey = bound;
                     break;
-                case 렛.렪:
-                    capture!.례롎 = bound;
+                case HotkeyAction.DistanceFar:
+                    capture!.FollowDistanceFarHotkey = bound;
                     break;
-                case 렛.렴:
-                    capture!.례렾 = bound;
+                case HotkeyAction.UseWhatImUsing:
+                    capture!.UseLeaderSelectionHotkey = bound;
                     break;
             }
-            capture!.렢();
-            AAF.cc.Info($"Hotkey assigned - {롩.롄렕}: {bound}");
-            롩.롄렕 = 렛.롬;
+            capture!.Save();
+            AAF.cc.Info($"Hotkey assigned - {UIRenderer.CapturingHotkey}: {bound}");
+            UIRenderer.CapturingHotkey = HotkeyAction.None;
             return Task.CompletedTask;
         }
 
         // ── One-shot key capture ──
         // The next non-modifier key is handed to the waiting callback.
-        if (롩.롄렰 != null)
+        if (UIRenderer.PendingKeyCapture != null)
         {
             if (args.Key == 27) // Esc cancels capture
             {
-                롩.롄렰 = null;
+                UIRenderer.PendingKeyCapture = null;
                 return Task.CompletedTask;
             }
 
@@ -147,16 +169,16 @@ internal class AutoFollowHandlers
                 return Task.CompletedTask; // wait for a non-modifier key
             }
 
-            var bound = new 렸
+            var bound = new HotKeyBinding
             {
-                렌롛 = (Keys)args.Key,
-                렌롊 = args.Control,
-                렌롃 = args.Shift,
-                렌렋 = args.Alt
+                Key = (Keys)args.Key,
+                Ctrl = args.Control,
+                Shift = args.Shift,
+                Alt = args.Alt
             };
 
-            var callback = 롩.롄렰;
-            롩.롄렰 = null;
+            var callback = UIRenderer.PendingKeyCapture;
+            UIRenderer.PendingKeyCapture = null;
             callback(bound);
             return Task.CompletedTask;
         }
@@ -167,13 +189,13 @@ internal class AutoFollowHandlers
             return Task.CompletedTask;
         }
 
-        var config = AAF.렠();
+        var config = AAF.Commands;
         if (config == null)
         {
             return Task.CompletedTask;
         }
 
-        if (config.례렆?.렺(args) ?? false)
+        if (config.FollowHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: FollowHotkey detected.");
             var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
@@ -183,102 +205,104 @@ internal class AutoFollowHandlers
                 return Task.CompletedTask;
             }
 
-            렌.렺(selectedObjectId);
+            Following.Follow(selectedObjectId);
         }
 
-        if (config.례렍?.렺(args) ?? false)
+        if (config.ToggleHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: ToggleHotkey detected.");
-            롆.렺(IsCurrentCharacterActive() ? 롸.렳 : 롸.렷, 0, 0, 0);
+            FollowerBroadcast.Send(IsCurrentCharacterActive() ? FollowerCommand.Resume : FollowerCommand.Pause, 0, 0, 0);
         }
 
-        if (config.례롍?.렺(args) ?? false)
+        if (config.PassAllItemsHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: PassAllItemsHotkey detected.");
-            롆.렺(롸.PassAllItems, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.PassAllItems, 0, 0, 0);
         }
 
-        if (config.례롫?.렺(args) ?? false)
+        if (config.PassOneItemHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: PassOneItemHotkey detected.");
             var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
             var playerId = AAF.례().GetCurrentCharacterId().GetValueOrDefault();
             if (selectedObjectId != 0 && playerId != 0)
             {
-                롆.렺(롸.PassOneItem, selectedObjectId, playerId, 0);
+                FollowerBroadcast.Send(FollowerCommand.PassOneItem, selectedObjectId, playerId, 0);
             }
         }
 
-        if (config.례롕?.렺(args) ?? false)
+        if (config.LootAllHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: LootAllHotkey detected.");
-            롆.렺(롸.LootAll, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.LootAll, 0, 0, 0);
         }
 
-        if (config.례롆?.렺(args) ?? false)
+        if (config.FollowMeNowHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: FollowMeNowHotkey detected.");
-            렌.롚();
+            Following.AllFollowMeNow();
         }
 
-        if (config.례렗?.렺(args) ?? false)
+        if (config.AllStopHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: AllStopHotkey detected.");
-            롆.렺(롸.AllStop, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.AllStop, 0, 0, 0);
         }
 
-        if (config.례롞?.렺(args) ?? false)
+        if (config.DimensionDoorHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: DimensionDoorHotkey detected.");
-            롆.렺(롸.DimensionDoor, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.DimensionDoor, 0, 0, 0);
         }
 
-        if (config.례렾?.렺(args) ?? false)
+        if (config.UseLeaderSelectionHotkey?.Matches(args) ?? false)
         {
             AAF.cc.Info("AAF: UseLeaderSelectionHotkey detected.");
             var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
             if (selectedObjectId != 0)
             {
-                롆.렺(롸.UseLeaderSelection, selectedObjectId, 0, 0);
+                FollowerBroadcast.Send(FollowerCommand.UseLeaderSelection, selectedObjectId, 0, 0);
             }
         }
 
-        if (config.례렘?.렺(args) ?? false) ApplyFollowDistance("Near", b => b.례렦);
-        if (config.례레?.렺(args) ?? false) ApplyFollowDistance("Mid", b => b.례롤);
-        if (config.례롎?.렺(args) ?? false) ApplyFollowDistance("Far", b => b.례롬);
+        if (config.FollowDistanceNearHotkey?.Matches(args) ?? false) ApplyFollowDistance("Near", b => b.PresetNear);
+        if (config.FollowDistanceMidHotkey?.Matches(args) ?? false) ApplyFollowDistance("Mid", b => b.PresetMid);
+        if (config.FollowDistanceFarHotkey?.Matches(args) ?? false) ApplyFollowDistance("Far", b => b.PresetFar);
 
-        if (!렌.롉())
-            렍.렺(args);
+        if (!FollowGlue.IsEnabled())
+            ShortcutOutputRouter.HandleHotkey(args);
 
         return Task.CompletedTask;
     }
 
     // Apply a follow-distance preset to the local follower assignment.
-    private static void ApplyFollowDistance(string presetName, Func<롬, float> distanceSelector)
+    private static void ApplyFollowDistance(string presetName, Func<LeaderSettings, float> distanceSelector)
     {
-        var assignment = AAF.롸();
+        var assignment = AAF.Character;
         if (assignment == null)
         {
             return;
         }
 
-        assignment.례력 = 렻.렺(distanceSelector(assignment));
-        assignment.렸();
-        AAF.cc.Info($"AAF: Follow distance set to {presetName} ({assignment.례력:F2}).");
+        assignment.FollowDistance = DistanceUnits.Clamp(distanceSelector(assignment));
+        assignment.Save();
+        AAF.cc.Info($"AAF: Follow distance set to {presetName} ({assignment.FollowDistance:F2}).");
     }
 
     public static Task OnKeyUp(HotKeyEventArgs args)
     {
+        lock (heldKeys)
+            heldKeys.Remove(args.Key);
         return Task.CompletedTask;
     }
 
     public static async Task OnAirshipInvitation(string inviter)
     {
         AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Airship Invitation received from {inviter}");
-        var constants = AAF.렛();
-        if (렌.렲() && constants != null && constants.례렲 == true)
+        var constants = AAF.Settings;
+        if (Following.IsFollowing() && constants != null && constants.AcceptAirshipInvites == true)
         {
-            await 렲.렺(2.0);
+            await GameActions.ConfirmLargeDialog(2.0);
         }
     }
 
@@ -286,16 +310,16 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - OnChestOpen 0x{chestId:X16}");
 
-        렌.롸().렺(chestId);
+        Following.SetOpenContainer(chestId);
 
-        var constants = AAF.렛();
-        if (렌.렲() && constants != null && constants.례롄 == true)
+        var constants = AAF.Settings;
+        if (Following.IsFollowing() && constants != null && constants.PassLootToLeader == true)
         {
-            int delay = (int)(럽.롄(constants.례렠) * 1000f);
+            int delay = (int)(FollowingConfig.ClampPassLootDelay(constants.PassLootDelaySeconds) * 1000f);
             _ = Task.Run(async () =>
             {
                 await Task.Delay(delay);
-                await 렲.례();
+                await GameActions.PassReservedLootToLeader();
             });
         }
 
@@ -304,7 +328,7 @@ internal class AutoFollowHandlers
 
     public static Task OnChestClosed(ulong chestId)
     {
-        렌.롸().렺(null);
+        Following.SetOpenContainer(null);
         return Task.CompletedTask;
     }
 
@@ -312,7 +336,7 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Debug($"OnDialogAction 0x{action.GetValueOrDefault():X2}");
 
-        if (렌.롉())
+        if (FollowGlue.IsEnabled())
             return Task.CompletedTask;
 
         if (IsControlDown())
@@ -320,9 +344,9 @@ internal class AutoFollowHandlers
             AAF.cc.Info($"Issuing DialogUsage command {action} to followers.");
 
             if (action == null)
-                롆.렺(롸.DialogUsage, 0xFF, 0, 0);
+                FollowerBroadcast.Send(FollowerCommand.DialogUsage, 0xFF, 0, 0);
             else
-                롆.렺(롸.DialogUsage, action.Value | 0xFF00UL, 0, 0);
+                FollowerBroadcast.Send(FollowerCommand.DialogUsage, action.Value | 0xFF00UL, 0, 0);
         }
 
         return Task.CompletedTask;
@@ -335,8 +359,8 @@ internal class AutoFollowHandlers
 
     private static async Task OnEffectDialog(IEffectDialog dialog)
     {
-        var constants = AAF.렛();
-        if (!렌.렲() || constants == null)
+        var constants = AAF.Settings;
+        if (!Following.IsFollowing() || constants == null)
         {
             return;
         }
@@ -349,16 +373,16 @@ internal class AutoFollowHandlers
 
         var propertyCollection = AAF.례().PropertyMaster.GetPropertyCollection((uint)dialog.EffectDid);
         if (propertyCollection?.GetStringInfoProperty(268442198)?.Text.StartsWith("Teleport to ") == true &&
-            constants.례렌 == true)
+            constants.AcceptGreaterTeleports == true)
         {
-            if (effectOriginator != 렌.cj() &&
-                !constants.렌렶.Any(b => b.렌롮 == effectOriginator))
+            if (effectOriginator != Following.TargetId() &&
+                !constants.Targets.Any(b => b.InstanceId == effectOriginator))
             {
                 return;
             }
 
             await Task.Delay(100);
-            await 렲.ci();
+            await GameActions.AcceptGreaterTeleport();
         }
     }
 
@@ -366,21 +390,21 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Debug($"OnHotbarUsage: {slot.Bar}.{slot.Slot}");
 
-        if (렌.롉())
+        if (FollowGlue.IsEnabled())
             return Task.CompletedTask;
 
         // Pass the slot's input action on.
         var action = slot.GetInputAction();
         if (action.HasValue)
         {
-            렍.렺(action.Value);
+            ShortcutOutputRouter.HandleInput(action.Value);
         }
 
         // Expansion teleports are mirrored by their reference id.
         if (slot.ShortcutType == 20 && slot.ReferenceDid != 0 && slot.ItemIid != 0)
         {
             AAF.cc.Info($"Xpack teleport used (refDid 0x{slot.ReferenceDid:X8}), mirroring to followers.");
-            롆.렺(롸.XpackTeleport, slot.ReferenceDid, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.XpackTeleport, slot.ReferenceDid, 0, 0);
         }
 
         // Items used from a hotbar may be teleport clickies.
@@ -399,13 +423,13 @@ internal class AutoFollowHandlers
         try
         {
             var weenieId = (await AAF.례().GetEntityAsync(itemId))?.WeenieId;
-            if (!weenieId.HasValue || !렲.렒.TryGetValue(weenieId.Value, out var command))
+            if (!weenieId.HasValue || !GameActions.TeleportDestinations.TryGetValue(weenieId.Value, out var command))
             {
                 return;
             }
 
             AAF.cc.Info($"Teleport clicky 0x{weenieId.Value:X8} used, issuing {command} to followers.");
-            롆.렺(command, 0, 0, 0);
+            FollowerBroadcast.Send(command, 0, 0, 0);
         }
         catch (Exception ex)
         {
@@ -420,13 +444,13 @@ internal class AutoFollowHandlers
 
     public static Task OnLogin(ulong characterId)
     {
-        렌.롸().련();
+        Following.Session().Reset();
         return Task.CompletedTask;
     }
 
     public static Task OnLogout()
     {
-        렌.롸().렺(롚.롄롕);
+        Following.Session().Stop();
         return Task.CompletedTask;
     }
 
@@ -434,17 +458,17 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Party Invitation received from {inviterName}");
 
-        var constants = AAF.렛();
-        if (constants != null && constants.례롉 == true)
+        var constants = AAF.Settings;
+        if (constants != null && constants.AcceptPartyInvitations == true)
         {
             // Only invitations from clients running on this computer are accepted.
-            if (롳.렺(AAF.롚().ReadAll(), inviterId, DateTime.UtcNow) is null)
+            if (EntitySnapshots.FindLatest(AAF.SessionMmf.ReadAll(), inviterId, DateTime.UtcNow) is null)
             {
                 AAF.cc.Info($"AF: Ignoring party invitation from {inviterName} (0x{inviterId:X}) - not a client on this computer");
                 return;
             }
 
-            await 렲.롚();
+            await GameActions.AcceptPartyInvite();
         }
     }
 
@@ -452,9 +476,9 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Info("OnPortalClose: " + JsonConvert.SerializeObject(portal, Formatting.Indented));
 
-        if ((!렌.롉() && portal.ActiveInstanceDid == 0) || portal.QuestGenericDifficulty == null)
+        if ((!FollowGlue.IsEnabled() && portal.ActiveInstanceDid == 0) || portal.QuestGenericDifficulty == null)
         {
-            롆.렺(롸.ClosePortal, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.ClosePortal, 0, 0, 0);
         }
 
         return Task.CompletedTask;
@@ -464,19 +488,19 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Debug("OnProgressStart: " + text);
 
-        렌.렺(true);
+        Following.SetInProgress(true);
 
-        if (!렌.롉())
+        if (!FollowGlue.IsEnabled())
         {
             switch (text)
             {
                 case "Mounting up!":
                     AAF.cc.Info("Issuing Mount command to followers.");
-                    롆.렺(롸.Mount, 0, 0, 0);
+                    FollowerBroadcast.Send(FollowerCommand.Mount, 0, 0, 0);
                     break;
                 case "Recalling...":
                     AAF.cc.Info("Issuing Recall command to followers.");
-                    롆.렺(롸.Recall, 0, 0, 0);
+                    FollowerBroadcast.Send(FollowerCommand.Recall, 0, 0, 0);
                     break;
             }
         }
@@ -486,13 +510,13 @@ internal class AutoFollowHandlers
 
     public static Task OnProgressStop(string text)
     {
-        if (렌.례() && text == "Success!")
+        if (Following.InProgress() && text == "Success!")
         {
-            렲.렺();
+            GameActions.SuppressMount();
         }
 
-        렌.렺(false);
-        렌.렲();
+        Following.SetInProgress(false);
+        Following.IsFollowing();
         return Task.CompletedTask;
     }
 
@@ -500,23 +524,23 @@ internal class AutoFollowHandlers
     {
         AAF.cc.Debug($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Quest Share: 0x{questId:X8}");
 
-        if (렌.렲() && AAF.렛() != null)
+        if (Following.IsFollowing() && AAF.Settings != null)
         {
             await Task.Delay(100);
-            if (AAF.렛()?.례롸 == true)
-                await 렲.련();
+            if (AAF.Settings?.AcceptQuestShares == true)
+                await GameActions.AcceptQuestShare();
         }
     }
 
     public static async Task OnResurrectAttempt(IConfirmResurrectionMessage message)
     {
         AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Resurrection received from {message.Caster} " +
-                    $"(state {렌.롸().롸()}, accept {AAF.렛()?.례렄})");
-        if (렌.롉() && AAF.렛() != null)
+                    $"(state {Following.Session().State}, accept {AAF.Settings?.AcceptResurrections})");
+        if (FollowGlue.IsEnabled() && AAF.Settings != null)
         {
             await Task.Delay(100);
-            if (AAF.렛()?.례렄 != false)
-                await 렲.렸();
+            if (AAF.Settings?.AcceptResurrections != false)
+                await GameActions.AcceptResurrection();
         }
     }
 
@@ -526,16 +550,16 @@ internal class AutoFollowHandlers
 
         // A leader running the script on itself tells the followers; a
         // follower reacts when the script comes from its leader.
-        if (!렌.롉() && isTrackedScript &&
+        if (!FollowGlue.IsEnabled() && isTrackedScript &&
             args.ScriptTargetIid == args.ScriptSourceIid &&
             args.ScriptTargetIid == AAF.례().GetCurrentCharacterId())
         {
-            롆.렺(롸.ScriptEffect, 0, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.ScriptEffect, 0, 0, 0);
         }
-        else if (렌.렲() && isTrackedScript && args.ScriptSourceIid == 렌.cj() &&
-                 AAF.렛()?.렌렧 != false)
+        else if (Following.IsFollowing() && isTrackedScript && args.ScriptSourceIid == Following.TargetId() &&
+                 AAF.Settings?.JumpWithTarget != false)
         {
-            렲.렺(false);
+            GameActions.Jump(false);
         }
         return Task.CompletedTask;
     }
@@ -543,10 +567,10 @@ internal class AutoFollowHandlers
     public static Task OnSelectObject(ulong objectId)
     {
         // Mirror the leader's target selection to the followers.
-        if (!렌.롉())
+        if (!FollowGlue.IsEnabled())
         {
             AAF.cc.Info($"AF: Issuing select command : 0x{objectId:X16}");
-            롆.렺(롸.Select, objectId, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.Select, objectId, 0, 0);
         }
 
         return Task.CompletedTask;
@@ -554,7 +578,7 @@ internal class AutoFollowHandlers
 
     public static Task OnUiEvent(IUiEvent uiEvent)
     {
-        if (uiEvent == null || 렌.롉())
+        if (uiEvent == null || FollowGlue.IsEnabled())
         {
             return Task.CompletedTask;
         }
@@ -570,12 +594,12 @@ internal class AutoFollowHandlers
                 if (uiEvent.UiElementControlIds.Contains(0x10000E1Du))
                 {
                     AAF.cc.Info("Issuing EnterPortal command to followers.");
-                    롆.렺(롸.EnterPortal, 0, 0, 0);
+                    FollowerBroadcast.Send(FollowerCommand.EnterPortal, 0, 0, 0);
                 }
                 else if (uiEvent.UiElementControlIds.Contains(0x10000E1Cu))
                 {
                     AAF.cc.Info("Issuing ClosePortal command to followers.");
-                    롆.렺(롸.ClosePortal, 0, 0, 0);
+                    FollowerBroadcast.Send(FollowerCommand.ClosePortal, 0, 0, 0);
                 }
             }
         }
@@ -625,8 +649,8 @@ internal class AutoFollowHandlers
             AAF.cc.Debug($"AF: Intercepted Input: {action:X8}.");
         }
 
-        if (!렌.롉())
-            렍.렺(action);
+        if (!FollowGlue.IsEnabled())
+            ShortcutOutputRouter.HandleInput(action);
 
         switch (action)
         {
@@ -643,7 +667,7 @@ internal class AutoFollowHandlers
                         AAF.례().UseObject(objectId);
                     }
 
-                    롆.렺(롸.UseObject, objectId, 0, 0);
+                    FollowerBroadcast.Send(FollowerCommand.UseObject, objectId, 0, 0);
                 }
 
                 break;
@@ -680,7 +704,7 @@ internal class AutoFollowHandlers
 
             // A plugin hotkey on the same combination takes precedence.
             var controlHotkey = HotKeyEventArgs.FromKeys(hotkey.Key, true, hotkey.Shift, hotkey.Alt);
-            if ((AAF.렠()?.렺(controlHotkey) ?? false) || 렍.롄(controlHotkey))
+            if ((AAF.Commands?.IsAnyHotkey(controlHotkey) ?? false) || ShortcutOutputRouter.IsGestureBound(controlHotkey))
             {
                 return false;
             }

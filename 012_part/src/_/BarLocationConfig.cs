@@ -43,7 +43,7 @@ internal class BarLocationConfig
 
     private static Dictionary<ulong, Dictionary<ulong, BarLocation>> LoadAll()
     {
-        string path = Path.Combine(AAF.렺(),"hirelingBarLocations.json");
+        string path = Path.Combine(AAF.AssemblyPath,"hirelingBarLocations.json");
         if (File.Exists(path))
         {
             string value = File.ReadAllText(path);
@@ -62,7 +62,7 @@ internal class BarLocationConfig
 
     private static void SaveAll(Dictionary<ulong, Dictionary<ulong, BarLocation>> locations)
     {
-        string path = Path.Combine(AAF.렺(),"hirelingBarLocations.json");
+        string path = Path.Combine(AAF.AssemblyPath,"hirelingBarLocations.json");
         string contents = JsonConvert.SerializeObject(locations);
         File.WriteAllText(path, contents);
     }

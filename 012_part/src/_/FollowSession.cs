@@ -4,6 +4,8 @@
  * constructor, returns every field except Name and TargetInstanceId to its default. Resume only
  * moves from 롄롞 to 롄렗, while TogglePause switches between them from any state.
  */
+using AutoFollow;
+
 namespace 렺;
 
 internal class FollowSession
@@ -14,10 +16,10 @@ internal class FollowSession
 		private string name;
 		private float speedFactor;
 		private 롵 mode;
-		private 롚 state;
+		private FollowState state;
 		private bool isPausedByUser;
 		private bool isStopRequested;
-		private 롚 lastState;
+		private FollowState lastState;
 		private ulong? targetInstanceId;
 		private bool isLeader;
 		/// <summary>
@@ -62,13 +64,13 @@ internal class FollowSession
 			set { mode = value; }
 		}
 
-		public 롚 State
+		public FollowState State
 		{
 			get { return state; }
 			set
 			{
 				state = value;
-				if (value != global::렺.롚.롄롞)
+				if (value != FollowState.Paused)
 				{
 					IsStopRequested = false;
 					IsPausedByUser = false;
@@ -88,7 +90,7 @@ internal class FollowSession
 			private set { isStopRequested = value; }
 		}
 
-		public 롚 LastState
+		public FollowState LastState
 		{
 			get { return lastState; }
 			set { lastState = value; }
@@ -111,8 +113,8 @@ internal class FollowSession
 			this.Id = 0uL;
 			SpeedFactor = 1f;
 			this.Mode = global::렺.롵.롄렵;
-			this.State = global::렺.롚.롄롕;
-			LastState = global::렺.롚.롄롕;
+			this.State = FollowState.Stopped;
+			LastState = FollowState.Stopped;
 			this.IsLeader = false;
 			IsStopRequested = false;
 			this.IsPausedByUser = false;
@@ -120,7 +122,7 @@ internal class FollowSession
 
 		public void Pause()
 		{
-			this.State = global::렺.롚.롄롞;
+			this.State = FollowState.Paused;
 			this.IsPausedByUser = true;
 		}
 
@@ -130,7 +132,7 @@ internal class FollowSession
 		/// </summary>
 		public void RequestStopWhilePaused()
 		{
-			if (this.State == global::렺.롚.롄롞)
+			if (this.State == FollowState.Paused)
 			{
 				IsStopRequested = true;
 			}
@@ -138,24 +140,24 @@ internal class FollowSession
 
 		public void AutoPause()
 		{
-			this.State = global::렺.롚.롄롞;
+			this.State = FollowState.Paused;
 			this.IsPausedByUser = false;
 		}
 
 		public void Stop()
 		{
-			this.State = global::렺.롚.롄롕;
+			this.State = FollowState.Stopped;
 		}
 
 		public void Resume()
 		{
-			if (this.State != global::렺.롚.롄롞)
+			if (this.State != FollowState.Paused)
 			{
 				global::AutoFollow.AAF.cc.Warn("Resume attempted from non-paused state.");
 			}
 			else
 			{
-				this.State = global::렺.롚.롄렗;
+				this.State = FollowState.Following;
 			}
 		}
 
@@ -165,13 +167,13 @@ internal class FollowSession
 		/// </summary>
 		public void TogglePause()
 		{
-			if (this.State == global::렺.롚.롄롞)
+			if (this.State == FollowState.Paused)
 			{
-				this.State = global::렺.롚.롄렗;
+				this.State = FollowState.Following;
 			}
 			else
 			{
-				this.State = global::렺.롚.롄롞;
+				this.State = FollowState.Paused;
 			}
 		}
 	}

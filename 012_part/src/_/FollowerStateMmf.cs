@@ -8,6 +8,8 @@
  * advanced. Weenie property lookups are cached in lock-guarded static dictionaries, and the cached
  * ids are fed into the next prefetch.
  */
+using AutoFollow.Hotbar;
+using AutoFollow;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -40,19 +42,19 @@ namespace 렺
         /// and is skipped when readers are opened.
         /// </summary>
         private static ArrayMmf<ulong> _keyStore;
-        private static ObjectMmf<롕> _writer = null;
+        private static ObjectMmf<HotbarIconSet> _writer = null;
         /// <summary>
         /// Shared beacon array, read in full by PruneReaders and ReadFollowerBeacons.
         /// </summary>
-        private static ArrayMmf<롞> _beaconWriter = new ArrayMmf<롞>("AAF.FollowerState", 24);
+        private static ArrayMmf<FollowerBeacon> _beaconWriter = new ArrayMmf<FollowerBeacon>("AAF.FollowerState", 24);
         /// <summary>
         /// Readers, last seen versions and last decoded states are keyed by the same process keys,
         /// and RefreshReaders adds and removes all three together. A state stays null until its
         /// first read.
         /// </summary>
-        private static Dictionary<long, ObjectMmf<롕>> _readers = new Dictionary<long, ObjectMmf<롕>>();
+        private static Dictionary<long, ObjectMmf<HotbarIconSet>> _readers = new Dictionary<long, ObjectMmf<HotbarIconSet>>();
         private static Dictionary<long, ulong> _versions = new Dictionary<long, ulong>();
-        private static Dictionary<long, 롕> _entries = new Dictionary<long, 롕>();
+        private static Dictionary<long, HotbarIconSet> _entries = new Dictionary<long, HotbarIconSet>();
 
         // Hot loop caches
         private static Dictionary<uint, uint> _bgIdCache = new Dictionary<uint, uint>();
@@ -79,7 +81,7 @@ namespace 렺
         /// </summary>
         private static volatile bool _hotbarRefreshRequested = true;
         private static IHotbarSlot[] _cachedHotbarMap = Array.Empty<IHotbarSlot>();
-        private static 렾 _cachedHotbar;
+        private static HotbarSnapshot _cachedHotbar;
         private static DateTime _cachedHotbarAt = DateTime.MinValue;
         /// <summary>
         /// Starts true so the first following publish builds a snapshot instead of publishing the
@@ -159,7 +161,7 @@ namespace 렺
             // writer. Other processes open the same name in RefreshReaders.
             _keyStore = new ArrayMmf<ulong>("AAF.FollowerDictionary", 24);
             long key = _keyStore.Key;
-            _writer = new ObjectMmf<롕>($"AAF.FollowerStateData-{key}", BufferSize);
+            _writer = new ObjectMmf<HotbarIconSet>($"AAF.FollowerStateData-{key}", BufferSize);
         }
 
         /// <summary>
@@ -172,12 +174,12 @@ namespace 렺
         }
 
         /// <summary>
-        /// Any nonzero value counts as following. A null in the chain falls back to 롚.롄롕 before the
+        /// Any nonzero value counts as following. A null in the chain falls back to FollowState.Stopped before the
         /// comparison.
         /// </summary>
         private static bool IsFollowing()
         {
-            return (uint)(렌.롸()?.롸() ?? 롚.롄롕) != 0u;
+            return (uint)(Following.Session()?.State ?? FollowState.Stopped) != 0u;
         }
 
         /// <summary>
@@ -256,11 +258,11 @@ namespace 렺
             try
             {
                 ulong characterId = AutoFollow.AAF.례().GetCurrentCharacterId().GetValueOrDefault();
-                롞 beacon = default;
+                FollowerBeacon beacon = default;
                 IEntity character = await AutoFollow.AAF.례().GetCurrentCharacterAsync();
                 // Set before the early exits so that every published beacon carries the id, even
                 // when it is zero.
-                beacon.렺(characterId);
+                beacon.SetId(characterId);
                 if (characterId == 0 || character == null)
                 {
                     PublishFollowerBeacon(beacon);
@@ -269,11 +271,11 @@ namespace 렺
 
                 if (!IsFollowing())
                 {
-                    beacon.렺(렌.롸().렛());
-                    beacon.렺(렌.롸().롸());
-                    beacon.렠(렌.롸().롚());
-                    beacon.롄(렌.롸().렺());
-                    beacon.렺(DateTime.UtcNow);
+                    beacon.SetMode(Following.Session().Mode);
+                    beacon.SetState(Following.Session().State);
+                    beacon.SetStuck(FollowController.Instance.IsStuck());
+                    beacon.SetLeaderId(Following.TargetId());
+                    beacon.SetTime(DateTime.UtcNow);
                     PublishFollowerBeacon(beacon);
                     return;
                 }
@@ -282,27 +284,27 @@ namespace 렺
                 // Refreshes the prefetch ids so the reads below, and the counter and cooldown
                 // reads in BuildHotbarAsync, see current values.
                 await character.UpdateProperties(GetHotbarPrefetchIds());
-                롄.롕.Record(롄.렺(updateStart));
+                StateCost.CharacterWalkDuration.Record(StateCost.ElapsedMs(updateStart));
 
-                beacon.렺(true);
-                beacon.롄(character.HitPoints_Current.GetValueOrDefault());
-                beacon.렺(character.HitPoints_Max.GetValueOrDefault());
-                beacon.렠(character.HitPoints_Temp.GetValueOrDefault());
-                beacon.롸(character.SpellPoints_Current.GetValueOrDefault());
-                beacon.렛(character.SpellPoints_Max.GetValueOrDefault());
+                beacon.SetValid(true);
+                beacon.SetHitPoints(character.HitPoints_Current.GetValueOrDefault());
+                beacon.SetMaxHitPoints(character.HitPoints_Max.GetValueOrDefault());
+                beacon.SetTempHitPoints(character.HitPoints_Temp.GetValueOrDefault());
+                beacon.SetSpellPoints(character.SpellPoints_Current.GetValueOrDefault());
+                beacon.SetMaxSpellPoints(character.SpellPoints_Max.GetValueOrDefault());
                 // Null when the property is missing. The lifted comparison `controlledBy > 0` is
                 // then false.
                 byte? controlledBy = character.InstanceProperties?.GetBytePropertyValue(268442925u);
-                beacon.롄(controlledBy > 0);
-                beacon.렺(DateTime.UtcNow);
+                beacon.SetAttacking(controlledBy > 0);
+                beacon.SetTime(DateTime.UtcNow);
                 uint? lifeState = character.InstanceProperties.GetEnumProperty(268439052u)?.UInt32Value;
                 // A missing life state becomes 0 before the cast.
-                beacon.렺((LifeState)(int)lifeState.GetValueOrDefault());
-                beacon.렺(GetCharacterName(characterId, character));
-                beacon.렺(렌.롸().렛());
-                beacon.렺(렌.롸().롸());
-                beacon.렠(렌.롸().롚());
-                beacon.롄(렌.롸().렺());
+                beacon.SetLifeState((LifeState)(int)lifeState.GetValueOrDefault());
+                beacon.SetName(GetCharacterName(characterId, character));
+                beacon.SetMode(Following.Session().Mode);
+                beacon.SetState(Following.Session().State);
+                beacon.SetStuck(FollowController.Instance.IsStuck());
+                beacon.SetLeaderId(Following.TargetId());
 
                 if (_hotbarRefreshRequested)
                 {
@@ -320,14 +322,14 @@ namespace 렺
                 {
                     long buildStart = Stopwatch.GetTimestamp();
                     _cachedHotbar = await BuildHotbarAsync(character);
-                    롄.렗.Record(롄.렺(buildStart));
+                    StateCost.BuildHotbarsDuration.Record(StateCost.ElapsedMs(buildStart));
                     _cachedHotbarAt = now;
                     _hotbarRebuildPending = false;
                 }
 
                 // Always the cached snapshot, up to one interval old unless a rebuild just
                 // happened.
-                beacon.렛렵 = _cachedHotbar;
+                beacon.Hotbar = _cachedHotbar;
                 PublishFollowerBeacon(beacon);
             }
             catch (Exception ex)
@@ -341,9 +343,9 @@ namespace 렺
         /// did. Every valid slot then gets a cooldown from the per-slot cache. Time spent in each
         /// phase is summed across slots and recorded once at the end.
         /// </summary>
-        private static async Task<렾> BuildHotbarAsync(IEntity character)
+        private static async Task<HotbarSnapshot> BuildHotbarAsync(IEntity character)
         {
-            렾 hotbar = default;
+            HotbarSnapshot hotbar = default;
             double serverTimestamp = AutoFollow.AAF.례().GetServerTimestamp();
 
             double entityTime = 0;
@@ -374,26 +376,26 @@ namespace 렺
                     itemCount++;
                     long start = Stopwatch.GetTimestamp();
                     item = await AutoFollow.AAF.례().GetEntityAsync(slot.ItemIid);
-                    entityTime += 롄.렺(start);
+                    entityTime += StateCost.ElapsedMs(start);
                     start = Stopwatch.GetTimestamp();
                     if (item != null)
                     {
                         await item.UpdateProperties(HotbarItemProperties);
                     }
-                    propertiesTime += 롄.렺(start);
+                    propertiesTime += StateCost.ElapsedMs(start);
                     start = Stopwatch.GetTimestamp();
                     // A missing item or property gives 0, and IsAvailable returns false for null
                     // properties.
-                    hotbar[bar].렛롐[s].렛롶 = item?.InstanceProperties?.GetInt32PropertyValue(268435494u) ?? 0;
-                    hotbar[bar].렛롐[s].렛렿 = item?.InstanceProperties?.GetInt32PropertyValue(268441828u) ?? 0;
-                    hotbar[bar].렛롐[s].렛렙 = item?.InstanceProperties?.GetInt32PropertyValue(268441836u) ?? 0;
-                    hotbar[bar].렛롐[s].렛롨 = IsAvailable(item?.InstanceProperties);
-                    valuesTime += 롄.렺(start);
+                    hotbar[bar].Slots[s].Quantity = item?.InstanceProperties?.GetInt32PropertyValue(268435494u) ?? 0;
+                    hotbar[bar].Slots[s].Charges = item?.InstanceProperties?.GetInt32PropertyValue(268441828u) ?? 0;
+                    hotbar[bar].Slots[s].MaxCharges = item?.InstanceProperties?.GetInt32PropertyValue(268441836u) ?? 0;
+                    hotbar[bar].Slots[s].Available = IsAvailable(item?.InstanceProperties);
+                    valuesTime += StateCost.ElapsedMs(start);
                 }
                 else if (slot.ShortcutType == 18 && slot.WeaponSet > 0)
                 {
                     bool available = await IsWeaponSetAvailableAsync(character, slot.WeaponSet);
-                    hotbar[bar].렛롐[s].렛롨 = available;
+                    hotbar[bar].Slots[s].Available = available;
                 }
                 else if (slot.ReferenceDid > 0)
                 {
@@ -403,7 +405,7 @@ namespace 렺
                     if (dataClass > 0)
                     {
                         if (character.GetProperty(dataClass) is IByteProperty bprop)
-                            hotbar[bar].렛롐[s].렛럻 = bprop.ByteValue > 0;
+                            hotbar[bar].Slots[s].Toggled = bprop.ByteValue > 0;
                     }
                     var dataClassProps = GetCounterProperties(slot.ReferenceDid);
                     // The current-value property is preferred. For example, if CurrentProperty is
@@ -414,7 +416,7 @@ namespace 렺
                     if (cur == null && dataClassProps.MaxProperty > 0)
                         cur = character.InstanceProperties?.GetInt32PropertyValue(dataClassProps.MaxProperty);
                     if (cur != null)
-                        hotbar[bar].렛롐[s].렛롶 = cur.Value;
+                        hotbar[bar].Slots[s].Quantity = cur.Value;
                 }
 
                 var tagStart = Stopwatch.GetTimestamp();
@@ -437,17 +439,17 @@ namespace 렺
                 // Runs outside the lock because it only reads the copied struct and live
                 // properties.
                 var cd = ComputeCooldown(info, character.InstanceProperties, serverTimestamp);
-                hotbar[bar].렛롐[s].렛령 = cd.EndTime;
-                hotbar[bar].렛롐[s].렛롗 = cd.Duration;
+                hotbar[bar].Slots[s].CooldownEnd = cd.EndTime;
+                hotbar[bar].Slots[s].CooldownDuration = cd.Duration;
 
-                cooldownTime += 롄.렺(tagStart);
+                cooldownTime += StateCost.ElapsedMs(tagStart);
             }
 
-            롄.롞.Record(entityTime);
-            롄.렾.Record(propertiesTime);
-            롄.렘.Record(valuesTime);
-            롄.레.Record(cooldownTime);
-            롄.롎.Record(itemCount);
+            StateCost.HotbarFetchDuration.Record(entityTime);
+            StateCost.HotbarRefreshDuration.Record(propertiesTime);
+            StateCost.HotbarReadsDuration.Record(valuesTime);
+            StateCost.HotbarCooldownDuration.Record(cooldownTime);
+            StateCost.HotbarSlots.Record(itemCount);
             return hotbar;
         }
 
@@ -639,7 +641,7 @@ namespace 렺
 
         public static void UpdateFollowingState()
         {
-            // Logs only on a change of state, then calls 롁.렺() on every call while following.
+            // Logs only on a change of state, then calls HotbarIconLoader.CheckForChanges() on every call while following.
             bool following = IsFollowing();
             if (following != _wasFollowing)
             {
@@ -649,18 +651,18 @@ namespace 렺
             if (!following)
                 return;
 
-            롁.렺();
+            HotbarIconLoader.CheckForChanges();
         }
 
         #region Publishing
-        public static void PublishWireState(롕 state)
+        public static void PublishWireState(HotbarIconSet state)
         {
             // Writes into this process's region, which other processes open through this process's
             // key.
             _writer.Write(state);
         }
 
-        static void PublishFollowerBeacon(롞 beacon)
+        static void PublishFollowerBeacon(FollowerBeacon beacon)
         {
             // Writes the id to the key store before the beacon, so PruneReaders can map this
             // process key to a character id with a fresh beacon.
@@ -691,8 +693,8 @@ namespace 렺
             {
                 foreach (var beacon in beacons)
                 {
-                    if (beacon.롚() > cutoff)
-                        _activeFollowerIds.Add(beacon.롄());
+                    if (beacon.Time() > cutoff)
+                        _activeFollowerIds.Add(beacon.Id());
                 }
             }
 
@@ -748,7 +750,7 @@ namespace 렺
             // Add new
             foreach (long process in toAdd)
             {
-                var reader = new ObjectMmf<롕>($"AAF.FollowerStateData-{process}", BufferSize);
+                var reader = new ObjectMmf<HotbarIconSet>($"AAF.FollowerStateData-{process}", BufferSize);
                 _readers.Add(process, reader);
                 _versions.Add(process, 0);
                 _entries.Add(process, null);
@@ -760,7 +762,7 @@ namespace 렺
         /// readers with a newer version are read. Unchanged processes still return their last
         /// state, and processes never read yet are filtered out as null.
         /// </summary>
-        public static List<롕> ReadAllFresh()
+        public static List<HotbarIconSet> ReadAllFresh()
         {
             PruneReaders();
             RefreshReaders();
@@ -768,26 +770,26 @@ namespace 렺
             ulong newVersion = 0;
             foreach (long process in _readers.Keys)
             {
-                ObjectMmf<롕> reader = _readers[process];
+                ObjectMmf<HotbarIconSet> reader = _readers[process];
                 ulong processVersion = _versions[process];
                 if (!reader.IsNewerThan(processVersion))
                     continue;
 
                 // Writes the version just read into newVersion, which is stored as this process's
                 // baseline.
-                var state = reader.Read(ref newVersion);
+                var state = reader.Read(out newVersion);
                 _entries[process] = state;
                 _versions[process] = newVersion;
 
                 // Counted only for the log line.
                 int icons = 0;
-                if (state?.렌렡 != null)
+                if (state?.Bars != null)
                 {
-                    foreach (롒 bar in state.렌렡.Values)
-                        icons += bar?.례렔?.Count ?? 0;
+                    foreach (HotbarIcons bar in state.Bars.Values)
+                        icons += bar?.Slots?.Count ?? 0;
                 }
                 AutoFollow.AAF.cc.Info(state != null
-                    ? $"Hotbar icons: read from process {process} (version {newVersion}) - for 0x{state.렌롈:X16}, {state.렌렡?.Count ?? 0} bar(s), {icons} icon(s)"
+                    ? $"Hotbar icons: read from process {process} (version {newVersion}) - for 0x{state.CharacterId:X16}, {state.Bars?.Count ?? 0} bar(s), {icons} icon(s)"
                     : $"Hotbar icons: read from process {process} (version {newVersion}) came back empty");
             }
             // Don't include nulls
@@ -798,17 +800,17 @@ namespace 렺
         /// Applies the same ten-second cutoff as PruneReaders but is not throttled and matches no
         /// keys. It returns an empty list when nothing is readable.
         /// </summary>
-        public static List<롞> ReadFollowerBeacons()
+        public static List<FollowerBeacon> ReadFollowerBeacons()
         {
             var beacons = _beaconWriter.ReadAll();
             if (beacons == null)
-                return new List<롞>();
+                return new List<FollowerBeacon>();
 
             var cutoff = DateTime.UtcNow - FollowerStaleAfter;
-            var fresh = new List<롞>(beacons.Count);
+            var fresh = new List<FollowerBeacon>(beacons.Count);
             foreach (var beacon in beacons)
             {
-                if (beacon.롚() > cutoff)
+                if (beacon.Time() > cutoff)
                     fresh.Add(beacon);
             }
             return fresh;

@@ -1,3 +1,4 @@
+using AutoFollow;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -66,7 +67,7 @@ public class FollowingConfig
     }
 
     [JsonProperty("Targets")]
-    public List<롭> Targets { get; set; } = new List<롭>();
+    public List<PartyMember> Targets { get; set; } = new List<PartyMember>();
 
     [JsonProperty("QuestEntering")]
     public bool? QuestEntering { get; set; } = true;
@@ -157,7 +158,7 @@ public class FollowingConfig
     public bool ShowLeaderRing { get; set; } = true;
 
     [JsonProperty("LeaderRingStyle")]
-    public 롇 LeaderRingStyle { get; set; }
+    public RingStyle LeaderRingStyle { get; set; }
 
     /// <summary>
     /// Returns null only for id 0; a missing or unparsable file yields a default config that still

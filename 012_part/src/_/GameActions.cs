@@ -5,7 +5,7 @@
  * GetUiElementLocationAsync and click at offsets measured from its size, so most of them do
  * nothing when the dialog is absent. Static fields hold timestamps and the last used door id,
  * which throttle mounting, door use and journal closing across calls. The loot methods read the
- * wielder id on items in the container given by 렌.롸().례() and ask for them to be reassigned to the
+ * wielder id on items in the container given by Following.OpenContainer() and ask for them to be reassigned to the
  * leader or to a named character.
  */
 namespace 렺;
@@ -69,10 +69,10 @@ internal class GameActions
     private const uint ModifiersArrayPropertyId = 268449037u;
     private const uint AutoAttackPropertyId = 268442925u;
 
-    internal static readonly Dictionary<uint, 롸> TeleportDestinations = new()
+    internal static readonly Dictionary<uint, FollowerCommand> TeleportDestinations = new()
     {
-        { D12TeleportWeenieId, (롸)13 },
-        { EveningstarTeleportWeenieId, (롸)14 },
+        { D12TeleportWeenieId, (FollowerCommand)13 },
+        { EveningstarTeleportWeenieId, (FollowerCommand)14 },
     };
 
     /// <summary>
@@ -263,12 +263,13 @@ internal class GameActions
     {
         if (useInputAction)
         {
-            // The Jump input action is sent directly, bypassing the keymap.
-            AAF.례().SendInput((uint)AltInputActions.Jump);
+            // The Jump input action is sent directly, bypassing the keymap. The SDK's action list
+            // has no Jump member, so it is looked up by name.
+            AAF.례().SendInput((uint)Enum.Parse<AltInputActions>("Jump"));
             return;
         }
 
-        var input = AAF.례().Keymap.GetHotkey(AltInputActions.Jump.ToString());
+        var input = AAF.례().Keymap.GetHotkey("Jump");
         // When Jump has no bound hotkey (null or Key below 1), a hotkey built from fixed keys is
         // sent instead.
         if (input is null || input.Key < 1)
@@ -296,9 +297,9 @@ internal class GameActions
 
     public static void MountUp()
     {
-        // Three gates in order, 렌.례(), the suppression window and the 750 ms cooldown; any one of
+        // Three gates in order, Following.InProgress(), the suppression window and the 750 ms cooldown; any one of
         // them returns before the hotbar is read.
-        if (렌.례())
+        if (Following.InProgress())
             return;
 
         if (DateTime.UtcNow < mountSuppressedUntil)
@@ -351,7 +352,7 @@ internal class GameActions
                 var dialogLocation = await AAF.례().GetUiElementLocationAsync(NpcDialogId);
                 if (dialogLocation.HasValue)
                 {
-                    var hotkey = AAF.례().Keymap.GetHotkey(AltInputActions.NpcEndSpeech.ToString());
+                    var hotkey = AAF.례().Keymap.GetHotkey("NpcEndSpeech");
                     AAF.례().SendKey(hotkey);
                 }
             }
@@ -403,22 +404,22 @@ internal class GameActions
 
     public static async Task PassReservedLootToLeader()
     {
-        var settings = AAF.렛();
+        var settings = AAF.Settings;
         // Nothing is done without a leader id or an open container; the container id is captured
         // here and every later check compares against it.
-        ulong leaderId = 렌.롸().렺();
+        ulong leaderId = Following.TargetId();
         if (leaderId == 0)
             return;
 
         long myId = (long)AAF.례().GetCurrentCharacterId().GetValueOrDefault();
-        ulong? containerId = 렌.롸().례();
+        ulong? containerId = Following.OpenContainer();
         if (!containerId.HasValue)
             return;
 
         var attempts = new Dictionary<ulong, int>();
         // Comparing with the captured id means that closing the container or opening a different
         // one both end the loop.
-        bool ContainerStillOpen() => 렌.롸().례() == containerId;
+        bool ContainerStillOpen() => Following.OpenContainer() == containerId;
 
         bool retried = false;
         while (ContainerStillOpen())
@@ -469,7 +470,7 @@ internal class GameActions
                     // With settings 례롄 true, a non-reassignable item is used directly, up to three
                     // times across passes; otherwise its count jumps to the cap so it is skipped
                     // for the rest of the pass.
-                    if (settings?.례롄 == true)
+                    if (settings?.PassLootToLeader == true)
                     {
                         AAF.cc.Info($"Loot pass: scooping non-reassignable '{item.Name}' 0x{item.InstanceId:X16}.");
                         AAF.례().UseObject(item.InstanceId);
@@ -532,7 +533,7 @@ internal class GameActions
         if (currentCharacterId == 0 || currentCharacterId == (long)characterId)
             return;
 
-        ulong? containerId = 렌.롸().례();
+        ulong? containerId = Following.OpenContainer();
         if (!containerId.HasValue)
             return;
 
@@ -679,7 +680,7 @@ internal class GameActions
         uint? lowWord = categoryProperty.UInt32Value & 0xFFFFu;
         uint? highWord = (categoryProperty.UInt32Value & 0xFFFF0000u) >> 16;
 
-        if (AAF.렛()?.례롚 != true && lowWord == 129 && highWord == 22)
+        if (AAF.Settings?.DoTraps != true && lowWord == 129 && highWord == 22)
             return true;
 
         return false;
@@ -770,10 +771,10 @@ internal class GameActions
 
     public static void SpinWait(ulong duration)
     {
-        // Blocks the calling thread, sleeping 1 ms at a time, until AAF.롉() reaches its value at
-        // entry plus duration, measured in whatever units AAF.롉() counts.
-        var deadline = AAF.롉() + duration;
-        while (AAF.롉() < deadline)
+        // Blocks the calling thread, sleeping 1 ms at a time, until AAF.FrameIndex reaches its value at
+        // entry plus duration, measured in whatever units AAF.FrameIndex counts.
+        var deadline = AAF.FrameIndex + duration;
+        while (AAF.FrameIndex < deadline)
             System.Threading.Thread.Sleep(1);
     }
 

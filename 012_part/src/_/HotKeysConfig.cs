@@ -1,3 +1,4 @@
+using AutoFollow;
 using System.IO;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Events;
@@ -7,40 +8,40 @@ namespace 렺;
 public class HotKeysConfig
 {
     [JsonProperty("FollowHotkey")]
-    public 렸 FollowHotkey { get; set; }
+    public HotKeyBinding FollowHotkey { get; set; }
 
     [JsonProperty("ToggleHotkey")]
-    public 렸 ToggleHotkey { get; set; }
+    public HotKeyBinding ToggleHotkey { get; set; }
 
     [JsonProperty("PassAllItemsHotkey")]
-    public 렸 PassAllItemsHotkey { get; set; }
+    public HotKeyBinding PassAllItemsHotkey { get; set; }
 
     [JsonProperty("PassOneItemHotkey")]
-    public 렸 PassOneItemHotkey { get; set; }
+    public HotKeyBinding PassOneItemHotkey { get; set; }
 
     [JsonProperty("FollowMeNowHotkey")]
-    public 렸 FollowMeNowHotkey { get; set; }
+    public HotKeyBinding FollowMeNowHotkey { get; set; }
 
     [JsonProperty("LootAllHotkey")]
-    public 렸 LootAllHotkey { get; set; }
+    public HotKeyBinding LootAllHotkey { get; set; }
 
     [JsonProperty("AllStopHotkey")]
-    public 렸 AllStopHotkey { get; set; }
+    public HotKeyBinding AllStopHotkey { get; set; }
 
     [JsonProperty("DimensionDoorHotkey")]
-    public 렸 DimensionDoorHotkey { get; set; }
+    public HotKeyBinding DimensionDoorHotkey { get; set; }
 
     [JsonProperty("UseLeaderSelectionHotkey")]
-    public 렸 UseLeaderSelectionHotkey { get; set; }
+    public HotKeyBinding UseLeaderSelectionHotkey { get; set; }
 
     [JsonProperty("FollowDistanceNearHotkey")]
-    public 렸 FollowDistanceNearHotkey { get; set; }
+    public HotKeyBinding FollowDistanceNearHotkey { get; set; }
 
     [JsonProperty("FollowDistanceMidHotkey")]
-    public 렸 FollowDistanceMidHotkey { get; set; }
+    public HotKeyBinding FollowDistanceMidHotkey { get; set; }
 
     [JsonProperty("FollowDistanceFarHotkey")]
-    public 렸 FollowDistanceFarHotkey { get; set; }
+    public HotKeyBinding FollowDistanceFarHotkey { get; set; }
 
     [JsonIgnore]
     internal string FilePath { get; private set; }
@@ -50,14 +51,14 @@ public class HotKeysConfig
     /// </summary>
     internal bool IsAnyHotkey(HotKeyEventArgs args)
     {
-        렸[] obj = new 렸[12]
+        HotKeyBinding[] obj = new HotKeyBinding[12]
         {
             FollowHotkey, ToggleHotkey, PassAllItemsHotkey, PassOneItemHotkey, FollowMeNowHotkey, LootAllHotkey, AllStopHotkey, DimensionDoorHotkey, UseLeaderSelectionHotkey, FollowDistanceNearHotkey,
             FollowDistanceMidHotkey, FollowDistanceFarHotkey
         };
-        foreach (렸 hotkey in obj)
+        foreach (HotKeyBinding hotkey in obj)
         {
-            if (hotkey != null && hotkey.렺(args))
+            if (hotkey != null && hotkey.Matches(args))
             {
                 return true;
             }

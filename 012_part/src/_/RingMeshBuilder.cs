@@ -5,6 +5,7 @@
  * brightness wave that travels around the ring once every 1.5 seconds. Callers run Reset, then
  * AddRing once per ring, then read the first VertexCount vertices and IndexCount indices.
  */
+using AutoFollow;
 using System;
 using System.Numerics;
 
@@ -80,10 +81,10 @@ internal sealed class RingMeshBuilder {
         int firstVertex = VertexCount;
         EnsureVertexCapacity(VertexCount + VerticesPerRing);
         EnsureIndexCapacity(IndexCount + IndicesPerRing);
-        // When request.렠렓 equals 롇.렠럾, both edges sit at radius 1 and the outer edge is raised by
+        // When request.렠렓 equals RingStyle.Skirt, both edges sit at radius 1 and the outer edge is raised by
         // RaisedHeight, making an upright band. Otherwise the band lies flat from radius 0.94 to
         // 1.06 at the height of request.렠롟.
-        bool upright = request.렠렓 == 롇.렠럾;
+        bool upright = request.렠렓 == RingStyle.Skirt;
         float innerScale = (upright ? 1f : 0.94f);
         float outerScale = (upright ? 1f : 1.06f);
         float outerZ = request.렠롟.Z + (upright ? RaisedHeight : 0f);

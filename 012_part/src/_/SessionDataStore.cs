@@ -1,5 +1,5 @@
 /*
- * Opens one static ArrayMmf of 렀 named AAF.SessionData, shared by all instances.
+ * Opens one static ArrayMmf of AwesomeAF.EntitySnapshot named AAF.SessionData, shared by all instances.
  */
 using Microsoft.Win32.SafeHandles;
 
@@ -7,5 +7,5 @@ namespace 렺;
 
 internal class SessionDataStore
 	{
-		private static CalroZo.Sdk.Mmf.ArrayMmf<렀> sessionData = new CalroZo.Sdk.Mmf.ArrayMmf<렀>("AAF.SessionData", 24);
+		private static CalroZo.Sdk.Mmf.ArrayMmf<AwesomeAF.EntitySnapshot> sessionData = new CalroZo.Sdk.Mmf.ArrayMmf<AwesomeAF.EntitySnapshot>("AAF.SessionData", 24);
 	}

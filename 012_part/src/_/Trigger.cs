@@ -1,3 +1,4 @@
+using AutoFollow;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
 
@@ -12,7 +13,7 @@ public class Trigger
     public uint? ItemAction { get; set; }
 
     [JsonProperty("hk", NullValueHandling = NullValueHandling.Ignore)]
-    public 렸 HotKey { get; set; }
+    public HotKeyBinding HotKey { get; set; }
 
     [JsonProperty("fa", NullValueHandling = NullValueHandling.Ignore)]
     public uint? FollowerAction { get; set; }

@@ -18,6 +18,8 @@ using CalroZo.Trove.Common.Models;
 using log4net;
 using CacheType = CalroZo.Trove.Common.Models.TroveCache.CacheType;
 using Timer = System.Timers.Timer;
+using Trove;
+using Trove.Items;
 
 namespace CalroZo.Trove
 {
@@ -58,13 +60,13 @@ namespace CalroZo.Trove
         private static readonly HashSet<string> UnexaminableItemTypes = new(StringComparer.Ordinal)
         {
             WeenieType.Mount.ToString(),
-            WeenieType.Saddlebag.ToString(),
-            WeenieType.Container.ToString(),
-            WeenieType.Boatbag.ToString(),
-            WeenieType.LargeHorseHarness.ToString(),
-            WeenieType.RecallScroll.ToString(),
-            WeenieType.Rift.ToString(),
-            WeenieType.OutfitChest.ToString(),
+            "Saddlebag",
+            WeenieType.BagOfSingletons.ToString(),
+            "Boatbag",
+            "LargeHorseHarness",
+            "RecallScroll",
+            "Rift",
+            "OutfitChest",
         };
 
         /// <summary>
@@ -72,7 +74,7 @@ namespace CalroZo.Trove
         /// </summary>
         private static readonly HashSet<string> StaticEffectItemTypes = new(StringComparer.Ordinal)
         {
-            WeenieType.NotSpecial.ToString(),
+            "NotSpecial",
         };
         private static readonly ILog _log = LogManager.GetLogger("Trove.TrovePlugin");
 
@@ -671,7 +673,7 @@ namespace CalroZo.Trove
             // A search counts as filtered when it limits slot, level or text; the level range 1
             // and up to at least 34 counts as unfiltered. Filtered results show only part of a tab
             // and must never remove items.
-            var filtered = search.ItemSlot != ContainerSlot.None || search.MinLevel != 1 || search.MaxLevel < 34 || !string.IsNullOrEmpty(search.SearchText);
+            var filtered = search.ItemSlot != null || search.MinLevel != 1 || search.MaxLevel < 34 || !string.IsNullOrEmpty(search.SearchText);
             _filteredBankSearch.Set((int)search.BankType, filtered);
 
             if (!filtered)
@@ -698,7 +700,7 @@ namespace CalroZo.Trove
 
                     // The crafting bank belongs with the shared bank, so its evidence is reset
                     // together with it.
-                    if (search.BankType == BankType.Shared)
+                    if (search.BankType == BankType.Account)
                         ResetTabGenerations((GetLoadedCache(CacheType.Account) as TroveAccountCache)?.CraftingBank);
                 }
             }
@@ -747,7 +749,7 @@ namespace CalroZo.Trove
 
                     switch (bankData.BankType)
                     {
-                        case BankType.Personal:
+                        case BankType.Character:
                             cache = GetLoadedCache(CacheType.CharacterBank);
                             bank = (cache as TroveCharacterBankCache)?.PersonalBank;
                             break;
@@ -755,7 +757,7 @@ namespace CalroZo.Trove
                             cache = GetLoadedCache(CacheType.CharacterBank);
                             bank = (cache as TroveCharacterBankCache)?.ReincarnationBank;
                             break;
-                        case BankType.Shared:
+                        case BankType.Account:
                             cache = GetLoadedCache(CacheType.Account);
                             bank = (cache as TroveAccountCache)?.SharedBank;
                             break;
@@ -843,7 +845,7 @@ namespace CalroZo.Trove
 
                 switch (tabData.BankType)
                 {
-                    case BankType.Personal:
+                    case BankType.Character:
                         cache = GetActiveCache(CacheType.CharacterBank);
                         bank = (cache as TroveCharacterBankCache)?.PersonalBank;
                         break;
@@ -851,7 +853,7 @@ namespace CalroZo.Trove
                         cache = GetActiveCache(CacheType.CharacterBank);
                         bank = (cache as TroveCharacterBankCache)?.ReincarnationBank;
                         break;
-                    case BankType.Shared:
+                    case BankType.Account:
                         cache = GetActiveCache(CacheType.Account);
                         bank = (cache as TroveAccountCache)?.SharedBank;
                         break;
@@ -922,7 +924,7 @@ namespace CalroZo.Trove
                     _log.Info($"OnSharedCraftingDataMessage acquired cache lock after {stopwatch.ElapsedMilliseconds}ms: {DescribeBankData(bankData)}");
                     _lastBankDataUtc = DateTime.UtcNow;
 
-                    if (bankData.BankType == BankType.Shared)
+                    if (bankData.BankType == BankType.Account)
                     {
                         cache = GetActiveCache(CacheType.Account);
                         // The crafting bank is read through the loading accessor while the cache
@@ -1070,7 +1072,7 @@ namespace CalroZo.Trove
                 {
                     try
                     {
-                        item = Conversion.BankItemToItem(bankItem, _gameState!, _characterName, bankData.BankType, itemTab);
+                        item = ItemConverter.FromBankItem(bankItem, _gameState!, _characterName, bankData.BankType, itemTab);
                     }
                     catch (Exception ex)
                     {
@@ -1083,8 +1085,8 @@ namespace CalroZo.Trove
                 }
 
                 _log.Debug($"{options.Source} item {position} conversion completed in {itemStopwatch.ElapsedMilliseconds}ms: {DescribeItem(item)}");
-                item.Container = options.ContainerOverride ?? Conversion.BankTypeToContainer(bankData.BankType);
-                Conversion.PlaceInTab(item, itemTab, (uint)bankItem.Index);
+                item.Container = options.ContainerOverride ?? ItemConverter.ContainerFor(bankData.BankType);
+                ItemConverter.SetTabPosition(item, itemTab, (uint)bankItem.Index);
                 // Seeing the item in a snapshot settles any pending deposit for it.
                 _pendingDeposits.TryRemove(itemId, out _);
                 item.LastSeenUtc = DateTime.UtcNow;
@@ -1179,7 +1181,7 @@ namespace CalroZo.Trove
                                 RequestedUtc = DateTime.UtcNow
                             };
                             break;
-                        case BankOperationKind.Move:
+                        case BankOperationKind.MoveItem:
                         {
                             // A moved item may already have left every cache; the recycle bin
                             // keeps its details so it can still be placed.
@@ -1262,11 +1264,11 @@ namespace CalroZo.Trove
             if (bank == null)
                 return false;
 
-            item.Container = Conversion.BankTypeToContainer(bankType);
+            item.Container = ItemConverter.ContainerFor(bankType);
             var tab = bank.Tabs.GetValueOrDefault(tabId);
             // The exact slot is not known from a deposit or move, so index 0 is used until a
             // snapshot of the tab places the item properly.
-            Conversion.PlaceInTab(item, new ItemTab(tabId, tab?.Name, tab?.Index ?? -1), 0u);
+            ItemConverter.SetTabPosition(item, new ItemTab(tabId, tab?.Name, tab?.Index ?? -1), 0u);
             bank.Items[item.ItemId] = item;
             MarkCacheDirty(cache!);
             return true;
@@ -1280,13 +1282,13 @@ namespace CalroZo.Trove
         {
             switch (bankType)
             {
-                case BankType.Personal:
+                case BankType.Character:
                     cache = GetLoadedCache(CacheType.CharacterBank);
                     return (cache as TroveCharacterBankCache)?.PersonalBank;
                 case BankType.Reincarnation:
                     cache = GetLoadedCache(CacheType.CharacterBank);
                     return (cache as TroveCharacterBankCache)?.ReincarnationBank;
-                case BankType.Shared:
+                case BankType.Account:
                     cache = GetLoadedCache(CacheType.Account);
                     return (cache as TroveAccountCache)?.SharedBank;
                 default:
@@ -1457,14 +1459,14 @@ namespace CalroZo.Trove
 
         private void InvalidateConfirmations(BankType bankType)
         {
-            if (bankType == BankType.None)
+            if (bankType == BankType.Undef)
                 return;
 
             var bank = ResolveBankCache(bankType, out _);
             ClearConfirmations(bank);
             ResetTabGenerations(bank);
 
-            if (bankType == BankType.Shared)
+            if (bankType == BankType.Account)
             {
                 var craftingBank = (GetLoadedCache(CacheType.Account) as TroveAccountCache)?.CraftingBank;
                 ClearConfirmations(craftingBank);
@@ -1646,7 +1648,7 @@ namespace CalroZo.Trove
 
                     // Destroying a bag also removes its entry, which FindItem matches by id across
                     // all caches.
-                    if (removedItem.ItemType == WeenieType.Bag.ToString())
+                    if (removedItem.ItemType == WeenieType.BagOfSingletons.ToString())
                         RemoveBagItems(itemId);
                 }
             }
@@ -1776,8 +1778,8 @@ namespace CalroZo.Trove
             _pendingExaminations.TryRemove(itemId, out _);
             _examinationRequestedUtc.TryRemove(itemId, out _);
             var attempts = _examinationAttempts.AddOrUpdate(itemId, 1, (_, count) => count + 1);
-            var inInventory = properties == null ? (bool?)null : EntityInfo.IsInInventory(properties);
-            var equipped = properties == null ? (bool?)null : EntityInfo.IsEquipped(properties);
+            var inInventory = properties == null ? (bool?)null : properties.HasFlag32();
+            var equipped = properties == null ? (bool?)null : properties.IsFlaggedOrMarked();
             Log($"Examination callback received for 0x{itemId:X16}; attempts={attempts}, propertiesOwner={FormatId(properties?.OwnerId)}, propertiesInventory={inInventory}, propertiesEquipped={equipped}.");
             EnqueueWork(WorkRequest.Create(itemId, properties));
             return Task.CompletedTask;
@@ -2349,7 +2351,7 @@ namespace CalroZo.Trove
             lock (_cacheSync)
             {
                 Log($"UpdateItem resolving slot: {DescribeEntity(entity)} skipExistingSearch={skipExistingSearch}");
-                uint? entitySlot = Conversion.ContainerSlot(entity.InstanceProperties);
+                uint? entitySlot = ItemConverter.GetInventoryPosition(entity.InstanceProperties);
                 // Inventory slots are numbered from 1 with 20 per tab: slot 1 to 20 is tab 1, slot
                 // 21 is tab 2.
                 uint? inventoryTab = entitySlot.HasValue ? ((entitySlot.Value - 1u) / 20u) + 1u : null;
@@ -2381,11 +2383,11 @@ namespace CalroZo.Trove
                 Log($"UpdateItem resolved previous item: found={previousItem != null}, fromRecycleBin={previousItem != null && _recycleBin.ContainsKey(entity.InstanceId)}, {DescribeEntity(entity)}");
                 bool isNewItem = previousItem == null;
 
-                var item = Conversion.EntityToItem(entity, _gameState!, _characterName, previousItem);
+                var item = ItemConverter.FromEntity(entity, _gameState!, _characterName, previousItem);
 
                 if (currentExaminationAvailable)
                 {
-                    Conversion.ApplyExamination(item, examinationProperties!, _gameState!, _characterName);
+                    ItemConverter.ApplyProperties(item, examinationProperties!, _gameState!, _characterName);
                     Log("UpdateItem applied examination properties: " + DescribeEntity(entity) + " " + DescribeItem(item));
                 }
 
@@ -2426,7 +2428,7 @@ namespace CalroZo.Trove
 
                 item.LastSeenUtc = DateTime.UtcNow;
 
-                if (EntityInfo.IsBag(entity))
+                if (entity.IsContainer())
                 {
                     Log("UpdateItem adding bag and contents: " + DescribeEntity(entity) + " " + DescribeItem(item));
                     UpsertBagItems(item, entity, cache.Inventory);
@@ -2495,7 +2497,7 @@ namespace CalroZo.Trove
             {
                 var removedItem = RemoveItemById(itemId);
 
-                if (removedItem != null && removedItem.ItemType == WeenieType.Bag.ToString())
+                if (removedItem != null && removedItem.ItemType == WeenieType.BagOfSingletons.ToString())
                     RemoveBagItems(itemId);
             }
         }
@@ -2577,7 +2579,7 @@ namespace CalroZo.Trove
             if (ownerId == 0 && equipperId == 0)
                 return false;
 
-            return EntityInfo.IsInInventory(entity.InstanceProperties) || EntityInfo.IsEquipped(entity.InstanceProperties);
+            return entity.InstanceProperties.HasFlag32() || entity.InstanceProperties.IsFlaggedOrMarked();
         }
 
         private bool QueueEntityExamination(IEntity entity, TroveCharacterInventoryCache cache)
@@ -2674,8 +2676,8 @@ namespace CalroZo.Trove
             var itemIcon = properties?.GetInt32PropertyValue(ItemIconPropertyId);
             var dataId = properties?.GetInt32PropertyValue(DataIdPropertyId);
             var weenieType = properties?.GetEnumProperty(WeenieTypePropertyId);
-            var isInventory = properties == null ? (bool?)null : EntityInfo.IsInInventory(properties);
-            var isEquipped = properties == null ? (bool?)null : EntityInfo.IsEquipped(properties);
+            var isInventory = properties == null ? (bool?)null : properties.HasFlag32();
+            var isEquipped = properties == null ? (bool?)null : properties.IsFlaggedOrMarked();
 
             return $"entity id=0x{entity.InstanceId:X16}, name='{entity.Name}', state={entity.EntityState}, owner={FormatId(entity.OwnerId)}, weenie=0x{entity.WeenieId:X8}, dataId={FormatId(dataId)}, weenieType={weenieType?.EnumString ?? FormatNullable(weenieType?.UInt32Value)}, containerSlotRaw={FormatNullable(containerSlot?.RawValue)}, isInventory={isInventory}, isEquipped={isEquipped}, equipper={FormatId(equipperId)}, itemIcon={FormatId(itemIcon)}";
         }
@@ -2808,13 +2810,13 @@ namespace CalroZo.Trove
 
         private void UpsertBagItems(Item bag, IEntity entity, List<Item> inventory)
         {
-            if (!EntityInfo.IsBag(entity))
+            if (!entity.IsContainer())
                 return;
 
             // The bag replaces any earlier entry for it; contents without quantity are left out.
             inventory.RemoveAll(existing => existing.ItemId == bag.ItemId);
             inventory.Add(bag);
-            var contents = EntityInfo.BagContents(entity, _gameState!, _characterName, null, null).Where(item => item.Quantity > 0);
+            var contents = entity.GetBagItems(_gameState!, _characterName, null, null).Where(item => item.Quantity > 0);
             var characterName = _characterName;
 
             foreach (var item in contents)

@@ -6,6 +6,7 @@ using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Ddo.Enums;
 using CalroZo.Sdk.Enums;
+using Trove.Common;
 using CalroZo.Sdk.Properties;
 using CalroZo.Trove.Common.Models;
 using Item = CalroZo.Trove.Common.Models.Item;
@@ -45,7 +46,7 @@ namespace Trove.Items
                     // collection is merged with that result. Detailed data is only folded in when
                     // it actually holds properties, so an empty detailed collection leaves the
                     // combined view untouched.
-                    properties = PropertyCollectionMerger.Merge(PropertyCollectionMerger.Merge(entity.InstanceProperties, detailedProperties, propertyMaster), properties, propertyMaster);
+                    properties = UtilityHelper.MergeProperties(UtilityHelper.MergeProperties(entity.InstanceProperties, detailedProperties, propertyMaster), properties, propertyMaster);
                 }
             }
             // The last two flags are false here, unlike the bank and container paths, which pass
@@ -121,7 +122,7 @@ namespace Trove.Items
                     item.Description = weenieProperties.GetStringInfoProperty(268435471U)?.Text;
                 // The bank item's own properties are merged with the template's, so template
                 // values fill in what the instance lacks.
-                properties = PropertyCollectionMerger.Merge(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
+                properties = UtilityHelper.MergeProperties(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
             }
             // Runs after the merge, so template-only properties take part in population.
             PopulateItem(item, properties, provider, sourceName, false, true);
@@ -177,7 +178,7 @@ namespace Trove.Items
                 }
                 if (string.IsNullOrWhiteSpace(item.Description))
                     item.Description = weenieProperties.GetStringInfoProperty(268435471U)?.Text;
-                properties = PropertyCollectionMerger.Merge(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
+                properties = UtilityHelper.MergeProperties(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
             }
             item.OwnerId = ((ISimpleEntity)entity).OwnerId.GetValueOrDefault();
             // The container is decided from the entity's instance properties, not from the merged
@@ -260,7 +261,7 @@ namespace Trove.Items
             // The indexer is read directly, so a set id missing from the table depends on how Sets
             // handles absent keys. A null entry still counts as a bonus and gets a placeholder
             // name.
-            SetBonus setBonus = setMaster.Sets[setId.Value];
+            CalroZo.Sdk.Ddo.SetBonus setBonus = setMaster.Sets[setId.Value];
             name = setBonus?.Name ?? "<Missing set information>";
             buffs = setBonus?.Buffs;
             return true;
@@ -655,13 +656,13 @@ namespace Trove.Items
         {
             // Explicit bank types win. With no bank type the default enum value is compared, and
             // otherwise vault or inventory is decided from the properties.
-            if (bankType.GetValueOrDefault() == BankType.Filigree)
+            if (bankType?.ToString() == "Filigree")
                 return Container.FiligreeBank;
-            if (bankType.GetValueOrDefault() == BankType.Boss)
+            if (bankType?.ToString() == "Boss")
                 return Container.BossBank;
-            if (bankType.GetValueOrDefault() == BankType.Shared)
+            if (bankType.GetValueOrDefault() == BankType.Account)
                 return Container.SharedBank;
-            return ItemPropertyLookup.IsInVault(properties) ? Container.Vault : Container.Inventory;
+            return (properties.GetBitFieldProperty(1991U)?.HasEnumFlag(30U) ?? false) ? Container.Vault : Container.Inventory;
         }
 
         private static string GetBagName(
@@ -678,7 +679,7 @@ namespace Trove.Items
             }
             else
             {
-                IStringInfoProperty nameProperty = ItemPropertyLookup.Find(entity, 268441770U, properties) as IStringInfoProperty;
+                IStringInfoProperty nameProperty = global::Trove.IEntityExtensions.GetPropertyWithFallback(entity, 268441770U, properties) as IStringInfoProperty;
                 name = nameProperty?.GetText(propertyMaster, ((ISimpleEntity)entity)?.WeenieId, entity?.InstanceProperties);
                 if (name == null)
                     name = (string)((IProperty)nameProperty).Value;

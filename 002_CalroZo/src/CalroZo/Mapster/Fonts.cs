@@ -73,7 +73,7 @@ internal sealed class Fonts
 
 	// Fills `results` with the glyphs of `text`, cleared first; false when the text is
 	// empty or any character is outside the font.
-	public static bool TryLayout(string text, List<Glyph> results)
+	public static bool TryLayout(string text, List<FontGlyph> results)
 	{
 		results.Clear();
 		if (string.IsNullOrEmpty(text))
@@ -83,12 +83,12 @@ internal sealed class Fonts
 		{
 			// On the first character outside the font the call returns false, and results keep the
 			// glyphs of the characters before it.
-			if (!Glyphs.InFont(c))
+			if (!WorldFont.IsSupported(c))
 				return false;
 
-			// InFont is checked before indexing; glyph records start at character 32, so 'A' (65)
-			// reads Bytes[33].
-			results.Add(Glyphs.Bytes[c - 32]);
+			// IsSupported is checked before indexing; glyph records start at character 32, so 'A' (65)
+			// reads Glyphs[33].
+			results.Add(WorldFont.Glyphs[c - 32]);
 		}
 
 		return true;

@@ -96,4 +96,12 @@ namespace CalroZo.Mapster {
             }
         }
     }
+
+    /// <summary>Which hotkey the next key press binds in the settings window.</summary>
+    internal enum HotkeyCapture {
+        None,
+        OpenMap,
+        PausePath,
+        RecordPath,
+    }
 }

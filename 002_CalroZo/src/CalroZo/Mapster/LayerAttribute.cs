@@ -1,6 +1,6 @@
 /*
  * Attribute that gives a member an integer layer number. MapMarker.GetLayer reads it from members
- * of 챎.
+ * of EntityKind.
  */
 namespace CalroZo.Mapster;
 

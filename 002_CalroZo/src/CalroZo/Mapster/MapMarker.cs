@@ -1,7 +1,7 @@
 /*
  * Holds one map marker: its kind, map id, item key, entity, location, icon bytes, and active and
  * pinned flags. Each constructor fills a different subset through the setters, and reference
- * fields it does not set stay null. GetLayer finds the LayerAttribute on the 챎 member named by
+ * fields it does not set stay null. GetLayer finds the LayerAttribute on the EntityKind member named by
  * Kind to get the drawing layer. GetHashCode combines the key, map, position and kind.
  */
 namespace CalroZo.Mapster;
@@ -17,33 +17,33 @@ class MapMarker {
     public MapMarker() {
 
     }
-    public MapMarker(챎 v, ulong mapId, string itemKey, IEntity label) {
+    public MapMarker(EntityKind v, ulong mapId, string itemKey, IEntity label) {
         this.SetKind(v);
         this.SetMapId(mapId);
         this.SetItemKey(itemKey);
         this.SetEntity(label);
     }
-    public MapMarker(챎 v, ulong mapId, string itemKey, IEntity label, ILocation loc) {
+    public MapMarker(EntityKind v, ulong mapId, string itemKey, IEntity label, ILocation loc) {
         this.SetKind(v);
         this.SetMapId(mapId);
         this.SetItemKey(itemKey);
         this.SetEntity(label);
         this.SetLocation(loc);
     }
-    public MapMarker(챎 v, ulong mapId, string itemKey, ILocation loc) {
+    public MapMarker(EntityKind v, ulong mapId, string itemKey, ILocation loc) {
         this.SetKind(v);
         this.SetMapId(mapId);
         this.SetItemKey(itemKey);
         this.SetLocation(loc);
     }
-    public MapMarker(챎 v, ulong mapId, IEntity label) {
+    public MapMarker(EntityKind v, ulong mapId, IEntity label) {
         this.SetKind(v);
         this.SetMapId(mapId);
         this.SetEntity(label);
     }
-    public 챎 Kind() => kind;
-    public void SetKind(챎 value) { kind = value; }
-    private 챎 kind;
+    public EntityKind Kind() => kind;
+    public void SetKind(EntityKind value) { kind = value; }
+    private EntityKind kind;
     public ulong MapId() => mapId;
     public void SetMapId(ulong value) { mapId = value; }
     private ulong mapId;
@@ -66,9 +66,9 @@ class MapMarker {
     public void SetIsPinned(bool value) { isPinned = value; }
     private bool isPinned;
     public int GetLayer() {
-        System.Type type = typeof(챎);
+        System.Type type = typeof(EntityKind);
 
-        // Kind must be a declared member of 챎. An undeclared value's ToString is a number that
+        // Kind must be a declared member of EntityKind. An undeclared value's ToString is a number that
         // matches no member, and indexing [0] then throws. This lookup uses reflection on every
         // call.
         LayerAttribute[] attr = (LayerAttribute[])type

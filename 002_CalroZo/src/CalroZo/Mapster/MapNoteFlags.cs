@@ -1,7 +1,7 @@
 /*
  * Treats map note flags as a 64-bit mask in which a MapNoteType value n is bit n-1. GetKind turns
- * a flag set into a single 챎 value by testing types in a fixed order. The first type found wins,
- * and 챎.첥 is returned when none match.
+ * a flag set into a single EntityKind value by testing types in a fixed order. The first type found wins,
+ * and EntityKind.Unknown is returned when none match.
  */
 namespace CalroZo.Mapster;
 
@@ -24,38 +24,38 @@ internal static class MapNoteFlags {
         return ( nozzeFox & flag ) == flag;
     }
 
-    public static 챎 GetKind(long noteFix) {
+    public static EntityKind GetKind(long noteFix) {
         // The order matters: a note flagged both Blacksmith and Bank gets the Blacksmith kind.
         if (HasType(noteFix, MapNoteType.Blacksmith))
-            return 챎.챜;
+            return EntityKind.Dungeon;
         if (HasType(noteFix, MapNoteType.Cartography))
-            return 챎.챆;
+            return EntityKind.Quest;
         if (HasType(noteFix, MapNoteType.Dye))
-            return 챎.챫;
+            return EntityKind.Collectible;
         if (HasType(noteFix, MapNoteType.Bank))
-            return 챎.첢;
+            return EntityKind.PointOfInterest;
         if (HasType(noteFix, MapNoteType.LudariSkyefarer))
-            return 챎.첅;
+            return EntityKind.Waypoint;
         if (HasType(noteFix, MapNoteType.FishAbyss))
-            return 챎.챕;
+            return EntityKind.Mailbox;
         if (HasType(noteFix, MapNoteType.FishPower))
-            return 챎.챻;
+            return EntityKind.Patron;
         if (HasType(noteFix, MapNoteType.Fish))
-            return 챎.첛;
+            return EntityKind.DangerZone;
         if (HasType(noteFix, MapNoteType.FishLake))
-            return 챎.첃;
+            return EntityKind.Auction;
         if (HasType(noteFix, MapNoteType.FishScenic))
-            return 챎.첶;
+            return EntityKind.Airship;
         if (HasType(noteFix, MapNoteType.NodeTreasure))
-            return 챎.첽;
+            return EntityKind.Raid;
         if (HasType(noteFix, MapNoteType.DungeonCrucible))
-            return 챎.챑;
+            return EntityKind.AdventureArea;
         if (HasType(noteFix, MapNoteType.ClothingMaker))
-            return 챎.첾;
+            return EntityKind.Trainer;
         if (HasType(noteFix, MapNoteType.Mastery))
-            return 챎.챔;
+            return EntityKind.Shrine;
         if (HasType(noteFix, MapNoteType.Notes))
-            return 챎.첵;
-        return 챎.첥;
+            return EntityKind.Banker;
+        return EntityKind.Unknown;
     }
 }

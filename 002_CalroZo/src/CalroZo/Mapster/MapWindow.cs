@@ -239,61 +239,61 @@ internal sealed class MapWindow : IDisposable
     /// </summary>
     private static readonly MarkerImage[] MarkerImages =
     {
-        new(챎.챑, "AdventureArea.png"),
-        new(챎.첶, "Airship.png"),
-        new(챎.첳, "Arrow.png"),
-        new(챎.첃, "Auction.png"),
-        new(챎.첵, "Banker.png"),
-        new(챎.첁, "Breakable.png"),
-        new(챎.챓, "Broken.png"),
-        new(챎.첷, "Chest.png"),
-        new(챎.첊, "collected.png"),
-        new(챎.챫, "Collectible.png"),
-        new(챎.챐, "ControlPanel.png"),
-        new(챎.챹, "crest.png"),
-        new(챎.첛, "DangerZone.png"),
-        new(챎.챎, "DimDoor.png"),
-        new(챎.챟, "Door.png"),
-        new(챎.챜, "Dungeon.png"),
-        new(챎.챏, "Explorer.png"),
-        new(챎.첂, "GeneralVendor.png"),
-        new(챎.첨, "Hireling.png"),
-        new(챎.챮, "journal.png"),
-        new(챎.챛, "key.png"),
-        new(챎.철, "lever.png"),
-        new(챎.척, "Lifestone.png"),
-        new(챎.첎, "LostSoul.png"),
-        new(챎.챕, "Mailbox.png"),
-        new(챎.첞, "Monster.png"),
-        new(챎.첡, "MonsterChampion.png"),
-        new(챎.첫, "MonsterOrange.png"),
-        new(챎.쳂, "MonsterPurple.png"),
-        new(챎.첱, "MonsterReaper.png"),
-        new(챎.쳁, "MonsterRed.png"),
-        new(챎.청, "NPC.png"),
-        new(챎.첖, "PartyMember.png"),
-        new(챎.첪, "PartyArrow.png"),
-        new(챎.챻, "Patron.png"),
-        new(챎.첟, "Pet.png"),
-        new(챎.챣, "Player.png"),
-        new(챎.첢, "PointOfInterest.png"),
-        new(챎.챈, "PurpleCrystal.png"),
-        new(챎.챆, "Quest.png"),
-        new(챎.첽, "Raid.png"),
-        new(챎.첩, "Remnants.png"),
-        new(챎.챖, "ResShrine.png"),
-        new(챎.첕, "RestShrine.png"),
-        new(챎.챷, "SecretDoor.png"),
-        new(챎.챔, "Shrine.png"),
-        new(챎.챉, "Soulstone.png"),
-        new(챎.챭, "Nebula.png"),
-        new(챎.챴, "TargetArrow.png"),
-        new(챎.첋, "Tavern.png"),
-        new(챎.첾, "Trainer.png"),
-        new(챎.챧, "Trap.png"),
-        new(챎.첑, "TreasureBag.png"),
-        new(챎.첥, "Unknown.png"),
-        new(챎.첅, "Waypoint.png")
+        new(EntityKind.AdventureArea, "AdventureArea.png"),
+        new(EntityKind.Airship, "Airship.png"),
+        new(EntityKind.Arrow, "Arrow.png"),
+        new(EntityKind.Auction, "Auction.png"),
+        new(EntityKind.Banker, "Banker.png"),
+        new(EntityKind.Breakable, "Breakable.png"),
+        new(EntityKind.Broken, "Broken.png"),
+        new(EntityKind.Chest, "Chest.png"),
+        new(EntityKind.Collected, "collected.png"),
+        new(EntityKind.Collectible, "Collectible.png"),
+        new(EntityKind.ControlPanel, "ControlPanel.png"),
+        new(EntityKind.Crest, "crest.png"),
+        new(EntityKind.DangerZone, "DangerZone.png"),
+        new(EntityKind.DimDoor, "DimDoor.png"),
+        new(EntityKind.Door, "Door.png"),
+        new(EntityKind.Dungeon, "Dungeon.png"),
+        new(EntityKind.Explorer, "Explorer.png"),
+        new(EntityKind.GeneralVendor, "GeneralVendor.png"),
+        new(EntityKind.Hireling, "Hireling.png"),
+        new(EntityKind.Journal, "journal.png"),
+        new(EntityKind.Key, "key.png"),
+        new(EntityKind.Lever, "lever.png"),
+        new(EntityKind.Lifestone, "Lifestone.png"),
+        new(EntityKind.LostSoul, "LostSoul.png"),
+        new(EntityKind.Mailbox, "Mailbox.png"),
+        new(EntityKind.Monster, "Monster.png"),
+        new(EntityKind.MonsterChampion, "MonsterChampion.png"),
+        new(EntityKind.MonsterOrange, "MonsterOrange.png"),
+        new(EntityKind.MonsterPurple, "MonsterPurple.png"),
+        new(EntityKind.MonsterReaper, "MonsterReaper.png"),
+        new(EntityKind.MonsterRed, "MonsterRed.png"),
+        new(EntityKind.NPC, "NPC.png"),
+        new(EntityKind.PartyMember, "PartyMember.png"),
+        new(EntityKind.PartyArrow, "PartyArrow.png"),
+        new(EntityKind.Patron, "Patron.png"),
+        new(EntityKind.Pet, "Pet.png"),
+        new(EntityKind.Player, "Player.png"),
+        new(EntityKind.PointOfInterest, "PointOfInterest.png"),
+        new(EntityKind.PurpleCrystal, "PurpleCrystal.png"),
+        new(EntityKind.Quest, "Quest.png"),
+        new(EntityKind.Raid, "Raid.png"),
+        new(EntityKind.Remnants, "Remnants.png"),
+        new(EntityKind.ResShrine, "ResShrine.png"),
+        new(EntityKind.RestShrine, "RestShrine.png"),
+        new(EntityKind.SecretDoor, "SecretDoor.png"),
+        new(EntityKind.Shrine, "Shrine.png"),
+        new(EntityKind.Soulstone, "Soulstone.png"),
+        new(EntityKind.Nebula, "Nebula.png"),
+        new(EntityKind.TargetArrow, "TargetArrow.png"),
+        new(EntityKind.Tavern, "Tavern.png"),
+        new(EntityKind.Trainer, "Trainer.png"),
+        new(EntityKind.Trap, "Trap.png"),
+        new(EntityKind.TreasureBag, "TreasureBag.png"),
+        new(EntityKind.Unknown, "Unknown.png"),
+        new(EntityKind.Waypoint, "Waypoint.png")
     };
 
     /// <summary>
@@ -401,8 +401,8 @@ internal sealed class MapWindow : IDisposable
     /// Built-in marker images by type, in raw and greyscale form. customBitmaps holds the images
     /// that markers supply themselves, keyed by their qc id.
     /// </summary>
-    private readonly Dictionary<챎, ID2D1Bitmap> markerBitmaps = new();
-    private readonly Dictionary<챎, ID2D1Bitmap> greyMarkerBitmaps = new();
+    private readonly Dictionary<EntityKind, ID2D1Bitmap> markerBitmaps = new();
+    private readonly Dictionary<EntityKind, ID2D1Bitmap> greyMarkerBitmaps = new();
     private readonly Dictionary<ulong, ID2D1Bitmap> customBitmaps = new();
     private ID2D1Bitmap? atlasBitmap;
     /// <summary>
@@ -1487,11 +1487,11 @@ internal sealed class MapWindow : IDisposable
     /// <summary>
     /// Returns null when the image did not load, and callers then skip drawing.
     /// </summary>
-    private ID2D1Bitmap? GetMarkerBitmap(챎 type) =>
+    private ID2D1Bitmap? GetMarkerBitmap(EntityKind type) =>
         markerBitmaps.TryGetValue(type, out var bitmap) ? bitmap : null;
 
     /// <summary>Greyscale marker bitmap, or the raw one when there is no greyscale version.</summary>
-    private ID2D1Bitmap? GetGreyMarkerBitmap(챎 type) =>
+    private ID2D1Bitmap? GetGreyMarkerBitmap(EntityKind type) =>
         greyMarkerBitmaps.TryGetValue(type, out var bitmap) ? bitmap : GetMarkerBitmap(type);
 
     /// <summary>
@@ -2577,7 +2577,7 @@ internal sealed class MapWindow : IDisposable
         if (!exporting)
         {
             // A pan is kept only while the player stands still.
-            var playerX = state.챎() * 192f + state.챜().X;
+            var playerX = state.EntityKind() * 192f + state.챜().X;
             var playerY = state.챟() * 192f + state.챜().Y;
             var panned = panX != 0f || panY != 0f;
 
@@ -2610,7 +2610,7 @@ internal sealed class MapWindow : IDisposable
         }
         else
         {
-            var player = ToMapPoint(state, state.챎(), state.챟(), state.챜());
+            var player = ToMapPoint(state, state.EntityKind(), state.챟(), state.챜());
 
             // Centres the player point in the map area and then shifts it by the pan. For an 800 ×
             // 600 area with the player at map point 1000, 700 and no pan, the origin is (−600,
@@ -2664,7 +2664,7 @@ internal sealed class MapWindow : IDisposable
             // The test is strict, so a marker exactly on an edge counts as off-screen.
             var onScreen = screenX > 0f && screenX < width && screenY > 0f && screenY < height;
             var opacity = 1f;
-            var isPartyMember = marker.챑 == 챎.첖;
+            var isPartyMember = marker.챑 == EntityKind.PartyMember;
 
             // An export never includes isPartyMember markers, whether on or off the map.
             if (exporting && isPartyMember)
@@ -2680,13 +2680,13 @@ internal sealed class MapWindow : IDisposable
                     var center = new Vector2(width / 2f, height / 2f);
                     var target = new Vector2(screenX, screenY);
                     var bearing = BearingDegrees(center, target);
-                    var arrow = GetMarkerBitmap(isPartyMember ? 챎.첪 : 챎.챴);
+                    var arrow = GetMarkerBitmap(isPartyMember ? EntityKind.PartyArrow : EntityKind.TargetArrow);
 
                     if (arrow != null)
                     {
                         // The arrow sits where the line from the map area's centre to the marker
                         // crosses the edge, turned by BearingDegrees. Its square size is the
-                        // larger side of the arrow image: 챎.첪 for isPartyMember markers and 챎.챴
+                        // larger side of the arrow image: EntityKind.PartyArrow for isPartyMember markers and EntityKind.TargetArrow
                         // for filter matches.
                         var edge = EdgePoint(center, target, width, height);
 
@@ -2805,11 +2805,11 @@ internal sealed class MapWindow : IDisposable
 
         // The player arrow is drawn after the markers and their hover, turned by state.pv()
         // degrees.
-        var playerArrow = !exporting ? GetMarkerBitmap(챎.첳) : null;
+        var playerArrow = !exporting ? GetMarkerBitmap(EntityKind.Arrow) : null;
 
         if (playerArrow != null)
         {
-            var player = ToMapPoint(state, state.챎(), state.챟(), state.챜());
+            var player = ToMapPoint(state, state.EntityKind(), state.챟(), state.챜());
 
             DrawRotated(playerArrow, originX + player.X, originY + player.Y, Math.Max(playerArrow.Size.Width, playerArrow.Size.Height), state.pv() * DegreesToRadians, 1f);
         }
@@ -2824,10 +2824,10 @@ internal sealed class MapWindow : IDisposable
             }
 
             var drawn = drawnMarkers[i];
-            // A label is shown for filter matches, for types 챎.챏 and 챎.챮, for IsBoss types when
+            // A label is shown for filter matches, for types EntityKind.Explorer and EntityKind.Journal, for IsBoss types when
             // ShowBossLabels is set, or for every marker when ShowLabels is set. The hovered
             // marker is skipped here and labelled below.
-            var showLabel = drawn.Matches || drawn.Type == 챎.챏 || drawn.Type == 챎.챮 || IsBoss(drawn.Type) && settings.ShowBossLabels || settings.ShowLabels;
+            var showLabel = drawn.Matches || drawn.Type == EntityKind.Explorer || drawn.Type == EntityKind.Journal || IsBoss(drawn.Type) && settings.ShowBossLabels || settings.ShowLabels;
 
             if (showLabel && !string.IsNullOrEmpty(drawn.Name))
             {
@@ -2905,7 +2905,7 @@ internal sealed class MapWindow : IDisposable
     /// <summary>Lines from the hovered marker to its linked points, with the trap icon at each link.</summary>
     private void DrawLinks(챏 state, in DrawnMarker marker)
     {
-        var trapBitmap = GetMarkerBitmap(챎.챧);
+        var trapBitmap = GetMarkerBitmap(EntityKind.Trap);
         var from = new Vector2(marker.X, marker.Y);
 
         // dimBrush is shared with the panel, so its opacity is reset in the finally block even if
@@ -3110,27 +3110,27 @@ internal sealed class MapWindow : IDisposable
 
         switch (marker.챑)
         {
-            case 챎.청:
+            case EntityKind.NPC:
                 // Types gated by ShowNPCs or ShowMonsters stay visible when they match the filter.
                 // Types gated by ShowSpoilers or ShowBreakables follow only their setting, and all
                 // other types are visible.
                 visible = settings.ShowNPCs | matchesFilter;
                 break;
-            case 챎.첞:
-            case 챎.첡:
-            case 챎.첫:
-            case 챎.쳂:
-            case 챎.첱:
-            case 챎.쳁:
+            case EntityKind.Monster:
+            case EntityKind.MonsterChampion:
+            case EntityKind.MonsterOrange:
+            case EntityKind.MonsterPurple:
+            case EntityKind.MonsterReaper:
+            case EntityKind.MonsterRed:
                 visible = settings.ShowMonsters | matchesFilter;
                 break;
-            case 챎.챐:
-            case 챎.챷:
-            case 챎.챧:
+            case EntityKind.ControlPanel:
+            case EntityKind.SecretDoor:
+            case EntityKind.Trap:
                 visible = settings.ShowSpoilers;
                 break;
-            case 챎.첁:
-            case 챎.챓:
+            case EntityKind.Breakable:
+            case EntityKind.Broken:
                 visible = settings.ShowBreakables;
                 break;
         }
@@ -3235,10 +3235,10 @@ internal sealed class MapWindow : IDisposable
         return (float)(57.29577951308232 * angle);
     }
 
-    private static bool IsBoss(챎 type)
+    private static bool IsBoss(EntityKind type)
     {
-        // The monster types checked in IsMarkerVisible, apart from 챎.첞.
-        return type == 챎.쳂 || type == 챎.쳁 || type == 챎.첫 || type == 챎.첱 || type == 챎.첡;
+        // The monster types checked in IsMarkerVisible, apart from EntityKind.Monster.
+        return type == EntityKind.MonsterPurple || type == EntityKind.MonsterRed || type == EntityKind.MonsterOrange || type == EntityKind.MonsterReaper || type == EntityKind.MonsterChampion;
     }
 
     private ID2D1Bitmap? GetCustomBitmap(ulong id, byte[] pngBytes)
@@ -3858,10 +3858,10 @@ internal sealed class MapWindow : IDisposable
 
     private readonly struct MarkerImage
     {
-        public readonly 챎 Type;
+        public readonly EntityKind Type;
         public readonly string FileName;
 
-        public MarkerImage(챎 type, string fileName)
+        public MarkerImage(EntityKind type, string fileName)
         {
             Type = type;
             FileName = fileName;
@@ -3927,7 +3927,7 @@ internal sealed class MapWindow : IDisposable
     /// </summary>
     private struct DrawnMarker
     {
-        public 챎 Type;
+        public EntityKind Type;
         public ulong Id;
         public string Name;
         public float X;

@@ -149,7 +149,7 @@ public class MapsterPlugin : IPlugin, IDisposable
     /// Defaults until binding; Initialize applies them so every render field starts from a
     /// consistent state.
     /// </summary>
-    private MapsterRenderSettings _renderSettings = new();
+    private CharacterSettings _renderSettings = new();
     private MapsterConfig _config = new();
     /// <summary>
     /// Throttle timestamp; MinValue lets the first binding attempt run immediately.
@@ -237,7 +237,7 @@ public class MapsterPlugin : IPlugin, IDisposable
     /// <summary>
     /// Default trail color, given as a packed integer and converted to RGB components.
     /// </summary>
-    private System.Numerics.Vector3 _partyTrailColor = ColorConvert.ToVector3(3203248u);
+    private System.Numerics.Vector3 _partyTrailColor = PathStore.ToVector(3203248u);
     private PathLookSettings _partyLook = new();
     // Commits a trail-duration edit on blur rather than every keystroke, which would
     // trigger a settings save per character typed.
@@ -376,11 +376,11 @@ public class MapsterPlugin : IPlugin, IDisposable
             }
 
             // Each binding is checked on its own, so one key bound to two actions triggers both.
-            if (_config?.OpenMapHotkey?.Matches(e) == true)
+            if (_config?.OpenMapHotkey?.IsKeyMatch(e) == true)
                 _controller?.ToggleMap();
-            if (_config?.RecordPathHotkey?.Matches(e) == true)
+            if (_config?.RecordPathHotkey?.IsKeyMatch(e) == true)
                 _controller?.ToggleRecording(_recordNameInput);
-            if (_config?.PausePathHotkey?.Matches(e) == true)
+            if (_config?.PausePathHotkey?.IsKeyMatch(e) == true)
                 _controller?.TogglePauseRecording();
         }
         catch (Exception ex)
@@ -400,6 +400,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         DrawPathsInWorld();
         DrawPartyTrails();
         DrawCrowdMarkers();
+        _controller?.DrawMap();
 
         if (WindowVisible)
             DrawImGuiWindow();
@@ -462,7 +463,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         if (width < 1f || height < 1f)
             return;
 
-        var projector = new ScreenProjector(in camera, width, height);
+        var projector = new CameraProjection(in camera, width, height);
         // The player's screen position and rough on-screen radius go to the renderer. A point 2.2
         // units above the target gives the on-screen height, and 60% of it is the radius: target
         // at y=500 and head at y=400 gives 100 * 0.6 = 60 px.
@@ -537,7 +538,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         }
         CapturePathLastSkip(PathOverlaySkip.None);
 
-        var projector = new ScreenProjector(in camera, width, height);
+        var projector = new CameraProjection(in camera, width, height);
         // The same object the UI edits, so a slider change shows on the next frame.
         PathLookSettings look = _pathLook;
         // Every point is raised along +Z by the chosen height, the same axis used for the 2.2-unit
@@ -581,7 +582,7 @@ public class MapsterPlugin : IPlugin, IDisposable
                     _depthFallbackFrames = _game.IsWorldDrawAvailable ? 0 : _depthFallbackFrames + 1;
                 }
 
-                // The outline pass uses the Occluded depth mode, which targets the parts walls
+                // The outline pass uses the OnlyBehindWalls depth mode, which targets the parts walls
                 // hide, and skips geometry around the camera target, the player's own position.
                 if (look.WallOutline)
                 {
@@ -594,7 +595,7 @@ public class MapsterPlugin : IPlugin, IDisposable
                         _game.SubmitColoredWorldTriangles(
                             new ReadOnlySpan<WorldDrawVertex>(_outlineBuilder.Vertices, 0, _outlineBuilder.VertexCount),
                             new ReadOnlySpan<int>(_outlineBuilder.Indices, 0, _outlineBuilder.IndexCount),
-                            WorldDrawDepthMode.Occluded);
+                            WorldDrawDepthMode.OnlyBehindWalls);
                     }
                 }
             }
@@ -676,10 +677,10 @@ public class MapsterPlugin : IPlugin, IDisposable
             uint alpha = (uint)(((vertex.Color >> 24) & 255u) * GhostAlpha);
             _crowdGhostVertices[i] = new WorldDrawVertex(vertex.Position, (vertex.Color & 0x00FFFFFFu) | (alpha << 24));
         }
-        // The full-alpha pass uses DepthTest and this faded pass uses Occluded, so the markers
+        // The full-alpha pass uses DepthTest and this faded pass uses OnlyBehindWalls, so the markers
         // still show faintly where walls cover them.
         _game.SubmitColoredWorldTriangles(
-            new ReadOnlySpan<WorldDrawVertex>(_crowdGhostVertices, 0, vertexCount), indices, WorldDrawDepthMode.Occluded);
+            new ReadOnlySpan<WorldDrawVertex>(_crowdGhostVertices, 0, vertexCount), indices, WorldDrawDepthMode.OnlyBehindWalls);
     }
 
     public void ClientFrameStep()
@@ -878,7 +879,7 @@ public class MapsterPlugin : IPlugin, IDisposable
 
         // Runs each time the tab draws, so every frame while the Paths tab is visible.
         _controller.RefreshSavedPaths();
-        var paths = _controller.SavedPaths.GetAll();
+        var paths = _controller.SavedPaths.Entries;
         if (paths.Count == 0)
         {
             ImGui.TextDisabled("No saved paths in this area yet.");
@@ -933,7 +934,7 @@ public class MapsterPlugin : IPlugin, IDisposable
             ImGui.SetCursorPosY(ImGui.GetCursorPosY() + 3f);
             // The stored color is a string parsed as packed ARGB and turned into three components,
             // so alpha is not edited here.
-            Vector3 color = ColorConvert.ToVector3(ColorConvert.ParseArgb(path.Color));
+            Vector3 color = PathStore.ToVector(PathStore.ParseColor(path.Color));
             // SetColor runs while dragging, and Save runs once when the picker is released after
             // an edit, not on every change.
             if (ImGui.ColorEdit3("##color_" + path.File, ref color, ImGuiColorEditFlags.NoInputs))
@@ -1114,7 +1115,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         }
         // The hint appears only when the controller's preview differs from the plainly sanitized
         // input, meaning the controller changed the name beyond sanitizing.
-        if (_recordNameInputNormalized != null && _recordNameInputNormalized != SavedPathStore.SanitizeName(_recordNameInput))
+        if (_recordNameInputNormalized != null && _recordNameInputNormalized != PathFiles.SanitizeName(_recordNameInput))
         {
             ImGui.TextColored(ColorSaveStatus, "will save as '" + _recordNameInputNormalized + "'");
             return;
@@ -1169,7 +1170,7 @@ public class MapsterPlugin : IPlugin, IDisposable
             // The color is copied into the settings while dragging but saved only when the picker
             // is released.
             if (ImGui.ColorEdit3("##partytrailcolor", ref _partyTrailColor, ImGuiColorEditFlags.NoInputs))
-                _renderSettings.PartyTrailColor = ColorConvert.ToArgb(_partyTrailColor);
+                _renderSettings.PartyTrailColor = PathStore.ToRgb(_partyTrailColor);
             if (ImGui.IsItemDeactivatedAfterEdit())
                 SaveRenderSettings();
 
@@ -1207,7 +1208,7 @@ public class MapsterPlugin : IPlugin, IDisposable
                 }
             }
 
-            if (_partyTrailMode == PartyTrailMode.LeaderHighlighted)
+            if (_partyTrailMode == PartyTrailMode.HighlightLeader)
             {
                 LabelRow("Others' opacity");
                 // Saved only on release, while the renderer uses the live value every frame.
@@ -1224,7 +1225,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         ImGui.SeparatorText("Look");
         // The party rows reuse the same editor with a different ID suffix and without the line
         // style row.
-        DrawLookSettings("party", _partyLook, false, look => _renderSettings.SetPartyLook(look));
+        DrawLookSettings("party", _partyLook, false, look => _renderSettings.SetPartyTrailLook(look));
         ImGui.Separator();
         ImGui.TextWrapped("While a member is too far away to be loaded, the game only reports their position every few seconds, so their trail is a rough line that can cut corners through walls. It gets accurate again once they are close enough to see.");
     }
@@ -1277,14 +1278,14 @@ public class MapsterPlugin : IPlugin, IDisposable
         LabelRow("Flow effect");
         // The combo writes its index straight into look.FlowEffect, which is then clamped to the
         // effect table.
-        if (ImGui.Combo("##floweffect_" + id, ref look.FlowEffect, FlowEffects.Labels, FlowEffects.Labels.Length))
+        if (ImGui.Combo("##floweffect_" + id, ref look.FlowEffect, Overlays.Names, Overlays.Names.Length))
         {
-            look.FlowEffect = Math.Clamp(look.FlowEffect, 0, FlowEffects.All.Length - 1);
+            look.FlowEffect = Math.Clamp(look.FlowEffect, 0, Overlays.All.Length - 1);
             Commit();
         }
 
         // The flow color and opacity rows appear only while an effect is on.
-        if (!FlowEffects.IsOff(look.FlowEffect))
+        if (!Overlays.IsOff(look.FlowEffect))
         {
             LabelRow("Flow color");
             ImGui.ColorEdit3("##pulsecolor_" + id, ref look.FlowColor, ImGuiColorEditFlags.NoInputs);
@@ -1458,7 +1459,7 @@ public class MapsterPlugin : IPlugin, IDisposable
     {
         _drawPathInWorld = _renderSettings.DrawPathInWorld;
         _pathLook = _renderSettings.GetPathLook();
-        _partyLook = _renderSettings.GetPartyLook();
+        _partyLook = _renderSettings.GetPartyTrailLook();
         // The tube style is forced whatever value is stored.
         _pathStyle3D = PathStyleTube;
         _tubeRingSpacing = _renderSettings.PathTubeRingSpacing;
@@ -1469,7 +1470,7 @@ public class MapsterPlugin : IPlugin, IDisposable
         _playerTrailDimAlpha = _renderSettings.PartyTrailDimAlpha;
         _partyTrailFadeEnabled = _renderSettings.PartyTrailFadeEnabled;
         _partyTrailDurationSec = Math.Clamp(_renderSettings.PartyTrailDurationSec, 1, MaxTrailDurationSec);
-        _partyTrailColor = ColorConvert.ToVector3(_renderSettings.PartyTrailColor);
+        _partyTrailColor = PathStore.ToVector(_renderSettings.PartyTrailColor);
         _drawExplorersInWorld = _renderSettings.DrawExplorersInWorld;
         _drawJournalsInWorld = _renderSettings.DrawJournalsInWorld;
     }
@@ -1500,10 +1501,10 @@ public class MapsterPlugin : IPlugin, IDisposable
             return;
 
         _subscriptionHash = hash;
-        _renderSettingsPath = MapsterRenderSettings.PathFor(_myPluginPath, hash);
+        _renderSettingsPath = CharacterSettings.GetFilePath(_myPluginPath, hash);
         // With no subscription file, values carried over from the global config are used;
         // Normalize runs, the fields are reapplied and the file is saved.
-        _renderSettings = MapsterRenderSettings.Load(_renderSettingsPath) ?? MapsterRenderSettings.FromConfig(_config);
+        _renderSettings = CharacterSettings.Load(_renderSettingsPath) ?? CharacterSettings.FromSettings(_config);
         _renderSettings.Normalize();
         ApplyRenderSettings();
         SaveRenderSettings();

@@ -9,8 +9,8 @@
 using CalroZo.Mapster;
 
 namespace Mapster.Modding {
-    internal class Settings {
-        public Settings() {}
+    internal class MapsterConfig {
+        public MapsterConfig() {}
         /// <summary>
         /// None of the three hotkeys has an initializer, so each holds the Hotkey default until a
         /// caller assigns one.

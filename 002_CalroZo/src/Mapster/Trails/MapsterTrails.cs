@@ -308,7 +308,7 @@ namespace Mapster.Trails
 			Array.Copy(Distances, n, Distances, 0, Count - n);
 			Count -= n;
 
-			float period = TrailPatternMetrics.Period;
+			float period = PathFlow.PassLength;
 			// Only whole periods are subtracted. With a period of 10 and a new first distance of
 			// 27, the shift is 20: distances start at 7 and the pattern phase, distance modulo
 			// period, is unchanged.

@@ -215,7 +215,7 @@ namespace Mapster.Trails
 	/// Draws the party's trails, as ribbons in the world or as a screen overlay, with each
 	/// player's name on a label near the camera's focus, and reports why nothing was drawn.
 	/// </summary>
-	internal sealed class TrailRenderer
+	internal sealed partial class PartyTrailRenderer
     {
 		/// <summary>
 		/// LabelSpacing is the slot spacing for labels along a line, and LabelMaxDistance is the
@@ -239,11 +239,11 @@ namespace Mapster.Trails
 		public bool LocalPlayerIsLeader;
 		private int _drawnCount;
 
-		public string FontStatus => _font.Status;
+		public string FontStatus => _font.TextureFailure;
 
 		public void ReleaseFont()
 		{
-			_font.Release();
+			_font.Dispose();
 		}
 
 		public TrailStatus Status { get => _status; private set => _status = value; }
@@ -254,11 +254,14 @@ namespace Mapster.Trails
 		/// The early returns are checked in order, and each one sets Status. DrawnCount counts the
 		/// polylines submitted this frame.
 		/// </summary>
-		public void Draw(IDdoGameDataProvider game, IReadOnlyList<TrailRun> runs, ulong leaderId, PartyTrailMode mode,
-			in CameraView cam, in WorldToScreen w2s, TrailPatternKind pattern, float patternTime, bool overlayOutline,
-			Vector2 screenSize, float overlayScale, bool worldDrawAvailable)
+		public void Draw(IDdoGameDataProvider game, IReadOnlyList<TrailRun> runs, IReadOnlyList<IPartyMember> roster, PartyTrailMode mode,
+			in CameraView cam, in CameraProjection w2s, PathFlow pattern, float patternTime, bool targetOnScreen,
+			Vector2 targetScreen, float playerRadius, bool worldDrawAvailable)
 		{
 			DrawnCount = 0;
+			ulong leaderId = LeaderId;
+			LocalPlayerIsLeader = IsLeader(roster, SelfId);
+			Now = LatestTime(runs);
 
 			if (mode == PartyTrailMode.Off)
 			{
@@ -299,7 +302,7 @@ namespace Mapster.Trails
 				{
 					float[] fade = ComputeFade(polyline);
 					DrawPolyline(game, polyline, fade, offset, in cam, in w2s, pattern, patternTime, alpha,
-						worldRibbon, worldDrawAvailable, overlayOutline, screenSize, overlayScale);
+						worldRibbon, worldDrawAvailable, targetOnScreen, targetScreen, playerRadius);
 					DrawnCount++;
 					_anchors.Consider(polyline.Points, polyline.Count, offset, cam.Target, cam.Eye,
 						LabelSpacing, LabelMaxDistance, fade);
@@ -358,16 +361,16 @@ namespace Mapster.Trails
 		}
 
 		private void DrawPolyline(IDdoGameDataProvider game, TrailPolyline polyline, float[] fade, Vector3 offset,
-			in CameraView cam, in WorldToScreen w2s, TrailPatternKind pattern, float patternTime, float alpha,
-			bool worldRibbon, bool worldDrawAvailable, bool overlayOutline, Vector2 screenSize, float overlayScale)
+			in CameraView cam, in CameraProjection w2s, PathFlow pattern, float patternTime, float alpha,
+			bool worldRibbon, bool worldDrawAvailable, bool targetOnScreen, Vector2 targetScreen, float playerRadius)
 		{
 			if (worldRibbon)
 			{
 				// The occluded ribbon is a second mesh built from the same line. Its opacity and
 				// camera-target focus are set just before building.
-				_ribbon.Softness = RibbonSoftness;
-				_ribbon.Segments = RibbonSegments;
-				_ribbon.Build(polyline.Points, polyline.Count, offset, cam.Eye, Color, RibbonWidth, pattern, patternTime, alpha, fade, polyline.Distances);
+				_ribbon.RingSpacing = RibbonSoftness;
+				_ribbon.Sides = RibbonSegments;
+				_ribbon.Build(polyline.Points, Color, offset, cam.Eye, null, RibbonWidth, pattern, patternTime, alpha, fade, polyline.Distances, polyline.Count);
 
 				if (_ribbon.VertexCount > 0)
 					game.SubmitColoredWorldTriangles(
@@ -377,16 +380,18 @@ namespace Mapster.Trails
 
 				if (ShowThroughWalls)
 				{
-					_occludedRibbon.Opacity = OccludedOpacity;
-					_occludedRibbon.UseFocus = true;
-					_occludedRibbon.Focus = cam.Target;
-					_occludedRibbon.Build(polyline.Points, polyline.Count, offset, cam.Eye, Color, RibbonWidth, pattern, patternTime, alpha, fade, polyline.Distances);
+					_occludedRibbon.Thickness = OccludedOpacity;
+					_occludedRibbon.SkipPlayer = true;
+					_occludedRibbon.PlayerPosition = cam.Target;
+					_occludedRibbon.RingSpacing = RibbonSoftness;
+					_occludedRibbon.Sides = RibbonSegments;
+					_occludedRibbon.Build(polyline.Points, Color, offset, cam.Eye, null, RibbonWidth, pattern, patternTime, alpha, fade, polyline.Distances, polyline.Count);
 
 					if (_occludedRibbon.VertexCount > 0)
 						game.SubmitColoredWorldTriangles(
 							new ReadOnlySpan<WorldDrawVertex>(_occludedRibbon.Vertices, 0, _occludedRibbon.VertexCount),
 							new ReadOnlySpan<int>(_occludedRibbon.Indices, 0, _occludedRibbon.IndexCount),
-							WorldDrawDepthMode.Occluded);
+							WorldDrawDepthMode.OnlyBehindWalls);
 				}
 			}
 
@@ -394,8 +399,8 @@ namespace Mapster.Trails
 			// drawing is unavailable.
 			if (!worldRibbon || !worldDrawAvailable)
 			{
-				_overlay.Draw(ImGui.GetBackgroundDrawList(), polyline.Points, polyline.Count, offset, in w2s, Color, true,
-					pattern, patternTime, overlayOutline, screenSize, overlayScale, w2s.Scale, OverlayThickness, alpha, fade, polyline.Distances);
+				_overlay.Draw(ImGui.GetBackgroundDrawList(), polyline.Points, Color, offset, in w2s, null, true,
+					pattern, patternTime, targetOnScreen, targetScreen, playerRadius, w2s.GetViewportSize(), OverlayThickness, alpha, fade, polyline.Distances, polyline.Count);
 			}
 		}
 
@@ -407,10 +412,10 @@ namespace Mapster.Trails
 			if (string.IsNullOrEmpty(name))
 				return;
 
-			if (!_font.IsReady)
+			if (!_font.EnsureTexture())
 				return;
 
-			if (!GlyphAtlas.TryLayout(name, _glyphs))
+			if (!Fonts.TryLayout(name, _glyphs))
 				return;
 
 			// The glyph size never drops below 0.03.
@@ -450,21 +455,21 @@ namespace Mapster.Trails
 
 			// The mesh builders are reused for every label, so they are cleared first.
 			_shapes.Clear();
-			_shapes.AddStalk(at, center - up * halfHeight, right, border * 1.6f, borderColor);
+			_shapes.AddLine(at, center - up * halfHeight, right, border * 1.6f, borderColor);
 			_shapes.AddRoundedRect(center, right, up, halfWidth + border, halfHeight + border, radius + border, borderColor);
 			_shapes.AddRoundedRect(center + toward * nudge, right, up, halfWidth, halfHeight, radius, fillColor);
 
 			// With ShowThroughWalls set, the same geometry is submitted a second time with the
-			// occluded depth mode.
+			// OnlyBehindWalls depth mode.
 			SubmitShapes(game, WorldDrawDepthMode.DepthTest);
 			if (ShowThroughWalls)
-				SubmitShapes(game, WorldDrawDepthMode.Occluded);
+				SubmitShapes(game, WorldDrawDepthMode.OnlyBehindWalls);
 
 			_text.Build(name, _glyphs, center + toward * (nudge * 2f), right, up, size, textColor);
 
 			SubmitText(game, WorldDrawDepthMode.DepthTest);
 			if (ShowThroughWalls)
-				SubmitText(game, WorldDrawDepthMode.Occluded);
+				SubmitText(game, WorldDrawDepthMode.OnlyBehindWalls);
 		}
 
 		private void SubmitShapes(IDdoGameDataProvider game, WorldDrawDepthMode depthMode)
@@ -492,7 +497,7 @@ namespace Mapster.Trails
 
 		private static uint ToColor(Vector3 rgb, float alpha)
 		{
-			return ImGui.ColorConvertFloat4ToU32(new Vector4(rgb, Math.Clamp(alpha, 0f, 1f)));
+			return VertexColor.Pack(rgb, alpha);
 		}
 
 		public static string Describe(TrailStatus status)
@@ -522,18 +527,18 @@ namespace Mapster.Trails
 			return text;
 		}
 
-		private readonly WorldRibbonMesh _ribbon = new WorldRibbonMesh();
-		private readonly OccludedRibbonMesh _occludedRibbon = new OccludedRibbonMesh();
-		private readonly OverlayTrailDrawer _overlay = new OverlayTrailDrawer();
+		private readonly TubePathBuilder _ribbon = new TubePathBuilder();
+		private readonly PathOutlineBuilder _occludedRibbon = new PathOutlineBuilder();
+		private readonly ScreenPathRenderer _overlay = new ScreenPathRenderer();
 		private readonly TrailAnchorFinder _anchors = new TrailAnchorFinder();
 		private readonly WorldTextMesh _text = new WorldTextMesh();
 		private readonly WorldShapeMesh _shapes = new WorldShapeMesh();
-		private readonly GlyphAtlas _font = new GlyphAtlas();
+		private readonly Fonts _font = new Fonts();
 		/// <summary>
 		/// The fade buffer is shared by all polylines and only grows, as ComputeFade describes.
 		/// </summary>
 		private float[] _fadeBuffer = new float[256];
-		private readonly List<GlyphPlacement> _glyphs = new List<GlyphPlacement>();
+		private readonly List<FontGlyph> _glyphs = new List<FontGlyph>();
 
 		public float RibbonWidth = 0.15f;
 		public float RibbonSoftness = 0.5f;
@@ -547,7 +552,7 @@ namespace Mapster.Trails
 		public int RenderMode = 1;
 		/// <summary>Opacity of non-leader trails when the leader is highlighted.</summary>
 		public float NonLeaderAlpha = 0.35f;
-		public Vector3 Color = ColorUtil.FromRgb(0x30E0B0u);
+		public Vector3 Color = PathStore.ToVector(0x30E0B0u);
 		private TrailStatus _status = TrailStatus.Disabled;
 
 		private static readonly Vector3 LabelBackground = new Vector3(0.04f, 0.05f, 0.07f);

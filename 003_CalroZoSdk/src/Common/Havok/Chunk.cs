@@ -3,7 +3,7 @@ using System.IO;
 
 namespace CalroZo.Sdk.Common.Havok
 {
-    public class Chunk
+    public partial class Chunk
     {
         /// <summary>
         /// Walks a fixed run of strings separated by fixed-width gaps. The gap widths (1, 2, 3 or 4

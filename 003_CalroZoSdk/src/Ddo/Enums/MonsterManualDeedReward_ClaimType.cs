@@ -1,12 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using CalroZo.Sdk.Common;
-using CalroZo.Sdk.Core;
-using CalroZo.Sdk.Database;
-using CalroZo.Sdk.Ddo.Core;
-using CalroZo.Sdk.Network;
 using CalroZo.Sdk.Properties;
-using CalroZo.Sdk.System;
 namespace CalroZo.Sdk.Ddo.Enums {
   /// <summary>
   /// The numeric values, not the member order or names, are what must match incoming reward data.

@@ -112,6 +112,23 @@ namespace CalroZo.Sdk.Ddo.Enums
         /// </summary>
         [System.ComponentModel.Description("Fellow_Hireling")]
         Fellow_Hireling = 46u, // 0x0000002E
+
+        // Names the map plugin uses for the kinds above (MapNoteFlags maps each to its kind).
+        Blacksmith = Quest_Location,
+        Cartography = Quest_Bestowed,
+        Dye = Chest,
+        Bank = POI,
+        LudariSkyefarer = Travel,
+        FishAbyss = Mailbox,
+        FishPower = Patron,
+        Fish = DangerZone,
+        FishLake = Auction,
+        FishScenic = AirshipWaypoint,
+        NodeTreasure = Raid,
+        DungeonCrucible = AdventureArea,
+        ClothingMaker = Trainer,
+        Mastery = Shrine,
+        Notes = Banker,
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using CalroZo.Sdk.Ddo;
+using 죛;
 
 namespace FenraVex.Common {
 	internal sealed class AdventureAreaExperienceReport : IAdventureAreaExperienceReport

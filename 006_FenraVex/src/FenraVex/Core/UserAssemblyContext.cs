@@ -37,7 +37,7 @@ namespace FenraVex.Core
             if (PluginCatalog.HostProvidedAssemblies.Contains(name.Name))
             {
                 // Host-provided: prefer the host's own copy.
-                Assembly local = TitanHost.ResolveHostAssembly(name.Name);
+                Assembly local = HostAssemblyResolver.FindLoaded(name.Name);
                 if (local != null)
                     return local;
 
@@ -67,7 +67,7 @@ namespace FenraVex.Core
                     using (var dependencyStream = new FileStream(dll, FileMode.Open, FileAccess.Read))
                     {
                         // Dependencies must pass the plugin security policy.
-                        if (!PluginSecurityPolicy.Validate(dependencyStream, PluginSecurityPolicy.Profile.Instrumenting))
+                        if (!PluginAssemblyVerifier.IsSafe(dependencyStream, PluginAssemblyVerifier.VerificationMode.Plugin))
                         {
                             Log.Error($"{dll}: plugin violates FenraVex security constraints.");
                             Console.WriteLine($"{dll}: plugin violates FenraVex security constraints.");
@@ -87,7 +87,7 @@ namespace FenraVex.Core
             }
 
             // Not in the plugin's own folder: let the host resolve it for this context.
-            Assembly tpa = TitanHost.ResolveHostAssembly(this, name.Name);
+            Assembly tpa = HostAssemblyResolver.Resolve(this, name.Name);
             if (tpa != null)
                 return tpa;
 

@@ -13,8 +13,12 @@ using FenraVex.Common.Configuration;
 using FenraVex.Core;
 using FenraVex.Interaction;
 using FenraVex.Platform;
-using FenraVex.Services;
 using FenraVex.Ui;
+using FenraVex.Core.Settings;
+using FenraVex.Hotkeys;
+using FenraVex.Implementation;
+using FenraVex.Integration;
+using 죭;
 using ImGuiNET;
 using log4net;
 using CalroZo.Sdk;
@@ -40,11 +44,11 @@ namespace FenraVex.Ddo
     private static bool DndplChecked;
     private static string DndplRefusalMessage;
 
-    private static NativeProvider _provider;
+    private static Program _provider;
     private static readonly ILog Logger;
     private static readonly WindowStack PluginWindows;
-    private static readonly HotkeyProcessor HotkeyHandler;
-    private static readonly HotkeySettingsView HotkeySettings;
+    private static readonly HotkeyDispatcher HotkeyHandler;
+    private static readonly HotkeyUi HotkeySettings;
     private static bool _pluginsLoaded;
     private static SubscriptionConfig _subscription;
     private bool _loaded;
@@ -118,7 +122,7 @@ namespace FenraVex.Ddo
     private static nint _launchDisabledTexture = IntPtr.Zero;
     private static bool _launchTexturesLoaded;
 
-    private readonly Toolbar _toolbar = new Toolbar();
+    private readonly ToolbarRenderer _toolbar = new ToolbarRenderer();
 
     /// <summary>
     /// Logging is configured first so that every later step can log. The assembly resolver is
@@ -126,13 +130,13 @@ namespace FenraVex.Ddo
     /// </summary>
     static DdoComProvider()
     {
-      LogConfig.Configure();
+      LoggingSetup.Configure(Level.All);
       Logger = LogManager.GetLogger("DdoComProvider");
-      LogConfig.SetLevel(Level.All);
-      AssemblyResolver.Install();
+      LoggingSetup.SetLevel(Level.All);
+      HostAssemblyResolver.Register();
       PluginWindows = new WindowStack(() => _showSettings = !_showSettings);
-      HotkeyHandler = new HotkeyProcessor(PluginWindows, new KeyboardInput());
-      HotkeySettings = new HotkeySettingsView(HotkeyHandler);
+      HotkeyHandler = new HotkeyDispatcher(PluginWindows, new NullGameInputProbe());
+      HotkeySettings = new HotkeyUi(HotkeyHandler);
     }
 
     /// <summary>
@@ -140,7 +144,7 @@ namespace FenraVex.Ddo
     /// </summary>
     public DdoComProvider()
     {
-      _provider = new NativeProvider();
+      _provider = Program.Create();
     }
 
     public bool ShowDemoWindow { get; set; }
@@ -152,7 +156,7 @@ namespace FenraVex.Ddo
 
     public void Dispose()
     {
-      _toolbar.Dispose();
+      _toolbar.ReleaseIconTexture();
     }
 
     public ulong GetCommand()
@@ -172,6 +176,12 @@ namespace FenraVex.Ddo
     public bool OnChatSubmit(ulong textPointer)
     {
       if (Refused) return false;
+      return SubmitChat(textPointer);
+    }
+
+    /// <summary>OnChatSubmit once the bridge library is accepted.</summary>
+    internal bool SubmitChat(ulong textPointer)
+    {
       try
       {
         return _provider?.OnChatSubmit(textPointer) ?? false;
@@ -274,6 +284,12 @@ namespace FenraVex.Ddo
     public void GameLoop()
     {
       if (Refused) return;
+      StepFrame();
+    }
+
+    /// <summary>GameLoop once the bridge library is accepted.</summary>
+    internal void StepFrame()
+    {
       long start = Stopwatch.GetTimestamp();
       // A zero timestamp means this is the first frame, so there is no interval to record yet.
       if (_lastLoopTimestamp != 0L)
@@ -394,22 +410,28 @@ namespace FenraVex.Ddo
     public void ImGui_Render(long context)
     {
       if (Refused) return;
+      RenderFrame(context);
+    }
+
+    /// <summary>ImGui_Render once the bridge library is accepted.</summary>
+    internal void RenderFrame(long context)
+    {
       long start = Stopwatch.GetTimestamp();
       try
       {
         ImGui.SetCurrentContext((nint)context);
-        StylePalette.Apply(NativeProvider.Configuration);
-        FenraVexConfig config = NativeProvider.Configuration;
+        StylePalette.Apply(Program.Configuration);
+        FenraVexConfig config = Program.Configuration;
         if (_loaded && config != null)
         {
-          Fonts.Apply(config.UiFont);
-          UiScale.Apply(config.UiScalePercent / 100f, config.FontScalePercent / 100f);
+          FontLoader.Select(config.UiFont);
+          StyleScaling.Apply(config.UiScalePercent / 100f, config.FontScalePercent / 100f);
         }
 
         if (config != null)
         {
-          CtrlTabCycling.SetEnabled(config.CtrlTabWindowCycling);
-          LogConfig.ApplyLevel(config.LogLevel);
+          ImGuiWindowInterop.SetWindowCycling(config.CtrlTabWindowCycling);
+          LoggingSetup.ApplyLoggingSetting(config.LogLevel);
         }
 
         EnsureLayoutLoaded();
@@ -419,8 +441,8 @@ namespace FenraVex.Ddo
         RenderHeader();
         RenderPluginMainUi();
         RenderPluginAltUi();
-        HotkeyHandler.Process(_subscription, NativeProvider.Configuration);
-        OverlayWindows.Render(_provider, NativeProvider.Configuration);
+        HotkeyHandler.Poll(_subscription, Program.Configuration);
+        OverlayWindows.Render(_provider, Program.Configuration);
         SaveLayoutIfDirty();
         _provider?.EndFrame();
         // The geometry pointer is captured after EndFrame, so the client reads this frame's
@@ -487,7 +509,7 @@ namespace FenraVex.Ddo
     {
       try
       {
-        return AssetOverrides.GetInstance().IsEnabled();
+        return AssetOverrideExchange.Instance.HasActiveOverrides;
       }
       catch (Exception e)
       {
@@ -501,7 +523,7 @@ namespace FenraVex.Ddo
     {
       try
       {
-        return AssetOverrides.GetInstance().GetGeneration();
+        return AssetOverrideExchange.Instance.Generation;
       }
       catch (Exception e)
       {
@@ -515,7 +537,7 @@ namespace FenraVex.Ddo
     {
       try
       {
-        nint pointer = AssetOverrides.GetInstance().GetOverriddenDidsPointer();
+        nint pointer = AssetOverrideExchange.Instance.PublishedSet;
         return (ulong)pointer.ToInt64();
       }
       catch (Exception e)
@@ -530,7 +552,7 @@ namespace FenraVex.Ddo
     {
       try
       {
-        nint pointer = AssetOverrides.GetInstance().GetDataPointer(did);
+        nint pointer = AssetOverrideExchange.Instance.GetOverride(did);
         return (ulong)pointer.ToInt64();
       }
       catch (Exception e)
@@ -627,7 +649,7 @@ namespace FenraVex.Ddo
 
     private static void InitializeContainers()
     {
-      foreach (PluginContainer container in PluginManager.GetInstance().GetContainers())
+      foreach (Plugin container in PluginManager.Instance.Plugins)
       {
         string name = PluginNames.DisplayName(container.GetConfiguration());
         try
@@ -652,10 +674,10 @@ namespace FenraVex.Ddo
       try
       {
         if (_provider == null)
-          _provider = new NativeProvider();
+          _provider = Program.Create();
         try
         {
-          Theme.ApplyOverrides(DhPaths.GetThemeFolder(Path.GetDirectoryName(typeof(DdoComProvider).Assembly.Location)));
+          ThemeLoader.Apply(DhPaths.GetThemeFolder(Path.GetDirectoryName(typeof(DdoComProvider).Assembly.Location)));
         }
         catch (Exception e)
         {
@@ -680,6 +702,12 @@ namespace FenraVex.Ddo
     public void Initialize()
     {
       if (Refused) return;
+      Start();
+    }
+
+    /// <summary>Initialize once the bridge library is accepted.</summary>
+    internal void Start()
+    {
       StartupTasks.Run();
       ClientHooks.Install();
       ClientShutdown.Watch();
@@ -696,14 +724,14 @@ namespace FenraVex.Ddo
     {
       try
       {
-        string subscriptionKey = NativeProvider.GetSubscriptionKey();
+        string subscriptionKey = Program.GetSubscriptionKey();
         Console.WriteLine("Loading plugins for subscription: " + subscriptionKey);
-        Logger.Debug("InitializeThread: waiting for NativeProvider.Configuration...");
+        Logger.Debug("InitializeThread: waiting for Program.Configuration...");
         // This loop has no timeout; the thread waits for as long as the configuration is absent.
-        while (NativeProvider.Configuration == null)
+        while (Program.Configuration == null)
           Thread.Sleep(50);
-        Logger.Debug("InitializeThread: NativeProvider.Configuration ready.");
-        FenraVexConfig config = NativeProvider.Configuration;
+        Logger.Debug("InitializeThread: Program.Configuration ready.");
+        FenraVexConfig config = Program.Configuration;
         _subscription = config.Accounts.FirstOrDefault(each => each.SubscriptionKey == subscriptionKey);
         if (_subscription == null)
         {
@@ -712,15 +740,15 @@ namespace FenraVex.Ddo
           ConfigStore.Save(config, null);
         }
 
-        List<PluginContainer> containers = EffectivePlugins.For(config, subscriptionKey)
+        List<Plugin> containers = EffectivePlugins.For(config, subscriptionKey)
           .Select(pluginConfig =>
           {
-            PluginContainer container = new PluginContainer();
+            Plugin container = new Plugin();
             container.Bind(pluginConfig);
             return container;
           })
           .ToList();
-        PluginManager.GetInstance().Initialize(_provider, _subscription, containers);
+        PluginManager.Instance.Initialize(_provider, _subscription, containers);
         Logger.Info($"DH Initialization - {containers.Count} plugins in effective list.");
         new Thread(LoadPluginsThread) { IsBackground = true }.Start();
       }
@@ -743,7 +771,7 @@ namespace FenraVex.Ddo
         // Every assembly is loaded first, so that a failure to load is marked on the container
         // before the enable pass below.
         InitializeContainers();
-        foreach (PluginContainer container in PluginManager.GetInstance().GetContainers()
+        foreach (Plugin container in PluginManager.Instance.Plugins
           .Where(each => each.GetConfiguration().Enabled && !each.HasFailed()))
         {
           string name = PluginNames.DisplayName(container.GetConfiguration());
@@ -754,7 +782,7 @@ namespace FenraVex.Ddo
             container.SetFailed(!container.IsAssemblyLoaded());
             if (!container.HasFailed())
             {
-              string directory = container.GetPackage()?.GetDirectory()
+              string directory = container.ManagedUpdate?.InstallPath
                 ?? Path.GetDirectoryName(container.GetConfiguration().AssemblyFile);
               Logger.Debug("LoadPluginsThread: calling plugin.Initialize for " + name + "...");
               _provider.InitializePlugin(container.GetPlugin(), directory);
@@ -780,9 +808,9 @@ namespace FenraVex.Ddo
         _pluginsLoaded = true;
         try
         {
-          string configFolder = Path.GetDirectoryName(NativeProvider.Configuration.FilePath);
+          string configFolder = Path.GetDirectoryName(Program.Configuration.FilePath);
           if (!string.IsNullOrEmpty(configFolder))
-            AssetOverrideFiles.Load(AssetOverrideFiles.Discover(configFolder));
+            AssetOverrideManager.Reload(AssetOverrideManager.GetOverridesPath(configFolder));
         }
         catch (Exception e)
         {
@@ -804,7 +832,7 @@ namespace FenraVex.Ddo
     private static PluginCounters CountersFor(string pluginName)
     {
       if (PluginCounterCache.TryGetValue(pluginName, out PluginCounters cached)) return cached;
-      string slug = PluginSlug.From(pluginName);
+      string slug = PluginInfo.Slugify(pluginName);
       var counters = new PluginCounters
       {
         GameLoop = TimingMeter.CreateHistogram<double>($"dh.{slug}.gameloop", "ms",
@@ -1007,12 +1035,12 @@ namespace FenraVex.Ddo
     /// </summary>
     private static string EventRowName(EventStats stats)
     {
-      string name = PluginManager.GetInstance().GetContainers()
+      string name = PluginManager.Instance.Plugins
         .FirstOrDefault(each => each.GetPlugin() == stats.GetPlugin())?.GetDisplayName();
       if (name == null)
       {
         IPlugin plugin = stats.GetPlugin();
-        name = (plugin == null ? null : PluginIdentity.Of(plugin).ToString()) ?? "<unknown>";
+        name = (plugin == null ? null : plugin.GetPluginId().ToString()) ?? "<unknown>";
       }
 
       return name;
@@ -1025,7 +1053,7 @@ namespace FenraVex.Ddo
     /// </summary>
     private static void SnapshotPerfParts()
     {
-      HashSet<string> currentNames = new HashSet<string>(PluginManager.GetInstance().GetContainers()
+      HashSet<string> currentNames = new HashSet<string>(PluginManager.Instance.Plugins
         .Where(each => each.IsEnabled() && !each.IsExternal())
         .Select(each => each.GetDisplayName()));
       if (PluginPhaseBreakdown.Count > 0)
@@ -1057,7 +1085,7 @@ namespace FenraVex.Ddo
 
       foreach (KeyValuePair<string, PluginPhaseEwma> plugin in PluginPhaseBreakdown.OrderBy(each => each.Key))
       {
-        string slug = PluginSlug.From(plugin.Key);
+        string slug = PluginInfo.Slugify(plugin.Key);
         GameLoopParts.Add(new PhaseStat(plugin.Key, slug, plugin.Value.GameLoopMs));
         RenderParts.Add(new PhaseStat(plugin.Key, slug, plugin.Value.RenderMs));
       }
@@ -1066,7 +1094,7 @@ namespace FenraVex.Ddo
       foreach (KeyValuePair<string, int> tris in WorldDrawTriangles.OrderBy(each => each.Key))
       {
         Triangles3dParts.Add(new TriangleStat(
-          tris.Key, PluginSlug.From(tris.Key), tris.Value));
+          tris.Key, PluginInfo.Slugify(tris.Key), tris.Value));
       }
     }
 
@@ -1270,8 +1298,8 @@ namespace FenraVex.Ddo
     {
       // Shown once per FenraVex version: dismissing stores the current version, so the
       // notice comes back after an upgrade.
-      if (_subscription == null || !_pluginsLoaded || NativeProvider.Configuration == null) return;
-      if (NativeProvider.Configuration.NoticeDismissedVersion == DhVersion) return;
+      if (_subscription == null || !_pluginsLoaded || Program.Configuration == null) return;
+      if (Program.Configuration.NoticeDismissedVersion == DhVersion) return;
 
       ImGuiViewportPtr viewport = ImGui.GetMainViewport();
       ImGui.SetNextWindowPos(
@@ -1281,7 +1309,7 @@ namespace FenraVex.Ddo
         ImGuiWindowFlags.NoTitleBar | ImGuiWindowFlags.NoCollapse | ImGuiWindowFlags.AlwaysAutoResize
         | ImGuiWindowFlags.NoSavedSettings | ImGuiWindowFlags.NoDocking);
       ImGui.Text("FenraVex " + DhVersion + " is loaded.");
-      HotkeyBinding binding = NativeProvider.Configuration.FindHotkey(HotkeyAction.ToggleSettings);
+      HotkeyBinding binding = Program.Configuration.FindHotkey(HotkeyAction.ToggleSettings);
       if (binding == null || !binding.IsBound)
       {
         ImGui.Text("Click the cog on the FenraVex bar to open its settings.");
@@ -1291,7 +1319,7 @@ namespace FenraVex.Ddo
         ImGui.AlignTextToFramePadding();
         ImGui.TextUnformatted("Press");
         ImGui.SameLine();
-        HotkeyLabel.Draw(NativeProvider.Configuration, HotkeyAction.ToggleSettings);
+        HotkeyMap.DrawChord(Program.Configuration, HotkeyAction.ToggleSettings);
         ImGui.SameLine();
         ImGui.AlignTextToFramePadding();
         ImGui.TextUnformatted("to show or hide FenraVex's settings.");
@@ -1300,8 +1328,8 @@ namespace FenraVex.Ddo
       ImGui.Spacing();
       if (ImGui.Button("Dismiss"))
       {
-        NativeProvider.Configuration.NoticeDismissedVersion = DhVersion;
-        ConfigStore.Save(NativeProvider.Configuration, null);
+        Program.Configuration.NoticeDismissedVersion = DhVersion;
+        ConfigStore.Save(Program.Configuration, null);
       }
 
       ImGui.End();
@@ -1324,7 +1352,7 @@ namespace FenraVex.Ddo
       {
         set(pending);
         pending = 0;
-        FenraVexConfig config = NativeProvider.Configuration;
+        FenraVexConfig config = Program.Configuration;
         if (config != null)
           ConfigStore.Save(config, null);
       }
@@ -1335,7 +1363,7 @@ namespace FenraVex.Ddo
       {
         set(stock);
         pending = 0;
-        FenraVexConfig config = NativeProvider.Configuration;
+        FenraVexConfig config = Program.Configuration;
         if (config != null)
           ConfigStore.Save(config, null);
       }
@@ -1348,7 +1376,7 @@ namespace FenraVex.Ddo
       ImGui.Begin("FenraVex 5 Settings", ref _showSettings, ImGuiWindowFlags.NoDocking);
       // Nothing can be edited until an account is known and plugins are loaded, because the
       // settings below write into those objects.
-      if (_subscription == null || !_pluginsLoaded || NativeProvider.Configuration == null)
+      if (_subscription == null || !_pluginsLoaded || Program.Configuration == null)
       {
         ImGui.Text("Loading configuration...");
         ImGui.End();
@@ -1360,7 +1388,7 @@ namespace FenraVex.Ddo
       if (_reloadRequested)
       {
         _reloadRequested = false;
-        PluginManager.GetInstance().Reload();
+        PluginManager.Instance.RefreshFromConfig();
       }
 
       if (ImGui.BeginTabBar("dhSettingsTabs"))
@@ -1373,17 +1401,17 @@ namespace FenraVex.Ddo
 
         if (ImGui.BeginTabItem("Settings"))
         {
-          string level = LogConfig.Normalize(NativeProvider.Configuration.LogLevel);
-          int selected = Array.IndexOf(LogConfig.LevelValues, level);
+          string level = LoggingSetup.NormalizeLevelName(Program.Configuration.LogLevel);
+          int selected = Array.IndexOf(LoggingSetup.LevelNames, level);
           ImGui.Text("Log Level");
-          if (ImGui.BeginCombo("##loglevel", LogConfig.LevelLabels[selected]))
+          if (ImGui.BeginCombo("##loglevel", LoggingSetup.LevelDisplayNames[selected]))
           {
-            for (int i = 0; i < LogConfig.LevelValues.Length; i++)
+            for (int i = 0; i < LoggingSetup.LevelNames.Length; i++)
             {
-              if (ImGui.Selectable(LogConfig.LevelLabels[i], i == selected) && i != selected)
+              if (ImGui.Selectable(LoggingSetup.LevelDisplayNames[i], i == selected) && i != selected)
               {
-                NativeProvider.Configuration.LogLevel = LogConfig.LevelValues[i];
-                ConfigStore.Save(NativeProvider.Configuration, null);
+                Program.Configuration.LogLevel = LoggingSetup.LevelNames[i];
+                ConfigStore.Save(Program.Configuration, null);
               }
             }
 
@@ -1403,7 +1431,7 @@ namespace FenraVex.Ddo
               // to an old edge when docking is turned on again.
               if (!docking)
                 _subscription.ToolbarDockEdge = "None";
-              FenraVexConfig settings = NativeProvider.Configuration;
+              FenraVexConfig settings = Program.Configuration;
               if (settings != null)
                 ConfigStore.Save(settings, null);
             }
@@ -1412,17 +1440,17 @@ namespace FenraVex.Ddo
             if (ImGui.ToggleSwitch("##tb_dim", "Fade when idle", ref idleDim))
             {
               _subscription.ToolbarIdleDim = idleDim;
-              FenraVexConfig settings = NativeProvider.Configuration;
+              FenraVexConfig settings = Program.Configuration;
               if (settings != null)
                 ConfigStore.Save(settings, null);
             }
 
-            FenraVexConfig config = NativeProvider.Configuration;
+            FenraVexConfig config = Program.Configuration;
             if (config != null)
             {
               if (ImGui.BeginCombo("Font", config.UiFont ?? "Exo 2"))
               {
-                foreach (string font in Fonts.Names)
+                foreach (string font in FontLoader.Names)
                 {
                   if (ImGui.Selectable(font, string.Equals(font, config.UiFont, StringComparison.OrdinalIgnoreCase)))
                   {
@@ -1451,8 +1479,8 @@ namespace FenraVex.Ddo
             }
           }
 
-          AppearanceSettings.Render(NativeProvider.Configuration);
-          HotkeySettings.Render(NativeProvider.Configuration);
+          AppearanceSettings.Render(Program.Configuration);
+          HotkeySettings.Render(Program.Configuration);
 
           ImGui.NewLine();
           string folder = PluginsFolder;
@@ -1503,7 +1531,7 @@ namespace FenraVex.Ddo
       ImGui.Spacing();
       ImGui.BeginChild("##pluginlist", new Vector2(0f, 0f), ImGuiChildFlags.None,
         ImGuiWindowFlags.AlwaysVerticalScrollbar);
-      List<PluginContainer> containers = PluginManager.GetInstance().GetOrderedContainers().ToList();
+      List<Plugin> containers = PluginManager.Instance.OrderedPlugins.ToList();
       if (containers.Count == 0)
       {
         ImGui.TextDisabled("No plugins installed.");
@@ -1523,7 +1551,7 @@ namespace FenraVex.Ddo
     /// next move needs the full distance again and one long drag steps through the list card by
     /// card.
     /// </summary>
-    private static void DrawDragGrip(string id, PluginContainer container, bool canUp, bool canDown)
+    private static void DrawDragGrip(string id, Plugin container, bool canUp, bool canDown)
     {
       Vector2 origin = ImGui.GetCursorScreenPos();
       ImGui.InvisibleButton("##grip_" + id, new Vector2(14f, 52f));
@@ -1552,7 +1580,7 @@ namespace FenraVex.Ddo
         float threshold = Math.Max(50f, _cardHeight);
         if (dragY <= -threshold && canUp)
         {
-          PluginManager.GetInstance().MoveUp(container);
+          PluginManager.Instance.MoveEarly(container);
           ImGui.ResetMouseDragDelta(ImGuiMouseButton.Left);
           // Returns after a move up so that the same frame cannot also move the card down.
           return;
@@ -1560,7 +1588,7 @@ namespace FenraVex.Ddo
 
         if (dragY >= threshold && canDown)
         {
-          PluginManager.GetInstance().MoveDown(container);
+          PluginManager.Instance.MoveLater(container);
           ImGui.ResetMouseDragDelta(ImGuiMouseButton.Left);
         }
       }
@@ -1570,7 +1598,7 @@ namespace FenraVex.Ddo
     /// Draws one plugin card. An incompatible plugin gets a short card with no controls and returns
     /// early; the ID and child pushes are popped on that path too.
     /// </summary>
-    private static void RenderPluginCard(PluginContainer container, bool canUp, bool canDown)
+    private static void RenderPluginCard(Plugin container, bool canUp, bool canDown)
     {
       PluginConfiguration config = container.GetConfiguration();
       string id = config.PluginIdRaw;
@@ -1597,7 +1625,7 @@ namespace FenraVex.Ddo
         ImGui.TextColored(new Vector4(1f, 0.4f, 0.4f, 1f), "[MISSING]  " + name);
         ImGui.TextDisabled(config.AssemblyFile ?? "(unknown path)");
         if (ImGui.SmallButton("Remove from config"))
-          PluginManager.GetInstance().Remove(container);
+          PluginManager.Instance.RemovePluginTry(container);
       }
       else
       {
@@ -1697,9 +1725,9 @@ namespace FenraVex.Ddo
           if (ImGui.ToggleSwitch("##en", ref enabled))
           {
             if (enabled)
-              PluginManager.GetInstance().Enable(container);
+              PluginManager.Instance.EnablePluginTry(container);
             else
-              PluginManager.GetInstance().Disable(container);
+              PluginManager.Instance.DisablePluginTry(container);
           }
         }
 
@@ -1743,7 +1771,7 @@ namespace FenraVex.Ddo
 
         ImGui.Spacing();
         if (ImGui.SmallButton("Remove"))
-          PluginManager.GetInstance().Remove(container);
+          PluginManager.Instance.RemovePluginTry(container);
 
         if (container.IsAuthFailed())
           ImGui.TextColored(new Vector4(1f, 0.6f, 0.2f, 1f), "Authentication failed: DLL signature does not match .pem.");
@@ -1909,21 +1937,21 @@ namespace FenraVex.Ddo
       if (!_pluginsLoaded) return;
       if (!_loaded) Load();
 
-      foreach (PluginContainer container in PluginManager.GetInstance().GetContainers()
+      foreach (Plugin container in PluginManager.Instance.Plugins
         .Where(each => each.IsEnabled()))
         container.EnsureIcon();
 
-      List<PluginContainer> loaded = PluginManager.GetInstance().GetOrderedContainers()
+      List<Plugin> loaded = PluginManager.Instance.OrderedPlugins
         .Where(each => each.IsEnabled())
         .ToList();
       if (_subscription != null && !_subscription.ToolbarVisible)
       {
-        if (!ToolbarReveal.IsHeld(NativeProvider.Configuration?.Hotkeys))
+        if (!ToolbarReveal.IsHeld(Program.Configuration?.Hotkeys))
           return;
       }
 
       _toolbar.Render(loaded, _subscription, () => _showSettings = !_showSettings,
-        NativeProvider.Configuration, PluginWindows);
+        Program.Configuration, PluginWindows);
     }
 
     /// <summary>
@@ -1935,7 +1963,7 @@ namespace FenraVex.Ddo
     private void RenderPluginMainUi()
     {
       PluginWindows.BeginFrame();
-      foreach (PluginContainer container in PluginManager.GetInstance().GetContainers())
+      foreach (Plugin container in PluginManager.Instance.Plugins)
       {
         string name = container.GetDisplayName();
         try
@@ -1976,7 +2004,7 @@ namespace FenraVex.Ddo
     /// </summary>
     private void RenderPluginAltUi()
     {
-      foreach (PluginContainer container in PluginManager.GetInstance().GetContainers())
+      foreach (Plugin container in PluginManager.Instance.Plugins)
       {
         string name = container.GetDisplayName();
         try

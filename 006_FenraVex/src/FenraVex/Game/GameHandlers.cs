@@ -334,7 +334,7 @@ namespace FenraVex.Game
         [Handler]
         public void Handle(ShortcutUpdate packet)
         {
-            ShortcutEvents.Publish(new ShortcutInfo
+            ShortcutEvents.Publish(new OdinmsSniffer.Protocol.HotbarSlot
             {
                 ItemIid = packet.ItemIid,
                 MetamagicsOff = packet.MetamagicsOff,

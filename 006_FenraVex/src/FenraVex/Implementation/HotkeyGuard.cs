@@ -15,7 +15,7 @@ namespace FenraVex.Implementation
 		/// </summary>
 		public static bool AnyLifelineBound(IReadOnlyList<HotkeyBinding> hotkeys)
 		{
-			return Enumerates(hotkeys, HotkeyAction.ToggleConfig) || Enumerates(hotkeys, HotkeyAction.ToggleBar);
+			return Enumerates(hotkeys, HotkeyAction.ToggleSettings) || Enumerates(hotkeys, HotkeyAction.ToggleToolbar);
 		}
 
 		/// <summary>
@@ -24,14 +24,14 @@ namespace FenraVex.Implementation
 		/// </summary>
 		public static bool CanClear(HotkeyAction action, IReadOnlyList<HotkeyBinding> hotkeys)
 		{
-			if (action == HotkeyAction.ToggleConfig)
+			if (action == HotkeyAction.ToggleSettings)
 			{
-				return Enumerates(hotkeys, HotkeyAction.ToggleBar);
+				return Enumerates(hotkeys, HotkeyAction.ToggleToolbar);
 			}
 
-			if (action == HotkeyAction.ToggleBar)
+			if (action == HotkeyAction.ToggleToolbar)
 			{
-				return Enumerates(hotkeys, HotkeyAction.ToggleConfig);
+				return Enumerates(hotkeys, HotkeyAction.ToggleSettings);
 			}
 
 			return true;

@@ -29,7 +29,7 @@ namespace FenraVex.Implementation
 
 		private static string GetActionName(HotkeyAction action)
 		{
-			if (action == HotkeyAction.ToggleConfig)
+			if (action == HotkeyAction.ToggleSettings)
 			{
 				return "Toggle Settings";
 			}
@@ -44,12 +44,12 @@ namespace FenraVex.Implementation
 				return "Hide / show all plugins";
 			}
 
-			if (action == HotkeyAction.ToggleBar)
+			if (action == HotkeyAction.ToggleToolbar)
 			{
 				return "Hide / show DH bar";
 			}
 
-			if (action == HotkeyAction.ResetBar)
+			if (action == HotkeyAction.ResetToolbar)
 			{
 				return "Reset DH bar";
 			}
@@ -146,7 +146,7 @@ namespace FenraVex.Implementation
 						// for.
 						h.Key = 0;
 						h.Ctrl = h.Shift = h.Alt = false;
-						ConfigManager.Save(cfg, null);
+						ConfigStore.Save(cfg, null);
 					}
 
 					if (!canClear)
@@ -170,7 +170,7 @@ namespace FenraVex.Implementation
 				// Reset also ends any capture and skips the next dispatch frame.
 				cfg.Hotkeys = HotkeyDefaults.Create();
 				EndRebind();
-				ConfigManager.Save(cfg, null);
+				ConfigStore.Save(cfg, null);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace FenraVex.Implementation
 					target.Ctrl = io.KeyCtrl; target.Shift = io.KeyShift; target.Alt = io.KeyAlt;
 
 					EndRebind();
-					ConfigManager.Save(cfg, null);
+					ConfigStore.Save(cfg, null);
 					return;
 				}
 			}

@@ -41,7 +41,12 @@ namespace FenraVex.Implementation
 				return;
 			}
 
-			NativeSetWindowCycling(value);
+			// Only the Windows bridge cycles windows; elsewhere the setting is only remembered.
+			if (System.OperatingSystem.IsWindows())
+			{
+				NativeSetWindowCycling(value);
+			}
+
 			// Cached only after the native call returns, so a throw leaves the next call free to
 			// retry.
 			cyclingState = value;

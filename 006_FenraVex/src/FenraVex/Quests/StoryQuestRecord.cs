@@ -128,6 +128,49 @@ internal class StoryQuestRecord : IStoryQuestRecord {
 	public uint? MinLevel { get => minLevel; set => minLevel = value; }
 	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
 	public uint? MaxLevel { get => maxLevel; set => maxLevel = value; }
+
+	/// <summary>
+	/// The journal's view of the record: the quest id is its did, the patron bestows it, the area
+	/// is its location, the description its details and the difficulty the highest one completed.
+	/// The journal's own values have no field above and are kept as they are set.
+	/// </summary>
+	uint IStoryQuestRecord.QuestDid => questId;
+	string IStoryQuestRecord.BestowedBy => patron;
+	string IStoryQuestRecord.Location => area;
+	string IStoryQuestRecord.Details => description;
+	uint? IStoryQuestRecord.HighestDifficultyCompleted => difficulty;
+
+	[JsonConverter(typeof(HexStringConverter))]
+	public uint QuestType { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public string CurrentStatus { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public string TakesPlaceIn { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	[JsonConverter(typeof(HexStringConverter))]
+	public uint? QuestJournalDid { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public uint? GroupSize { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public int? QuestStatus { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	[JsonConverter(typeof(HexStringConverter))]
+	public uint? PatronDid { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public int? CurrentFavor { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public uint? ObjectiveProgress { get; set; }
+
+	[JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
+	public uint? ObjectiveGoal { get; set; }
 }
 
 }

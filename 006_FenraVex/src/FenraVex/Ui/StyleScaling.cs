@@ -2,7 +2,7 @@ using ImGuiNET;
 
 namespace FenraVex.Ui
 {
-    internal static class StyleScaling
+    internal static partial class StyleScaling
     {
         /// <summary>
         /// Fields only; nothing here reads them yet.

@@ -31,7 +31,7 @@ internal static class WindowTitleSettingsPanel
 		if (ImGui.ToggleSwitch("##wt_custom", "Custom window title", ref enabled))
 		{
 			config.WindowTitleEnabled = enabled;
-			global::죭.줉.줅(config, null);
+			ConfigStore.Save(config, null);
 		}
 		
 		if (enabled)
@@ -45,7 +45,7 @@ internal static class WindowTitleSettingsPanel
 		if (ImGui.ToggleSwitch("##wt_pid", "Add process ID to the title", ref showProcessId))
 		{
 			config.WindowTitleShowProcessId = showProcessId;
-			global::죭.줉.줅(config, null);
+			ConfigStore.Save(config, null);
 		}
 		
 		// With both toggles off there is no preview.
@@ -119,7 +119,7 @@ internal static class WindowTitleSettingsPanel
 	{
 		config.WindowTitleFormat = value;
 		editBuffer = value;
-		global::죭.줉.줅(config, null);
+		ConfigStore.Save(config, null);
 	}
 
 	private sealed class Preset

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using FenraVex.Common;
 using log4net;
+using FenraVex.Native;
 
 namespace FenraVex.WindowTitle;
 
@@ -29,7 +30,7 @@ internal static class WindowTitleUpdater
 
 	private static string? serverName;
 
-	public static void Update(global::줅.죩 hub, FenraVexConfig? config)
+	public static void Update(CalroZo.Sdk.Ddo.IDdoGameDataProvider hub, FenraVexConfig? config)
 	{
 		long now = Environment.TickCount64;
 		// At most one update per second, because Update is throttled by TickCount64.
@@ -82,9 +83,9 @@ internal static class WindowTitleUpdater
 		return !string.IsNullOrEmpty(characterName);
 	}
 
-	private static void UpdateCore(global::줅.죩 hub, FenraVexConfig? config)
+	private static void UpdateCore(CalroZo.Sdk.Ddo.IDdoGameDataProvider hub, FenraVexConfig? config)
 	{
-		nint handle = global::줅.죩.좵();
+		nint handle = hub?.GetGameWindowHandle() ?? IntPtr.Zero;
 		if (handle == IntPtr.Zero || hub == null || config is null) {
 			return;
 		}
@@ -106,17 +107,17 @@ internal static class WindowTitleUpdater
 		if (!active) {
 			// The original is restored only if our title is still showing.
 			if (current == lastAppliedTitle) {
-				global::줅.죑.줅(handle, originalTitle);
+				NativeMethods.SetWindowText(handle, originalTitle);
 			}
 			lastAppliedTitle = null;
 			return;
 		}
 
 		RefreshCharacterName(hub);
-		serverName = global::줅.죸.줅();
+		serverName = hub.GetServerName();
 		string title = BuildTitle(config, config.WindowTitleFormat);
 		if (title != current) {
-			global::줅.죑.줅(handle, title);
+			NativeMethods.SetWindowText(handle, title);
 		}
 		lastAppliedTitle = title;
 	}
@@ -124,13 +125,13 @@ internal static class WindowTitleUpdater
 	private static string GetWindowText(nint handle)
 	{
 		var builder = new System.Text.StringBuilder(256);
-		global::줅.죑.줅(handle, builder, builder.Capacity);
+		NativeMethods.GetWindowText(handle, builder, builder.Capacity);
 		return builder.ToString();
 	}
 
-	private static void RefreshCharacterName(global::줅.죩 hub)
+	private static void RefreshCharacterName(CalroZo.Sdk.Ddo.IDdoGameDataProvider hub)
 	{
-		ulong id = global::줅.죩.죺();
+		ulong id = hub.GetCurrentCharacterId() ?? 0UL;
 		if (id == 0UL) {
 			characterName = null;
 			characterId = 0UL;

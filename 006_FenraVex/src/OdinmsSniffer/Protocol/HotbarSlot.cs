@@ -2,7 +2,7 @@ using System;
 
 namespace OdinmsSniffer.Protocol;
 
-internal class HotbarSlot : CalroZo.Sdk.Ddo.IHotbarSlot, ICloneable
+internal class HotbarSlot : CalroZo.Sdk.Ddo.IHotbarSlot, FenraVex.Packets.ShortcutUpdate, ICloneable
 {
     public uint ShortcutType { get; set; }
     public ulong ItemIid { get; set; }

@@ -1,3 +1,4 @@
+using 렺;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -213,7 +214,7 @@ namespace AutoFollow.Hotbar
             {
                 // Zero stands for "no character"; the message below is then raised to a warning.
                 ulong characterId = AAF.Game()?.GetCurrentCharacterId() ?? 0;
-                HotbarIconSet iconSet = new HotbarIconSet { CharacterId = characterId, Bars = new Dictionary<int, HotbarBarIcons>() };
+                HotbarIconSet iconSet = new HotbarIconSet { CharacterId = characterId, Bars = new Dictionary<int, HotbarIcons>() };
                 int filled = 0, loaded = 0;
                 // Slots whose icon did not load this pass: the retry candidates.
                 List<string> failed = new List<string>();
@@ -244,10 +245,10 @@ namespace AutoFollow.Hotbar
                     {
                         // Bars with no loaded icon are left out of the set, not published as
                         // empty.
-                        iconSet.Bars[bar] = new HotbarBarIcons { Slots = slots };
+                        iconSet.Bars[bar] = new HotbarIcons { Slots = slots };
                     }
                 }
-                HotbarIconPublisher.Publish(iconSet);
+                FollowerStateMmf.PublishWireState(iconSet);
                 string message = $"Hotbar icons: published for 0x{characterId:X16} - {loaded} of {filled} filled slot(s) loaded, " +
                                  $"{iconSet.Bars.Count} bar(s)";
                 if (failed.Count > 0)
@@ -610,7 +611,7 @@ namespace AutoFollow.Hotbar
             {
                 // The image is consumed: it is disposed after encoding, so callers must not use it
                 // afterwards.
-                image.Save(stream, ImageFormat.Png);
+                image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
                 image.Dispose();
                 return stream.ToArray();
             }

@@ -1,3 +1,5 @@
+using AutoFollow.Logging;
+using 렺;
 using System.Numerics;
 using ImGuiNET;
 using CalroZo.Sdk;
@@ -9,7 +11,7 @@ namespace AutoFollow.UI;
 internal class UIRenderer
 {
     private static log4net.ILog Log = log4net.LogManager.GetLogger(typeof(UIRenderer).Assembly, "AAFUI");
-    internal static Action<KeyBinding>? PendingKeyCapture;
+    internal static Action<HotKeyBinding>? PendingKeyCapture;
 
     /// <summary>
     /// The part after "###" is the ImGui ID. It keeps the window's position and size stable when
@@ -87,18 +89,18 @@ internal class UIRenderer
 
     public static void Render(IDdoGameDataProvider provider)
     {
-        if (!AAF.Instance().WindowVisible)
+        if (!AAF.Instance.WindowVisible)
             return;
         var open = true;
         // End must be called whether or not Begin returns true. The close-button result is written
         // back so clicking X hides the window.
         if (!ImGui.Begin(WindowTitle, ref open, ImGuiWindowFlags.NoCollapse))
         {
-            AAF.Instance().WindowVisible = open;
+            AAF.Instance.WindowVisible = open;
             ImGui.End();
             return;
         }
-        AAF.Instance().WindowVisible = open;
+        AAF.Instance.WindowVisible = open;
         var toggle = false;
         // A missing character id reads as 0, which means no character is logged in.
         if (provider.GetCurrentCharacterId().GetValueOrDefault() == 0 || AAF.CharacterSettings() == null)
@@ -107,7 +109,7 @@ internal class UIRenderer
             ImGui.End();
             return;
         }
-        var hotkeys = AAF.HotkeyConfig();
+        var hotkeys = AAF.Commands;
         if (hotkeys == null)
         {
             ImGui.Text("Error: Configuration could not be loaded.");
@@ -279,11 +281,11 @@ internal class UIRenderer
         ImGui.Text("Pass Delay:");
         ImGui.SameLine();
         ImGui.SetNextItemWidth(SliderWidth);
-        var delay = PassDelay.ToSeconds(AAF.CharacterSettings().PassLootDelay);
+        var delay = FollowingConfig.ClampPassLootDelay(AAF.CharacterSettings().PassLootDelaySeconds);
         // The setting changes on every frame of a drag, but it is saved only once the slider is
         // released, on the check below. This avoids a disk write per frame.
         if (ImGui.SliderFloat("##passLootDelay", ref delay, 1f, 6f, "%.1f s"))
-            AAF.CharacterSettings().PassLootDelay = PassDelay.FromSeconds(delay);
+            AAF.CharacterSettings().PassLootDelaySeconds = FollowingConfig.ClampPassLootDelay(delay);
         if (ImGui.IsItemDeactivatedAfterEdit())
             AAF.SaveCharacterSettings();
         if (ImGui.IsItemHovered())
@@ -301,10 +303,10 @@ internal class UIRenderer
             AAF.CharacterSettings().AcceptAirshipInvites = toggle;
             AAF.SaveCharacterSettings();
         }
-        toggle = AAF.CharacterSettings().AcceptPartyInvites.Value;
+        toggle = AAF.CharacterSettings().AcceptPartyInvitations.Value;
         if (ImGui.ToggleSwitch("##acceptPartyInvites", "Auto-Accept Party Invites", ref toggle))
         {
-            AAF.CharacterSettings().AcceptPartyInvites = toggle;
+            AAF.CharacterSettings().AcceptPartyInvitations = toggle;
             AAF.SaveCharacterSettings();
         }
         if (ImGui.IsItemHovered())
@@ -453,7 +455,7 @@ internal class UIRenderer
         if (ImGui.Button("All Stop Following"))
             FollowerBroadcast.Send(FollowerCommand.StopFollowing, 0UL, 0UL, 0UL);
         ImGui.Spacing();
-        var settings = AAF.LeaderSettings();
+        var settings = AAF.Character;
         if (settings != null)
         {
             ImGui.SeparatorText("Follow Distance");
@@ -554,7 +556,7 @@ internal class UIRenderer
     private static void RenderLogsTab()
     {
         if (ImGui.Button("Clear"))
-            LogBuffer.Clear();
+            RingAppender.Clear();
         ImGui.SameLine();
         ImGui.ToggleSwitch("##logAutoScroll", "Auto-scroll", ref logAutoScroll);
         var saveWidth = ImGui.CalcTextSize("Save Logs").X + ImGui.GetStyle().FramePadding.X * 2f;
@@ -568,10 +570,10 @@ internal class UIRenderer
         if (ImGui.BeginChild("##aaflog", Vector2.Zero))
         {
             ImGui.PushTextWrapPos(0f);
-            foreach (var entry in LogBuffer.Entries())
+            foreach (var entry in RingAppender.Snapshot())
             {
-                ImGui.PushStyleColor(ImGuiCol.Text, LevelColor(entry.Level()));
-                ImGui.TextUnformatted($"{entry.Time():HH:mm:ss.fff} [{entry.Level()}] {entry.Message()}");
+                ImGui.PushStyleColor(ImGuiCol.Text, LevelColor(entry.Level));
+                ImGui.TextUnformatted($"{entry.Timestamp:HH:mm:ss.fff} [{entry.Level}] {entry.Message}");
                 ImGui.PopStyleColor();
             }
             ImGui.PopTextWrapPos();
@@ -594,10 +596,10 @@ internal class UIRenderer
             var now = DateTime.Now;
             // A new folder per save, named to the second. Two saves in the same second share a
             // folder, and the per-process file name means the second overwrites the first.
-            var folder = Path.Combine(AAF.PluginDirectory(), $"Logs-{now:yyyy-MM-dd_HH-mm-ss}");
+            var folder = Path.Combine(AAF.AssemblyPath, $"Logs-{now:yyyy-MM-dd_HH-mm-ss}");
             Directory.CreateDirectory(folder);
             var file = Path.Combine(folder, $"AAF-Log-{Environment.ProcessId}.txt");
-            var lines = LogBuffer.Entries().Select(log => $"{log.Time():yyyy-MM-dd HH:mm:ss.fff} [{log.Level()}] {log.LoggerName()} - {log.Message()}");
+            var lines = RingAppender.Snapshot().Select(log => $"{log.Timestamp:yyyy-MM-dd HH:mm:ss.fff} [{log.Level}] {log.LoggerName} - {log.Message}");
             // Lines are joined with "\n" and end with one, so an empty buffer writes a single
             // newline.
             File.WriteAllText(file, string.Join("\n", lines) + "\n");
@@ -664,7 +666,7 @@ internal class UIRenderer
 
     private static void RenderHotkeysTab()
     {
-        var config = AAF.HotkeyConfig();
+        var config = AAF.Commands;
         string[] labels = ["Follow", "Pause / Unpause Followers", "Loot All", "Pass All Items", "Pass One Item", "Follow Me Now", "All Stop",
             "Use Dimension Door", "Use What I'm Using", "Follow Distance: Near", "Follow Distance: Mid", "Follow Distance: Far"];
         var labelWidth = 0f;
@@ -672,22 +674,22 @@ internal class UIRenderer
             labelWidth = Math.Max(labelWidth, ImGui.CalcTextSize(label).X);
         var keyX = labelWidth + 20f;
         var buttonsX = keyX + 150f;
-        void Row(string label, HotkeyAction action, KeyBinding? binding, Action<KeyBinding?> set) => RenderHotkeyRow(label, action, binding, set, keyX, buttonsX);
-        Row("Follow", HotkeyAction.Follow, config.Follow, k => config.Follow = k);
-        Row("Pause / Unpause Followers", HotkeyAction.PauseFollowers, config.PauseFollowers, k => config.PauseFollowers = k);
-        Row("Loot All", HotkeyAction.LootAll, config.LootAll, k => config.LootAll = k);
-        Row("Pass All Items", HotkeyAction.PassAllItems, config.PassAllItems, k => config.PassAllItems = k);
-        Row("Pass One Item", HotkeyAction.PassOneItem, config.PassOneItem, k => config.PassOneItem = k);
-        Row("Follow Me Now", HotkeyAction.FollowMeNow, config.FollowMeNow, k => config.FollowMeNow = k);
-        Row("All Stop", HotkeyAction.AllStop, config.AllStop, k => config.AllStop = k);
-        Row("Use Dimension Door", HotkeyAction.UseDimensionDoor, config.UseDimensionDoor, k => config.UseDimensionDoor = k);
-        Row("Use What I'm Using", HotkeyAction.UseWhatImUsing, config.UseWhatImUsing, k => config.UseWhatImUsing = k);
-        Row("Follow Distance: Near", HotkeyAction.DistanceNear, config.DistanceNear, k => config.DistanceNear = k);
-        Row("Follow Distance: Mid", HotkeyAction.DistanceMid, config.DistanceMid, k => config.DistanceMid = k);
-        Row("Follow Distance: Far", HotkeyAction.DistanceFar, config.DistanceFar, k => config.DistanceFar = k);
+        void Row(string label, HotkeyAction action, HotKeyBinding? binding, Action<HotKeyBinding?> set) => RenderHotkeyRow(label, action, binding, set, keyX, buttonsX);
+        Row("Follow", HotkeyAction.Follow, config.FollowHotkey, k => config.FollowHotkey = k);
+        Row("Pause / Unpause Followers", HotkeyAction.PauseFollowers, config.ToggleHotkey, k => config.ToggleHotkey = k);
+        Row("Loot All", HotkeyAction.LootAll, config.LootAllHotkey, k => config.LootAllHotkey = k);
+        Row("Pass All Items", HotkeyAction.PassAllItems, config.PassAllItemsHotkey, k => config.PassAllItemsHotkey = k);
+        Row("Pass One Item", HotkeyAction.PassOneItem, config.PassOneItemHotkey, k => config.PassOneItemHotkey = k);
+        Row("Follow Me Now", HotkeyAction.FollowMeNow, config.FollowMeNowHotkey, k => config.FollowMeNowHotkey = k);
+        Row("All Stop", HotkeyAction.AllStop, config.AllStopHotkey, k => config.AllStopHotkey = k);
+        Row("Use Dimension Door", HotkeyAction.UseDimensionDoor, config.DimensionDoorHotkey, k => config.DimensionDoorHotkey = k);
+        Row("Use What I'm Using", HotkeyAction.UseWhatImUsing, config.UseLeaderSelectionHotkey, k => config.UseLeaderSelectionHotkey = k);
+        Row("Follow Distance: Near", HotkeyAction.DistanceNear, config.FollowDistanceNearHotkey, k => config.FollowDistanceNearHotkey = k);
+        Row("Follow Distance: Mid", HotkeyAction.DistanceMid, config.FollowDistanceMidHotkey, k => config.FollowDistanceMidHotkey = k);
+        Row("Follow Distance: Far", HotkeyAction.DistanceFar, config.FollowDistanceFarHotkey, k => config.FollowDistanceFarHotkey = k);
     }
 
-    private static void RenderHotkeyRow(string label, HotkeyAction action, KeyBinding? binding, Action<KeyBinding?> set, float keyX, float buttonsX)
+    private static void RenderHotkeyRow(string label, HotkeyAction action, HotKeyBinding? binding, Action<HotKeyBinding?> set, float keyX, float buttonsX)
     {
         // CapturingHotkey holds one action, so only one row can listen at a time. Pressing Set on
         // another row moves the capture there.
@@ -708,7 +710,7 @@ internal class UIRenderer
         {
             set(null);
             // Clearing is saved at once, because the row itself has no later save step.
-            AAF.HotkeyConfig().Save();
+            AAF.Commands.Save();
             Log.Info($"AAF: Hotkey cleared - {action}");
         }
     }
@@ -718,7 +720,7 @@ internal class UIRenderer
         // A target of 0 means the editor is closed.
         if (triggerEditorTarget == 0)
             return;
-        var leader = AAF.LeaderSettings();
+        var leader = AAF.Character;
         if (leader == null)
         {
             triggerEditorTarget = 0;
@@ -805,7 +807,7 @@ internal class UIRenderer
 
     // One clickable cell for a follower hotbar: the bar's slot icons with their key numbers on top.
     // Clicking a cell selects that hotbar; clicking the already-selected cell deselects it.
-    private static void RenderHotbarCell(FollowerEntry follower, FollowerHotbars? hotbars, int index)
+    private static void RenderHotbarCell(FollowerEntry follower, HotbarIconSet? hotbars, int index)
     {
         HotbarIcons? bar = null;
         // Leaves bar null when this follower has no icon data for the hotbar, so the cell draws
@@ -831,10 +833,10 @@ internal class UIRenderer
             // The slot x position is 23 + 36 × slot. Slot 9 starts at 347 and ends at 378, inside
             // the 402-wide bar.
             var slotPos = origin + new Vector2(SlotOffsetX + SlotStride * slot, SlotOffsetY);
-            SlotIcon? icon;
-            if (bar?.Slots != null && bar.Slots.TryGetValue(slot, out icon) && icon?.IconId != null)
+            HotbarIcon? icon;
+            if (bar?.Slots != null && bar.Slots.TryGetValue(slot, out icon) && icon?.Png != null)
             {
-                var texture = IconTextures.Get(follower.CharacterId, icon.Source, icon.IconId);
+                var texture = IconTextures.Get(icon);
                 if (texture != nint.Zero)
                     drawList.AddImage(texture, slotPos, slotPos + new Vector2(SlotIconSize, SlotIconSize));
             }
@@ -897,18 +899,18 @@ internal class UIRenderer
         {
             // The follower, hotbar and slot are captured now. The slot mapping is created only
             // when a key actually arrives.
-            PendingKeyCapture = delegate (KeyBinding key)
+            PendingKeyCapture = delegate (HotKeyBinding key)
             {
                 GetOrAddSlot(follower, hotbar, slot).Bindings.Add(new SlotBinding(){Key = key});
                 SaveTriggers();
             };
         }
-        foreach (var input in GameInputs.All())
+        foreach (var input in InputActionCatalog.GetEntries())
         {
-            if (!ImGui.Selectable($"{input.Label()}##{input.Id()}_{id}", false))
+            if (!ImGui.Selectable($"{input.Label}##{input.Action}_{id}", false))
                 continue;
             // No duplicate check: choosing the same input twice adds it twice.
-            GetOrAddSlot(follower, hotbar, slot).Bindings.Add(new SlotBinding(){InputId = input.Id()});
+            GetOrAddSlot(follower, hotbar, slot).Bindings.Add(new SlotBinding(){InputId = input.Action});
             SaveTriggers();
         }
         ImGui.EndCombo();
@@ -1078,7 +1080,7 @@ internal class UIRenderer
     private static string BindingLabel(SlotBinding binding)
     {
         if (binding.InputId.HasValue)
-            return GameInputs.Name(binding.InputId.Value);
+            return InputActionCatalog.GetLabel(binding.InputId.Value);
         // A binding is either an input id or a raw key. The input id wins when both are set.
         return (binding.Key != null) ? $"Key: {binding.Key}" : "(unset)";
     }
@@ -1089,7 +1091,7 @@ internal class UIRenderer
     /// </summary>
     private static void SaveTriggers()
     {
-        AAF.LeaderSettings()?.Save();
+        AAF.Character?.Save();
         TriggerSync.Publish();
     }
 }

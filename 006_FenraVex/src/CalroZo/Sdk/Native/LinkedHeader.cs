@@ -6,6 +6,7 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using CalroZo.Sdk.Native;
+using FenraVex.Sdk.Memory;
 namespace CalroZo.Sdk.Native;
 
 [StructLayout(LayoutKind.Explicit, Size = 32)]

@@ -32,7 +32,7 @@ internal sealed class PartyProvider : IPartyProvider
 
     public bool Invite(string name)
     {
-        return PartyInviter.Invite(name);
+        return 죭.ChatSendQueue.TryInviteByName(name);
     }
 
     public bool AcceptInvite()
@@ -64,7 +64,7 @@ internal sealed class PartyProvider : IPartyProvider
 
     public bool Remove(ulong member)
     {
-        if (!PartyActions.TryBuildRemove(DdoClient.CurrentCharacterId, IsRaid(), member, IsMember(member), out var action))
+        if (!PartyActions.TryBuildRemove(DdoClient.CurrentCharacterId, IsLeader, member, IsMember(member), out var action))
             return false;
 
         DdoClient.Send(action, $"RemovePartyMember member=0x{member:X16}");
@@ -73,7 +73,7 @@ internal sealed class PartyProvider : IPartyProvider
 
     public bool PromoteLeader(ulong member)
     {
-        if (!PartyActions.TryBuildPromoteLeader(DdoClient.CurrentCharacterId, IsRaid(), member, IsMember(member), out var action))
+        if (!PartyActions.TryBuildPromoteLeader(DdoClient.CurrentCharacterId, IsLeader, member, IsMember(member), out var action))
             return false;
 
         DdoClient.Send(action, $"PromotePartyLeader member=0x{member:X16}");

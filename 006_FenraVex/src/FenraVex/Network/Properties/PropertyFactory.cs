@@ -33,7 +33,7 @@ internal class UInt32Property : IUInt32Property, IKeyedProperty, INetworkPropert
 
     public uint PropertyId { get; set; }
 
-    public string PropertyName => PropertyRegistry.GetPropertyName(this.PropertyId);
+    public string PropertyName => global::죮.좢.줅(this.PropertyId);
     public uint RawUInt32 => this.UInt32Value.GetValueOrDefault();
 
     public byte[] Raw => this.UInt32Value == null ? Array.Empty<byte>() : BitConverter.GetBytes(this.UInt32Value!.Value);
@@ -46,7 +46,7 @@ internal class UInt32Property : IUInt32Property, IKeyedProperty, INetworkPropert
     {
         var key = new NativePropertyKey();
         key.Id = this.UInt32Value.GetValueOrDefault();
-        return new KeyedUInt32Property(this.PropertyId, key);
+        return new UInt32Property(this.PropertyId, key);
     }
 
     public override string ToString()
@@ -88,7 +88,7 @@ internal class ArrayProperty : IArrayProperty, INetworkProperty
 
     public IReadOnlyList<IProperty> Properties { get; private set; }
 
-    public string PropertyName => PropertyRegistry.GetPropertyName(this.PropertyId);
+    public string PropertyName => global::죮.좢.줅(this.PropertyId);
     public byte[] Raw => Array.Empty<byte>();
 
     public uint RawUInt32 => 0;

@@ -25,7 +25,7 @@ internal class StringProperty : IStringProperty, INetworkProperty
     public string StringValue => Encoding.ASCII.GetString(this.Raw);
     public uint PropertyId { get; set; }
 
-    public string PropertyName => PropertyRegistry.GetPropertyName(this.PropertyId);
+    public string PropertyName => global::죮.좢.줅(this.PropertyId);
 
     public byte[] Raw { get; set; } = System.Array.Empty<byte>();
 

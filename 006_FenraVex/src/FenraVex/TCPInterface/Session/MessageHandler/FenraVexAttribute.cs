@@ -6,7 +6,7 @@ using CalroZo.Sdk.Common;
 namespace FenraVex.TCPInterface.Session.MessageHandler;
 
 [AttributeUsage(AttributeTargets.Class | AttributeTargets.Method, AllowMultiple = false, Inherited = false)]
-sealed class FenraVexAttribute : Attribute
+class FenraVexAttribute : Attribute
 {
     public FenraVexAttribute()
     {

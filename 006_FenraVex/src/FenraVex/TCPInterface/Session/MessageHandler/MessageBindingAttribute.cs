@@ -3,7 +3,7 @@ using System;
 namespace FenraVex.TCPInterface.Session.MessageHandler;
 
 [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-sealed class MessageBindingAttribute : Attribute
+class MessageBindingAttribute : Attribute
 {
     private readonly ushort _group;
     private readonly ushort _id;

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using CalroZo.Sdk;
+using CalroZo.Sdk.Ddo;
+using CalroZo.Sdk.Events;
+using FenraVex;
+using 죁;
+
+namespace 줅
+{
+    /// <summary>The kind of plugin event a registrar raises; every invocation it creates carries it.</summary>
+    internal enum 죆
+    {
+        줅, 죗, 죮, 죛, 죭, 죁, 줐, 좷, 좿, 죌, 죑, 죵, 죅, 죰, 죟, 줈, 죥, 죨, 죲, 좯, 좠, 죀, 좙, 죞, 죣, 죺, 죂, 좵, 죒, 줖,
+        좦, UiEvent, 좨, 줏, 좼, 준, 줉, 죽, 죐, 줁, 죔, 줆, 좛, 좪, 죉, 좲, 죻, 줂, 좚, 줕, 줘, 죸, 줓, 죬, 죋, 죓, 좮, 좫, 좝,
+        좬, 죈, 줄, 줋, 죪, 좩, 죜, 좺,
+        PartyInvitation, PartyInviteResult, PartyMemberJoined, PartyMemberLeft, PartyMemberConnection, PartyLeaderChanged, PartyTypeChanged, PartyRaidTeamChanged, PartyDisbanded,
+        GuildRosterLoaded, GuildRosterChanged, GuildMemberOnline,
+        FriendsLoaded, FriendNoteChanged, FriendRemoved
+    }
+
+    /// <summary>One queued run of one plugin handler.</summary>
+    internal interface 죽
+    {
+        /// <summary>Starts the handler; its task, or null when there is nothing to run.</summary>
+        Task 죭();
+
+        /// <summary>Hands the job the id of its running task.</summary>
+        void 줅(int a);
+    }
+
+    /// <summary>Registrar of an event without arguments.</summary>
+    internal class 죠 : IEventRegistrar
+    {
+        private readonly IPlugin plugin;
+        private readonly 죆 kind;
+        private readonly List<Func<Task>> handlers = new();
+
+        public 죠(IPlugin in_plugin, 죆 in_kind)
+        {
+            plugin = in_plugin;
+            kind = in_kind;
+        }
+
+        public 죆 Kind() => kind;
+
+        public void AddHandler(Func<Task> in_handler) => handlers.Add(in_handler);
+
+        public List<죽> CreateInvocations() =>
+            handlers.Select(handler => (죽)new EventInvocation(plugin.GetPluginId().ToString(), kind, handler)).ToList();
+    }
+
+    /// <summary>Registrar of an event with one argument.</summary>
+    internal class 줔<NameType1> : IEventRegistrar<NameType1>
+    {
+        private readonly IPlugin plugin;
+        private readonly 죆 kind;
+        private readonly List<Func<NameType1, Task>> handlers = new();
+
+        public 줔(IPlugin in_plugin, 죆 in_kind)
+        {
+            plugin = in_plugin;
+            kind = in_kind;
+        }
+
+        public 죆 Kind() => kind;
+
+        public void AddHandler(Func<NameType1, Task> in_handler) => handlers.Add(in_handler);
+
+        public List<죽> CreateInvocations(NameType1 in_param1) =>
+            handlers.Select(handler => (죽)new EventInvocation<NameType1>(plugin.GetPluginId().ToString(), kind, in_param1, handler)).ToList();
+    }
+
+    /// <summary>
+    /// A keyed registrar that hands each key to an outside table, on behalf of its plugin: the plugin's chat
+    /// commands, whose keys are the command tokens.
+    /// </summary>
+    internal class 줁<TKey, TValue> : IKeyedEventRegistrar<TKey, TValue>
+    {
+        private readonly IPlugin plugin;
+        private readonly Func<Guid, TKey, Func<TValue, Task>, bool> add;
+        private readonly Action<Guid, TKey> remove;
+
+        public 줁(IPlugin in_plugin, Func<Guid, TKey, Func<TValue, Task>, bool> in_add, Action<Guid, TKey> in_remove)
+        {
+            plugin = in_plugin;
+            add = in_add;
+            remove = in_remove;
+        }
+
+        public bool AddHandler(TKey key, Func<TValue, Task> callback) => add(plugin.GetPluginId(), key, callback);
+
+        public void RemoveHandler(TKey key) => remove(plugin.GetPluginId(), key);
+    }
+
+    internal sealed class PartyEventProvider : IPartyEventProvider
+    {
+        private readonly EventRegistrar<ulong, string> invitation, memberJoined, memberLeft;
+        private readonly EventRegistrar<string, PartyInviteResult> inviteResult;
+        private readonly EventRegistrar<ulong, bool> memberConnection;
+        private readonly 줔<ulong> leaderChanged;
+        private readonly 줔<PartyType> typeChanged;
+        private readonly EventRegistrar<ulong, RaidTeam> raidTeamChanged;
+        private readonly 죠 disbanded;
+
+        public PartyEventProvider(IPlugin in_plugin)
+        {
+            invitation = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyInvitation);
+            inviteResult = new EventRegistrar<string, PartyInviteResult>(in_plugin, 죆.PartyInviteResult);
+            memberJoined = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyMemberJoined);
+            memberLeft = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyMemberLeft);
+            memberConnection = new EventRegistrar<ulong, bool>(in_plugin, 죆.PartyMemberConnection);
+            leaderChanged = new 줔<ulong>(in_plugin, 죆.PartyLeaderChanged);
+            typeChanged = new 줔<PartyType>(in_plugin, 죆.PartyTypeChanged);
+            raidTeamChanged = new EventRegistrar<ulong, RaidTeam>(in_plugin, 죆.PartyRaidTeamChanged);
+            disbanded = new 죠(in_plugin, 죆.PartyDisbanded);
+        }
+
+        public IEventRegistrar<ulong, string> OnInvitation => invitation;
+        public IEventRegistrar<string, PartyInviteResult> OnInviteResult => inviteResult;
+        public IEventRegistrar<ulong, string> OnMemberJoined => memberJoined;
+        public IEventRegistrar<ulong, string> OnMemberLeft => memberLeft;
+        public IEventRegistrar<ulong, bool> OnMemberConnectionChanged => memberConnection;
+        public IEventRegistrar<ulong> OnLeaderChanged => leaderChanged;
+        public IEventRegistrar<PartyType> OnTypeChanged => typeChanged;
+        public IEventRegistrar<ulong, RaidTeam> OnRaidTeamChanged => raidTeamChanged;
+        public IEventRegistrar OnDisbanded => disbanded;
+    }
+
+    internal sealed class GuildEventProvider : IGuildEventProvider
+    {
+        private readonly 죠 rosterLoaded;
+        private readonly EventRegistrar<IDdoGuildMember, GuildRosterChange> rosterChanged;
+        private readonly 줔<IDdoGuildMember> memberOnline;
+
+        public GuildEventProvider(IPlugin in_plugin)
+        {
+            rosterLoaded = new 죠(in_plugin, 죆.GuildRosterLoaded);
+            rosterChanged = new EventRegistrar<IDdoGuildMember, GuildRosterChange>(in_plugin, 죆.GuildRosterChanged);
+            memberOnline = new 줔<IDdoGuildMember>(in_plugin, 죆.GuildMemberOnline);
+        }
+
+        public IEventRegistrar OnRosterLoaded => rosterLoaded;
+        public IEventRegistrar<IDdoGuildMember, GuildRosterChange> OnRosterChanged => rosterChanged;
+        public IEventRegistrar<IDdoGuildMember> OnMemberOnlineChanged => memberOnline;
+    }
+
+    internal sealed class FriendsEventProvider : IFriendsEventProvider
+    {
+        private readonly 죠 loaded;
+        private readonly EventRegistrar<ulong, string> noteChanged;
+        private readonly 줔<ulong> removed;
+
+        public FriendsEventProvider(IPlugin in_plugin)
+        {
+            loaded = new 죠(in_plugin, 죆.FriendsLoaded);
+            noteChanged = new EventRegistrar<ulong, string>(in_plugin, 죆.FriendNoteChanged);
+            removed = new 줔<ulong>(in_plugin, 죆.FriendRemoved);
+        }
+
+        public IEventRegistrar OnLoaded => loaded;
+        public IEventRegistrar<ulong, string> OnNoteChanged => noteChanged;
+        public IEventRegistrar<ulong> OnRemoved => removed;
+    }
+}
+
+namespace 죮
+{
+    /// <summary>The counter every event invocation takes its sequence number from, in creation order.</summary>
+    internal static class 좴
+    {
+        internal static long zc;
+    }
+}
+
+namespace 죁
+{
+    internal class EventInvocation : 줅.죽
+    {
+        private readonly Func<Task> handler;
+        private readonly string pluginName;
+        private readonly 줅.죆 kind;
+        private readonly long sequence;
+        private int priority;
+
+        public EventInvocation(string in_pluginName, 줅.죆 in_kind, Func<Task> in_handler)
+        {
+            pluginName = in_pluginName;
+            kind = in_kind;
+            handler = in_handler;
+            sequence = global::죮.좴.zc++;
+        }
+
+        public string 죮() => pluginName;
+        public void 줅(int a) => priority = a;
+        public long 줅() => sequence;
+        public 줅.죆 죛() => kind;
+
+        public async Task 죭()
+        {
+            if (handler != null)
+                await handler().ConfigureAwait(false);
+        }
+    }
+
+    internal class EventInvocation<NameType1> : 줅.죽
+    {
+        private readonly Func<NameType1, Task> handler;
+        private readonly NameType1 param1;
+        private readonly string pluginName;
+        private readonly 줅.죆 kind;
+        private readonly long sequence;
+        private int priority;
+
+        public EventInvocation(string in_pluginName, 줅.죆 in_kind, NameType1 in_param1, Func<NameType1, Task> in_handler)
+        {
+            pluginName = in_pluginName;
+            kind = in_kind;
+            param1 = in_param1;
+            handler = in_handler;
+            sequence = global::죮.좴.zc++;
+        }
+
+        public string 죮() => pluginName;
+        public void 줅(int a) => priority = a;
+        public long 줅() => sequence;
+        public 줅.죆 죛() => kind;
+
+        public async Task 죭()
+        {
+            if (handler != null)
+                await handler(param1).ConfigureAwait(false);
+        }
+    }
+}
