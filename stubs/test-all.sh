@@ -7,7 +7,7 @@ dotnet build Program.sln -nologo -v q -clp:NoSummary
 log=$(mktemp); status=0
 for p in tests/*/*.csproj; do
   [ -e "$p" ] || continue
-  dotnet test "$p" -nologo --no-build -v q 2>&1 | tee -a "$log" || status=1
+  dotnet test "$p" -nologo --no-build 2>&1 | tee -a "$log" || status=1
 done
 passed=$(grep -oE 'Passed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')
 failed=$(grep -oE 'Failed: +[0-9]+' "$log" | awk '{s+=$2} END {print s+0}')

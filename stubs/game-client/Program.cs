@@ -69,6 +69,8 @@ namespace GameClientStandIn
             ImGuiIOPtr io = ImGui.GetIO();
             io.DisplaySize = new Vector2(1600, 900);
             io.DeltaTime = 1f / 60f;
+            // The host keeps each account's window layout itself (SaveLayoutIfDirty); no imgui.ini here.
+            unsafe { io.NativePtr->IniFilename = null; }
             // ImGui.NET 1.91 locks the font atlas during a frame, so the host's fonts are loaded before the first one.
             FenraVex.Ui.FontLoader.Select(null);
             BuildFonts(io);

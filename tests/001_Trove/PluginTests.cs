@@ -189,6 +189,23 @@ public sealed class PluginTests : IDisposable
         WaitFor(() => Has(Inventory(), Helm) && !Has(Bank(), Helm), "the withdrawal");
     }
 
+    [Fact]
+    public void LegacyBankFileIsConvertedWhenTheCharacterLogsIn()
+    {
+        Directory.CreateDirectory(AccountFolder);
+        var legacyItem = new JObject { ["ItemId"] = Helm, ["Name"] = "Old Helm" };
+        File.WriteAllText(BankFile, new JObject
+        {
+            ["Name"] = "Aldra",
+            ["PersonalBank"] = new JObject { ["Tabs"] = new JObject { ["56"] = new JObject { ["Name"] = "Old", ["Index"] = 1, ["Pages"] = new JObject { ["1"] = new JObject { ["Items"] = new JArray(legacyItem) } } } } }
+        }.ToString());
+
+        Start();
+
+        WaitFor(() => Read(BankFile)["SchemaVersion"]?.Value<int>() == TroveCache.CurrentSchemaVersion, "the converted file");
+        Assert.True(Has(Bank(), Helm, i => i["TabName"]!.Value<string>() == "Old" && i["Tab"]!.Value<int>() == 1 && i["Container"]!.Value<int>() == (int)Container.Vault));
+    }
+
     private static IBankDataMessage BankPage(int items, params IBankItem[] shown) => Fake.Of<IBankDataMessage>((m, _) => Fake.Name(m) switch
     {
         "BankType" => BankType.Character, "CurrentTabPage" => 1, "TabPages" => 1, "ItemsInTab" => items,

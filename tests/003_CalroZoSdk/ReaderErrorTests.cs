@@ -26,6 +26,30 @@ public class ReaderErrorTests
     }
 
     [Fact]
+    public void BrokenBlockChain_IsRefused()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "sdk-chain-" + Guid.NewGuid().ToString("N") + ".dat");
+        byte[] bytes = File.ReadAllBytes(Path.Combine(Game.Folder, GameFolder.PropertyDat));
+        // The item record is the third entry of the root node and is stored as a two-block chain;
+        // a link shorter than its own 8-byte prefix is refused.
+        int entry = 0x200 + 8 + 62 * 8 + 4 + 2 * 32;
+        Assert.Equal(GameFolder.Item, BitConverter.ToUInt32(bytes, entry + 4));
+        int firstBlock = (int)BitConverter.ToUInt32(bytes, entry + 8);
+        BitConverter.GetBytes(4u).CopyTo(bytes, firstBlock);
+        File.WriteAllBytes(path, bytes);
+        try
+        {
+            IDatFile dat = DatFactory.LoadDatFile(path);
+            Assert.Throws<InvalidDataException>(() => dat.GetFileContents(GameFolder.Item));
+            Assert.NotNull(dat.GetFileContents(GameFolder.StringTable));
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+    }
+
+    [Fact]
     public void MissingRecords_GiveNull()
     {
         IDatFile dat = DatFactory.LoadDatFile(Path.Combine(Game.Folder, GameFolder.PropertyDat));

@@ -37,6 +37,52 @@ namespace FenraVex.Tests
         }
 
         [Fact]
+        public void HotkeyRebind_ChangeThenKeyStoresTheNewChord()
+        {
+            using var imgui = new HeadlessImGui();
+            string folder = Path.Combine(Path.GetTempPath(), "fv-rebind-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                FenraVexConfig config = ConfigStore.Load(folder);
+                var hud = new RecordingHud();
+                var dispatcher = new HotkeyDispatcher(hud, new NullGameInputProbe());
+                var view = new HotkeyUi(dispatcher);
+                ImGuiIOPtr io = ImGui.GetIO();
+                io.ConfigFlags |= ImGuiConfigFlags.NavEnableKeyboard;
+                Action draw = () =>
+                {
+                    ImGui.Begin("FenraVex 5 Settings");
+                    view.Render(config);
+                    ImGui.End();
+                    dispatcher.Poll(new SubscriptionConfig(), config);
+                };
+                void Key(ImGuiKey key)
+                {
+                    imgui.Frame(draw, () => io.AddKeyEvent(key, true));
+                    imgui.Frame(draw, () => io.AddKeyEvent(key, false));
+                }
+
+                imgui.Frame(draw);
+                imgui.Frame(draw);
+                // Tab to the first row's Change button and press it: the capture starts.
+                Key(ImGuiKey.Tab);
+                Key(ImGuiKey.Space);
+                Assert.True(dispatcher.Capture.IsActive);
+                Key(ImGuiKey.F5);
+                HotkeyBinding binding = config.FindHotkey(HotkeyAction.ToggleSettings);
+                Assert.Equal((int)ImGuiKey.F5, binding.Key);
+                Assert.False(binding.Ctrl);
+                Assert.Equal((int)ImGuiKey.F5, ConfigStore.Load(folder).FindHotkey(HotkeyAction.ToggleSettings).Key);
+                // The key that ended the capture fires nothing.
+                Assert.Empty(hud.Fired);
+            }
+            finally
+            {
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void Hotkey_DefaultChordFiresToggleSettingsOnce()
         {
             using var imgui = new HeadlessImGui();

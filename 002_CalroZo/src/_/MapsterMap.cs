@@ -1120,7 +1120,7 @@ internal partial class MapController : IDisposable
     {
         foreach (MapMarker marker in source)
         {
-            // Skips markers for which 챓() is true, markers without an entity weenie, and markers
+            // Skips markers for which IsActive() is true, markers without an entity weenie, and markers
             // without a positioned location. A marker's own location wins over its entity's.
             if (marker == null || marker.IsActive())
             {
@@ -2212,7 +2212,7 @@ internal partial class MapController : IDisposable
         if (pathRecorder.IsRecording && pathRecorder.PointCount >= 2)
         {
             // The path being recorded uses the same fixed color as BuildPathLines, converted by
-            // PathStore.챑.
+            // PathStore.ToVector.
             lines.Add(new PathLine(pathRecorder.Points, pathRecorder.PointCount, PathStore.ToVector(16728284u)));
         }
 
@@ -2651,7 +2651,7 @@ internal partial class MapController : IDisposable
                                 knownName = name;
                             }
 
-                            // Collectibles, remnants, treasure bags and 첎 kinds that IsAvailable
+                            // Collectibles, remnants, treasure bags and LostSoul kinds that IsAvailable
                             // rejects are removed rather than shown. Collectibles also record
                             // their spot so matching pins hide.
                             if ((knownKind == EntityKind.Collectible || knownKind == EntityKind.Remnants || knownKind == EntityKind.TreasureBag || knownKind == EntityKind.LostSoul) && !IsAvailable(entity))
@@ -3023,7 +3023,7 @@ internal partial class MapController : IDisposable
                         }
 
                         // Shared rule for any entity not handled above: category 8 and flagged
-                        // becomes a collectible, or a 첊 marker once collected.
+                        // becomes a collectible, or a Collected marker once collected.
                         if (category != null && category.UInt32Value == 8u && flagged)
                         {
                             if (IsAvailable(entity))
@@ -3568,7 +3568,7 @@ internal partial class MapController : IDisposable
         marker.SetItemKey(note.Text);
 
         // The note's own flags win over the entity's. With flags, an icon is exported for ids
-        // above the threshold and the kind goes through 첛.첶, with 첛.챑 applied first only to the
+        // above the threshold and the kind goes through MapNoteFlags.GetKind, with MapNoteFlags.HighPart applied first only to the
         // note's own flags.
         IBitFieldProperty flags = note.MapNoteFlags ?? properties?.GetBitFieldProperty(992u);
         if (flags != null)

@@ -534,7 +534,7 @@ internal class ScriptNode1 : CalroZo.Sdk.Common.ScriptNode
     /// This node has one extra byte after its properties. It is read and dropped so that the next
     /// record starts at the right position.
     /// </summary>
-    internal override void ReadExtraData(BinaryReader reader)
+    internal override void ReadData(BinaryReader reader)
     {
         reader.ReadByte();
     }

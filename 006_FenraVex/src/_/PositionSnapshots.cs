@@ -69,7 +69,7 @@ namespace 죛
 
 namespace 죭
 {
-    /// <summary>In-flight point: landblock token and its X/Y bytes, cell, instance, position and heading.</summary>
+    /// <summary>In-flight point: landblock token and its X/Y bytes, cell, instance, position and heading; for a party member also its name pointer and id.</summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct 죌
     {
@@ -80,5 +80,7 @@ namespace 죭
         public uint dqv;
         public Vector3 dqw;
         public Quaternion dqx;
+        public nint dqz;
+        public ulong dra;
     }
 }

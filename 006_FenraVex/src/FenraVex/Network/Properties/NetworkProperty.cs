@@ -49,7 +49,10 @@ namespace FenraVex.Network.Properties
             };
         }
     }
+}
 
+namespace FenraVex.Common.Extensions
+{
     internal static class NetworkReaderExtensions
     {
         public static uint ReadPackedEnumMapper(this BinaryReader reader) => reader.ReadPackedUInt();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FenraVex.Network.Native;
+using FenraVex.Common.Extensions;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Properties;
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using FenraVex.Common.Extensions;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Properties;
 
