@@ -1,9 +1,10 @@
 /*
  * Part of the game-client stand-in: the small game world it supplies in place of the client's memory, read from a
- * JSON file (character, server, login frame, location, entities, inventory). It answers the game data provider's
- * reads from that file; a chat line a plugin prints goes into the host's own print queue. Everything that would
- * act on the game (movement, selection, items, hotbar, UI events) is the host's action layer over the client's
- * memory, which is not part of this stand-in: those members say so.
+ * JSON file (character, server, login frame, area, location, camera, entities, inventory). It answers the game data
+ * provider's reads from that file; a chat line a plugin prints goes into the host's own print queue. Party, guild,
+ * friends, trade and quest are the host's own Ddo layer providers, which read the client's memory stand-in
+ * (../game-client-memory). The rest that would act on the game (movement, selection, items, hotbar, UI events) is
+ * the host's action layer over the client's memory, which is not part of this stand-in: those members say so.
  */
 using System;
 using System.Collections.Generic;
@@ -33,8 +34,10 @@ namespace GameClientStandIn
             public string SubscriptionKey { get; set; }
             public string Server { get; set; }
             public int LoginFrame { get; set; }
+            public uint AreaId { get; set; }
             public Thing Character { get; set; }
             public Place Location { get; set; }
+            public Camera Camera { get; set; }
             public List<Thing> Entities { get; set; } = new();
             public List<Thing> Inventory { get; set; } = new();
         }
@@ -60,6 +63,46 @@ namespace GameClientStandIn
             [JsonIgnore] public Vector3? Position => Xyz == null ? null : new Vector3(Xyz[0], Xyz[1], Xyz[2]);
             [JsonIgnore] public Vector3? Velocity => Vector3.Zero;
             [JsonIgnore] public Quaternion? Heading => Quaternion.CreateFromAxisAngle(Vector3.UnitZ, Yaw);
+        }
+
+        /// <summary>The client camera: where the eye stands from the character (world units) and its field of view.</summary>
+        public sealed class Camera
+        {
+            public float[] Offset { get; set; }
+            public float FovDegrees { get; set; }
+        }
+
+        /// <summary>The client's map state for the character's place (no map image in the stand-in).</summary>
+        private sealed class MapInfo : IMapInfo
+        {
+            private readonly Place place;
+
+            public MapInfo(uint areaDid, Place place)
+            {
+                AreaDid = areaDid;
+                this.place = place;
+            }
+
+            public int PlayerMapOffsetPixelsX => 0;
+            public int PlayerMapOffsetPixelsY => 0;
+            public uint MapLandblockOffsetX => 0;
+            public uint MapLandblockOffsetY => 0;
+            public int MapPixelOffsetX => 0;
+            public int MapPixelOffsetY => 0;
+            public float MapScale => 1f;
+            public byte Region => place.Region;
+            public byte PlayerLandblockX => place.LandblockX;
+            public byte PlayerLandblockY => place.LandblockY;
+            public bool IsIndoors => place.Indoors;
+            public Vector3 Position => place.Position ?? Vector3.Zero;
+            public Quaternion Rotation => place.Heading ?? Quaternion.Identity;
+            public uint MapImageId => 0;
+            public uint AreaDid { get; }
+            public uint? CurrentQuestDid => null;
+            public uint? CurrentChapterDid => null;
+            public float Heading => place.Yaw;
+            public bool IsValid => true;
+            public void Refresh() { }
         }
 
         private sealed class Entity : IEntity
@@ -113,7 +156,7 @@ namespace GameClientStandIn
         public int Frame { get; set; }
         public int LoginFrame => file.LoginFrame;
         public string SubscriptionKey => file.SubscriptionKey;
-        private bool LoggedIn => Frame >= file.LoginFrame;
+        public bool LoggedIn => Frame >= file.LoginFrame;
 
         private IEnumerable<Thing> Things => file.Entities.Concat(file.Inventory);
 
@@ -152,9 +195,24 @@ namespace GameClientStandIn
         public IPropertyMaster PropertyMaster => null;
         public IImageExporter ImageExporter => null;
         public IPropertyCollection GetWeenieProperties(uint weenieId) => null;
-        public float CameraPitchDegrees { get; set; }
-        public CameraView GetCameraView() => default;
-        public Task<IMapInfo> GetMapInfoAsync() => Task.FromResult<IMapInfo>(null);
+        public float CameraPitchDegrees { get; set; } = -15f;
+
+        /// <summary>Eye at the file's offset from the character, looking at the character, both in world units.</summary>
+        public CameraView GetCameraView()
+        {
+            Vector3? local = file.Location?.Position;
+            if (!LoggedIn || local == null || file.Camera?.Offset == null) return CameraView.Invalid;
+            // World units: 160 per landblock, as the host's own camera read uses.
+            Vector3 target = new Vector3(160f * file.Location.LandblockX, 160f * file.Location.LandblockY, 0f) + local.Value;
+            Vector3 eye = target + new Vector3(file.Camera.Offset[0], file.Camera.Offset[1], file.Camera.Offset[2]);
+            Vector3 forward = Vector3.Normalize(target - eye);
+            float yaw = MathF.Atan2(forward.Y, forward.X) * 180f / MathF.PI;
+            float pitch = MathF.Asin(Math.Clamp(forward.Z, -1f, 1f)) * 180f / MathF.PI;
+            return new CameraView(eye, target, file.Camera.FovDegrees, yaw, pitch, true);
+        }
+
+        public Task<IMapInfo> GetMapInfoAsync() =>
+            Task.FromResult<IMapInfo>(LoggedIn && file.Location != null ? new MapInfo(file.AreaId, file.Location) : null);
         public Task<RECT?> GetUiElementLocationAsync(uint uiElementId) => Task.FromResult<RECT?>(null);
         public Task<IReadOnlyList<IDdoSocialEntity>> GetAllSocialEntitiesAsync() => Task.FromResult<IReadOnlyList<IDdoSocialEntity>>(Array.Empty<IDdoSocialEntity>());
         public Task<IDdoSocialEntity> GetPlayerSocialEntityAsync() => Task.FromResult<IDdoSocialEntity>(null);
@@ -182,12 +240,14 @@ namespace GameClientStandIn
         public Task<uint?> GetServerIdAsync() => Task.FromResult<uint?>(null);
         public bool IsHeldAttack() => false;
 
+        // The host's Ddo layer, over the client's memory stand-in.
+        public IPartyProvider Party => FenraVex.Ddo.Services.PartyProvider.Instance;
+        public IGuildProvider Guild => FenraVex.Ddo.Services.GuildProvider.Instance;
+        public IFriendsProvider Friends => FenraVex.Ddo.Services.FriendsProvider.Instance;
+        public ITradeProvider Trade => FenraVex.Ddo.Services.TradeProvider.Instance;
+        public IQuestProvider Quest => FenraVex.Ddo.Services.QuestProvider.Instance;
+
         // The host's action layer.
-        public IPartyProvider Party => throw Acting("Party");
-        public IGuildProvider Guild => throw Acting("Guild");
-        public IFriendsProvider Friends => throw Acting("Friends");
-        public ITradeProvider Trade => throw Acting("Trade");
-        public IQuestProvider Quest => throw Acting("Quest");
         public bool RunningForward { get => false; set => throw Acting("Movement"); }
         public bool WalkingForward { get => false; set => throw Acting("Movement"); }
         public bool RunningBackward { get => false; set => throw Acting("Movement"); }

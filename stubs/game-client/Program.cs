@@ -3,10 +3,11 @@
  * no more: creates the host's DdoComProvider, calls Initialize, GameLoop and ImGui_Render with a headless ImGui
  * context it owns, hands it typed chat lines (OnChatSubmit) and key chords, drains the Get* queues and gives every
  * buffer back with ReleasePointer, printing what it got. In place of the game's memory it supplies a small world read
- * from a file (FileWorld.cs). The first calls go through the public entry points and show the bridge-library refusal
- * and each plugin's trust refusal; the run then begins behind those checks, at the code the accepted path runs.
+ * from a file (FileWorld.cs), and the memory the host's Ddo layer reads from another (../game-client-memory). The first
+ * calls go through the public entry points and show the bridge-library refusal and each plugin's trust refusal; the
+ * run then begins behind those checks, at the code the accepted path runs.
  *
- * Usage: GameClientStandIn [--world FILE] [--plugins DIR] [--frames N] [--say "LINE"]... [--key CHORD@FRAME]...
+ * Usage: GameClientStandIn [--world FILE] [--memory FILE] [--plugins DIR] [--frames N] [--say "LINE"]... [--key CHORD@FRAME]...
  *                          [--update-channel URL --latest VERSION]
  */
 using System;
@@ -31,6 +32,7 @@ namespace GameClientStandIn
         private static int Main(string[] args)
         {
             string worldFile = Path.Combine(AppContext.BaseDirectory, "world.json");
+            string memoryFile = Path.Combine(AppContext.BaseDirectory, "memory.json");
             string plugins = null, updateChannel = null, latest = "1.0";
             int frames = 12;
             var say = new List<string>();
@@ -41,6 +43,7 @@ namespace GameClientStandIn
                 switch (args[i])
                 {
                     case "--world": worldFile = value; i++; break;
+                    case "--memory": memoryFile = value; i++; break;
                     case "--plugins": plugins = Path.GetFullPath(value); i++; break;
                     case "--frames": frames = int.Parse(value); i++; break;
                     case "--say": say.Add(value); i++; break;
@@ -60,7 +63,9 @@ namespace GameClientStandIn
 
             using HttpListener channel = updateChannel == null ? null : ServeUpdates(updateChannel, latest);
             var world = FileWorld.Load(worldFile);
-            FenraVex.Core.Program.Factory = () => new FenraVex.Core.Program(world);
+            // The client's memory as the host's Ddo layer reads it (party, social, entity headers, trade).
+            var memory = new GameClientMemory.ClientMemoryFile(memoryFile) { LoggedIn = () => world.LoggedIn };
+            FenraVex.Core.Program.Factory = () => new FenraVex.Ddo.Game.DdoClientHost(world, memory);
             if (plugins != null) PluginCatalog.PluginsFolder = plugins;
             // This stand-in is the bridge's drain shim for the chat queues.
             줅.PresentHook.DrainShimAddress = 1;

@@ -9,6 +9,7 @@ public static class Game
     {
         string path = Path.Combine(Path.GetTempPath(), "sdk-gamefolder-" + Guid.NewGuid().ToString("N"));
         GameFolder.Write(path);
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(path, true);
         return path;
     });
 

@@ -117,10 +117,17 @@ public class JobTests
             Assert.Equal(-2f, leader.Read(22).Value.X);
         }
 
-        using var writer = new ObjectMmf<Dictionary<string, int>>(name + ".obj");
-        using var reader = new ObjectMmf<Dictionary<string, int>>(name + ".obj");
-        writer.Write(new Dictionary<string, int> { ["lead"] = 1 });
-        Assert.Equal(1, reader.Read()["lead"]);
+        using (var writer = new ObjectMmf<Dictionary<string, int>>(name + ".obj"))
+        using (var reader = new ObjectMmf<Dictionary<string, int>>(name + ".obj"))
+        {
+            writer.Write(new Dictionary<string, int> { ["lead"] = 1 });
+            Assert.Equal(1, reader.Read()["lead"]);
+        }
+
+        // The Linux maps are files named after the channel; remove this run's.
+        string folder = Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath();
+        foreach (string file in Directory.GetFiles(folder, name + "*"))
+            File.Delete(file);
     }
 
     internal static (int Width, int Height, byte[] Pixels) DecodePng(byte[] png)

@@ -13,9 +13,9 @@ namespace 줅
 
 		private static readonly object _syncRoot = new object();
 
-		private static Dictionary<uint, global::죗.좩> _spellbooks = new Dictionary<uint, global::죗.좩>();
+		private static Dictionary<uint, global::죗.Spellbook> _spellbooks = new Dictionary<uint, global::죗.Spellbook>();
 
-		private static Dictionary<uint, global::죗.좩> _pendingSpellbooks = new Dictionary<uint, global::죗.좩>();
+		private static Dictionary<uint, global::죗.Spellbook> _pendingSpellbooks = new Dictionary<uint, global::죗.Spellbook>();
 
 		/// <summary>
 		/// Gets the spellbooks.
@@ -37,8 +37,8 @@ namespace 줅
 			}
 			lock (_syncRoot)
 			{
-				Dictionary<uint, global::죗.좩> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
-				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).줅(spellIds);
+				Dictionary<uint, global::죗.Spellbook> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
+				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).WithKnownSpells(spellIds);
 			}
 		}
 
@@ -50,8 +50,8 @@ namespace 줅
 			}
 			lock (_syncRoot)
 			{
-				Dictionary<uint, global::죗.좩> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
-				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).죗(spellIds);
+				Dictionary<uint, global::죗.Spellbook> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
+				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).WithPreparedSpells(spellIds);
 			}
 		}
 
@@ -63,8 +63,8 @@ namespace 줅
 			}
 			lock (_syncRoot)
 			{
-				Dictionary<uint, global::죗.좩> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
-				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).줅(spellId, value);
+				Dictionary<uint, global::죗.Spellbook> spellbooks = (_isLoaded ? _spellbooks : _pendingSpellbooks);
+				spellbooks[ownerId] = GetOrCreate(spellbooks, ownerId).WithPreparedSpell(spellId, value);
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace 줅
 				if (_pendingSpellbooks.Count > 0)
 				{
 					_spellbooks = _pendingSpellbooks;
-					_pendingSpellbooks = new Dictionary<uint, global::죗.좩>();
+					_pendingSpellbooks = new Dictionary<uint, global::죗.Spellbook>();
 				}
 				_isLoaded = true;
 			}
@@ -97,14 +97,14 @@ namespace 줅
 			}
 		}
 
-		private static global::죗.좩 GetOrCreate(Dictionary<uint, global::죗.좩> spellbooks, uint ownerId)
+		private static global::죗.Spellbook GetOrCreate(Dictionary<uint, global::죗.Spellbook> spellbooks, uint ownerId)
 		{
-			global::죗.좩 spellbook;
+			global::죗.Spellbook spellbook;
 			if (spellbooks.TryGetValue(ownerId, out spellbook))
 			{
 				return spellbook;
 			}
-			return new global::죗.좩(ownerId);
+			return new global::죗.Spellbook(ownerId);
 		}
 	}
 }
