@@ -37,4 +37,14 @@ public class SystemConverter<T>(JsonSerializerOptions options) : JsonConverter<T
             return ERs[t];
         }
     }
+
+    /// <summary>Property JSON is written only; it holds no raw form to read back.</summary>
+    public override T Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options) => throw new NotSupportedException();
+
+    /// <summary>Writes the value through the converter of its typed property interface (IInt32Property, ...).</summary>
+    public override void Write(Utf8JsonWriter writer, T value, JsonSerializerOptions options)
+    {
+        Er er = By_ER(value.GetType(), options);
+        er.T.GetMethod(nameof(Write)).Invoke(er.Converter, [writer, value, options]);
+    }
 }

@@ -195,7 +195,7 @@ namespace GameClientStandIn
         public IPropertyMaster PropertyMaster => null;
         public IImageExporter ImageExporter => null;
         public IPropertyCollection GetWeenieProperties(uint weenieId) => null;
-        public float CameraPitchDegrees { get; set; } = -15f;
+        public float CameraPitchDegrees { get; set; }
 
         /// <summary>Eye at the file's offset from the character, looking at the character, both in world units.</summary>
         public CameraView GetCameraView()

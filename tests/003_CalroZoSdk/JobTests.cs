@@ -27,6 +27,19 @@ public class JobTests
     }
 
     [Fact]
+    public void PropertyJson_WritesEachPropertyThroughItsTypedInterface()
+    {
+        IPropertyCollection item = PropertyMasterFactory.GetPropertyMaster(Game.Folder).GetPropertyCollection(GameFolder.Item);
+        var options = new System.Text.Json.JsonSerializerOptions();
+        options.Converters.Add(new ConverterFactory());
+
+        string json = System.Text.Json.JsonSerializer.Serialize(item.Properties, options);
+
+        Assert.Contains($"{{\"id\":{GameFolder.Dice},\"name\":\"MainHandWeaponDamageNumberDice\",\"value\":2}}", json);
+        Assert.Contains("\"value\":7.5", json);
+    }
+
+    [Fact]
     public void ImageExport_TurnsDxtAndRgbaIconsIntoPng()
     {
         IImageExporter exporter = ExporterFactory.GetImageExporter(Game.Folder);

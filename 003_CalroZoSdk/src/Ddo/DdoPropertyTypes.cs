@@ -14,6 +14,8 @@ public enum DdoPropertyTypes : uint
     /// </summary>
     Unknown,
 
+    None = Unknown,
+
     [GameEnumStringMapper(typeof(PropertyTypeMappers.ByteMapper))]
     [PropertyInterface(typeof(IByteProperty))]
     Boolean = 1,
@@ -34,6 +36,10 @@ public enum DdoPropertyTypes : uint
     [PropertyInterface(typeof(IVectorProperty))]
     Vector = 4,
 
+    [GameEnumStringMapper(typeof(PropertyTypeMappers.VectorMapper))]
+    [PropertyInterface(typeof(IVectorProperty))]
+    Vector3 = Vector,
+
     [GameEnumStringMapper(typeof(PropertyTypeMappers.ColorMapper))]
     [PropertyInterface(typeof(IUInt32Property))]
     Color = 5,
@@ -50,6 +56,10 @@ public enum DdoPropertyTypes : uint
     [PropertyInterface(typeof(IEnumProperty))]
     EnumMapper = 8,
 
+    [GameEnumStringMapper(typeof(PropertyEnumMappers.EnumMapper))]
+    [PropertyInterface(typeof(IEnumProperty))]
+    Enum = EnumMapper,
+
     [GameEnumStringMapper(typeof(PropertyTypeMappers.Int32Mapper))]
     [PropertyInterface(typeof(IInt32Property))]
     DataFile = 9,
@@ -61,6 +71,10 @@ public enum DdoPropertyTypes : uint
     [GameEnumStringMapper(typeof(PropertyTypeMappers.Int64Mapper))]
     [PropertyInterface(typeof(IInt64Property))]
     InstanceID = 11,
+
+    [GameEnumStringMapper(typeof(PropertyTypeMappers.Int64Mapper))]
+    [PropertyInterface(typeof(IInt64Property))]
+    Iid = InstanceID,
 
     [GameEnumStringMapper(typeof(PropertyTypeMappers.PositionMapper))]
     [PropertyInterface(typeof(IPositionProperty))]
@@ -77,6 +91,10 @@ public enum DdoPropertyTypes : uint
     [GameEnumStringMapper(typeof(PropertyTypeMappers.Bitfield32Mapper))]
     [PropertyInterface(typeof(IBitFieldProperty))]
     Bitfield32 = 14,
+
+    [GameEnumStringMapper(typeof(PropertyTypeMappers.Bitfield32Mapper))]
+    [PropertyInterface(typeof(IBitFieldProperty))]
+    BitField = Bitfield32,
 
     [GameEnumStringMapper(typeof(PropertyTypeMappers.Bitfield64Mapper))]
     [PropertyInterface(typeof(IBitFieldProperty))]
@@ -108,5 +126,19 @@ public enum DdoPropertyTypes : uint
 
     [GameEnumStringMapper(typeof(PropertyTypeMappers.ArbitraryBitfieldMapper))]
     [PropertyInterface(typeof(IBitFieldProperty))]
-    ArbitraryBitfield = 22
+    ArbitraryBitfield = 22,
+
+    // Kinds the host's client-memory property reader names that no mapper here reads.
+    Quaternion,
+    FloatArray,
+    UInt32Array,
+    StructArray,
+    Hash,
+    Vector2,
+    Int64Array,
+    Matrix44f,
+    Map,
+    Value,
+    Quad,
+    DataBuffer
 }

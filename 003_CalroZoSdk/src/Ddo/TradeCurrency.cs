@@ -5,5 +5,9 @@ public enum TradeCurrency
     Platinum,
     Gold,
     Silver,
-    Copper
+    Copper,
+    Stock,
+    Tokens,
+    MarksOfDeath,
+    Favor
 }

@@ -77,3 +77,29 @@ namespace 죛
         }
     }
 }
+
+namespace 죛
+{
+    /// <summary>
+    /// A Daily Dice request block the game answers in place: the "DICE" tag, the status the game
+    /// sets (0 while unanswered, 1 when done), the silver and gold table ids, the rolled table and
+    /// its result, the roll status, both tables' costs, and the use, used-today and can-afford flags.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct 줆
+    {
+        public uint 줅;
+        public uint 죗;
+        public uint 죮;
+        public uint 죛;
+        public uint 죭;
+        public int 죁;
+        public int dhi;
+        public int dhj;
+        public int dhk;
+        public int dhl;
+        public int dhm;
+        public int dhn;
+        public int dho;
+    }
+}

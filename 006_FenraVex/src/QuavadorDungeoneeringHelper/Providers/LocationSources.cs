@@ -14,7 +14,15 @@ internal static class 죩
 
 internal static class 죋
 {
-    public static IEntity 죗(ulong objectId) => FenraVex.Core.Program.Current?.GameData?.GetEntityAsync(objectId).GetAwaiter().GetResult();
+    /// <summary>
+    /// The entity if the provider has it at hand, else null (the caller asks again on its next
+    /// update). It never waits: the provider answers on the game thread this may run on.
+    /// </summary>
+    public static IEntity 죗(ulong objectId)
+    {
+        var lookup = FenraVex.Core.Program.Current?.GameData?.GetEntityAsync(objectId);
+        return lookup != null && lookup.IsCompletedSuccessfully ? lookup.Result : null;
+    }
 }
 
 internal static partial class LocationTracking
