@@ -14,6 +14,9 @@ namespace CalroZo.Sdk
 {
     public static class Extensions
     {
+        /// <summary>The folder of the process's executable.</summary>
+        public static string GetProcessFolder(this System.Diagnostics.Process process) => Path.GetDirectoryName(process.MainModule.FileName);
+
         public static uint ReadPackedUInt(this BinaryReader reader) => reader.ReadPackedUInt(out _);
 
         public static uint ReadPackedUInt(this BinaryReader reader, out byte size)

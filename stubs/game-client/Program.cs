@@ -5,10 +5,11 @@
  * buffer back with ReleasePointer, printing what it got. In place of the game's memory it supplies a small world read
  * from a file (FileWorld.cs), and the memory the host's Ddo layer reads from another (../game-client-memory). The first
  * calls go through the public entry points and show the bridge-library refusal and each plugin's trust refusal; the
- * run then begins behind those checks, at the code the accepted path runs.
+ * run then begins behind those checks, at the code the accepted path runs. Each --message (hex bytes: uint group,
+ * uint id, body) is handed to the host's OnDeliverLocal path as an opcode-189 game message at its frame.
  *
  * Usage: GameClientStandIn [--world FILE] [--memory FILE] [--plugins DIR] [--frames N] [--say "LINE"]... [--key CHORD@FRAME]...
- *                          [--update-channel URL --latest VERSION]
+ *                          [--message HEX@FRAME]... [--update-channel URL --latest VERSION]
  */
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,7 @@ namespace GameClientStandIn
             int frames = 12;
             var say = new List<string>();
             var keys = new List<(string Chord, int Frame)>();
+            var messages = new List<(string Hex, int Frame)>();
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -50,6 +52,11 @@ namespace GameClientStandIn
                     case "--key":
                         string[] parts = value.Split('@');
                         keys.Add((parts[0], parts.Length > 1 ? int.Parse(parts[1]) : 1));
+                        i++;
+                        break;
+                    case "--message":
+                        string[] message = value.Split('@');
+                        messages.Add((message[0], message.Length > 1 ? int.Parse(message[1]) : 1));
                         i++;
                         break;
                     case "--update-channel": updateChannel = value; i++; break;
@@ -107,6 +114,8 @@ namespace GameClientStandIn
                 Frame(() => provider.RenderFrame((long)context), "frame " + frame, chords);
                 if (frame == world.LoginFrame + 2)
                     foreach (string line in say) Submit(provider, line);
+                foreach (var message in messages.Where(each => each.Frame == frame))
+                    Deliver(provider, message.Hex);
 
                 Thread.Sleep(50);
                 Drain(provider);
@@ -189,6 +198,31 @@ namespace GameClientStandIn
             }
 
             Thread.Sleep(300);
+        }
+
+        /// <summary>A game message as the bridge hands it over: opcode 189 with the message's length and bytes.</summary>
+        private static unsafe void Deliver(DdoComProvider provider, string hex)
+        {
+            byte[] bytes = Convert.FromHexString(hex);
+            IntPtr data = Marshal.AllocHGlobal(Math.Max(bytes.Length, 1));
+            IntPtr native = Marshal.AllocHGlobal(sizeof(죛.좰));
+            try
+            {
+                Marshal.Copy(bytes, 0, data, bytes.Length);
+                *(죛.좰*)native = new 죛.좰 { div = 189, length = (uint)bytes.Length, data = (byte*)data };
+                var log = new List<FenraVex.MessageLogEntry>();
+                FenraVex.MessageLog.CopyTo(log);
+                long before = log.LastOrDefault()?.Sequence ?? -1;
+                provider.DeliverLocal((ulong)native, 0);
+                FenraVex.MessageLog.CopyTo(log);
+                FenraVex.MessageLogEntry last = log.LastOrDefault(each => each.Sequence > before);
+                Console.WriteLine($"[bridge] OnDeliverLocal {hex}: " + (last == null ? "not dispatched (no header, or a group or id out of range)" : $"message {last.Group}/{last.Id}: {last.Text}"));
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(native);
+                Marshal.FreeHGlobal(data);
+            }
         }
 
         /// <summary>Empties every queue the bridge polls, printing each item and giving its buffer back.</summary>

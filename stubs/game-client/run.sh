@@ -2,6 +2,8 @@
 # Starts the game-client stand-in (see Program.cs) with a plugins folder holding the built plugins, one folder per
 # plugin with its library and its own dependencies (what the host provides is left out).
 # Usage: bash stubs/game-client/run.sh [stand-in arguments...]   e.g. --say "/dh help" --key Ctrl+GraveAccent@6
+#   a game message (hex: uint group, uint id, body) at frame 5, here a hotbar slot update:
+#   --message AE040000010000000000001003000200000077000000000000503412007001000000050003002F000000@5
 set -uo pipefail
 cd "$(dirname "$0")/../.."
 art=${ARTIFACTS:-/tmp/art-game-client}

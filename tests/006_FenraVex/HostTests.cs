@@ -139,6 +139,37 @@ namespace FenraVex.Tests
         }
 
         [Fact]
+        public unsafe void GameMessage_DeliveredThroughTheHost_ReachesTheLoadedPluginsEvent()
+        {
+            Plugin plugin = plugins.Container();
+            Assert.True(plugin.LoadVerified(PluginTrustVerdict.Allow(null, plugins.Folder, plugins.Manifest(plugins.Library))));
+            var host = new FenraVex.Core.Program(TestWorld.Create());
+            host.InitializePlugin(plugin.GetPlugin(), plugins.Folder);
+            // A hotbar slot update (group 0x4ae, id 1) for raw slot 47, as the client hands it over with opcode 189.
+            byte[] message = Convert.FromHexString("AE040000010000000000001003000200000077000000000000503412007001000000050003002F000000");
+            try
+            {
+                줅.PresentHook.DrainShimAddress = 1;
+                ChatTests.DrainPrinted(int.MaxValue, 0);
+                fixed (byte* bytes = message)
+                {
+                    var native = new 죛.좰 { div = 189, length = (uint)message.Length, data = bytes };
+                    host.OnDeliverLocal((NativeEvent*)&native, 0);
+                }
+                ulong printed = 0;
+                for (int i = 0; i < 200 && printed == 0; i++) { Thread.Sleep(10); printed = host.GetChatPrintRequest(); }
+                Assert.NotEqual(0ul, printed);
+                Assert.Equal("sample: hotbar 4/7", Marshal.PtrToStringUni((IntPtr)(long)printed + 8, Marshal.ReadInt32((IntPtr)(long)printed, 4)));
+                host.ReleasePointer(printed);
+            }
+            finally
+            {
+                host.Stop_Plugin(plugin.GetPlugin());
+                plugin.Unload_Plugin();
+            }
+        }
+
+        [Fact]
         public void Settings_LogLevelAndWindowTitleFormatApply()
         {
             using var imgui = new HeadlessImGui();

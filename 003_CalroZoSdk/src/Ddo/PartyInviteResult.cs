@@ -3,13 +3,19 @@ namespace CalroZo.Sdk.Ddo;
 public enum PartyInviteResult
 {
     Invited,
+    Sent = Invited,
     Accepted,
     Declined,
     Expired,
     AlreadyInParty,
+    AlreadyInGroup = AlreadyInParty,
     NotOnline,
+    Offline = NotOnline,
     Unknown,
     AlreadyInvited,
     InvitedElsewhere,
-    PartyFull
+    PartyFull,
+    Busy,
+    Pending,
+    CannotInvite
 }

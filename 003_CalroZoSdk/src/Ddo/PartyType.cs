@@ -3,6 +3,7 @@ namespace CalroZo.Sdk.Ddo;
 public enum PartyType
 {
     None,
+    Undefined = None,
     Party,
     Raid
 }

@@ -50,4 +50,7 @@ internal class EventRegistrar<NameType1, NameType2, NameType3> : IEventRegistrar
                     handler))
             .ToList();
     }
+
+    /// <summary>The form the event hub calls.</summary>
+    public List<죽> 줅(NameType1 in_param1, NameType2 in_param2, NameType3 in_param3) => CreateInvocations(in_param1, in_param2, in_param3);
 }

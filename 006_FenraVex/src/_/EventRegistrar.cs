@@ -47,4 +47,7 @@ internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1,
                     handler))
             .ToList();
     }
+
+    /// <summary>The form the event hub calls.</summary>
+    public List<죽> 줅(NameType1 in_param1, NameType2 in_param2) => CreateInvocations(in_param1, in_param2);
 }

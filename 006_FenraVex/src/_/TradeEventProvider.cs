@@ -51,4 +51,10 @@ internal sealed class TradeEventProvider : ITradeEventProvider
     public 줔<ulong> Closed() => closed;
     
     IEventRegistrar<ulong> ITradeEventProvider.OnClosed => Closed();
+
+    // The registrars under the names the event hub calls.
+    public EventRegistrar<ulong, string> 줅() => opened;
+    public 줔<int> 죮() => changed;
+    public 줔<ulong> 죭() => completed;
+    public 줔<ulong> 줐() => closed;
 }

@@ -1483,7 +1483,7 @@ namespace 줅
         /// order. The list is cleared first, outside the lock, so callers must not share it across
         /// threads. An empty registry leaves it empty.
         /// </summary>
-        public static void 줅(List<죡> list)
+        public static void 줅(List<FenraVex.EventStats> list)
         {
             list.Clear();
             lock (syncRoot)

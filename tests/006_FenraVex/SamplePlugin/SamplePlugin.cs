@@ -8,7 +8,8 @@ using ImGuiNET;
 namespace SamplePlugin
 {
     /// <summary>
-    /// Test helper plugin: registers the chat command "sample" (it prints "sample: REST"), draws a window while
+    /// Test helper plugin: registers the chat command "sample" (it prints "sample: REST") and prints "sample: hotbar BAR/SLOT"
+    /// for each hotbar change event, draws a window while
     /// visible, counts frames, and fails its Initialize when its folder holds a file named "fail-initialize".
     /// </summary>
     [PluginId("6f1d3c52-8a9e-4f0b-9d7c-2e4b5a6c7d80")]
@@ -31,6 +32,11 @@ namespace SamplePlugin
             eventProvider.OnChatCommand.AddHandler("sample", command =>
             {
                 game.Print("sample: " + command.Rest);
+                return Task.CompletedTask;
+            });
+            eventProvider.OnHotbarChange.AddHandler(change =>
+            {
+                game.Print($"sample: hotbar {change.Bar}/{change.Slot}");
                 return Task.CompletedTask;
             });
         }

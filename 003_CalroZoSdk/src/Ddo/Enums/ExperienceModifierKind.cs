@@ -76,4 +76,21 @@ public enum ExperienceModifierKind
     /// Repeat penalty related modifier.
     /// </summary>
     RepeatPenalty = 13,
+
+    /// <summary>
+    /// Set boosts and bonus modifiers, as the adventure log names them.
+    /// </summary>
+    BoostSingleOut = 14,
+    BoostChain = 15,
+    BoostArtifact = 16,
+    BoostShroud = 17,
+    VipBonus = 18,
+    ShroudMod = 19,
+    GACMod = 20,
+    LCMod = 21,
+    ModeratelyIncreasedBonusMod = 22,
+    SubscriptionMod = 23,
+    LevelXpMod = 24,
+    LowLevelMod = 25,
+    TierXpMod = 26,
 }

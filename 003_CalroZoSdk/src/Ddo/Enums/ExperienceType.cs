@@ -26,7 +26,16 @@ public enum ExperienceType
     Reaper = 3,
 
     /// <summary>
+    /// Kinds of a quest's experience award, as the adventure log names them.
+    /// </summary>
+    Quest = 4,
+    EpicAchievement = 5,
+    LegendaryAchievement = 6,
+    PerfectCompletion = 7,
+
+    /// <summary>
     /// Invalid.
     /// </summary>
     Unknown = 0xff,
+    None = Unknown,
 }

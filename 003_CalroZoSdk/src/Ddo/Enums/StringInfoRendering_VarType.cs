@@ -20,5 +20,7 @@ namespace CalroZo.Sdk.Ddo.Enums
         StringInfo = 0x00000003,
         [Description("Integer")]
         Integer = 0x00000004,
+        [Description("Integer")]
+        Int = Integer,
     }
 }

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 using FenraVex.Common;
+using FenraVex.Messaging;
 using log4net;
 using 죭;
 
@@ -20,7 +21,6 @@ namespace FenraVex.Core
     internal class Program
     {
         private static readonly ILog Log = LogManager.GetLogger("Program");
-        private readonly Dictionary<IPlugin, IDdoEventProvider> eventProviders = new Dictionary<IPlugin, IDdoEventProvider>();
 
         /// <summary>Creates the host the client's bridge talks to; the game side sets it where it exists.</summary>
         public static Func<Program> Factory { get; set; } = () => new Program(null);
@@ -59,19 +59,10 @@ namespace FenraVex.Core
             return index >= 0 && index + 1 < args.Length ? args[index + 1] : string.Empty;
         }
 
+        /// <summary>Hands the plugin the game data and its event provider from the event hub, whose worker runs the provider's jobs.</summary>
         public void InitializePlugin(IPlugin plugin, string installPath)
         {
-            IDdoEventProvider events;
-            lock (eventProviders)
-            {
-                if (!eventProviders.TryGetValue(plugin, out events))
-                {
-                    events = new 줅.좦(plugin);
-                    eventProviders[plugin] = events;
-                }
-            }
-
-            plugin.Initialize(GameData, events, installPath);
+            plugin.Initialize(GameData, 줅.좼.줅(plugin), installPath);
         }
 
         public void Initialize_Plugin(IPlugin plugin, string installPath) => InitializePlugin(plugin, installPath);
@@ -82,12 +73,7 @@ namespace FenraVex.Core
             Guid owner = plugin.GetPluginId();
             ChatCommandRegistry.UnregisterByOwner(owner);
             ChatDispatcher.DropPendingFor(owner);
-            lock (eventProviders) eventProviders.Remove(plugin);
-        }
-
-        public IReadOnlyList<IDdoEventProvider> EventProviders
-        {
-            get { lock (eventProviders) return eventProviders.Values.ToList(); }
+            줅.좼.죗(plugin);
         }
 
         /// <summary>A chat line the user typed (UTF-16, NUL-terminated); true when a registered command took it.</summary>
@@ -112,8 +98,16 @@ namespace FenraVex.Core
         public virtual ulong GetHotbarRequest() => 0;
         public virtual void GameLoop() { }
         public virtual void EndFrame() { }
-        public virtual unsafe void OnDeliverLocal(FenraVex.Ddo.NativeEvent* message, long objectId) { }
-        public virtual unsafe void OnDeliverRemote(FenraVex.Ddo.NativeEvent* message) { }
+        public virtual unsafe void OnDeliverLocal(FenraVex.Ddo.NativeEvent* message, long objectId) => Deliver(message);
+        public virtual unsafe void OnDeliverRemote(FenraVex.Ddo.NativeEvent* message) => Deliver(message);
+
+        /// <summary>A game message (opcode 189): its bytes go to the message dispatcher. Other opcodes are not read here.</summary>
+        private static unsafe void Deliver(FenraVex.Ddo.NativeEvent* message)
+        {
+            if (message == null || message->div != 189) return;
+            global::죛.좰* gameMessage = (global::죛.좰*)message;
+            GameMessageDispatcher.Shared.Deliver(new ReadOnlySpan<byte>(gameMessage->data, (int)gameMessage->length));
+        }
         public virtual void OnUserInput(uint action, uint state, long objectId) { }
         public virtual void OnUseObject(long objectId) { }
         public virtual void OnReceiveInput(uint message, ulong wParam, long lParam) { }
@@ -133,5 +127,17 @@ namespace FenraVex.Core
         public void Add(string plugin, int count) => vertices[plugin] = vertices.GetValueOrDefault(plugin) + count;
 
         public void ResetCounters() => vertices.Clear();
+    }
+}
+
+namespace 죛
+{
+    /// <summary>A game message as the client's bridge hands it over: the NativeEvent header (opcode 189), then the message's length and bytes.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal unsafe struct 좰
+    {
+        public uint div;
+        public uint length;
+        public byte* data;
     }
 }

@@ -314,6 +314,12 @@ namespace FenraVex.Ddo
     public unsafe void OnDeliverLocal(ulong data, long objectId)
     {
       if (Refused) return;
+      DeliverLocal(data, objectId);
+    }
+
+    /// <summary>OnDeliverLocal once the bridge library is accepted.</summary>
+    internal unsafe void DeliverLocal(ulong data, long objectId)
+    {
       try
       {
         _provider?.OnDeliverLocal((NativeEvent*)data, objectId);

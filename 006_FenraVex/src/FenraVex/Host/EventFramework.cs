@@ -31,6 +31,12 @@ namespace 줅
         void 줅(int a);
     }
 
+    /// <summary>The key a plugin is known by in the host's tables: its manifest id (PluginExtensions.GetPluginId).</summary>
+    internal static class 죺
+    {
+        public static Guid 줅(IPlugin plugin) => plugin.GetPluginId();
+    }
+
     /// <summary>Registrar of an event without arguments.</summary>
     internal class 죠 : IEventRegistrar
     {
@@ -50,6 +56,9 @@ namespace 줅
 
         public List<죽> CreateInvocations() =>
             handlers.Select(handler => (죽)new EventInvocation(plugin.GetPluginId().ToString(), kind, handler)).ToList();
+
+        /// <summary>The form the event hub calls.</summary>
+        public List<죽> 죗() => CreateInvocations();
     }
 
     /// <summary>Registrar of an event with one argument.</summary>
@@ -71,6 +80,9 @@ namespace 줅
 
         public List<죽> CreateInvocations(NameType1 in_param1) =>
             handlers.Select(handler => (죽)new EventInvocation<NameType1>(plugin.GetPluginId().ToString(), kind, in_param1, handler)).ToList();
+
+        /// <summary>The form the event hub calls.</summary>
+        public List<죽> 줅(NameType1 in_param1) => CreateInvocations(in_param1);
     }
 
     /// <summary>
@@ -118,6 +130,17 @@ namespace 줅
             disbanded = new 죠(in_plugin, 죆.PartyDisbanded);
         }
 
+        // The registrars under the names the event hub calls.
+        public EventRegistrar<ulong, string> 줅() => invitation;
+        public EventRegistrar<string, PartyInviteResult> 죮() => inviteResult;
+        public EventRegistrar<ulong, string> 죭() => memberJoined;
+        public EventRegistrar<ulong, string> 줐() => memberLeft;
+        public EventRegistrar<ulong, bool> 좿() => memberConnection;
+        public 줔<ulong> 죑() => leaderChanged;
+        public 줔<PartyType> 죅() => typeChanged;
+        public EventRegistrar<ulong, RaidTeam> 죰() => raidTeamChanged;
+        public 죠 줈() => disbanded;
+
         public IEventRegistrar<ulong, string> OnInvitation => invitation;
         public IEventRegistrar<string, PartyInviteResult> OnInviteResult => inviteResult;
         public IEventRegistrar<ulong, string> OnMemberJoined => memberJoined;
@@ -142,6 +165,10 @@ namespace 줅
             memberOnline = new 줔<IDdoGuildMember>(in_plugin, 죆.GuildMemberOnline);
         }
 
+        public 죠 줅() => rosterLoaded;
+        public EventRegistrar<IDdoGuildMember, GuildRosterChange> 죮() => rosterChanged;
+        public 줔<IDdoGuildMember> 죭() => memberOnline;
+
         public IEventRegistrar OnRosterLoaded => rosterLoaded;
         public IEventRegistrar<IDdoGuildMember, GuildRosterChange> OnRosterChanged => rosterChanged;
         public IEventRegistrar<IDdoGuildMember> OnMemberOnlineChanged => memberOnline;
@@ -159,6 +186,10 @@ namespace 줅
             noteChanged = new EventRegistrar<ulong, string>(in_plugin, 죆.FriendNoteChanged);
             removed = new 줔<ulong>(in_plugin, 죆.FriendRemoved);
         }
+
+        public 죠 줅() => loaded;
+        public EventRegistrar<ulong, string> 죮() => noteChanged;
+        public 줔<ulong> 죭() => removed;
 
         public IEventRegistrar OnLoaded => loaded;
         public IEventRegistrar<ulong, string> OnNoteChanged => noteChanged;

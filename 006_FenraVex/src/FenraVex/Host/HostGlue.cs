@@ -142,10 +142,7 @@ namespace FenraVex.Interaction
     {
         public static void Fill(List<EventStats> stats)
         {
-            stats.Clear();
-            if (Program.Current == null) return;
-            foreach (var events in Program.Current.EventProviders.OfType<줅.좦>())
-                stats.Add(events.죗죅());
+            줅.좼.줅(stats);
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * What the game-message handlers (Game/GameHandlers.cs) forward to: the host's game state, kept here,
- * and the plugin events (PluginEvents) raised where an IDdoEventProvider event matches.
+ * and the plugin events (the event hub 좼) raised where an IDdoEventProvider event matches.
  */
 using System.Collections.Generic;
 using CalroZo.Sdk.Ddo;
@@ -139,7 +139,7 @@ namespace FenraVex.State
         public static void Publish(string areaName)
         {
             AreaName = areaName;
-            PluginEvents.OnWorldNameReceived.Raise(areaName);
+            global::줅.좼.죛(areaName);
         }
 
         public static void Publish(PortalInfo portal) => Portal = portal;
@@ -164,7 +164,7 @@ namespace FenraVex.State
         public static void PublishSelectionId(ulong id)
         {
             SelectionId = id;
-            PluginEvents.OnSelectObject.Raise(id);
+            global::줅.좼.죅(id);
         }
 
         public static void PublishStart() => InSession = true;
@@ -172,7 +172,7 @@ namespace FenraVex.State
         public static void PublishEnd()
         {
             InSession = false;
-            PluginEvents.OnLogout.Raise();
+            global::줅.좼.죭();
         }
 
         internal static void Reset()
@@ -235,7 +235,7 @@ namespace FenraVex.State
         public static void Publish(FenraVex.Packets.ShortcutUpdate slot)
         {
             slots[slot.RawIndex] = slot;
-            PluginEvents.OnHotbarChange.Raise(new HotbarChangeArgs(slot.RawIndex / 10, slot.RawIndex % 10));
+            global::줅.좼.줅(new HotbarChangeArgs(slot.RawIndex / 10, slot.RawIndex % 10));
         }
 
         internal static void Clear() => slots.Clear();
