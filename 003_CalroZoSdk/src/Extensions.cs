@@ -32,6 +32,9 @@ namespace CalroZo.Sdk
             return (uint)(((first & 0x7F) << 8) | reader.ReadByte());
         }
 
+        /// <summary>A property id, written packed like ReadPackedUInt.</summary>
+        public static uint ReadPackedPropertyID(this BinaryReader reader) => reader.ReadPackedUInt();
+
         public static ushort ReadPackedUShort(this BinaryReader reader) => (ushort)reader.ReadPackedUInt(out _);
 
         public static ushort ReadPackedUShort(this BinaryReader reader, out byte size) => (ushort)reader.ReadPackedUInt(out size);

@@ -18,11 +18,13 @@ public static class GameFolder
     // Property ids and data types (DdoPropertyTypes values).
     public const uint Name = 0x100018AA, Dice = 0x10000001, Sides = 0x10000002, Weight = 0x10000100, SetArray = 0x1000B0E6,
         SetEntry = 0x10000200, SetBonusId = 0x1000B0DD, SetName = 0x1000B0E3, TwoPiece = 0x1000B0E0, ThreePiece = 0x1000B0E4,
-        NoteLevel = 0x10000300, NoteFlags = 992, Mystery = 0x10000400;
+        NoteLevel = 0x10000300, NoteFlags = 992, Mystery = 0x10000400,
+        // Script-node properties: the select node (type 15) reads 159, 160, 701, 1021; the play-scale node (type 48) reads 1094.
+        SelectKey = 159, SelectValue = 160, SelectExtra = 701, SelectExtra2 = 1021, PlayScale = 1094;
     const uint Integer = 2, Float = 3, StringInfo = 7, EnumMapper = 8, Array = 16, Struct = 17, Bitfield32 = 14;
 
     public const uint StringTable = 0x25000001, Item = 0x79000001, MysteryItem = 0x79000002, SetCollection = 0x7902F3F9, MapNotes = 0x0E000006,
-        SoundInfo = 0x2A000001, Sound = 0x0A000001, DxtIcon = 0x06000001, RgbaIcon = 0x06000002, Area = 0x05000010;
+        ScriptTable = 0x07000001, FxKey = 0x2A, SoundInfo = 0x2A000001, Sound = 0x0A000001, DxtIcon = 0x06000001, RgbaIcon = 0x06000002, Area = 0x05000010;
 
     public static readonly string[] Strings = { "", "Longsword of Testing", "Tester's Regalia", "+2 to testing", "+3 to testing", "Tavern of the Test" };
 
@@ -38,6 +40,7 @@ public static class GameFolder
         properties.Add(SetCollection, SetBonusCollection());
         // A property whose data type no class reads.
         properties.Add(MysteryItem, Record(w => { w.Write(MysteryItem); w.Write((byte)1); w.Write((byte)1); Property(w, Mystery, v => v.Write(1)); }));
+        properties.Add(ScriptTable, ScriptTableRecord());
         properties.Write(Path.Combine(folder, PropertyDat));
 
         var portal = new Dat();
@@ -85,6 +88,8 @@ public static class GameFolder
             (Weight, "Weight", Float), (SetArray, "SetBonusList", Array), (SetEntry, "SetBonusEntry", Struct),
             (SetBonusId, "SetBonusId", EnumMapper), (SetName, "SetBonusName", StringInfo), (TwoPiece, "TwoPiece콝콾", StringInfo),
             (ThreePiece, "ThreePiece콝콾", StringInfo), (NoteLevel, "NoteLevel", Integer), (NoteFlags, "MapNoteFlags", Bitfield32), (Mystery, "Mystery", 99),
+            (SelectKey, "SelectKey", Integer), (SelectValue, "SelectValue", Integer), (SelectExtra, "SelectExtra", Integer),
+            (SelectExtra2, "SelectExtra2", Integer), (PlayScale, "PlayScale", Integer),
         };
         w.Write(0u); w.Write(new byte[8]); w.Write((byte)0);
         w.Write((byte)defs.Length);
@@ -154,6 +159,30 @@ public static class GameFolder
             Property(w, NoteLevel, v => v.Write(10 + i));
             w.Write(0u);
         }
+    });
+
+    // A script table: one script under FxKey, a select node (type 15) keyed on SelectValue. Its switch-value output
+    // (port 2) holds SelectValue = 7 and leads to a play-scale node (type 48) of scale 70; its other output (port 1)
+    // leads to one of scale 10.
+    static byte[] ScriptTableRecord() => Record(w =>
+    {
+        static void Packed(BinaryWriter w, byte count) { w.Write((byte)0); w.Write(count); }
+        static void Common(BinaryWriter w, uint nodeId)
+        {
+            Packed(w, 0); Packed(w, 0); Packed(w, 0);
+            w.Write(false); w.Write(1f); w.Write(0f); w.Write(1f); w.Write((byte)0); w.Write(nodeId);
+        }
+        static void PlayScale(BinaryWriter w, int scale, uint nodeId) { w.Write((byte)48); w.Write(scale); Common(w, nodeId); w.Write(0); w.Write(0); }
+
+        w.Write(0u); w.Write(0);
+        Packed(w, 1); w.Write((int)FxKey); w.Write(1);
+        w.Write((byte)15); w.Write((int)SelectValue); w.Write(0); w.Write(0); w.Write(0); Common(w, 1);
+        w.Write(2);
+        w.Write((byte)2); w.Write((byte)1); w.Write(SelectValue); w.Write(7); w.Write(0); w.Write(0u); w.Write(0u); w.Write(0f); w.Write(0f);
+        w.Write(2u); w.Write((byte)1); PlayScale(w, 70, 2);
+        w.Write((byte)1); w.Write(0u); w.Write(0u); w.Write(1u); w.Write((byte)1); PlayScale(w, 10, 3);
+        w.Write(0);
+        Packed(w, 0); Packed(w, 0);
     });
 
     static byte[] Image(uint id, int width, int height, uint format, byte[] pixels) => Record(w =>

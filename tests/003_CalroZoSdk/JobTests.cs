@@ -143,6 +143,20 @@ public class JobTests
             File.Delete(file);
     }
 
+    [Fact]
+    public void ScriptGraph_FindsAScriptAndWalksTheBranchTheSelectedValuePicks()
+    {
+        IPropertyMaster master = PropertyMasterFactory.GetPropertyMaster(Game.Folder);
+        var dat = CalroZo.Sdk.Dat.DatFactory.LoadDatFile(Path.Combine(Game.Folder, GameFolder.PropertyDat));
+
+        List<ScriptNode> script = ScriptGraph.FindScript(dat, master, GameFolder.ScriptTable, GameFolder.FxKey);
+
+        Assert.Equal(15, Assert.Single(script).TypeId);
+        uint? Scale(uint? selected) => ScriptGraph.ReadUInt(Assert.Single(ScriptGraph.Collect(script, id => id == GameFolder.SelectValue ? selected : null)), GameFolder.PlayScale);
+        Assert.Equal(70u, Scale(7));
+        Assert.Equal(10u, Scale(8));
+    }
+
     internal static (int Width, int Height, byte[] Pixels) DecodePng(byte[] png)
     {
         Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, png[..4]);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Properties;
+using PortTypeEnum = CalroZo.Sdk.Data.ScriptLinkType;
 
 namespace CalroZo.Sdk.Common
 {
@@ -150,7 +151,7 @@ namespace CalroZo.Sdk.Common
             byte count = reader.ReadByte();
             for (int i = 0; i < count; i++)
             {
-                var childNode = ScriptNode.Read(reader, propertyMaster);
+                var childNode = ScriptNode.Load(reader, propertyMaster);
                 // A null child aborts the whole load, because the stream position after it cannot
                 // be trusted.
                 if (childNode == null)

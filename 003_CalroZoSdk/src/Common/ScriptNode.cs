@@ -1,6 +1,14 @@
 using Newtonsoft.Json;
 using CalroZo.Sdk.Enums;
 using CalroZo.Sdk.Properties;
+using CalroZo.Sdk.Scripting;
+using CalroZo.Sdk.Common.ScriptNodes;
+using ScriptNode2 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType2;
+using ScriptNode15 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType15;
+using ScriptNode22 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType22;
+using ScriptNode34 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType34;
+using ScriptNode44 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType44;
+using ScriptNode65 = CalroZo.Sdk.Common.ScriptNodes.ScriptNodeType65;
 
 namespace CalroZo.Sdk.Common
 {

@@ -49,7 +49,7 @@ public class ScriptTable
     }
 
     internal List<ScriptNode> ReadScripts(BinaryReader reader, IPropertyMaster propertyMaster) =>
-        reader.ReadList(ScriptNode.Read, propertyMaster);
+        reader.ReadList(ScriptNode.Load, propertyMaster);
 
     /// <summary>
     /// Assumes the property master is a GameMasterPropertyMaster; any other implementation makes

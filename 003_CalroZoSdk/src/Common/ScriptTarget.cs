@@ -1,4 +1,16 @@
 using CalroZo.Sdk.Properties;
+using WhenCreate = WState.Scripting.WStateType1Target;
+using SinceCreated = WState.Scripting.WStateType12Target;
+using TimeOffset = WState.Scripting.Nodes.WStateType2Target;
+using IfProperty = WState.Scripting.Nodes.WStateType5Target;
+using ActiveEntities = WState.Scripting.Nodes.WStateType6Target;
+using TimeFrequency = WState.Scripting.Nodes.WStateType7Target;
+using Entity = WState.Scripting.Nodes.WStateType8Target;
+using TimeSince = WState.Scripting.Nodes.WStateType9Target;
+using ActiveDuring = WState.Scripting.Nodes.WStateType10Target;
+using Property = WState.Scripting.Nodes.WStateType13Target;
+using Unknown0x0E = WState.Scripting.Nodes.WStateType14Target;
+using Unknown0x0F = WState.Scripting.Nodes.WStateType15Target;
 
 namespace CalroZo.Sdk.Common;
 

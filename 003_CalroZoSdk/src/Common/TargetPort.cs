@@ -1,6 +1,7 @@
 using Newtonsoft.Json;
 using System.IO;
 using CalroZo.Sdk.Properties;
+using ScriptPortType = CalroZo.Sdk.Data.ScriptLinkType;
 
 namespace CalroZo.Sdk.Common;
 

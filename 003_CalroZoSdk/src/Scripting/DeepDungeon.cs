@@ -401,7 +401,7 @@ internal class ScriptNode38 : CalroZo.Sdk.Common.ScriptNode
     }
 }
 
-internal class ScriptNode42 : ScriptNodeBase
+internal class ScriptNode42 : WState.Scripting.Nodes.WStateMonacoPaintShapeBaseNode
 {
     public override byte TypeId => 42;
 
@@ -477,7 +477,7 @@ internal class ScriptNode32 : CalroZo.Sdk.Common.ScriptNode
     }
 }
 
-internal class ScriptNode41 : ScriptNodeBase
+internal class ScriptNode41 : WState.Scripting.Nodes.WStateMonacoPaintShapeBaseNode
 {
     public override byte TypeId => 41;
 
