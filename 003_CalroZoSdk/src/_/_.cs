@@ -9,7 +9,7 @@ namespace 콧 {
   /// entity descriptions. Both caches are static, so they are shared by every instance with the
   /// same T1.
   /// </summary>
-  internal class 켖<T1> : global::콍.콭, CalroZo.Sdk.Properties.IPropertyMaster, IDisposable where T1: System.Enum {
+  internal class 켖<T1> : global::콍.콭, AcViewer.NamingKeys<T1>, CalroZo.Sdk.Properties.IPropertyMaster, IDisposable where T1: System.Enum {
     
     /// <summary>
     /// Same id that LoadPropertyDefinitions passes as a literal. Keep the two in step.

@@ -35,7 +35,7 @@ internal class DataPropertyArray : IArrayProperty, 죮.중
 		for (int i = 0; i < length; i++)
 		{
 
-			IProperty value = 죮.주.죮(r);
+			IProperty value = 죮.PropertyCollection.ReadProperty(r);
 			if (value != null)
 			{
 				properties.Add(value);
@@ -141,12 +141,10 @@ internal class DataPropertyArray : IArrayProperty, 죮.중
 	{
 		IProperty property = this.GetProperty(id);
 
-		// Either case casts to IUInt32Property, so an enum property that isn't also an
-		// IUInt32Property throws here.
+		// An enum property is an IUInt32Property and is read through it.
 		return property switch
 		{
 			IUInt32Property => ((IUInt32Property)property)?.UInt32Value,
-			IEnumProperty => ((IUInt32Property)property)?.UInt32Value,
 			_ => null,
 		};
 	}

@@ -1,7 +1,7 @@
 /*
  * Holds properties keyed by property id, reads them from binary streams, and exports them as JSON
  * sorted by id. Reading flows from ReadPropertyCollection or ReadWslPropertyCollection through
- * ReadProperties into ReadProperty, which asks the shared PropertyFactory.PropertyMaster for each
+ * ReadProperties into ReadProperty, which asks the shared property master (좢) for each
  * id's type and builds the matching object. Every typed getter funnels through GetProperty and
  * casts the result to the wanted interface. A missing id and a property of the wrong type
  * therefore both give null rather than throwing, except in the generic GetProperty<T>.
@@ -242,8 +242,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
     }
 
     /// <summary>
-    /// Switch cases are tried in order, so a property implementing both IUInt32Property and
-    /// IEnumProperty is read through IUInt32Property. An unknown id reaches the default case with
+    /// An enum property is an IUInt32Property and is read through it. An unknown id reaches the default case with
     /// property null and returns null. Enum values pass through unchanged, without the int
     /// conversion that GetInt32PropertyValue applies.
     /// </summary>
@@ -261,15 +260,6 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
                 {
                     uint? uInt32Value = (property as CalroZo.Sdk.Properties.IUInt32Property)?.UInt32Value;
                     nullable = uInt32Value;
-                    num = (uint?)nullable;
-                }
-                return num;
-            case CalroZo.Sdk.Properties.IEnumProperty _:
-                num1 = num;
-                if (!num1.HasValue)
-                {
-                    uint? uInt32Value1 = (property as CalroZo.Sdk.Properties.IEnumProperty)?.UInt32Value;
-                    nullable = uInt32Value1;
                     num = (uint?)nullable;
                 }
                 return num;
@@ -374,7 +364,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
         reader.ReadUInt32();    // Zero marker.
         // None of the values collected here reach the returned collection; reading them moves the
         // reader past that block.
-        int entries = global::줅.줎.줅(reader, reader.ReadPackedUInt(), 4);
+        int entries = global::줅.WslReaderHelpers.CheckCount(reader, reader.ReadPackedUInt(), 4);
         System.Collections.Generic.List<uint> items = new(entries);
         for (int i = 0; i < entries; i++)
             items.Add(reader.ReadUInt32());
@@ -410,7 +400,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
     public static CalroZo.Sdk.Properties.IProperty ReadProperty(System.IO.BinaryReader reader)
     {
         uint id = reader.ReadPackedPropertyID();
-        DdoPropertyTypes type = (DdoPropertyTypes)PropertyFactory.PropertyMaster.GetPropertyDefinition(id).PropertyType;
+        DdoPropertyTypes type = (DdoPropertyTypes)global::죮.좢.줅().GetPropertyDefinition(id).PropertyType;
 
         switch (type)
         {
@@ -418,23 +408,23 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
             case DdoPropertyTypes.Position:
                 return null;
             case DdoPropertyTypes.Array:
-                return new global::줐.죤(reader, id);
+                return new global::줐.DataPropertyArray(reader, id);
             case DdoPropertyTypes.Quaternion:
                 return new global::줐.좧(reader, id);
             case DdoPropertyTypes.Enum:
-                return new global::줐.줇(reader, id);
+                return new FenraVex.Network.Properties.UInt32Property(reader, id);
             case DdoPropertyTypes.Float:
                 return new global::줐.좾(reader, id, false);
             case DdoPropertyTypes.FloatArray:
                 return new global::줐.좾(reader, id, true);
             case DdoPropertyTypes.String:
-                return new global::줐.죫(reader, id);
+                return new FenraVex.Network.Properties.StringProperty(reader, id);
             case DdoPropertyTypes.UInt32Array:
                 return new global::줐.좟(reader, id);
             case DdoPropertyTypes.BitField:
-                return new global::줐.좣(reader, id);
+                return new global::줐.DataPropertyBitfield(reader, id);
             case DdoPropertyTypes.Vector3:
-                return new global::줐.좳(reader, id);
+                return new FenraVex.Network.Properties.Vector3Property(reader, id);
             case DdoPropertyTypes.Struct:
                 return new global::줐.죱(reader, id);
             case DdoPropertyTypes.StructArray:
