@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
+using 좾 = global::줅.좾;
 
 namespace FenraVex
 {

@@ -41,7 +41,7 @@ internal sealed class CardEntryInfo
     /// <summary>
     /// Is null when the record cast in the constructor failed.
     /// </summary>
-    public string HeroNickname => CardRecord?.get_Text();
+    public string HeroNickname => CardRecord?.Text;
     public int RestHpPercent => _restHp;
 
     public uint TotalExp => _totalExp;

@@ -17,6 +17,7 @@ using FenraVex.Messaging;
 using FenraVex.Model;
 using FenraVex.Protocol;
 using FenraVex.Serialization;
+using PropertyCollection = 죮.PropertyCollection;
 
 namespace FenraVex.Packets
 {			
