@@ -10,8 +10,10 @@ namespace 죗 {
             // A payload of the wrong type gives effect id 0 and null parameters instead of
             // throwing.
             EffectPayload payload = ReadPayload(message.줅());
-            global::죛.죺 effect = new global::죛.죺 { Did = payload.EffectId, Parameters = payload.Parameters };
-            global::줅.좺.줅(effect);
+            global::죛.EffectExpress effect = new global::죛.EffectExpress();
+            effect.SetEffectDid(payload.EffectId);
+            effect.SetPropertyCollection(payload.Parameters);
+            global::줅.ActiveEffectStore.Add(effect);
             global::줅.좼.줅(effect);
         }
 
@@ -20,20 +22,20 @@ namespace 죗 {
             uint effectId = message.줅();
             // The removal id is cast from uint to int, so ids above int.MaxValue become negative,
             // matching the cast on the add side.
-            global::줅.좺.죗((int)effectId);
+            global::줅.ActiveEffectStore.Remove((int)effectId);
             global::줅.좼.줅((int)effectId);
         }
 
         [EventTarget]
         public void OnAblativeUse(global::죌.줇 message) {
-            global::죛.죞 ablativeUse = new global::죛.죞 { ManualWaypointId = (int)message.줅(), ManualWaypointDid = (int)message.죗() };
+            Booty.AblativeUse ablativeUse = new Booty.AblativeUse { EffectId = (int)message.줅(), DamageAmount = (int)message.죗() };
             global::줅.좼.줅(ablativeUse);
         }
 
         [EventTarget]
         public void OnEffectDialog(global::죌.죚 message) {
             EffectPayload payload = ReadPayload(message.줅());
-            global::죛.죣 dialog = new global::죛.죣 { EffectDid = payload.EffectId, Parameters = payload.Parameters };
+            Booty.EffectDialog dialog = new Booty.EffectDialog { EffectDid = payload.EffectId, DecalEffect = payload.Parameters };
             global::줅.좼.줅(dialog);
         }
 
@@ -59,7 +61,7 @@ namespace 죗 {
         public void OnPrimaryList(global::죌.죋 message) {
             // A full list replaces the store, and the notification follows the store update so
             // listeners read the new state.
-            global::줅.죔.줅(InventoryBridgeProtocol.ParseAll(message.줅()));
+            global::줅.EnhancementTreeStore.ReplacePrimaryTrees(InventoryBridgeProtocol.ParseAll(message.줅()));
             global::줅.좼.죗();
         }
 
@@ -68,14 +70,14 @@ namespace 죗 {
             global::죮.죺? item = InventoryBridgeProtocol.Parse(message.죗());
             if (item != null) {
                 // The change notification fires even when the item fails to parse.
-                global::줅.죔.줅(message.죮(), item);
+                global::줅.EnhancementTreeStore.SetPrimaryTree(message.죮(), item);
             }
             global::줅.좼.죗(message.죮());
         }
 
         [EventTarget]
         public void OnSecondaryList(global::죌.줘 message) {
-            global::줅.죔.죗(InventoryBridgeProtocol.ParseAll(message.줅()));
+            global::줅.EnhancementTreeStore.ReplaceSecondaryTrees(InventoryBridgeProtocol.ParseAll(message.줅()));
             global::줅.좼.죮();
         }
 
@@ -83,7 +85,7 @@ namespace 죗 {
         public void OnSecondaryItem(global::죌.죬 message) {
             global::죮.죺? item = InventoryBridgeProtocol.Parse(message.죗());
             if (item != null) {
-                global::줅.죔.죗(message.죮(), item);
+                global::줅.EnhancementTreeStore.SetSecondaryTree(message.죮(), item);
             }
             global::줅.좼.죛(message.죮());
         }

@@ -51,7 +51,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
     /// Later entries win on a duplicate PropertyId: a list holding two properties with id 0x10
     /// keeps only the second. The list itself is not kept.
     /// </summary>
-    public PropertyCollection(string name, System.Collections.Generic.List<CalroZo.Sdk.Properties.IProperty> properties, ulong? ownerId)
+    public PropertyCollection(string name, System.Collections.Generic.List<CalroZo.Sdk.Properties.IProperty> properties, ulong? ownerId = null)
     {
         Name = name;
         OwnerId = ownerId;

@@ -11,7 +11,7 @@ internal sealed class WslChallengeHandler
     [global::줅.죧]
     public void Handle(global::죑.죠 message)
     {
-        var alert = new global::죛.죗();
+        var alert = new global::FenraVex.Sdk.Ddo.AddAlert();
         // Only package items that are property collections or uint ids are used; anything else is
         // ignored, and the alert is sent even when the message holds no package.
         if (message.줅() is global::줅.죕 package)
@@ -20,10 +20,10 @@ internal sealed class WslChallengeHandler
                 switch (item)
                 {
                     case CalroZo.Sdk.Properties.IPropertyCollection properties:
-                        alert.줅(properties);
+                        alert.Collection = properties;
                         break;
                     case uint id:
-                        alert.줅(id);
+                        alert.RawDid = id;
                         break;
                 }
             }

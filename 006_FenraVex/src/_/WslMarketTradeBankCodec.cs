@@ -10,56 +10,56 @@ namespace 죗;
 internal sealed class WslAuctionHandler
 {
     [global::줅.죧]
-    public void Handle(global::죑.죒 message)
+    public void Handle(global::FenraVex.Messages.Message1885_9 message)
     {
         // A value that is not the expected collection gives an empty listing rather than an error.
-        var entries = (message.죛() as 죗)?.awj().OfType<죓>() ?? Enumerable.Empty<죓>();
+        var entries = (message.Data as 죗)?.awj().OfType<죓>() ?? Enumerable.Empty<죓>();
         var items = new List<IAuctionItem>();
         foreach (var entry in entries)
-            items.Add(new global::죛.죭(
+            items.Add(new global::FenraVex.Common.AuctionItem(
                 new List<CalroZo.Sdk.Properties.IProperty>(entry.줅()),
                 new List<CalroZo.Sdk.Properties.IProperty>(entry.죗())));
 
-        var list = new global::죛.죁();
-        list.줅((AuctionType)message.줅());
-        list.줅(message.죗());
-        list.죗(message.죮());
-        list.줅(items);
+        var list = new global::FenraVex.Common.AuctionListMessage();
+        list.AuctionHouseType = (AuctionType)message.First;
+        list.PagesTotal = message.Second;
+        list.CurrentPage = message.Third;
+        list.AuctionItems = items;
 
         // All items in one listing share a single timestamp.
         var now = global::줅.죩.좨();
         foreach (var item in items)
-            if (item is global::죛.죭 auctionItem)
-                auctionItem.줅(now);
+            if (item is global::FenraVex.Common.AuctionItem auctionItem)
+                auctionItem.AdjustTimeLeft(now);
 
         global::줅.좼.줅((IAuctionListMessage)list);
     }
 
     [global::줅.죧]
-    public void Handle(global::죑.줏 message) => global::줅.좼.줅((IAuctionSearch)new global::죛.줐(message.줅(), message.죮()));
+    public void Handle(global::FenraVex.Messages.Message1885_37 message) => global::줅.좼.줅((IAuctionSearch)new global::FenraVex.Common.AuctionSearch(message.First, message.SearchProperties));
 }
 
 [global::줅.죧]
 internal sealed class WslBankHandler
 {
     [global::줅.죧]
-    public void Handle(global::죌.좩 message)
+    public void Handle(global::FenraVex.Offsets.Packet2394_6 message)
     {
-        var data = new global::죛.좷();
-        data.줅((int)message.줅());
-        data.죗((int)message.죗());
-        data.죮((int)message.죮());
-        data.죛((int)message.죛());
-        data.줅((BankType)(int)message.죭());
-        data.죭((int)message.죁());
+        var data = new global::FenraVex.Decorators.BankDataMessage();
+        data.SetCapacity((int)message.Value1);
+        data.SetItemsInTab((int)message.Value2);
+        data.SetTabPages((int)message.Value3);
+        data.SetCurrentTabPage((int)message.Value4);
+        data.SetBankType((BankType)(int)message.Value5);
+        data.SetTotalItems((int)message.Value6);
 
-        var entries = (message.줐() as 죗)?.awj().OfType<좫>() ?? Enumerable.Empty<좫>();
+        var entries = (message.Data as 죗)?.awj().OfType<좫>() ?? Enumerable.Empty<좫>();
         // Index is the position among entries of the expected type, in message order.
         int index = 0;
         foreach (var entry in entries)
         {
-            var properties = new global::죮.주((string?)null, entry.줅(), (ulong?)null);
-            var item = new global::죛.좿
+            var properties = new global::죮.PropertyCollection((string?)null, entry.줅(), (ulong?)null);
+            var item = new global::FenraVex.Decorators.BankItem
             {
                 TabIid = properties.GetInt64PropertyValue(0x1000BFE3u) ?? default,
                 Id = properties.GetInt64PropertyValue(0x10004298u) ?? default,
@@ -71,8 +71,8 @@ internal sealed class WslBankHandler
             if (added.HasValue)
                 item.DateAdded = DateTimeOffset.FromUnixTimeSeconds(added.Value).DateTime;
 
-            item.Properties = new global::죮.주("bank item", entry.죗(), (ulong)item.Id);
-            data.줅(item);
+            item.Properties = new global::죮.PropertyCollection("bank item", entry.죗(), (ulong)item.Id);
+            data.AddItem(item);
             index++;
         }
 
@@ -80,17 +80,17 @@ internal sealed class WslBankHandler
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.죜 message)
+    public void Handle(global::FenraVex.Offsets.Packet2394_57 message)
     {
-        var data = new global::죛.죅();
-        data.줅((int)message.줅());
-        data.줅((BankType)(int)message.죗());
+        var data = new global::FenraVex.Decorators.BankTabDataMessage();
+        data.SetTabCount((int)message.Value1);
+        data.SetBankType((BankType)(int)message.Value2);
         // A synthetic Main tab with index -1 and id 0 is always added first.
-        data.줅(new global::죛.죵 { Name = "Main", Iid = 0L, TabIndex = -1 });
-        var tabs = (message.죮() as 죗)?.awj().OfType<global::죮.주>() ?? Enumerable.Empty<global::죮.주>();
+        data.AddTab(new global::FenraVex.Decorators.BankTab { Name = "Main", Iid = 0L, TabIndex = -1 });
+        var tabs = (message.Data as 죗)?.awj().OfType<global::죮.PropertyCollection>() ?? Enumerable.Empty<global::죮.PropertyCollection>();
         foreach (var properties in tabs)
         {
-            var tab = new global::죛.죵
+            var tab = new global::FenraVex.Decorators.BankTab
             {
                 Iid = properties.GetInt64PropertyValue(0x1000BFE4u) ?? default,
                 Name = properties.GetStringProperty(0x1000BFE8u)?.StringValue,
@@ -100,67 +100,67 @@ internal sealed class WslBankHandler
             // Main.
             if (tab.Name == "Tab 1" && tab.TabIndex == 0)
                 tab.Name = "Main";
-            data.줅(tab);
+            data.AddTab(tab);
         }
 
         global::줅.좼.줅((IBankTabDataMessage)data);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.좛 message)
+    public void Handle(global::FenraVex.Packets.Packet2394_1 message)
     {
-        var search = new global::죛.죑();
-        search.줅(message.줅());
-        search.줅((BankType)(int)message.죗());
-        search.줅(message.죮());
+        var search = new global::FenraVex.Decorators.BankSearchMessage();
+        search.SetCriteria(message.GetField1());
+        search.SetBankType((BankType)(int)message.GetField2());
+        search.SetCharacterId(message.GetField3());
         global::줅.좼.줅((IBankSearchMessage)search);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.줆 message)
+    public void Handle(global::FenraVex.Packets.Packet2394_103 message)
     {
-        var search = new global::죛.죑();
-        search.줅(message.줅());
-        search.줅((BankType)(int)message.죗());
-        search.줅(message.죮());
+        var search = new global::FenraVex.Decorators.BankSearchMessage();
+        search.SetCriteria(message.GetField1());
+        search.SetBankType((BankType)(int)message.GetField2());
+        search.SetCharacterId(message.GetField3());
         global::줅.좼.줅((IBankSearchMessage)search);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.죇 message)
+    public void Handle(global::FenraVex.Offsets.Packet2394_35 message)
     {
-        var operation = new global::죛.죌();
-        operation.줅(BankOperationKind.OpenBank);
-        operation.줅(message.죛());
-        operation.줅((BankType)(int)message.죮());
-        operation.죗((BankType)(int)message.죗());
-        operation.죗(message.줅());
+        var operation = new global::FenraVex.Decorators.BankOperationMessage();
+        operation.SetKind(BankOperationKind.MoveItem);
+        operation.SetItemIid(message.LongValue2);
+        operation.SetSourceBankType((BankType)(int)message.Value2);
+        operation.SetDestinationBankType((BankType)(int)message.Value1);
+        operation.SetDestinationTabIid(message.LongValue1);
         global::줅.좼.줅((IBankOperationMessage)operation);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.좺 message)
+    public void Handle(global::FenraVex.Offsets.Packet2394_12 message)
     {
-        var operation = new global::죛.죌();
-        operation.줅(BankOperationKind.DepositItem);
-        operation.줅(message.죮());
+        var operation = new global::FenraVex.Decorators.BankOperationMessage();
+        operation.SetKind(BankOperationKind.Deposit);
+        operation.SetItemIid(message.LongValue2);
         // A deposit has no source bank, so the default BankType is used; a withdrawal likewise has
         // no destination.
-        operation.줅(default(BankType));
-        operation.죗((BankType)(int)message.죗());
-        operation.죗(message.줅());
+        operation.SetSourceBankType(default(BankType));
+        operation.SetDestinationBankType((BankType)(int)message.Value);
+        operation.SetDestinationTabIid(message.LongValue1);
         global::줅.좼.줅((IBankOperationMessage)operation);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.죔 message)
+    public void Handle(global::FenraVex.Packets.Packet2394_11 message)
     {
-        var operation = new global::죛.죌();
-        operation.줅(BankOperationKind.WithdrawItem);
-        operation.줅(message.죮());
-        operation.줅((BankType)(int)message.죗());
-        operation.죗(default(BankType));
-        operation.죮(message.죛());
+        var operation = new global::FenraVex.Decorators.BankOperationMessage();
+        operation.SetKind(BankOperationKind.Withdraw);
+        operation.SetItemIid(message.GetField3());
+        operation.SetSourceBankType((BankType)(int)message.GetField2());
+        operation.SetDestinationBankType(default(BankType));
+        operation.SetCharacterId(message.GetField4());
         global::줅.좼.줅((IBankOperationMessage)operation);
     }
 }

@@ -11,17 +11,17 @@ internal sealed class WslUiChallengeHandler
     [global::줅.죧]
     public void Handle(global::죑.죪 message)
     {
-        var levelup = new global::죛.죆();
-        levelup.줅(message.줅());
+        var levelup = new global::죛.LevelupData();
+        levelup.SetProperties(message.줅());
         global::줅.좼.줅((ILevelupData)levelup);
     }
 
     [global::줅.죧]
     public void Handle(global::죑.좺 message)
     {
-        var dialog = new global::죛.준();
-        dialog.줅(message.줅());
-        dialog.죗(message.죗());
+        var dialog = new global::죛.OpenAdvancementDialog();
+        dialog.SetVariantDid(message.줅());
+        dialog.SetClassDid(message.죗());
         global::줅.좼.줅((IOpenAdvancementDialog)dialog);
     }
 }

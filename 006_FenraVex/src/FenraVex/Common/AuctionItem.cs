@@ -1,6 +1,7 @@
 using FenraVex.Common.Extensions;
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Properties;
+using PropertyCollection = 죮.PropertyCollection;
 
 namespace FenraVex.Common
 {

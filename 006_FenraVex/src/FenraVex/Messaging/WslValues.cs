@@ -28,7 +28,7 @@ namespace 죗
 namespace 줅
 {
     /// <summary>A package record: its package id and its cells in slot order.</summary>
-    internal sealed class 죕
+    internal sealed partial class 죕
     {
         private readonly ushort packageId;
         private readonly List<줃> cells;
@@ -45,7 +45,7 @@ namespace 줅
     }
 
     /// <summary>One cell: its number and the value attached to it (a string payload or a nested value).</summary>
-    internal sealed class 줃
+    internal sealed partial class 줃
     {
         private readonly ulong value;
         private object attached;
