@@ -9,7 +9,7 @@ namespace 줅;
 // Holds the player's active effects, keyed by effect id. The lock guards the map.
 internal class ActiveEffectStore
 {
-	private static Dictionary<int, global::죛.줅> effects = new Dictionary<int, global::죛.줅>();
+	private static Dictionary<int, FenraVex.Sdk.Ddo.ActiveEffect> effects = new Dictionary<int, FenraVex.Sdk.Ddo.ActiveEffect>();
 
 	private static object sync = new object();
 
@@ -22,16 +22,23 @@ internal class ActiveEffectStore
 	}
 
 	// Adds or replaces an active effect.
-	public static void Add(죺 effect)
+	public static void Add(EffectExpress effect)
 	{
-		if (effect == null || !effect.get_EffectId().HasValue)
+		if (effect == null || !effect.EffectId.HasValue)
 		{
 			return;
 		}
-		global::죛.줅 value = new global::죛.줅(effect);
+		// The active effect reads the same fields under the name EffectEntry.
+		FenraVex.Sdk.Ddo.ActiveEffect value = new FenraVex.Sdk.Ddo.ActiveEffect(new FenraVex.Network.EffectEntry
+		{
+			EffectDid = effect.EffectDid, EffectId = effect.EffectId, StackSize = effect.StackSize, Duration = effect.Duration,
+			CreatedDateTime = effect.CreatedDateTime, ApplicationTimestamp = effect.ApplicationTimestamp,
+			AblativeReduction = effect.AblativeReduction, AblativeResistance = effect.AblativeResistance,
+			Properties = effect.Properties ?? new List<CalroZo.Sdk.Properties.IProperty>(),
+		});
 		lock (sync)
 		{
-			effects[value.get_EffectId()] = value;
+			effects[value.EffectId] = value;
 		}
 	}
 
@@ -46,28 +53,28 @@ internal class ActiveEffectStore
 		{
 			if (effects.TryGetValue(update.죛(), out var value))
 			{
-				value.set_IsPaused(update.죮());
-				value.cup(new int?(update.죗()));
-				value.set_TimerUpdatedDate(DateTime.UtcNow);
+				value.IsPaused = update.죮();
+				value.LastIndex = update.죗();
+				value.TimerUpdatedDate = DateTime.UtcNow;
 			}
 		}
 	}
 
 	// Reduces an effect's ablative reduction by the damage absorbed. Floor-clamped
 	// at 0 so over-absorb doesn't push negative.
-	public static void AbsorbDamage(죞 absorb)
+	public static void AbsorbDamage(Booty.AblativeUse absorb)
 	{
-		if (absorb == null || absorb.get_EffectId() == null)
+		if (absorb == null || absorb.EffectId == null)
 		{
 			return;
 		}
 		lock (sync)
 		{
-			if (!effects.TryGetValue(absorb.get_EffectId(), out var value))
+			if (!effects.TryGetValue(absorb.EffectId, out var value))
 			{
 				return;
 			}
-			value.cup(Math.Max(0, value.get_AblativeReduction() - absorb.get_DamageAmount()));
+			value.AblativeReduction = Math.Max(0, value.AblativeReduction - absorb.DamageAmount);
 		}
 	}
 
@@ -78,7 +85,7 @@ internal class ActiveEffectStore
 		{
 			if (0 < effects.Count && effects.TryGetValue(effectId, out var value))
 			{
-				value.set_IsPaused(true);
+				value.IsPaused = true;
 			}
 		}
 	}
@@ -101,9 +108,9 @@ internal class ActiveEffectStore
 		lock (sync)
 		{
 			return effects
-				.ToDictionary<KeyValuePair<int, global::죛.줅>, int, IActiveEffect>(
-					(KeyValuePair<int, global::죛.줅> entry) => entry.Key,
-					(KeyValuePair<int, global::죛.줅> entry) => entry.Value
+				.ToDictionary<KeyValuePair<int, FenraVex.Sdk.Ddo.ActiveEffect>, int, IActiveEffect>(
+					(KeyValuePair<int, FenraVex.Sdk.Ddo.ActiveEffect> entry) => entry.Key,
+					(KeyValuePair<int, FenraVex.Sdk.Ddo.ActiveEffect> entry) => entry.Value
 				);
 		}
 	}

@@ -75,7 +75,7 @@ internal static class AdventureSummaryParser
 
     private static readonly Regex DailyPlaythroughPattern = new Regex("\\bDaily\\s+Playthrough\\s+Bonus\\b", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.CultureInvariant);
 
-    public static 죛.좙? Parse(string text, string? source = null)
+    public static Booty.ExperienceReport? Parse(string text, string? source = null)
     {
         // Null, empty or whitespace text yields no result at all.
         if (string.IsNullOrWhiteSpace(text))
@@ -293,34 +293,34 @@ internal static class AdventureSummaryParser
         bool completed = status != null && (status.Equals("Complete", StringComparison.OrdinalIgnoreCase) || status.Equals("Completed", StringComparison.OrdinalIgnoreCase));
         completed |= normalized.Contains("Bonuses locked in.", StringComparison.OrdinalIgnoreCase);
         completed |= completionTime.HasValue;
-        죛.좙 result = new 죛.좙();
-        result.줅(text);
-        result.죗(text);
-        result.죮(source);
-        result.줅(DateTime.UtcNow);
-        result.죛(adventureName);
-        result.줅(level);
-        result.줅(difficulty);
-        result.죮(skulls);
-        result.죛(baseXp);
-        result.죭(status);
-        result.줅(completed);
-        result.죭(totalXp);
-        result.줐(reaperXp);
-        result.줅(completionTime);
-        result.좿(monstersKilled);
-        result.죌(trapsDisabled);
-        result.죑(secretDoors);
-        result.죵(breakables);
-        result.죅(reentries);
-        result.좮(deaths);
-        result.죁(aggressionBonus);
-        result.줐(trapBonus);
-        result.좷(observanceBonus);
-        result.좿(mischiefBonus);
-        result.죮(PersistenceBonusPattern.IsMatch(normalized));
-        result.죛(FlawlessVictoryPattern.IsMatch(normalized));
-        result.죭(DailyPlaythroughPattern.IsMatch(normalized));
+        Booty.ExperienceReport result = new Booty.ExperienceReport();
+        result.Territory = text;
+        result.ScoreboardText = text;
+        result.TrailerText = source;
+        result.ReceivedUtc = DateTime.UtcNow;
+        result.QuestName = adventureName;
+        result.QuestLevel = level;
+        result.DifficultyType = difficulty;
+        result.ReaperSkullLevel = skulls;
+        result.BaseXp = baseXp;
+        result.Status = status;
+        result.IsCompleted = completed;
+        result.TotalXp = totalXp;
+        result.TotalReaperXp = reaperXp;
+        result.CompletionTime = completionTime;
+        result.MonstersKilled = monstersKilled;
+        result.TrapsDisabled = trapsDisabled;
+        result.SecretDoorsDiscovered = secretDoors;
+        result.BreakablesSmashed = breakables;
+        result.Reentries = reentries;
+        result.Deaths = deaths;
+        result.KillBonus = aggressionBonus;
+        result.TrapBonus = trapBonus;
+        result.SecretDoorBonus = observanceBonus;
+        result.BreakableBonus = mischiefBonus;
+        result.HasPersistenceBonus = PersistenceBonusPattern.IsMatch(normalized);
+        result.HasFlawlessVictoryBonus = FlawlessVictoryPattern.IsMatch(normalized);
+        result.HasDailyPlaythroughBonus = DailyPlaythroughPattern.IsMatch(normalized);
         return result;
     }
 

@@ -13,12 +13,12 @@ internal sealed class CraftingStorageHandler
     [죧]
     public void Handle(좷.줇 message)
     {
-        죛.좷 stash = new 죛.좷();
-        stash.줅((int)message.줅());
-        stash.죁((int)message.죗());
-        stash.죮((int)message.죮());
-        stash.죛((int)message.죛());
-        stash.줅(BankType.CraftingStorage);
+        FenraVex.Decorators.BankDataMessage stash = new FenraVex.Decorators.BankDataMessage();
+        stash.SetCapacity((int)message.줅());
+        stash.SetExtraValue((int)message.죗());
+        stash.SetTabPages((int)message.죮());
+        stash.SetCurrentTabPage((int)message.죛());
+        stash.SetBankType(BankType.CraftingStorage);
         // A missing or non-container payload gives an empty sequence, so the stash is still sent
         // with zero items.
         IEnumerable<좫> enumerable = (message.죭() as 죗)?.awj().OfType<좫>() ?? Enumerable.Empty<좫>();
@@ -28,7 +28,7 @@ internal sealed class CraftingStorageHandler
         foreach (좫 entry in enumerable)
         {
             List<IProperty> list = new List<IProperty>(entry.죗());
-            죮.주 properties = new 죮.주(null, entry.줅(), null);
+            죮.PropertyCollection properties = new 죮.PropertyCollection(null, entry.줅(), null);
             // These two properties are appended only when present, so the list length varies per
             // item.
             IStringInfoProperty stringInfoProperty = properties.GetStringInfoProperty(268441770u);
@@ -37,7 +37,7 @@ internal sealed class CraftingStorageHandler
             IProperty property = properties.GetProperty(268452537u);
             if (property != null)
                 list.Add(property);
-            죛.좿 item = new 죛.좿
+            FenraVex.Decorators.BankItem item = new FenraVex.Decorators.BankItem
             {
                 Id = properties.GetInt64PropertyValue(268452504u) ?? 0L,
                 Quantity = properties.GetInt32PropertyValue(268452607u) ?? 0,
@@ -45,11 +45,11 @@ internal sealed class CraftingStorageHandler
             };
             // The name combines the current tab page and slot index, for example "Crafting Storage
             // Item 2.5".
-            item.Properties = new 죮.주($"Crafting Storage Item {stash.CurrentTabPage}.{index}", list, (ulong)item.Id);
-            stash.줅(item);
+            item.Properties = new 죮.PropertyCollection($"Crafting Storage Item {stash.CurrentTabPage}.{index}", list, (ulong)item.Id);
+            stash.AddItem(item);
             index++;
         }
-        stash.죗(index);
+        stash.SetItemsInTab(index);
         좼.죗((IBankDataMessage)stash);
     }
 }

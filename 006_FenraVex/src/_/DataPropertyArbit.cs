@@ -61,7 +61,7 @@ internal unsafe class DataPropertyArbit: global::줐.줎<global::줐.DataPropert
 
 				if (arbit == null)
 				{
-					arbit = 좢.줅(id.줅, valuePtr);
+					arbit = PropertyFactory.Create(id.줅, valuePtr);
 					this._arbits.Add(arbit);
 				}
 

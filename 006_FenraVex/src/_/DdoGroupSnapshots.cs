@@ -93,12 +93,12 @@ internal sealed class PartyTracker(
 
             members.Clear();
 
-            죸.줅(raw, LeaderIdProperty, out newLeaderId);
+            EntityPropertyReader.TryGetId(raw, LeaderIdProperty, out newLeaderId);
             leaderId = newLeaderId;
 
             // A snapshot with no type property is read as a normal party, and any raw value other
             // than the raid code also parses as a party.
-            PartyType newType = 죸.줅(raw, TypeProperty, out ulong rawType)
+            PartyType newType = EntityPropertyReader.TryGetId(raw, TypeProperty, out ulong rawType)
                 ? ParseType((uint)rawType)
                 : PartyType.Party;
 
@@ -109,7 +109,7 @@ internal sealed class PartyTracker(
 
             type = newType;
             ulong localCharacterId = getLocalCharacterId();
-            foreach (global::줅.죕 propertyCollection in 죸.줅(죸.줅(raw, MembersProperty)))
+            foreach (global::줅.죕 propertyCollection in EntityPropertyReader.GetChildren(EntityPropertyReader.GetValue(raw, MembersProperty)))
             {
                 var member = ReadMember(propertyCollection);
                 // Entries with a zero id are skipped; an entry with a repeated id overwrites the
@@ -300,8 +300,8 @@ internal sealed class PartyTracker(
     /// </summary>
     private KeyValuePair<ulong, string> ReadMember(global::줅.죕 raw)
     {
-        죸.줅(raw, MemberIdProperty, out ulong id);
-        string? name = 죸.죗(raw, MemberNameProperty);
+        EntityPropertyReader.TryGetId(raw, MemberIdProperty, out ulong id);
+        string? name = EntityPropertyReader.GetString(raw, MemberNameProperty);
         if (string.IsNullOrEmpty(name) && id != 0)
             name = getCharacterName(id);
         return new KeyValuePair<ulong, string>(id, name!);
@@ -515,42 +515,42 @@ internal static class GuildParser
     {
         // Members with a zero id are parsed but then dropped, and the guild member count is taken
         // from the filtered list.
-        List<DdoGuildMember> members = 죸.줅(죸.줅(raw, GuildMembersProperty))
+        List<DdoGuildMember> members = EntityPropertyReader.GetChildren(EntityPropertyReader.GetValue(raw, GuildMembersProperty))
             .Select(memberRaw => ParseMember(memberRaw, localCharacterId, now))
             .Where(member => member.CharacterId != 0)
             .ToList();
 
-        죶? s = 죸.줅(raw, GuildMessageOfTheDayProperty) as 죶;
+        죶? s = EntityPropertyReader.GetValue(raw, GuildMessageOfTheDayProperty) as 죶;
         return new GuildSnapshot(
-            new DdoGuild(죸.죗(raw, NameProperty), s?.Text!, members.Count),
+            new DdoGuild(EntityPropertyReader.GetString(raw, NameProperty), s?.Text!, members.Count),
             members);
     }
 
     public static DdoGuildMember ParseMember(global::줅.죕 raw, ulong localCharacterId, DateTime now)
     {
-        죸.줅(raw, MemberIdProperty, out ulong characterId);
-        죸.줅(raw, LogoutSecondsProperty, out ulong logoutTimeSeconds);
-        죸.줅(raw, AreaIdProperty, out ulong areaId);
-        죸.줅(raw, RaceProperty, out ulong race);
+        EntityPropertyReader.TryGetId(raw, MemberIdProperty, out ulong characterId);
+        EntityPropertyReader.TryGetId(raw, LogoutSecondsProperty, out ulong logoutTimeSeconds);
+        EntityPropertyReader.TryGetId(raw, AreaIdProperty, out ulong areaId);
+        EntityPropertyReader.TryGetId(raw, RaceProperty, out ulong race);
 
         // The rank name sits inside a nested rank record; a missing rank gives a null name.
-        string? rankName = (죸.줅(죸.줅(raw, RankProperty) as global::줅.죕, RankNameProperty) as 죶)?.Text;
+        string? rankName = (EntityPropertyReader.GetValue(EntityPropertyReader.GetValue(raw, RankProperty) as global::줅.죕, RankNameProperty) as 죶)?.Text;
         var classes = new List<IClassInfo>();
         uint level = 0;
-        foreach (global::줅.죕 classRaw in 죸.줅(죸.줅(raw, ClassesProperty)))
+        foreach (global::줅.죕 classRaw in EntityPropertyReader.GetChildren(EntityPropertyReader.GetValue(raw, ClassesProperty)))
         {
-            죸.줅(classRaw, ClassLevelProperty, out ulong classLevel);
-            죸.줅(classRaw, ClassIdProperty, out ulong classId);
+            EntityPropertyReader.TryGetId(classRaw, ClassLevelProperty, out ulong classLevel);
+            EntityPropertyReader.TryGetId(classRaw, ClassIdProperty, out ulong classId);
             // Each class takes its id and level from the message, while the other class details
             // are copied from the lookup result and stay null when the lookup finds nothing.
-            var fallback = global::죛.죟.줅((uint)classId);
-            var classInfo = new global::죛.줈();
-            classInfo.줅((uint)classId);
-            classInfo.줅(new uint?((uint)classLevel));
-            classInfo.줅(fallback?.줅());
-            classInfo.죗(fallback?.죗());
-            classInfo.죗(fallback?.죮());
-            classInfo.줅(fallback?.죛());
+            var fallback = global::FenraVex.Decorators.ClassDetailsLookup.GetClassDetails((uint)classId);
+            var classInfo = new global::FenraVex.Decorators.ClassInfo();
+            classInfo.SetDid((uint)classId);
+            classInfo.SetLevels(new uint?((uint)classLevel));
+            classInfo.SetName(fallback?.Name);
+            classInfo.SetAbbreviation(fallback?.Abbreviation);
+            classInfo.SetSmallIconId(fallback?.SmallIconId);
+            classInfo.SetIconId(fallback?.IconId);
             classes.Add(classInfo);
             // Total level is the sum of class levels; for example levels 12, 6 and 2 give 20.
             level += (uint)classLevel;
@@ -564,7 +564,7 @@ internal static class GuildParser
 
         return new DdoGuildMember(
             characterId,
-            죸.죗(raw, NameProperty),
+            EntityPropertyReader.GetString(raw, NameProperty),
             rankName!,
             level,
             classes.AsReadOnly(),
@@ -654,7 +654,7 @@ internal sealed class GuildTracker(
 
         if (previous == null)
         {
-            events.줅(member, GuildRosterChange.Added);
+            events.줅(member, GuildRosterChange.Joined);
             return;
         }
 
@@ -708,7 +708,7 @@ internal sealed class GuildTracker(
                 guild = guild.WithMemberCount(members.Count);
         }
 
-        events.줅(removed, GuildRosterChange.Removed);
+        events.줅(removed, GuildRosterChange.Left);
     }
 
     public void Clear()

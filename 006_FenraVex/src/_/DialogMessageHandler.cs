@@ -21,8 +21,8 @@ namespace 죗
         public void Handle(좴 message)
         {
             // The same screen object goes to both calls that follow.
-            죛.죲 screen = 죛.죲.줅(message);
-            좩.줅(screen);
+            FenraVex.Game.DialogScreen screen = FenraVex.Game.DialogScreen.FromDto(message);
+            DialogScreenState.SetCurrent(screen);
             좼.줅((IDialogScreen)screen);
         }
     }

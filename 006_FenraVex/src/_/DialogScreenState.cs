@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using System.Threading;
-using 죛;
+using 죲 = FenraVex.Game.DialogScreen;
 using log4net;
 
 namespace 줅;
@@ -56,7 +56,7 @@ internal static class DialogScreenState
 		// so the mismatch leaves a trail.
 		if (!screen.죮())
 		{
-			log.Warn("Dialog screen '" + screen.get_Title() + "': an option's response number differs from its position, so OnDialogAction would not report the index SelectDialogOption took.");
+			log.Warn("Dialog screen '" + screen.Title + "': an option's response number differs from its position, so OnDialogAction would not report the index SelectDialogOption took.");
 		}
 		Raise(shown, screen);
 	}

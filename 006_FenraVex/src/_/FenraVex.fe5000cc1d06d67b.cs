@@ -1,7 +1,7 @@
 /*
  * Pulls live game data on timed refreshes and hands it out as task results, and defines the model
  * classes that data is copied into. Each request class passes a fixed refresh interval to its base
- * class. It reloads its cached value in 줅(in 좧) and returns that value from 죗(), while callers
+ * class. It reloads its cached value in 줅(in FrameContext) and returns that value from 죗(), while callers
  * await GetAsync. EntityTargetedRequest works per entity id instead of on a timer.
  * PositionPropertyNode copies a raw position struct out of native memory into a PositionProperty,
  * whose getters read fields of that struct. MapInfo copies a native map struct from the address it
@@ -42,7 +42,7 @@ namespace 죮
         {
             cnz = TimeSpan.FromMilliseconds(250);
         }
-        public CharacterBuildsRequest(줇 manager) : base(manager, cnz)
+        public CharacterBuildsRequest(FrameScheduler manager) : base(manager, cnz)
         {
         }
         /// <summary>
@@ -57,10 +57,10 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
-            // Each refresh replaces coa with whatever 죃.줅() yields, which may be null.
-            coa = global::줅.죃.줅();
+            // Each refresh replaces coa with whatever CharacterCacheReader.ReadCharacters() yields, which may be null.
+            coa = global::줅.CharacterCacheReader.ReadCharacters();
         }
         protected override IReadOnlyList<ICharacter> 죗()
         {
@@ -83,7 +83,7 @@ namespace 죮
             // this file, shared with both roster requests.
             coc = TimeSpan.FromMilliseconds(33);
         }
-        public EntityIdsRequest(줇 manager) : base(manager, coc)
+        public EntityIdsRequest(FrameScheduler manager) : base(manager, coc)
         {
         }
         public override string 줅()
@@ -94,7 +94,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             // Passes false to the shared 죋 refresh; EntityRosterRequest passes true to the same
             // call, so which request ran last decides which flag was used.
@@ -114,7 +114,7 @@ namespace 죮
         {
             cod = TimeSpan.FromMilliseconds(33);
         }
-        public EntityRosterRequest(줇 manager) : base(manager, cod)
+        public EntityRosterRequest(FrameScheduler manager) : base(manager, cod)
         {
         }
         public override string 줅()
@@ -125,7 +125,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             죋.줅(true);
         }
@@ -145,7 +145,7 @@ namespace 죮
         {
             coe = TimeSpan.FromMilliseconds(33);
         }
-        public EntitySimpleRosterRequest(줇 manager) : base(manager, coe)
+        public EntitySimpleRosterRequest(FrameScheduler manager) : base(manager, coe)
         {
         }
         public override string 줅()
@@ -156,7 +156,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             // Same false flag as EntityIdsRequest.
             죋.줅(false);
@@ -171,51 +171,48 @@ namespace 죮
     /// Unlike the timed requests, this one is keyed by an entity id passed to its base class, and
     /// it has no fixed refresh interval.
     /// </summary>
-    internal sealed class EntityTargetedRequest : 줄<ulong>
+    internal sealed class EntityTargetedRequest : global::줐.BatchProcessor<ulong>
     {
-        public EntityTargetedRequest(줇 manager) : base(manager)
+        public EntityTargetedRequest(FrameScheduler manager) : base(manager)
         {
         }
-        public override string 줅()
-        {
-            return "EntityTargeted";
-        }
+        public override string Name => "EntityTargeted";
         /// <summary>
         /// Resolves one entity and always hands the result, even null, to 죋.줅(entity) before
         /// returning it, so the shared 죋 state tracks the last entity asked for.
         /// </summary>
         public async Task<CalroZo.Sdk.IEntity> GetAsync(ulong id)
         {
-            // When 죛() is true, the wait is skipped: the entity is looked up through 죑, refreshed
-            // in place with 죌 and returned at once.
-            if (죛())
+            // On the dispatcher thread the wait is skipped: the entity is looked up through 죑,
+            // refreshed in place and returned at once.
+            if (OnDispatcherThread)
             {
-                global::죛.좼 cached = 죋.죑(id);
+                global::죛.GameEntity cached = 죋.죑(id);
                 // The null-conditional call lets a missing entity pass through, so the method then
                 // returns null.
-                cached?.죌();
+                cached?.Refresh();
                 죋.줅(cached);
                 return cached;
             }
             // Otherwise waits on the base request for this id, then reads the entity through
             // 죋.줅(id), a different lookup from the 죑 call used above.
-            await dwm(id);
-            global::죛.좼 entity = 죋.줅(id);
+            await Enqueue(id);
+            global::죛.GameEntity entity = 죋.줅(id);
             죋.줅(entity);
             return entity;
         }
-        protected override bool 줅(ulong id)
+        protected override bool IsSatisfied(ulong id)
         {
-            global::죛.좼 entity = 죋.줅(id);
-            // Yields true only when the entity exists and its 줅 check against the value from
-            // 죋.aiy.줅() fails; a missing entity always gives false.
-            return entity != null && !entity.줅(죋.aiy.줅());
+            global::죛.GameEntity entity = 죋.줅(id);
+            // Yields true only when the entity exists and its HasElapsed check against the value from
+            // 죋.aiy.줅 fails; a missing entity always gives false.
+            return entity != null && !entity.HasElapsed(죋.aiy.줅);
         }
-        protected override void 줅(ulong id, in 좧 ctx)
+        protected override void Process(ulong id, in FrameContext ctx)
         {
-            // The per-id refresh step re-reads the entity in place with 죌 and does nothing when 죑
+            // The per-id refresh step re-reads the entity in place and does nothing when 죑
             // finds no entity.
-            죋.죑(id)?.죌();
+            죋.죑(id)?.Refresh();
         }
     }
 
@@ -226,7 +223,7 @@ namespace 죮
             // Map data refreshes four times a second.
             cok = TimeSpan.FromMilliseconds(250);
         }
-        public MapInfoRequest(줇 manager) : base(manager, cok)
+        public MapInfoRequest(FrameScheduler manager) : base(manager, cok)
         {
         }
         public override string 줅()
@@ -237,7 +234,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             // Replaces col with the current result of 죩.좦() on every refresh; GetAsync returns
             // that same object.
@@ -256,7 +253,7 @@ namespace 죮
             // Server properties refresh once per second.
             com = TimeSpan.FromSeconds(1);
         }
-        public ServerPropertiesRequest(줇 manager) : base(manager, com)
+        public ServerPropertiesRequest(FrameScheduler manager) : base(manager, com)
         {
         }
         public override string 줅()
@@ -267,7 +264,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             con = global::줅.좟.줅();
         }
@@ -284,7 +281,7 @@ namespace 죮
             // Social lists refresh every two seconds.
             coo = TimeSpan.FromSeconds(2);
         }
-        public SocialEntitiesRequest(줇 manager) : base(manager, coo)
+        public SocialEntitiesRequest(FrameScheduler manager) : base(manager, coo)
         {
         }
         public override string 줅()
@@ -295,15 +292,15 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
-            // Passes the context's 줅 value, cast to ulong, to 죚 before reading; 죗 then returns 죚's
+            // Passes the context's Frame value, cast to ulong, to 죚 before reading; 죗 then returns 죚's
             // list, not a copy.
-            죚.줅((ulong)ctx.줅);
+            global::줅.죚.줅((ulong)ctx.Frame);
         }
         protected override IReadOnlyList<IDdoSocialEntity> 죗()
         {
-            return 죚.줅();
+            return global::줅.죚.줅();
         }
     }
 
@@ -314,7 +311,7 @@ namespace 죮
             // Subscription properties refresh every two seconds.
             cop = TimeSpan.FromSeconds(2);
         }
-        public SubscriptionPropertiesRequest(줇 manager) : base(manager, cop)
+        public SubscriptionPropertiesRequest(FrameScheduler manager) : base(manager, cop)
         {
         }
         public override string 줅()
@@ -325,7 +322,7 @@ namespace 죮
         {
             return 죭();
         }
-        protected override void 줅(in 좧 ctx)
+        protected override void 줅(in FrameContext ctx)
         {
             // Reassigns coq from 죸.줅(false) on every refresh; 죗 returns it unchanged.
             coq = 죸.줅(false);
@@ -362,6 +359,7 @@ namespace 죮
 }
 namespace 줐
 {
+    using global::CalroZo.Sdk;
     using global::CalroZo.Sdk.Properties;
     using global::죛;
     using global::죮;
@@ -375,11 +373,11 @@ namespace 줐
         /// Every getter below reads this one stored struct, so a single SetPosition call updates
         /// all derived values at once.
         /// </summary>
-        public 죱 GetPosition()
+        public global::죛.죱 GetPosition()
         {
             return crk;
         }
-        public void SetPosition(죱 position)
+        public void SetPosition(global::죛.죱 position)
         {
             crk = position;
         }
@@ -389,7 +387,7 @@ namespace 줐
         /// <summary>
         /// Sets the id and the position together; Clone relies on this to build a copy.
         /// </summary>
-        public PositionProperty(uint id, 죱 position)
+        public PositionProperty(uint id, global::죛.죱 position)
         {
             this.SetPropertyId(id);
             this.SetPosition(position);
@@ -505,7 +503,7 @@ namespace 줐
         {
             get
             {
-                return GetPosition().dkq;
+                return (ushort)GetPosition().dkq;
             }
         }
         /// <summary>
@@ -516,7 +514,7 @@ namespace 줐
         {
             get
             {
-                죱 position = GetPosition();
+                global::죛.죱 position = GetPosition();
                 return new Vector3?(position.dkr.줅());
             }
         }
@@ -525,7 +523,7 @@ namespace 줐
         {
             get
             {
-                죱 position = GetPosition();
+                global::죛.죱 position = GetPosition();
                 return new Quaternion?(position.dks.줅());
             }
         }

@@ -52,7 +52,7 @@ namespace 죗 {
             item.SelectedEnhancements = enhancements.AsReadOnly();
 
             item.Properties = (message.줅(PropertiesKey, out global::줅.줃 propertiesValue) ? propertiesValue.죛() as IPropertyCollection : null)
-                ?? new global::죮.PropertyCollection(null, [], null);
+                ?? new global::죮.PropertyCollection(null, new List<IProperty>(), null);
 
             IPropertyMaster? special = global::죮.좢.줅();
             IPropertyCollection? collection = special?.GetPropertyCollection(item.Did);

@@ -76,10 +76,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     private static nint gameWindowHandle;
     /// <summary>
     /// Guards actionQueue. Every enqueue and DequeueAction take it, and the debug line inside the
-    /// lock reports the depth right after the change, so the count belongs to that enqueue.
+    /// lock reports the depth right after the change, so the count belongs to that enqueue. Lock
+    /// and queue are the Ddo layer's (DdoClient), whose Party, Guild, Friends, Trade and Quest
+    /// providers queue their actions there, so DequeueAction hands those out too.
     /// </summary>
-    private static object actionQueueLock = new object();
-    private static Queue<global::죛.줗> actionQueue = new Queue<global::죛.줗>();
+    private static object actionQueueLock = FenraVex.Ddo.Game.DdoClient.QueueLock;
+    private static Queue<global::죛.줗> actionQueue = FenraVex.Ddo.Game.DdoClient.Actions;
     /// <summary>
     /// uiQueue has its own lock, so UI events and actions never block each other; QueueUiEvent
     /// fills it and DequeueUiEvent drains it one entry per call.
@@ -106,7 +108,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Created by RegisterRequestHandlers, passed to every provider built in RegisterProviders, and
     /// run once per frame by OnFrame.
     /// </summary>
-    private static global::죮.줇 requestDispatcher;
+    private static global::죮.FrameScheduler requestDispatcher;
     /// <summary>
     /// Last field of view that passed GetCameraView's range check; it starts at 50 and is returned
     /// whenever the current reading falls outside 1 to 179.
@@ -123,7 +125,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// The only per-instance state; the world draw members near the end of the class all delegate
     /// to this object.
     /// </summary>
-    private readonly 좳 worldDraw = new 좳();
+    private readonly WorldDrawMeshBatcher worldDraw = new WorldDrawMeshBatcher();
 
     static NativeProvider()
     {
@@ -183,7 +185,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     /// <summary>
     /// Reads the chat text as a UTF-16 string at the given address. A zero address or empty text
-    /// returns false without passing anything on; otherwise 좵.줅 decides the result.
+    /// returns false without passing anything on; otherwise ChatDispatcher.OnSubmit decides the result.
     /// </summary>
     public bool HandleChatCommand(ulong textPointer)
     {
@@ -196,17 +198,17 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        return global::죭.좵.줅(text);
+        return global::죭.ChatDispatcher.OnSubmit(text);
     }
 
     public ulong GetNextChatMessage()
     {
-        return global::죭.죒.죗();
+        return global::죭.ChatPrintQueue.DrainOne();
     }
 
     public ulong GetNextPendingMessage()
     {
-        return global::죭.줖.죗();
+        return global::죭.ChatSendQueue.DrainOne();
     }
 
     /// <summary>
@@ -262,10 +264,10 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             imageExporter = ExporterFactory.GetImageExporter(clientFolder);
             // The config folder comes from this assembly's directory and is created before the
             // config is read from it; CreateDirectory does nothing when the folder already exists.
-            string configFolder = global::죭.줁.죮(Path.GetDirectoryName(assemblyLocation));
+            string configFolder = FenraVex.Core.DhPaths.GetConfigFolder(Path.GetDirectoryName(assemblyLocation));
             Directory.CreateDirectory(configFolder);
-            FenraVexConfig loadedConfig = global::죭.좹.줅(configFolder);
-            global::줅.죭.hf(loadedConfig.LogLevel);
+            FenraVexConfig loadedConfig = ConfigStore.Load(configFolder);
+            FenraVex.LoggingSetup.ApplyLoggingSetting(loadedConfig.LogLevel);
             global::줅.죂.줅(loadedConfig);
             // config is assigned last, after the log level and 죂.줅 have taken the loaded values,
             // so Config stays null if any earlier step throws.
@@ -297,17 +299,17 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public bool Print(string text, uint? color = null)
     {
-        return global::죭.죒.줅(color.GetValueOrDefault(4u), text);
+        return global::죭.ChatPrintQueue.TryEnqueue(color.GetValueOrDefault(4u), text);
     }
 
     /// <summary>
-    /// Passes the plugin's 죺 key to 죭.죂 and 죭.좵, then calls 좼.죗 for the plugin, the counterpart of
+    /// Passes the plugin's 죺 key to ChatCommandRegistry and ChatDispatcher, then calls 좼.죗 for the plugin, the counterpart of
     /// the 좼.줅 call in InitializePlugin.
     /// </summary>
     public void UnloadPlugin(IPlugin plugin)
     {
-        global::죭.죂.줅(global::줅.죺.줅(plugin));
-        global::죭.좵.줅(global::줅.죺.줅(plugin));
+        global::죭.ChatCommandRegistry.UnregisterByOwner(global::줅.죺.줅(plugin));
+        global::죭.ChatDispatcher.DropPendingFor(global::줅.죺.줅(plugin));
         좼.죗(plugin);
     }
 
@@ -368,7 +370,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     /// <summary>
     /// RefreshDice and RollDice share QueueDailyDice. A refresh is the call with roll 0, which
-    /// skips the 좥.줅(roll) check that RollDice applies first.
+    /// skips the DailyDiceQueue.IsDiceTable(roll) check that RollDice applies first.
     /// </summary>
     internal static bool RefreshDice()
     {
@@ -382,7 +384,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     internal static bool RollDice(uint roll)
     {
-        if (!좥.줅(roll))
+        if (!DailyDiceQueue.IsDiceTable(roll))
         {
             return false;
         }
@@ -396,7 +398,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     internal static DailyDiceState GetDiceState()
     {
-        return 좥.줅();
+        return DailyDiceQueue.CurrentState();
     }
 
     public DailyDiceState GetDailyDice()
@@ -405,7 +407,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Needs a current character: with id 0 nothing is queued. 좥.줅 builds the request from the
+    /// Needs a current character: with id 0 nothing is queued. DailyDiceQueue.Enqueue builds the request from the
     /// character id and roll, and its address travels in the action's dgs field; a zero address
     /// refuses the request.
     /// </summary>
@@ -416,7 +418,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        nint request = 좥.줅(characterId, roll);
+        nint request = DailyDiceQueue.Enqueue(characterId, roll);
         if (request == IntPtr.Zero)
         {
             return false;
@@ -430,31 +432,31 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Builds requestDispatcher around a 줐.죈 and 죱.줅(), then registers seven handlers;
+    /// Builds requestDispatcher around a StopwatchClock and 죱.줅(), then registers seven handlers;
     /// RegisterProviders adds the providers to the same dispatcher afterwards.
     /// </summary>
     private static void RegisterRequestHandlers()
     {
-        requestDispatcher = new global::죮.줇(new global::줐.죈(), global::죮.죱.줅());
-        requestDispatcher.줅(new global::죑.좬());
-        requestDispatcher.줅(new global::죑.좫());
-        requestDispatcher.줅(new global::죑.죈());
-        requestDispatcher.줅(new global::죑.좝());
-        requestDispatcher.줅(new global::죑.줄());
-        requestDispatcher.줅(new global::죑.줋());
-        requestDispatcher.줅(new global::죑.죸());
+        requestDispatcher = new global::죮.FrameScheduler(new global::줐.StopwatchClock(), global::죮.죱.줅());
+        requestDispatcher.Register(new global::죑.좬());
+        requestDispatcher.Register(new global::죑.좫());
+        requestDispatcher.Register(new global::죑.죈());
+        requestDispatcher.Register(new global::죑.좝());
+        requestDispatcher.Register(new global::죑.줄());
+        requestDispatcher.Register(new global::죑.줋());
+        requestDispatcher.Register(new global::죑.죸());
     }
 
     /// <summary>
-    /// Runs once per frame in this order: 죑.죮, 죱.죮, 죯.죮, then the dispatcher pass and 좥.죗.
+    /// Runs once per frame in this order: 죑.죮, 죱.죮, 죯.죮, then the dispatcher pass and DailyDiceQueue.CollectAnswers.
     /// </summary>
     public void OnFrame()
     {
         global::줅.죑.죮();
         global::죮.죱.죮();
         죯.죮();
-        requestDispatcher.줅();
-        좥.죗();
+        requestDispatcher.Tick();
+        DailyDiceQueue.CollectAnswers();
     }
 
     /// <summary>
@@ -543,7 +545,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Dispatches a game message by its opcode in div. Script and opcode 189 messages are read
     /// through other struct types over the same pointer; opcodes not listed are ignored.
     /// </summary>
-    public unsafe void OnDeliver(global::죛.좝* message, long entityId)
+    public unsafe void OnDeliver(FenraVex.Ddo.NativeEvent* message, long entityId)
     {
         if (message == null)
         {
@@ -580,10 +582,10 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             case 131:
                 죋.죛((ulong)entityId);
                 return;
-            // Opcode 132 calls 좺.줅, 죔.죛 and 죻.줅 in turn and uses no entity id.
+            // Opcode 132 clears the active effects, the enhancement trees and 죻 in turn and uses no entity id.
             case 132:
-                좺.줅();
-                죔.죛();
+                ActiveEffectStore.Clear();
+                EnhancementTreeStore.ClearAll();
                 죻.줅();
                 return;
             case 189:
@@ -597,7 +599,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// <summary>
     /// Opcode 39 is ignored and 189 goes to 죯.줅; every other opcode is written to the console.
     /// </summary>
-    public unsafe void OnDeliverRemote(global::죛.좝* message)
+    public unsafe void OnDeliverRemote(FenraVex.Ddo.NativeEvent* message)
     {
         uint opcode = message->div;
         if (opcode == 39u)
@@ -811,7 +813,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        global::죛.좼 character = 죋.줅(characterId.Value);
+        global::죛.GameEntity character = 죋.줅(characterId.Value);
         if (character == null)
         {
             return false;
@@ -1006,7 +1008,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueLootReassignment(ulong itemId, ulong newLooterId)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (item == null)
         {
             return false;
@@ -1095,7 +1097,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     private static uint GetItemActionDid(ulong itemId, bool equipIfNeeded)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (item == null)
         {
             return 0u;
@@ -1128,18 +1130,18 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Checks run in this order: the item exists, 죈.줅 builds the move request, the stack-size
-    /// property passes 죱.줅, then 죈.줅 tests the quantity against the stack. A missing, zero or
+    /// Checks run in this order: the item exists, IpcValidation builds the move request, the stack-size
+    /// property passes 죱.줅, then IpcValidation tests the quantity against the stack. A missing, zero or
     /// negative stack size counts as 1.
     /// </summary>
     internal static bool QueueMoveItem(ulong itemId, uint slot, uint quantity)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (item == null)
         {
             return false;
         }
-        if (!죈.줅(ReadCurrentCharacterId(), itemId, slot, quantity, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateMoveItem(ReadCurrentCharacterId(), itemId, slot, quantity, out global::죛.줗 request))
         {
             return false;
         }
@@ -1149,7 +1151,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             return false;
         }
         uint stackSize = (uint)Math.Max(1, item.GetInt32Property(268435494u)?.Int32Value ?? 1);
-        if (!죈.줅(quantity, stackSize))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.IsWithin(quantity, stackSize))
         {
             log.Debug($"MoveItem item=0x{itemId:X16} refused: {quantity} asked, the stack holds {stackSize}.");
             return false;
@@ -1164,13 +1166,13 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Both container and item must exist and the lock must be readable. 죈.줅 then builds the store
+    /// Both container and item must exist and the lock must be readable. IpcValidation then builds the store
     /// request from the lock state and may refuse it; the refusal is logged only when the item is
     /// locked.
     /// </summary>
     internal static bool QueueStoreItem(ulong containerId, ulong itemId)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (죋.죗(containerId) == null || item == null)
         {
             return false;
@@ -1179,7 +1181,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        if (!죈.줅(containerId, itemId, locked, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateContainItem(containerId, itemId, locked, out global::죛.줗 request))
         {
             if (locked)
             {
@@ -1197,24 +1199,24 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// A zero container, a zero did, or a destination that 죈.줅 rejects refuses at once. Otherwise
-    /// the container contents give the held count for the did, 죈.줅 turns the requested quantity
+    /// A zero container, a zero did, or a destination that IpcValidation rejects refuses at once. Otherwise
+    /// the container contents give the held count for the did, IpcValidation turns the requested quantity
     /// into extractQuantity or refuses, and the request is built with that quantity.
     /// </summary>
     internal static bool QueueExtractItem(ulong containerId, uint did, uint quantity, uint destination)
     {
-        if (containerId == 0ul || did == 0u || !죈.줅(destination))
+        if (containerId == 0ul || did == 0u || !QuavadorDungeoneeringHelper.IpcValidation.IsValidSlot(destination))
         {
             return false;
         }
         IReadOnlyList<줊> contents = GetContainerContents(containerId);
-        uint held = 죈.줅(contents, did);
-        if (!죈.줅(quantity, held, out uint extractQuantity))
+        uint held = QuavadorDungeoneeringHelper.IpcValidation.FindValue(contents, did);
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryResolve(quantity, held, out uint extractQuantity))
         {
             log.Debug($"ExtractItem container=0x{containerId:X16} did=0x{did:X8} refused: {quantity} asked, the container holds {held}.");
             return false;
         }
-        if (!죈.줅(containerId, did, extractQuantity, destination, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateUnContainItem(containerId, did, extractQuantity, destination, out global::죛.줗 request))
         {
             return false;
         }
@@ -1229,7 +1231,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static List<줊> GetContainerContents(ulong containerId)
     {
-        global::죛.좼 container = 죋.죗(containerId);
+        global::죛.GameEntity container = 죋.죗(containerId);
         if (container == null)
         {
             return null;
@@ -1258,7 +1260,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// The default destination is passed unchanged to QueueExtractItem and checked there by 죈.줅.
+    /// The default destination is passed unchanged to QueueExtractItem and checked there by IpcValidation.
     /// </summary>
     public bool ExtractItem(ulong containerId, uint did, uint quantity, uint destination = 2147483648u)
     {
@@ -1266,7 +1268,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Needs only that the container is known; 죈.줅 then builds the request or refuses.
+    /// Needs only that the container is known; IpcValidation then builds the request or refuses.
     /// </summary>
     internal static bool QueueGatherInto(ulong containerId)
     {
@@ -1274,7 +1276,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        if (!죈.줅(containerId, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateGatherBag(containerId, out global::죛.줗 request))
         {
             return false;
         }
@@ -1293,7 +1295,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        if (!죈.줅(containerId, enabled, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateSetBagAutoGather(containerId, enabled, out global::죛.줗 request))
         {
             return false;
         }
@@ -1307,19 +1309,19 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// The item's owner from 죁 (0 when absent) goes to 죈.줅 along with the current character, and a
+    /// The item's owner (0 when absent) goes to IpcValidation along with the current character, and a
     /// refusal is logged as an item that is not the character's.
     /// </summary>
     internal static bool QueueSetItemSecured(ulong itemId, bool secured)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (item == null)
         {
             return false;
         }
-        if (!죈.줅(ReadCurrentCharacterId(), itemId, item.죁.GetValueOrDefault(), secured, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateSetItemSecured(ReadCurrentCharacterId(), itemId, item.OwnerId.GetValueOrDefault(), secured, out global::죛.줗 request))
         {
-            log.Debug($"SetItemSecured item=0x{itemId:X16} refused: not one of the character's items (owner 0x{item.죁.GetValueOrDefault():X16}).");
+            log.Debug($"SetItemSecured item=0x{itemId:X16} refused: not one of the character's items (owner 0x{item.OwnerId.GetValueOrDefault():X16}).");
             return false;
         }
         EnqueueAction(request, $"SetItemSecured item=0x{itemId:X16} on={secured}");
@@ -1334,30 +1336,30 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// <summary>
     /// Ownership is checked first. Unmarking uses a fixed sell state (unlocked, sellable, not
     /// equipped) without reading the item; marking reads lock, sellability and equipment through
-    /// TryReadSellState, and 죈.줅 may refuse with the reason from sellState.죭().
+    /// TryReadSellState, and IpcValidation may refuse with the reason from sellState.SellBlockReason.
     /// </summary>
     internal static bool QueueSetItemMarkedToSell(ulong itemId, bool marked)
     {
-        global::죛.좼 item = 죋.죗(itemId);
+        global::죛.GameEntity item = 죋.죗(itemId);
         if (item == null)
         {
             return false;
         }
         ulong characterId = ReadCurrentCharacterId();
-        ulong ownerId = item.죁.GetValueOrDefault();
-        if (!죈.줅(characterId, ownerId))
+        ulong ownerId = item.OwnerId.GetValueOrDefault();
+        if (!QuavadorDungeoneeringHelper.IpcValidation.MatchesContext(characterId, ownerId))
         {
             log.Debug($"SetItemMarkedToSell item=0x{itemId:X16} refused: not one of the character's items (owner 0x{ownerId:X16}).");
             return false;
         }
-        줄 sellState = new 줄(false, true, false);
+        QuavadorDungeoneeringHelper.ItemMoveability sellState = new QuavadorDungeoneeringHelper.ItemMoveability(false, true, false);
         if (marked && !TryReadSellState(item, out sellState))
         {
             return false;
         }
-        if (!죈.줅(characterId, itemId, ownerId, marked, sellState, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateSetItemMarkedToSell(characterId, itemId, ownerId, marked, sellState, out global::죛.줗 request))
         {
-            log.Debug($"SetItemMarkedToSell item=0x{itemId:X16} refused: {sellState.죭()}.");
+            log.Debug($"SetItemMarkedToSell item=0x{itemId:X16} refused: {sellState.SellBlockReason}.");
             return false;
         }
         EnqueueAction(request, $"SetItemMarkedToSell item=0x{itemId:X16} on={marked}");
@@ -1373,12 +1375,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// False means the lock property failed 죱.줅 and the operation must stop; true means locked
     /// holds the result of IsLocked.
     /// </summary>
-    private static bool TryReadLock(global::죛.좼 item, string operation, out bool locked)
+    private static bool TryReadLock(global::죛.GameEntity item, string operation, out bool locked)
     {
         locked = false;
         if (!죱.줅(item, new uint[] { 268447729u }))
         {
-            log.Debug($"{operation} item=0x{item.죮:X16} refused: its lock could not be re-read in time.");
+            log.Debug($"{operation} item=0x{item.Id:X16} refused: its lock could not be re-read in time.");
             return false;
         }
         locked = IsLocked(item);
@@ -1389,7 +1391,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Locked when the bit-field form is nonzero. When it is absent or zero, the byte form decides,
     /// and with neither present the item counts as unlocked.
     /// </summary>
-    private static bool IsLocked(global::죛.좼 item)
+    private static bool IsLocked(global::죛.GameEntity item)
     {
         long? lockBits = item.GetBitFieldProperty(268447729u)?.RawValue;
         if (lockBits.GetValueOrDefault() == 0L)
@@ -1400,18 +1402,18 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         return true;
     }
 
-    private static bool TryReadSellState(global::죛.좼 item, out 줄 sellState)
+    private static bool TryReadSellState(global::죛.GameEntity item, out QuavadorDungeoneeringHelper.ItemMoveability sellState)
     {
         sellState = default;
         if (!죱.줅(item, new uint[] { 268447729u, 1991u }))
         {
-            log.Debug($"SetItemMarkedToSell item=0x{item.죮:X16} refused: its lock and slot could not be re-read in time.");
+            log.Debug($"SetItemMarkedToSell item=0x{item.Id:X16} refused: its lock and slot could not be re-read in time.");
             return false;
         }
         // The cast keeps only the low 32 bits of Container_Slot before TryGetEquipment decides
         // whether the item is in an equipment slot.
         uint containerSlot = (uint)(item.GetBitFieldProperty(1991u)?.RawValue ?? 0L);
-        sellState = new 줄(IsLocked(item), IsSellable(item), ContainerSlotValue.TryGetEquipment(containerSlot, out uint _));
+        sellState = new QuavadorDungeoneeringHelper.ItemMoveability(IsLocked(item), IsSellable(item), ContainerSlotValue.TryGetEquipment(containerSlot, out uint _));
         return true;
     }
 
@@ -1419,7 +1421,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// A bit-field form decides on its own, with nonzero meaning sellable. Without it, a missing
     /// byte form counts as sellable and a byte of 0 as not sellable.
     /// </summary>
-    private static bool IsSellable(global::죛.좼 item)
+    private static bool IsSellable(global::죛.GameEntity item)
     {
         IBitFieldProperty sellBits = item.GetBitFieldProperty(268443744u);
         if (sellBits != null)
@@ -1445,31 +1447,31 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     private static void RegisterProviders()
     {
-        ans = new global::죮.좻(requestDispatcher);
-        ant = new global::죮.좾(requestDispatcher);
-        anu = new global::죮.좳(requestDispatcher);
-        anv = new global::죮.줌(requestDispatcher);
-        anw = new global::죮.좟(requestDispatcher);
-        anx = new global::죮.좜(requestDispatcher);
-        any = new global::죮.죷(requestDispatcher);
-        anz = new global::죮.죳(requestDispatcher);
-        aoa = new global::죮.줎(requestDispatcher);
-        requestDispatcher.줅(ans);
-        requestDispatcher.줅(ant);
-        requestDispatcher.줅(anu);
-        requestDispatcher.줅(anv);
-        requestDispatcher.줅(anw);
-        requestDispatcher.줅(anx);
-        requestDispatcher.줅(any);
-        requestDispatcher.줅(anz);
-        requestDispatcher.줅(aoa);
+        ans = new global::죮.EntityRosterRequest(requestDispatcher);
+        ant = new global::죮.EntitySimpleRosterRequest(requestDispatcher);
+        anu = new global::죮.EntityIdsRequest(requestDispatcher);
+        anv = new global::죮.EntityTargetedRequest(requestDispatcher);
+        anw = new global::죮.CharacterBuildsRequest(requestDispatcher);
+        anx = new global::죮.SocialEntitiesRequest(requestDispatcher);
+        any = new global::죮.ServerPropertiesRequest(requestDispatcher);
+        anz = new global::죮.SubscriptionPropertiesRequest(requestDispatcher);
+        aoa = new global::죮.MapInfoRequest(requestDispatcher);
+        requestDispatcher.Register(ans);
+        requestDispatcher.Register(ant);
+        requestDispatcher.Register(anu);
+        requestDispatcher.Register(anv);
+        requestDispatcher.Register(anw);
+        requestDispatcher.Register(anx);
+        requestDispatcher.Register(any);
+        requestDispatcher.Register(anz);
+        requestDispatcher.Register(aoa);
     }
 
-    public IReadOnlyList<IEnhancementTree> Enhancements => 죔.줅();
+    public IReadOnlyList<IEnhancementTree> Enhancements => EnhancementTreeStore.GetPrimaryTrees();
 
-    public IReadOnlyList<IEnhancementTree> DestinyTrees => 죔.죮();
+    public IReadOnlyList<IEnhancementTree> DestinyTrees => EnhancementTreeStore.GetTertiaryTrees();
 
-    public IReadOnlyList<IEnhancementTree> ReaperTrees => 죔.죗();
+    public IReadOnlyList<IEnhancementTree> ReaperTrees => EnhancementTreeStore.GetSecondaryTrees();
 
     public IReadOnlyList<ISpellbook> GetSpellbooks()
     {
@@ -1741,51 +1743,51 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// World-draw calls forward to the per-instance 좳; batch numbers from GetWorldDrawBatch are
+    /// World-draw calls forward to the per-instance WorldDrawMeshBatcher; batch numbers from GetWorldDrawBatch are
     /// handed back through ReleaseWorldDrawBatch.
     /// </summary>
-    public bool IsWorldDrawAvailable => worldDraw.죛();
+    public bool IsWorldDrawAvailable => worldDraw.HostReady;
 
     public void SubmitColoredWorldTriangles(ReadOnlySpan<WorldDrawVertex> vertices, ReadOnlySpan<int> indices, WorldDrawDepthMode depthMode = default)
     {
-        worldDraw.줅(vertices, indices, depthMode);
+        worldDraw.Submit(vertices, indices, depthMode);
     }
 
     public void SubmitTexturedWorldTriangles(ReadOnlySpan<WorldDrawTexturedVertex> vertices, ReadOnlySpan<int> indices, nint texture, WorldDrawDepthMode depthMode = default)
     {
-        worldDraw.줅(vertices, indices, texture, depthMode);
+        worldDraw.Submit(vertices, indices, texture, depthMode);
     }
 
     public ulong GetWorldDrawBatch()
     {
-        return worldDraw.좷();
+        return worldDraw.Flush();
     }
 
     public void ReleaseWorldDrawBatch(int batch)
     {
-        worldDraw.죛(batch);
+        worldDraw.ApplyHostStatus(batch);
     }
 
-    internal 좳 WorldDraw => worldDraw;
+    internal WorldDrawMeshBatcher WorldDraw => worldDraw;
 
     public IReadOnlyDictionary<int, IActiveEffect> GetActiveEffects()
     {
-        return 좺.죗();
+        return ActiveEffectStore.Snapshot();
     }
 
     public Task<IReadOnlyList<ICharacter>> GetAllCharactersAsync()
     {
-        return anw.죮();
+        return anw.GetAsync();
     }
 
     public Task<IReadOnlyList<ulong>> GetAllEntityIdsAsync()
     {
-        return anu.죮();
+        return anu.GetAsync();
     }
 
     public Task<IReadOnlyList<IDdoSocialEntity>> GetAllSocialEntitiesAsync()
     {
-        return anx.죮();
+        return anx.GetAsync();
     }
 
     /// <summary>
@@ -1794,16 +1796,16 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public async Task<ICharacter> GetCharacterBuildDataAsync(ulong characterId)
     {
-        IReadOnlyList<ICharacter> characters = await anw.죮();
+        IReadOnlyList<ICharacter> characters = await anw.GetAsync();
         return characters?.FirstOrDefault(character => character.Id == characterId);
     }
 
     /// <summary>
-    /// Tries the 죃 list first and falls back to the entity's name; null when neither knows the id.
+    /// Tries the character cache (CharacterCacheReader) first and falls back to the entity's name; null when neither knows the id.
     /// </summary>
     public string GetCharacterNameFromId(ulong characterId)
     {
-        string name = 죃.줅()?.FirstOrDefault(character => character.Id == characterId)?.Name;
+        string name = CharacterCacheReader.ReadCharacters()?.FirstOrDefault(character => character.Id == characterId)?.Name;
         if (name != null)
         {
             return name;
@@ -1909,46 +1911,46 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public IEnhancementTree GetDestinyTree(uint treeId)
     {
-        return 죔.죮(treeId);
+        return EnhancementTreeStore.GetTertiaryTree(treeId);
     }
 
     public IEnhancementTree GetEnhancementTree(uint treeId)
     {
-        return 죔.줅(treeId);
+        return EnhancementTreeStore.GetPrimaryTree(treeId);
     }
 
     public IEnhancementTree GetReaperTree(uint treeId)
     {
-        return 죔.죗(treeId);
+        return EnhancementTreeStore.GetSecondaryTree(treeId);
     }
 
     public Task<IReadOnlyList<IEntity>> GetEntitiesAsync()
     {
-        return ans.죮();
+        return ans.GetAsync();
     }
 
     public Task<IReadOnlyList<ISimpleEntity>> GetSimpleEntitiesAsync()
     {
-        return ant.죮();
+        return ant.GetAsync();
     }
 
     public Task<IEntity> GetEntityAsync(ulong entityId)
     {
-        return anv.죗(entityId);
+        return anv.GetAsync(entityId);
     }
 
     /// <summary>
-    /// Prefers the entity's 죅() location and falls back to Location; null when the entity is
+    /// Prefers the entity's live location (ReadLiveLocation) and falls back to Location; null when the entity is
     /// unknown.
     /// </summary>
     public ILocation GetEntityLocation(ulong entityId)
     {
-        global::죛.좼 entity = 죋.죗(entityId);
+        global::죛.GameEntity entity = 죋.죗(entityId);
         if (entity == null)
         {
             return null;
         }
-        return entity.죅() ?? entity.Location;
+        return entity.ReadLiveLocation() ?? entity.Location;
     }
 
     public ILocation GetEntityLocationInAnotherClient(ulong entityId, ulong clientId)
@@ -2190,12 +2192,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<IMapInfo> GetMapInfoAsync()
     {
-        return aoa.죮();
+        return aoa.GetAsync();
     }
 
     /// <summary>
     /// Accepts the map pointer only when 죑.줅 accepts the single byte just before it. Exceptions,
-    /// including any from building 좨, are logged and turned into null.
+    /// including any from building MapInfo, are logged and turned into null.
     /// </summary>
     public static IMapInfo ReadMapInfo()
     {
@@ -2210,7 +2212,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             {
                 return null;
             }
-            return new global::죛.좨(mapInfo);
+            return new global::죛.MapInfo(mapInfo);
         }
         catch (Exception ex)
         {
@@ -2230,7 +2232,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return null;
         }
-        IReadOnlyList<IDdoSocialEntity> socialEntities = await anx.죮();
+        IReadOnlyList<IDdoSocialEntity> socialEntities = await anx.GetAsync();
         return socialEntities.FirstOrDefault(entity => entity.CharacterId == characterId);
     }
 
@@ -2274,7 +2276,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<IPropertyCollection> GetServerPropertiesAsync()
     {
-        return any.죮();
+        return any.GetAsync();
     }
 
     /// <summary>
@@ -2296,13 +2298,13 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public async Task<IDdoSocialEntity> GetSocialEntityAsync(ulong characterId)
     {
-        IReadOnlyList<IDdoSocialEntity> socialEntities = await anx.죮();
+        IReadOnlyList<IDdoSocialEntity> socialEntities = await anx.GetAsync();
         return socialEntities.FirstOrDefault(entity => entity.CharacterId == characterId);
     }
 
     public Task<IPropertyCollection> GetSubscriptionPropertiesAsync()
     {
-        return anz.죮();
+        return anz.GetAsync();
     }
 
     public Task<RECT?> GetUiElementLocationAsync(uint elementId)
@@ -2485,7 +2487,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public async Task<bool?> InTownAsync()
     {
-        IPropertyCollection serverProperties = await any.죮();
+        IPropertyCollection serverProperties = await any.GetAsync();
         if (serverProperties == null)
         {
             return null;

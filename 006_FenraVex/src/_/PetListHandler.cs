@@ -15,8 +15,8 @@ namespace 죗
             // If the payload is not the expected container, an empty list is still passed on.
             if (message.줅() is 죗 container)
                 for (int i = 0; i < container.awj().Count; i++)
-                    if (container.awj()[i] is 죮.주 petProperties)
-                        list.Add(new 죛.죨(container.줅()[i], petProperties));
+                    if (container.awj()[i] is 죮.PropertyCollection petProperties)
+                        list.Add(new FenraVex.Game.Pet(container.줅()[i], petProperties));
             좼.줅(list);
         }
     }

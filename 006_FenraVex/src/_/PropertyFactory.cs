@@ -38,29 +38,29 @@ internal class PropertyFactory
         switch (p->drg)
         {
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Position:
-                return new 좞(p, h);
+                return new PositionPropertyNode(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Array:
-                return new 죧(p, h);
+                return new DataPropertyArbit(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Quaternion:
                 return new 죿(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Enum:
                 return new global::줐.좡<global::줐.줇>(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.FloatArray:
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Float:
-                return new global::줐.좡<global::줐.좾>(p, h);
+                return new global::줐.좡<FloatValueProperty>(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.String:
-                return new global::줐.좡<global::줐.죫>(p, h);
+                return new FenraVex.Network.StringPropertyReader(p, (FenraVex.Network.Native.NativePropertyKey*)h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.UInt32Array:
-                return new global::줐.좡<global::줐.좟>(p, h);
+                return new UInt32ArrayHandler(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.BitField:
-                return new global::줐.좡<global::줐.좣>(p, h);
+                return new global::줐.좡<global::줐.DataPropertyBitfield>(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Vector3:
-                return new global::줐.좡<global::줐.좳>(p, h);
+                return new FenraVex.Network.VectorPropertyReader(p, (FenraVex.Network.Native.NativePropertyKey*)h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Struct:
-                return new 좴<global::줐.죱>(p, h);
+                return new FenraVex.Network.PropertyCollectionReader(p, (FenraVex.Network.Native.NativePropertyKey*)h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.StructArray:
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Hash:
-                return new 좴<global::줐.좻>(p, h);
+                return new FenraVex.Network.PropertyCollectionReader(p, (FenraVex.Network.Native.NativePropertyKey*)h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Vector2:
                 return new 죎(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Int64Array:

@@ -8,13 +8,14 @@ using System.Runtime.InteropServices;
 
 namespace 죭
 {
-    /// <summary>A property value slot: the byte, the 32-bit and the 64-bit view of the same value.</summary>
+    /// <summary>A property value slot: the byte, the 32-bit, the 64-bit and the pointer view of the same value.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 8)]
     internal struct 죞
     {
         [FieldOffset(0)] public byte dtf;
         [FieldOffset(0)] public int dtg;
         [FieldOffset(0)] public long dth;
+        [FieldOffset(0)] public nint 줅;
     }
 }
 

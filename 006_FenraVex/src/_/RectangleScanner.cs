@@ -77,13 +77,13 @@ internal static class EntityPropertyReader
 
 internal static class Services
 {
-    public static 줄 Events { get; private set; } = null!;
+    public static PartyInviteTracker Events { get; private set; } = null!;
 
-    public static 좚 Party { get; private set; } = null!;
+    public static PartyTracker Party { get; private set; } = null!;
 
-    public static 좫 Timers { get; private set; } = null!;
+    public static GuildTracker Timers { get; private set; } = null!;
 
-    public static 줕 Progress { get; private set; } = null!;
+    public static FriendTracker Progress { get; private set; } = null!;
 
     public static TargetSession Target { get; private set; } = null!;
 
@@ -104,20 +104,20 @@ internal static class Services
         Func<ulong, string> nameLookup = static id => LookupName(id);
         // Events is read when the delegate runs, not when it is built, so messages reach whichever
         // Events instance is current at that moment.
-        Action<string> log = static message => Events.죗(message);
-        Events = new 줄(listener, clock);
-        Party = new 좚(listener, playerId, nameLookup, log);
-        Timers = new 좫(listener, playerId, clock);
-        Progress = new 줕(listener);
+        Action<string> log = static message => Events.ConfirmJoined(message);
+        Events = new PartyInviteTracker(listener, clock);
+        Party = new PartyTracker(listener, playerId, nameLookup, log);
+        Timers = new GuildTracker(listener, playerId, clock);
+        Progress = new FriendTracker(listener);
         Target = new TargetSession(listener);
     }
 
     public static void ResetAll()
     {
-        Events.죗();
-        Party.죭();
-        Timers.죮();
-        Progress.죮();
+        Events.Clear();
+        Party.Clear();
+        Timers.Clear();
+        Progress.Clear();
         Target.Reset();
     }
 
@@ -487,13 +487,13 @@ internal static class CompassTargetReader
     /// </summary>
     public static TargetState? ReadState(ulong primaryId, ulong secondaryId)
     {
-        global::죛.좼 primary = global::줅.죋.죗(primaryId);
+        global::죛.GameEntity primary = global::줅.죋.죗(primaryId);
         if (primary is null || !global::줅.죱.줅(primary, TrackedProperties))
         {
             return null;
         }
 
-        global::죛.좼 secondary = global::줅.죋.죗(secondaryId);
+        global::죛.GameEntity secondary = global::줅.죋.죗(secondaryId);
         if (secondary is not null && !global::줅.죱.줅(secondary, TrackedProperties))
         {
             secondary = null;
@@ -513,7 +513,7 @@ internal static class CompassTargetReader
     /// </summary>
     public static int ReadStage(ulong id)
     {
-        global::죛.좼 entity = global::줅.죋.죗(id);
+        global::죛.GameEntity entity = global::줅.죋.죗(id);
         var property = 268_442_089u;
         return entity is null || !global::줅.죱.줅(entity, [property]) ? -1 : entity.GetInt32Property(property)?.Int32Value ?? 0;
     }
@@ -533,7 +533,7 @@ internal static class CompassTargetReader
         return NodeTableReader.ReadIds(table, NodeTableReader.SecondaryType).Contains(itemId) ? NodeTableReader.SecondaryType : (uint)0;
     }
 
-    private static CompassRect ReadRect(global::죛.좼? entity)
+    private static CompassRect ReadRect(global::죛.GameEntity? entity)
     {
         if (entity is null)
         {
@@ -554,18 +554,18 @@ internal static class CompassTargetReader
     /// <summary>
     /// Negative values clamp to 0 instead of wrapping: -5 gives 0, not 4294967291.
     /// </summary>
-    private static uint ReadUInt(global::죛.좼 entity, DdoProperty property)
+    private static uint ReadUInt(global::죛.GameEntity entity, DdoProperty property)
     {
         return (uint)Math.Max(0, entity.GetInt32Property((uint)property)?.Int32Value ?? 0);
     }
 
     /// <summary>
-    /// Reads the pointer stored 72 bytes past the entity's 죗 value, and gives 0 if the entity is
+    /// Reads the pointer stored 72 bytes past the entity's PointerAddress, and gives 0 if the entity is
     /// null, that value is zero or the read fails.
     /// </summary>
-    private static unsafe nint GetTable(global::죛.좼? entity)
+    private static unsafe nint GetTable(global::죛.GameEntity? entity)
     {
-        nint address = entity?.죗 ?? nint.Zero;
+        nint address = entity?.PointerAddress ?? nint.Zero;
         return address == nint.Zero || !global::줅.좿.줅<nint>((void*)((byte*)address + TableOffset), out var table) ? (nint)0 : table;
     }
 }
@@ -714,7 +714,7 @@ internal static class DispatcherHost
 
     public static Task<T> Invoke<T>(Func<T> func)
     {
-        return DispatcherHost.Instance.줅<T>(func);
+        return DispatcherHost.Instance.Invoke<T>(func);
     }
 }
 

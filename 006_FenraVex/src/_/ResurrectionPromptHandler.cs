@@ -17,11 +17,11 @@ internal sealed class ResurrectionPromptHandler
         // A payload of another type gives null here, and the prompt text and both option texts are
         // then null.
         죮.죶 prompt = message.줅() as 죮.죶;
-        죛.죥 confirmation = new 죛.죥();
-        confirmation.줅(prompt?.Text);
+        FenraVex.Decorators.ConfirmResurrectionMessage confirmation = new FenraVex.Decorators.ConfirmResurrectionMessage();
+        confirmation.SetRawFullMessage(prompt?.Text);
         // This literal has the same value as FirstOptionId.
-        confirmation.죗(GetOptionText(prompt, 77244804u));
-        confirmation.죮(GetOptionText(prompt, ResurrectionPromptHandler.SecondOptionId));
+        confirmation.SetRawSpell(GetOptionText(prompt, 77244804u));
+        confirmation.SetRawCaster(GetOptionText(prompt, ResurrectionPromptHandler.SecondOptionId));
         좼.줅((IConfirmResurrectionMessage)confirmation);
     }
 

@@ -10,7 +10,7 @@ namespace 줅
 	internal static class 죤
 	{
 		private static object _syncRoot = new object();
-		private static List<global::죛.줉> _entities = new List<global::죛.줉>();
+		private static List<global::죛.PartyMember> _entities = new List<global::죛.PartyMember>();
 		private static ulong _lastUpdate = 0;
 
 		/// <summary>
@@ -31,7 +31,7 @@ namespace 줅
 		/// Gets the list of tracked entities.
 		/// </summary>
 		/// <returns>A list containing all tracked entities.</returns>
-		public static List<global::죛.줉> 죗()
+		public static List<global::죛.PartyMember> 죗()
 		{
 			lock (_syncRoot)
 			{
@@ -44,13 +44,13 @@ namespace 줅
 		/// </summary>
 		/// <param name="id">The identifier of the entity to retrieve.</param>
 		/// <returns>The entity if found; otherwise, <c>null</c>.</returns>
-		public static global::죛.줉 죗(ulong id)
+		public static global::죛.PartyMember 죗(ulong id)
 		{
 			lock (_syncRoot)
 			{
 				foreach (var entity in _entities)
 				{
-					if (entity.get_Id() == id)
+					if (entity.Id == id)
 					{
 						return entity;
 					}
@@ -66,7 +66,7 @@ namespace 줅
 		public unsafe static void 죮(ulong updateId)
 		{
 			SetLastUpdate(updateId);
-			List<global::죛.줉> entities;
+			List<global::죛.PartyMember> entities;
 			if (죩.죮() == null || 죩.죮().죰 == UIntPtr.Zero || 죩.죮().줐 == UIntPtr.Zero)
 			{
 				return;
@@ -79,7 +79,7 @@ namespace 줅
 			{
 				lock (_syncRoot)
 				{
-					_entities = new List<global::죛.줉>();
+					_entities = new List<global::죛.PartyMember>();
 				}
 				return;
 			}
@@ -126,25 +126,25 @@ namespace 줅
 					global::죭.죑 entry = *(global::죭.죑*)(void*)pointer;
 					if (entry.dre != 0)
 					{
-						var entity = entities.FirstOrDefault(candidate => candidate.get_Id() == entry.dre);
+						var entity = entities.FirstOrDefault(candidate => candidate.Id == entry.dre);
 						IntPtr entityPointer = ResolveEntityPointer(entry.dre);
 						if (!(entityPointer == IntPtr.Zero))
 						{
 							if (entity == null)
 							{
-								entity = new global::죛.줉(pointer, entityPointer);
+								entity = new global::죛.PartyMember(pointer, entityPointer);
 								entities.Add(entity);
 							}
 							else
 							{
-								entity.줅(pointer, entityPointer);
+								entity.Update(pointer, entityPointer);
 							}
-							entity.죗(updateId);
+							entity.Tag = updateId;
 						}
 					}
 				}
 			}
-			entities.RemoveAll(candidate => candidate.줅() < updateId);
+			entities.RemoveAll(candidate => candidate.Tag < updateId);
 			lock (_syncRoot)
 			{
 				_entities = entities;

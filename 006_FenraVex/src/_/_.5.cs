@@ -39,9 +39,9 @@ namespace 줅
 			}
 			ulong characterId = (ulong)(*(long*)(void*)죩.죮().죰);
 			if (characterId == 0) return;
-			global::죛.좼 character = 죋.줅(characterId);
+			global::죛.GameEntity character = 죋.줅(characterId);
 			if (character == null) return;
-			ILocation location = character.get_Location();
+			ILocation location = character.Location;
 			lock (_syncRoot)
 			{
 				if (!_snapshots.ContainsKey(snapshot.죗()))
@@ -76,11 +76,11 @@ namespace 줅
 										if (uInt32Value == expectedType)
 										{
 											IStringInfoProperty stringInfoProperty = arrayProperty3.GetStringInfoProperty(268440413u);
-											global::죛.죒 discovery = new global::죛.죒();
-											discovery.줅(stringInfoProperty.Text);
-											discovery.줅(snapshot.죗());
-											discovery.죗(entry.줅());
-											discovery.줅(location);
+											global::죛.ExplorerDiscovery discovery = new global::죛.ExplorerDiscovery();
+											discovery.SetExplorerName(stringInfoProperty.Text);
+											discovery.SetQuestDid(snapshot.죗());
+											discovery.SetTriggerPropertyId(entry.줅());
+											discovery.SetLocation(location);
 											좼.줅((IExplorerDiscovery)discovery);
 										}
 									}

@@ -52,7 +52,7 @@ namespace 줅
 					{
 						try
 						{
-							global::죛.죢 entity = entities.FirstOrDefault(candidate => candidate.get_CharacterId() == entry.죗);
+							global::죛.죢 entity = entities.FirstOrDefault(candidate => candidate.CharacterId == entry.죗);
 							if (entity == null)
 							{
 								entity = new global::죛.죢(node);

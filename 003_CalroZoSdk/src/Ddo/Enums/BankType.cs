@@ -5,7 +5,7 @@ using CalroZo.Sdk.Properties;
 namespace CalroZo.Sdk.Ddo.Enums;
 
 /// <summary>
-/// Values run 0 to 6 with no gaps; AccountPackedForTransfer at 6 is a state of an account bank, yet
+/// Values run 0 to 7 with no gaps; AccountPackedForTransfer at 6 is a state of an account bank, yet
 /// it stays a separate value from Account at 3.
 /// </summary>
 [EnumSource(587203123)]
@@ -24,4 +24,6 @@ public enum BankType : uint {
 	Singleton=5,
 	[Description( "AccountPackedForTransfer" )]
 	AccountPackedForTransfer=6,
+	[Description( "CraftingStorage" )]
+	CraftingStorage=7,
 }

@@ -36,6 +36,9 @@ namespace FenraVex.Game
 
         public bool IsFinal() => _isFinal;
 
+        /// <summary>True when every option's response number is its position among the options.</summary>
+        internal bool 죮() => System.Linq.Enumerable.All(System.Linq.Enumerable.Select(_options, (option, position) => option.Index == position), same => same);
+
         public static DialogScreen FromDto(global::죌.좴 dto)
         {
             System.Collections.Generic.List<DialogOption> options = new System.Collections.Generic.List<DialogOption>();

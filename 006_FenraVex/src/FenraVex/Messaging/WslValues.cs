@@ -65,7 +65,7 @@ namespace 줅
 namespace 죮
 {
     /// <summary>A string-info value: its text.</summary>
-    internal class 죶
+    internal partial class 죶
     {
         public string Text { get; set; }
     }

@@ -3,7 +3,7 @@ using CalroZo.Sdk.Ddo;
 
 namespace FenraVex.Shortcuts
 {
-    // Forwards the game's party and guild notifications to RecentActions.
+    // Forwards the game's party and guild notifications to the event hub 줅.좼 (RecentActions).
     internal sealed class SocialEventsListener : ISocialListener
     {
         /// <summary>
@@ -12,95 +12,95 @@ namespace FenraVex.Shortcuts
         /// </summary>
         public void OnPartyInviteResult(string name, PartyInviteResult result)
         {
-            RecentActions.OnPartyInviteResult(name, result);
+            global::줅.좼.줅(name, result);
         }
 
         public void OnPartyMemberJoined(ulong id, string name)
         {
-            RecentActions.OnPartyMemberJoined(id, name);
+            global::줅.좼.죗(id, name);
         }
 
         public void OnPartyMemberLeft(ulong id, string name)
         {
-            RecentActions.OnPartyMemberLeft(id, name);
+            global::줅.좼.죮(id, name);
         }
 
         public void OnPartyMemberOnlineChanged(ulong id, bool online)
         {
-            RecentActions.OnPartyMemberOnlineChanged(id, online);
+            global::줅.좼.줅(id, online);
         }
 
         public void OnPartyLeaderChanged(ulong id)
         {
-            RecentActions.OnPartyLeaderChanged(id);
+            global::줅.좼.줐(id);
         }
 
         public void OnPartyTypeChanged(PartyType type)
         {
-            RecentActions.OnPartyTypeChanged(type);
+            global::줅.좼.줅(type);
         }
 
         public void OnRaidTeamChanged(ulong id, RaidTeam team)
         {
-            RecentActions.OnRaidTeamChanged(id, team);
+            global::줅.좼.줅(id, team);
         }
 
         public void OnPartyDisbanded()
         {
-            RecentActions.OnPartyDisbanded();
+            global::줅.좼.죁();
         }
 
         public void OnGuildMemberUpdated(IDdoGuildMember member)
         {
-            RecentActions.OnGuildMemberUpdated(member);
+            global::줅.좼.줅(member);
         }
 
         public void OnGuildRosterChanged(IDdoGuildMember member, GuildRosterChange change)
         {
-            RecentActions.OnGuildRosterChanged(member, change);
+            global::줅.좼.줅(member, change);
         }
 
         public void OnGuildRosterCleared()
         {
-            RecentActions.OnGuildRosterCleared();
+            global::줅.좼.줐();
         }
 
         public void OnFriendAdded(ulong id, string name)
         {
-            RecentActions.OnFriendAdded(id, name);
+            global::줅.좼.죛(id, name);
         }
 
         public void OnFriendRemoved(ulong id)
         {
-            RecentActions.OnFriendRemoved(id);
+            global::줅.좼.좷(id);
         }
 
         public void OnFriendsCleared()
         {
-            RecentActions.OnFriendsCleared();
+            global::줅.좼.좷();
         }
 
         public void OnFriendOnline(ulong id, string name)
         {
-            RecentActions.OnFriendOnline(id, name);
+            global::줅.좼.죭(id, name);
         }
 
         public void OnGuildLevelChanged(int level)
         {
-            RecentActions.OnGuildLevelChanged(level);
+            global::줅.좼.죗(level);
         }
 
         public void OnFriendOffline(ulong id)
         {
-            RecentActions.OnFriendOffline(id);
+            global::줅.좼.좿(id);
         }
 
         /// <summary>
-        /// Like the others, only forwards; any filtering or deduplication belongs in RecentActions.
+        /// Like the others, only forwards; any filtering or deduplication belongs in the event hub.
         /// </summary>
         public void OnPlayerLeft(ulong id)
         {
-            RecentActions.OnPlayerLeft(id);
+            global::줅.좼.죌(id);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Diagnostics;
 
 using CalroZo.Sdk;
 using CalroZo.Sdk.Properties;
+using FenraVex.Common.Extensions;
 
 namespace FenraVex.spells
 {

@@ -45,8 +45,9 @@ namespace FenraVex.Ddo.Game
     internal static class DdoClient
     {
         private static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
-        private static readonly object QueueLock = new object();
-        private static readonly Queue<IpcNativeActionStruct> Actions = new Queue<IpcNativeActionStruct>();
+        // Shared with the in-client game data provider (NativeProvider), which queues and drains the same actions.
+        internal static readonly object QueueLock = new object();
+        internal static readonly Queue<IpcNativeActionStruct> Actions = new Queue<IpcNativeActionStruct>();
         private static ulong _lastSelectedObjectId;
 
         /// <summary>Set by the game client side once the client's memory can be read.</summary>

@@ -9,7 +9,7 @@ using CalroZo.Sdk.Properties;
 
 namespace FenraVex.Network.Properties;
 
-internal class UInt32Property : IUInt32Property, IKeyedProperty, INetworkProperty
+internal class UInt32Property : IUInt32Property, IEnumProperty, IKeyedProperty, INetworkProperty
 {
     [Obsolete("Only exists for generic creation, should not be used in code.", true)]
     public UInt32Property()
@@ -42,6 +42,18 @@ internal class UInt32Property : IUInt32Property, IKeyedProperty, INetworkPropert
     public object Value => this.UInt32Value!;
 
     public string Type => "UintProp";
+
+    /// <summary>The enum type the property master binds to this id, or null.</summary>
+    public string EnumType => global::죮.좢.줅()?.GetEnumType(this.PropertyId)?.Name;
+
+    public string EnumString
+    {
+        get
+        {
+            var type = global::죮.좢.줅()?.GetEnumType(this.PropertyId);
+            return type == null || this.UInt32Value == null ? null : Enum.GetName(type, Enum.ToObject(type, this.UInt32Value.Value));
+        }
+    }
 
     public IProperty Clone()
     {
@@ -87,7 +99,7 @@ internal class ArrayProperty : IArrayProperty, INetworkProperty
 
     public uint PropertyId { get; set; }
 
-    public IReadOnlyList<IProperty> Properties { get; private set; }
+    public IReadOnlyList<IProperty> Properties { get; set; }
 
     public string PropertyName => global::죮.좢.줅(this.PropertyId);
     public byte[] Raw => Array.Empty<byte>();

@@ -1,0 +1,10 @@
+/*
+ * The clock the frame scheduler reads on each tick (elapsed time since the clock started).
+ */
+namespace 죮
+{
+    internal interface 좣
+    {
+        TimeSpan 줅 { get; }
+    }
+}
