@@ -98,6 +98,25 @@ namespace FenraVex.Messages.Tests
             Assert.Equal((400, 5, 3, 0), (data.Capacity, data.TabPages, data.CurrentTabPage, data.ItemsInTab));
             Assert.Empty(data.Items);
         }
+
+        [Fact]
+        public void DestinyTrees_AFullListReplacesTheStore_AndOneTreeRaisesOnDestinyTreeUpdated()
+        {
+            var updated = new List<uint>();
+            int all = 0;
+            var plugin = new StoreSubscriber();
+            plugin.Events.OnDestinyTreeUpdated.AddHandler(key => { lock (updated) updated.Add(key); return Task.CompletedTask; });
+            plugin.Events.OnAllDestinyTreesUpdated.AddHandler(() => { lock (updated) all++; return Task.CompletedTask; });
+            global::줅.EnhancementTreeStore.SetTertiaryTree(0x70000001u, new global::죮.죺 { Did = 0x70000001u });
+
+            Assert.Equal(1, Dispatch(new global::줌(), new Body().Null().Bytes()));
+            Assert.Equal(1, Dispatch(new global::줎(), new Body().Null().U32(0x70000042).Bytes()));
+
+            Assert.Empty(global::줅.EnhancementTreeStore.GetTertiaryTrees());
+            Subscriber.WaitFor(() => all == 1 && updated.Count == 1, updated);
+            global::줅.좼.죗(plugin);
+            Assert.Equal(0x70000042u, updated[0]);
+        }
     }
 
     /// <summary>A plugin of its own id, so its registration does not clash with the other test classes' subscriber.</summary>

@@ -8,7 +8,7 @@ using CalroZo.Sdk.Helpers;
 namespace 죮;
 
 internal sealed class PartyTracker(
-    죈 events,
+    FenraVex.Shortcuts.ISocialListener events,
     Func<ulong> getLocalCharacterId,
     Func<ulong, string> getCharacterName,
     Action<string>? onFriendRegistered = null)
@@ -22,7 +22,7 @@ internal sealed class PartyTracker(
     private const uint MemberIdProperty = 7561204u;
     private const uint MemberNameProperty = 120997941u;
 
-    private readonly 죈 events = events;
+    private readonly FenraVex.Shortcuts.ISocialListener events = events;
     private readonly Func<ulong> getLocalCharacterId = getLocalCharacterId;
     private readonly Func<ulong, string> getCharacterName = getCharacterName;
     private readonly Action<string>? onFriendRegistered = onFriendRegistered;
@@ -139,14 +139,14 @@ internal sealed class PartyTracker(
         // Departures are raised before joins, and both before the leader and type events, all
         // outside the lock so handlers can read this tracker back without deadlocking.
         foreach (var member in left)
-            events.죗(member.Key, member.Value);
+            events.OnPartyMemberLeft(member.Key, member.Value);
 
         foreach (var member in joined)
             NotifyMemberJoined(member);
         if (leaderChanged)
-            events.줅(newLeaderId);
+            events.OnPartyLeaderChanged(newLeaderId);
         if (updateNotifications)
-            events.줅(current);
+            events.OnPartyTypeChanged(current);
     }
 
     public void AddMember(global::줅.죕 raw)
@@ -186,7 +186,7 @@ internal sealed class PartyTracker(
             members.Remove(characterId);
         }
 
-        events.죗(characterId, name);
+        events.OnPartyMemberLeft(characterId, name);
     }
 
     public void Disband()
@@ -202,9 +202,9 @@ internal sealed class PartyTracker(
         }
 
         foreach (var member in removed)
-            events.죗(member.Key, member.Value);
+            events.OnPartyMemberLeft(member.Key, member.Value);
         // The disband event comes after every member departure event.
-        events.줅();
+        events.OnPartyDisbanded();
     }
 
     public void SetLeader(ulong characterId)
@@ -219,13 +219,13 @@ internal sealed class PartyTracker(
             leaderId = characterId;
         }
 
-        events.줅(characterId);
+        events.OnPartyLeaderChanged(characterId);
     }
 
     public void MarkMemberOffline(ulong playerId)
     {
         // No roster change here; the offline state is only forwarded.
-        events.줅(playerId, false);
+        events.OnPartyMemberOnlineChanged(playerId, false);
     }
 
     public void MarkMemberOnline(global::줅.죕 raw)
@@ -244,7 +244,7 @@ internal sealed class PartyTracker(
             members[friend.Key] = friend.Value;
         }
 
-        events.줅(friend.Key, true);
+        events.OnPartyMemberOnlineChanged(friend.Key, true);
     }
 
     public void SetType(uint raw)
@@ -258,7 +258,7 @@ internal sealed class PartyTracker(
                 return;
             type = parsed;
         }
-        events.줅(parsed);
+        events.OnPartyTypeChanged(parsed);
     }
 
     public void SetRaidTeam(uint team, ulong memberId)
@@ -268,7 +268,7 @@ internal sealed class PartyTracker(
         if (memberId == 0 || team > 2)
             return;
 
-        events.줅(memberId, (RaidTeam)(int)team);
+        events.OnRaidTeamChanged(memberId, (RaidTeam)(int)team);
     }
 
     private static PartyType ParseType(uint raw) => raw == RaidGroupType ? PartyType.Raid : PartyType.Party;
@@ -290,7 +290,7 @@ internal sealed class PartyTracker(
 
     private void NotifyMemberJoined(KeyValuePair<ulong, string> member)
     {
-        events.줅(member.Key, member.Value);
+        events.OnPartyMemberJoined(member.Key, member.Value);
         onFriendRegistered?.Invoke(member.Value);
     }
 
@@ -308,9 +308,9 @@ internal sealed class PartyTracker(
     }
 }
 
-internal sealed class FriendTracker(죈 events)
+internal sealed class FriendTracker(FenraVex.Shortcuts.ISocialListener events)
 {
-    private readonly 죈 events = events;
+    private readonly FenraVex.Shortcuts.ISocialListener events = events;
     private readonly object gate = new();
     private readonly Dictionary<ulong, string> friends = new();
 
@@ -344,7 +344,7 @@ internal sealed class FriendTracker(죈 events)
         }
 
         // A single list-changed event is raised instead of one per friend.
-        events.죮();
+        events.OnFriendsCleared();
     }
 
     public void SetFriend(object? message, ulong characterId)
@@ -362,7 +362,7 @@ internal sealed class FriendTracker(죈 events)
             friends[characterId] = name;
         }
 
-        events.죮(characterId, name);
+        events.OnFriendAdded(characterId, name);
     }
 
     public void RemoveFriend(ulong characterId)
@@ -374,7 +374,7 @@ internal sealed class FriendTracker(죈 events)
         }
 
         if (removed)
-            events.죗(characterId);
+            events.OnFriendRemoved(characterId);
     }
 
     public void RemoveAll()
@@ -388,7 +388,7 @@ internal sealed class FriendTracker(죈 events)
 
         // One removal event is raised per friend, from a copy taken under the lock.
         foreach (var characterId in removed)
-            events.죗(characterId);
+            events.OnFriendRemoved(characterId);
     }
 
     public void Clear()
@@ -583,11 +583,11 @@ internal static class GuildParser
 }
 
 internal sealed class GuildTracker(
-    죈 events,
+    FenraVex.Shortcuts.ISocialListener events,
     Func<ulong> getLocalCharacterId,
     Func<DateTime> now)
 {
-    private readonly 죈 events = events;
+    private readonly FenraVex.Shortcuts.ISocialListener events = events;
     private readonly Func<ulong> getLocalCharacterId = getLocalCharacterId;
     private readonly Func<DateTime> now = now;
     private readonly object gate = new();
@@ -630,7 +630,7 @@ internal sealed class GuildTracker(
             guild = snapshot.Guild;
         }
 
-        events.죗();
+        events.OnGuildRosterCleared();
     }
 
     public void UpdateMember(global::줅.죕 raw)
@@ -654,15 +654,15 @@ internal sealed class GuildTracker(
 
         if (previous == null)
         {
-            events.줅(member, GuildRosterChange.Joined);
+            events.OnGuildRosterChanged(member, GuildRosterChange.Joined);
             return;
         }
 
-        events.줅(member, GuildRosterChange.Updated);
+        events.OnGuildRosterChanged(member, GuildRosterChange.Updated);
         // An update to a known member also raises an online-status event when the online flag
         // flipped.
         if (previous.IsOnline != member.IsOnline)
-            events.줅(member);
+            events.OnGuildMemberUpdated(member);
     }
 
     public void SetLastLogout(uint secondsSinceLogout, ulong characterId)
@@ -685,7 +685,7 @@ internal sealed class GuildTracker(
             members[characterId] = updated;
         }
 
-        events.줅(updated);
+        events.OnGuildMemberUpdated(updated);
     }
 
     public void RemoveMember(ulong firstId, ulong secondId, ulong thirdId)
@@ -708,7 +708,7 @@ internal sealed class GuildTracker(
                 guild = guild.WithMemberCount(members.Count);
         }
 
-        events.줅(removed, GuildRosterChange.Left);
+        events.OnGuildRosterChanged(removed, GuildRosterChange.Left);
     }
 
     public void Clear()
@@ -822,7 +822,7 @@ internal sealed class PartyInviteMessage(PartyInviteResult result, string? userN
 }
 
 internal sealed class PartyInviteTracker(
-    죈 events,
+    FenraVex.Shortcuts.ISocialListener events,
     Func<DateTime> now)
 {
     /// <summary>
@@ -835,7 +835,7 @@ internal sealed class PartyInviteTracker(
     /// </summary>
     private static readonly TimeSpan SelfMessageDelay = TimeSpan.FromSeconds(2);
 
-    private readonly 죈 events = events;
+    private readonly FenraVex.Shortcuts.ISocialListener events = events;
     private readonly Func<DateTime> now = now;
     private readonly object gate = new();
     private readonly Dictionary<string, PendingInvite> pendingOutgoing = new(StringComparer.Ordinal);
@@ -913,7 +913,7 @@ internal sealed class PartyInviteTracker(
         // Other results without a name, or for names never registered, are still reported when a
         // name is present.
         if (!string.IsNullOrEmpty(targetName))
-            events.줅(targetName!, result.Result);
+            events.OnPartyInviteResult(targetName!, result.Result);
     }
 
     public void ConfirmJoined(string targetName)
@@ -932,7 +932,7 @@ internal sealed class PartyInviteTracker(
         }
 
         // The event uses the name stored at registration, not the caller's spelling.
-        events.줅(existing.Name!, PartyInviteResult.Accepted);
+        events.OnPartyInviteResult(existing.Name!, PartyInviteResult.Accepted);
     }
 
     public void ExpireStale()
@@ -954,7 +954,7 @@ internal sealed class PartyInviteTracker(
 
         foreach (var invite in expiredInvites)
         {
-            events.줅(invite.Name!, PartyInviteResult.Expired);
+            events.OnPartyInviteResult(invite.Name!, PartyInviteResult.Expired);
         }
     }
 

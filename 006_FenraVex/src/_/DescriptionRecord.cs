@@ -1,7 +1,10 @@
 /*
  * An object's description record in client memory, reached through NativeContext.Details and the
- * entity's own description pointer. Its fields are read where the readers need them.
+ * entity's own description pointer: the weenie record it points to and its property table (the
+ * two fields GameEntity reads; no file shows their offsets).
  */
-internal struct 좭
+internal unsafe struct 좭
 {
+    public global::죛.죫* dku;
+    public global::죛.줂 줅;
 }

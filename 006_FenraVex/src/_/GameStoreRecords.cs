@@ -91,12 +91,6 @@ namespace 죮
     }
 }
 
-namespace 죗
-{
-    /// <summary>Reads one record of a type code from a record body (UiRecordReaders).</summary>
-    internal delegate object 죸(System.IO.BinaryReader reader);
-}
-
 namespace 좷
 {
     /// <summary>Crafting storage contents: four counts, then the container of entries.</summary>

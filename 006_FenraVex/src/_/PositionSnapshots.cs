@@ -49,6 +49,8 @@ namespace 죛
         public NativeVector3 dkr;
         public NativeQuaternion dks;
         public NativeVector3 dkt;
+        /// <summary>The game timestamp of the record (PositionProperty.ToString); placed last, as no file shows where it lies.</summary>
+        public double dkm;
     }
 
     /// <summary>Physics record: region, landblock token and its X/Y bytes, cell, instance, position, heading, velocity.</summary>

@@ -68,7 +68,7 @@ internal class PropertyFactory
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Matrix44f:
                 return new 죄(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Map:
-                return new 죊(p, h);
+                return new FenraVex.Network.PropertyCollectionReader(p, (FenraVex.Network.Native.NativePropertyKey*)h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Value:
                 return new 좤(p, h);
             case CalroZo.Sdk.Ddo.DdoPropertyTypes.Int64:

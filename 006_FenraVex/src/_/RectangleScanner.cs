@@ -96,9 +96,9 @@ internal static class Services
     /// Null arguments fall back to a UTC clock and to 죩.죺 for the player id. Calling this again
     /// replaces all five instances, but references taken earlier keep pointing at the old ones.
     /// </summary>
-    public static void Initialize(죈? listener, Func<ulong>? playerId, Func<DateTime>? clock)
+    public static void Initialize(FenraVex.Shortcuts.ISocialListener? listener, Func<ulong>? playerId, Func<DateTime>? clock)
     {
-        listener ??= new global::줐.줆();
+        listener ??= new FenraVex.Shortcuts.SocialEventsListener();
         playerId ??= () => global::줅.죩.죺();
         clock ??= static () => DateTime.UtcNow;
         Func<ulong, string> nameLookup = static id => LookupName(id);
@@ -243,7 +243,7 @@ internal static class NodeTableReader
 internal sealed class TargetSession
 {
     private readonly object sync = new();
-    private readonly 죈 listener;
+    private readonly FenraVex.Shortcuts.ISocialListener listener;
     private string targetName = string.Empty;
     private ulong targetId;
     private TargetState? lastState;
@@ -253,7 +253,7 @@ internal sealed class TargetSession
     /// </summary>
     private int? pendingStage;
 
-    public TargetSession(죈 listener)
+    public TargetSession(FenraVex.Shortcuts.ISocialListener listener)
     {
         this.listener = listener;
     }
@@ -322,7 +322,7 @@ internal sealed class TargetSession
             pendingStage = null;
         }
 
-        listener.죛(id, name);
+        listener.OnFriendOnline(id, name);
     }
 
     /// <summary>
@@ -336,7 +336,7 @@ internal sealed class TargetSession
             this.Clear();
         }
 
-        listener.죛(id);
+        listener.OnPlayerLeft(id);
     }
 
     /// <summary>
@@ -390,12 +390,12 @@ internal sealed class TargetSession
         // stage.
         if (changed)
         {
-            listener.줅(state.Stage);
+            listener.OnGuildLevelChanged(state.Stage);
         }
 
         if (completed)
         {
-            listener.죮(id);
+            listener.OnFriendOffline(id);
         }
     }
 

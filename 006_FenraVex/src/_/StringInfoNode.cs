@@ -35,7 +35,7 @@ internal unsafe class StringInfoNode : global::줐.줎<global::줐.죳>
     {
         if (global::줅.좿.줅<global::죭.죞>((void*)payload, out global::죭.죞 payloadValue))
             node = (global::죛.좱*)payloadValue.줅;
-        this.줐().줅(global::죛.좼.죮());
+        this.줐().줅(global::죛.GameEntity.GetCurrent());
     }
 
     /// <summary>
@@ -44,7 +44,7 @@ internal unsafe class StringInfoNode : global::줐.줎<global::줐.죳>
     public StringInfoNode(global::죭.죞* payload, int level) : base(null, payload)
     {
         this.줐().줅(level);
-        this.줐().줅(global::죛.좼.죮());
+        this.줐().줅(global::죛.GameEntity.GetCurrent());
     }
 
     protected override void 줅()

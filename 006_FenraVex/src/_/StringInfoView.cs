@@ -1,10 +1,11 @@
 /*
  * The string-info property as StringInfoNode fills it from client memory: the node's variable slot,
- * its text bytes, var type, table and key, its placeholder id and its children.
+ * its text bytes, var type, table and key, its placeholder id, its children and the entity it was
+ * read for.
  */
 using System.Collections.Generic;
 using CalroZo.Sdk.Ddo.Enums;
-using FenraVex.Common.AC.Metadata;
+using CalroZo.Sdk;
 
 namespace 줐
 {
@@ -28,7 +29,10 @@ namespace 줐
 
         public void 줅(int placeholderId) => PlaceholderId = placeholderId;
 
-        public void 줅(StringInfoRendering rendering) => Rendering = rendering;
+        /// <summary>The entity whose properties were being read when the node was made.</summary>
+        public IEntity Owner { get; private set; }
+
+        public void 줅(IEntity owner) => Owner = owner;
 
         public void 줅(List<죳> children) => CachedDepends = new List<FenraVex.spells.StringInfoProperty>(children);
     }

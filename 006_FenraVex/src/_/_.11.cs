@@ -67,7 +67,7 @@ namespace 줅
 		{
 			SetLastUpdate(updateId);
 			List<global::죛.PartyMember> entities;
-			if (죩.죮() == null || 죩.죮().죰 == UIntPtr.Zero || 죩.죮().줐 == UIntPtr.Zero)
+			if (죩.죮() == null || 죩.죮().죰 == UIntPtr.Zero || 죩.죮().줐() == UIntPtr.Zero)
 			{
 				return;
 			}
@@ -83,7 +83,7 @@ namespace 줅
 				}
 				return;
 			}
-			IntPtr pointer = 죑.죛((IntPtr)(void*)죩.죮().줐);
+			IntPtr pointer = 죑.죛((IntPtr)(void*)죩.죮().줐());
 			if (pointer == IntPtr.Zero)
 			{
 				return;

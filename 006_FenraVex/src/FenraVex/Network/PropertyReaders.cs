@@ -77,7 +77,7 @@ internal class PropertyCollectionReader : Properties.PropertyReader<Properties.N
                         var keyAddress = node + 24;
 
                         if (!readers.TryGetValue(keyAddress, out var reader))
-                            reader = PropertyRegistry.CreateReader(entry.TypeId, (NativePropertyKey*)keyAddress);
+                            reader = global::죮.PropertyFactory.Create(entry.TypeId, (global::죭.죞*)keyAddress) as PropertyReaderBase;
 
                         if (reader != null && current.TryAdd(keyAddress, reader))
                             reader.Refresh(this.Context);

@@ -127,7 +127,7 @@ namespace FenraVex.Shortcuts
                 {
                     _log.Info($"Hotbar usage (0-based) - (bar {barIndex}, slot {slotIndexNums}).");
                     Console.WriteLine(JsonConvert.SerializeObject(quickBarItem, Newtonsoft.Json.Formatting.Indented));
-                    RecentActions.RecordFromHotbarItem(quickBarItem);
+                    global::줅.좼.줅(quickBarItem);
                 }
             }
 

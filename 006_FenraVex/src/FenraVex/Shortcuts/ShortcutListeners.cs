@@ -1,9 +1,13 @@
 /*
  * The listener contracts that HotbarInputHandler and SocialEventsListener implement, and the UI
- * element record the hotbar handler is handed. Nothing in the host creates either listener or
- * calls these contracts, so they carry no members; UiElementChange holds only the fields the
- * handler reads (the native record's layout is in no file).
+ * element record the hotbar handler is handed. ISocialListener lists what the trackers call;
+ * nothing creates the hotbar handler or calls IInputsListener, so it carries no members.
+ * UiElementChange holds only the fields the handler reads (the native record's layout is in no
+ * file).
  */
+using CalroZo.Sdk.Ddo;
+using CalroZo.Sdk.Ddo.Enums;
+
 namespace FenraVex.Shortcuts
 {
     /// <summary>Receives low-level mouse updates and clicks on game UI elements.</summary>
@@ -11,9 +15,30 @@ namespace FenraVex.Shortcuts
     {
     }
 
-    /// <summary>Receives the game's party, guild and friend notifications.</summary>
+    /// <summary>
+    /// Receives the party, friend and guild trackers' notifications (DdoGroupSnapshots.cs,
+    /// RectangleScanner.cs); SocialEventsListener is the listener they use.
+    /// </summary>
     internal interface ISocialListener
     {
+        void OnPartyInviteResult(string name, PartyInviteResult result);
+        void OnPartyMemberJoined(ulong id, string name);
+        void OnPartyMemberLeft(ulong id, string name);
+        void OnPartyMemberOnlineChanged(ulong id, bool online);
+        void OnPartyLeaderChanged(ulong id);
+        void OnPartyTypeChanged(PartyType type);
+        void OnRaidTeamChanged(ulong id, RaidTeam team);
+        void OnPartyDisbanded();
+        void OnGuildMemberUpdated(IDdoGuildMember member);
+        void OnGuildRosterChanged(IDdoGuildMember member, GuildRosterChange change);
+        void OnGuildRosterCleared();
+        void OnFriendAdded(ulong id, string name);
+        void OnFriendRemoved(ulong id);
+        void OnFriendsCleared();
+        void OnFriendOnline(ulong id, string name);
+        void OnGuildLevelChanged(int level);
+        void OnFriendOffline(ulong id);
+        void OnPlayerLeft(ulong id);
     }
 
     /// <summary>A game UI element under the pointer: its asset id and its rectangle.</summary>

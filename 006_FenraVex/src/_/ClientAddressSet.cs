@@ -1,0 +1,40 @@
+/*
+ * The client addresses the game-data code reads through (죪), built from the signature scan
+ * (SignatureScanner, 좽.줅). Of the names the readers use, only 줐() (the one address the scan
+ * keeps behind a method, GetAddress8) has a counterpart in ClientAddresses; which scanned address
+ * each other name is, no file holds, so those stay zero and their readers find no data.
+ */
+using System.Diagnostics;
+
+namespace 줅
+{
+    internal static class 좽
+    {
+        internal static 죪 줅(string executablePath, Process process) => new 죪(SignatureScanner.Scan(executablePath, process));
+    }
+
+    internal sealed class 죪
+    {
+        private readonly ClientAddresses scanned;
+
+        public 죪(ClientAddresses scanned)
+        {
+            this.scanned = scanned;
+        }
+
+        public nuint 줐() => scanned.GetAddress8();
+
+        public nuint 좮 { get; }
+        public nuint 죁 { get; }
+        public nuint 죰 { get; }
+        public nuint 죌 { get; }
+        public nuint 죑 { get; }
+        public nuint 좿 { get; }
+        public nuint 죛 { get; }
+        public nuint 죗 { get; }
+        public nuint 죮 { get; }
+        public nuint 좷 { get; }
+        public nuint 죅 { get; }
+        public nuint 줈 { get; }
+    }
+}

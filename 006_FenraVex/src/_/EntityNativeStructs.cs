@@ -1,0 +1,63 @@
+/*
+ * Client-memory records the entity and character-cache readers follow. No file shows their offsets,
+ * so each declares only the fields its readers use, in the order they are read.
+ */
+using System.Runtime.InteropServices;
+
+namespace 죛
+{
+    /// <summary>An object in the client's object table: its id, physics, linked-object and description pointers.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal unsafe struct 좪
+    {
+        public ulong dhr;
+        public 죹* 줅;
+        public 죤* dhp;
+        public 좭* dhq;
+    }
+
+    /// <summary>The object an entity is linked to (its owner): that object's id.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct 죤
+    {
+        public ulong 줅;
+    }
+
+    /// <summary>The weenie record a description points to: the weenie (data) id.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct 죫
+    {
+        public uint 줅;
+    }
+
+    /// <summary>The character cache: the pointer to its table holder.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal unsafe struct 줊
+    {
+        public 좥* dhe;
+    }
+
+    /// <summary>The holder of the character cache's hash table.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct 좥
+    {
+        public 줂 줅;
+    }
+
+    /// <summary>A node of the character cache's hash table: the character id, the next node, the cached item.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal unsafe struct 죘
+    {
+        public ulong 줅;
+        public 죘* dhb;
+        public 죃* dhc;
+    }
+
+    /// <summary>A cached character: its index (data id) and its build-data property table.</summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct 죃
+    {
+        public uint dhf;
+        public 줂 죗;
+    }
+}
