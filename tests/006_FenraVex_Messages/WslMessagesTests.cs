@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using CalroZo.Sdk.Ddo;
+using CalroZo.Sdk.Ddo.Enums;
 using FenraVex.Messaging;
 using Xunit;
 
@@ -62,6 +64,90 @@ namespace FenraVex.Messages.Tests
 
             Subscriber.WaitFor(() => seen.Contains(0x1234u), seen);
             global::줅.좼.죗(plugin);
+        }
+
+        [Fact]
+        public void BankData_RaisesBankDataMessage_WithTheSixCounts()
+        {
+            var plugin = new Subscriber();
+            var seen = Collect(plugin, e => e.BankDataMessage);
+            byte[] message = new Body().U32(80).U32(12).U32(3).U32(1).U32(2).U32(40).Null().Message(2394, 6);
+
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
+
+            Subscriber.WaitFor(() => seen.Count > 0, seen);
+            global::줅.좼.죗(plugin);
+            IBankDataMessage data = seen[0];
+            Assert.Equal((80, 12, 3, 1, (BankType)2, 40), (data.Capacity, data.ItemsInTab, data.TabPages, data.CurrentTabPage, data.BankType, data.TotalItems));
+            Assert.Empty(data.Items);
+        }
+
+        [Fact]
+        public void BankTabs_RaiseBankTabDataMessage_StartingWithTheMainTab()
+        {
+            var plugin = new Subscriber();
+            var seen = Collect(plugin, e => e.BankTabDataMessage);
+            byte[] message = new Body().U32(4).U32(1).Null().Message(2394, 57);
+
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
+
+            Subscriber.WaitFor(() => seen.Count > 0, seen);
+            global::줅.좼.죗(plugin);
+            Assert.Equal(4, seen[0].TabCount);
+            Assert.Equal((BankType)1, seen[0].BankType);
+            IBankTab main = Assert.Single(seen[0].Tabs);
+            Assert.Equal(("Main", -1, 0L), (main.Name, main.TabIndex, main.Iid));
+        }
+
+        [Fact]
+        public void BankOperations_RaiseOnBankOperation_MoveDepositAndWithdraw()
+        {
+            var plugin = new Subscriber();
+            var seen = Collect(plugin, e => e.OnBankOperation);
+            // Move: destination tab, destination bank, source bank, item.
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(new Body().U64(0x77).U32(2).U32(1).U64(0x5001).Message(2394, 35)));
+            // Deposit: destination tab, destination bank, item.
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(new Body().U64(0x78).U32(3).U64(0x5002).Message(2394, 12)));
+            // Withdraw: one unused uint, source bank, item, character.
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(new Body().U32(9).U32(4).U64(0x5003).U64(0x1234).Message(2394, 11)));
+
+            Subscriber.WaitFor(() => seen.Count >= 3, seen);
+            global::줅.좼.죗(plugin);
+            IBankOperationMessage move = seen.Single(o => o.Kind == BankOperationKind.MoveItem);
+            Assert.Equal((0x5001ul, (BankType)1, (BankType)2, 0x77ul), (move.ItemIid, move.SourceBankType, move.DestinationBankType, move.DestinationTabIid));
+            IBankOperationMessage deposit = seen.Single(o => o.Kind == BankOperationKind.Deposit);
+            Assert.Equal((0x5002ul, default(BankType), (BankType)3, 0x78ul), (deposit.ItemIid, deposit.SourceBankType, deposit.DestinationBankType, deposit.DestinationTabIid));
+            IBankOperationMessage withdraw = seen.Single(o => o.Kind == BankOperationKind.Withdraw);
+            Assert.Equal((0x5003ul, (BankType)4, 0x1234ul), (withdraw.ItemIid, withdraw.SourceBankType, withdraw.CharacterId));
+        }
+
+        [Fact]
+        public void BankSearch_RaisesOnBankSearchRequest_WithBankAndCharacter()
+        {
+            var plugin = new Subscriber();
+            var seen = Collect(plugin, e => e.OnBankSearchRequest);
+            byte[] message = new Body().Null().U32(2).U64(0xC0FFEE).Message(2394, 103);
+
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
+
+            Subscriber.WaitFor(() => seen.Count > 0, seen);
+            global::줅.좼.죗(plugin);
+            Assert.Equal(((BankType)2, 0xC0FFEEul), (seen[0].BankType, seen[0].CharacterId));
+        }
+
+        [Fact]
+        public void AuctionList_RaisesOnAuctionList_WithTypeAndPages()
+        {
+            var plugin = new Subscriber();
+            var seen = Collect(plugin, e => e.OnAuctionList);
+            byte[] message = new Body().U32(1).U32(7).U32(2).Null().Message(1885, 9);
+
+            Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
+
+            Subscriber.WaitFor(() => seen.Count > 0, seen);
+            global::줅.좼.죗(plugin);
+            Assert.Equal(((AuctionType)1, 7u, 2u), (seen[0].AuctionHouseType, seen[0].PagesTotal, seen[0].CurrentPage));
+            Assert.Empty(seen[0].AuctionItems);
         }
     }
 }

@@ -51,14 +51,14 @@ internal class CharacterCacheReader
                 if (item == null || !죑.줅((nint)item, sizeof(Native.죃)))
                     continue;
 
-                Native.좮 character = new Native.좮
+                Native.Character character = new Native.Character
                 {
-                    줅 = hash->줅,
-                    죗 = item->dhf,
+                    Id = hash->줅,
+                    Index = item->dhf,
                 };
 
-                character.Properties = new 죮.죏("Build Data", item->죗);
-                character.줅(FirstKnownStringProperty(character.Properties));
+                character.SetProperties(new 죮.죏("Build Data", item->죗));
+                character.SetName(FirstKnownStringProperty(character.Properties));
                 
                 characters.Add(character);
             }

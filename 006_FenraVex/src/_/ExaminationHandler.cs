@@ -45,7 +45,7 @@ namespace 죗 {
                 if (questReport == null) {
                     return;
                 }
-                global::줅.죜.줅(questReport);
+                global::줅.VitalsStore.Set(questReport);
                 global::줅.좼.줅(questReport);
                 return;
             }

@@ -156,7 +156,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         _updateThrottle = new global::죮.좡(global::줅.죋.aiz);
         _instanceNumber = Interlocked.Increment(ref s_instanceCounter);
         _created = DateTime.UtcNow;
-        _detailedProperties = new global::죮.주("Details");
+        _detailedProperties = new global::죮.PropertyCollection("Details");
         // Stored as given and not checked here; the first use goes through RefreshPointer.
         _instance = (좪*)(void*)instancePtr;
         Id = instanceId;
@@ -391,7 +391,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// </summary>
     internal void ThrottledUpdate()
     {
-        if (!_updateThrottle.죗(_mapper.줅()))
+        if (!_updateThrottle.죗(_mapper.줅))
         {
             return;
         }
@@ -642,7 +642,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
                 }
             }
         }
-        return new global::죮.주("", list, LinkedId);
+        return new global::죮.PropertyCollection("", list, LinkedId);
     }
 
     /// <summary>

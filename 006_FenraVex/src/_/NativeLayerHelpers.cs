@@ -9,12 +9,13 @@ using System.Runtime.InteropServices;
 
 namespace 죭
 {
-    /// <summary>A party member's vitals record: hit, spell and ki points with their maximums, and the leader rank (0 = leader).</summary>
+    /// <summary>A party member's record: hit points with their maximum, the member's entity id (the party tracker _.11.cs reads it), spell and ki points with their maximums, and the leader rank (0 = leader).</summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct 죑
     {
         public int drc;
         public int drd;
+        public ulong dre;
         public int 죮;
         public int 죛;
         public int 죭;

@@ -154,9 +154,10 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     /// <summary>
     /// Set by LoadData from the client executable and the running process; it stays null until that
-    /// step finishes or when it fails, and the Read methods treat null as no data.
+    /// step finishes or when it fails, and the Read methods treat null as no data. It is held by 죩, so
+    /// the readers in src/_ that go through 죩.죮() see the same set.
     /// </summary>
-    public static 죪 Addresses { get; private set; }
+    public static 죪 Addresses { get => 죩.죮(); private set => 죩.줅(value); }
 
     public static FenraVexConfig Config => config;
 
@@ -818,8 +819,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        character.죑 = heading;
-        Quaternion? applied = character.죑;
+        character.Rotation = heading;
+        Quaternion? applied = character.Rotation;
         return applied.HasValue && applied.GetValueOrDefault() == heading;
     }
 

@@ -15,7 +15,7 @@ namespace 줅
 			ulong characterId = 죩.죺();
 			if (characterId != _currentCharacterId)
 			{
-				죜.죗();
+				VitalsStore.Clear();
 				죩.죂();
 				좧.죮();
 				if (_currentCharacterId != 0)
