@@ -149,9 +149,9 @@ internal sealed class TradeProvider : ITradeProvider
         Action read = () => slot = TradeReader.FindItemSlot(owner, item);
         // Reads directly when already on the game thread; from any other thread the read is posted
         // there and waited for.
-        if (GameThread.IsCurrent)
+        if (global::죮.DispatcherHost.IsDispatcherThread)
             read();
-        else if (!GameUtil.Wait(GameThread.Post(read), GameUtil.DefaultTimeout))
+        else if (!global::줅.죱.줅(global::죮.DispatcherHost.Invoke(read), global::줅.죱.UpdateTimeout))
             return 0;
 
         return slot;

@@ -86,7 +86,7 @@ internal sealed class ShareManager
     public void Pump()
     {
         long frame = Interlocked.Increment(ref _frameIndex);
-        GameThread.RunFrame();
+        global::죮.DispatcherHost.Pump();
         var ctx = new DdoProcessEvent(frame, Clock.Elapsed, IsInline);
         foreach (IDdoListener listener in _listeners)
         {
