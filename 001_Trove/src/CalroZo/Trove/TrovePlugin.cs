@@ -2789,10 +2789,13 @@ namespace CalroZo.Trove
 
             var count = 0;
 
-            foreach (var subscription in Caches)
-                foreach (var character in subscription.Value.Values)
-                    foreach (var cache in character.Values)
-                        count += cache.Search(predicate).Count();
+            lock (_cacheSync)
+            {
+                foreach (var subscription in Caches)
+                    foreach (var character in subscription.Value.Values)
+                        foreach (var cache in character.Values)
+                            count += cache.Search(predicate).Count();
+            }
 
             return count;
         }
