@@ -96,7 +96,6 @@ internal sealed partial class FakeGame
 
 internal sealed partial class FakeEntity
 {
-    IPropertyCollection IEntity.InstanceProperties { get => throw new NotSupportedException(); }
     IPropertyCollection IEntity.DetailedProperties { get => throw new NotSupportedException(); }
     int? IEntity.HitPoints_Current { get => throw new NotSupportedException(); }
     int? IEntity.HitPoints_Max { get => throw new NotSupportedException(); }
@@ -107,7 +106,6 @@ internal sealed partial class FakeEntity
     int? IEntity.Ki_Current { get => throw new NotSupportedException(); }
     int? IEntity.Ki_Max { get => throw new NotSupportedException(); }
     Task IEntity.UpdateAsync() => throw new NotSupportedException();
-    Task IEntity.UpdateProperties(IEnumerable<uint> a0) => throw new NotSupportedException();
     IPropertyCollection IEntity.GetCombinedPropertyCollection() => throw new NotSupportedException();
     IProperty IEntity.GetProperty(uint a0) => throw new NotSupportedException();
 }

@@ -45,7 +45,11 @@ internal sealed partial class FakeEntity : IEntity
     public ILocation Location => Where;
     public ulong? OwnerId => null;
     public IPropertyCollection WeeniePropertyCollection => null;
-    public EntityState EntityState => default;
+    public IPropertyCollection InstanceProperties => null;
+    public EntityState State { get; init; }
+    public EntityState EntityState => State;
+    /// <summary>The instance properties are null here, so there is nothing to read again.</summary>
+    public Task UpdateProperties(IEnumerable<uint> propertyIds) => Task.CompletedTask;
 }
 
 internal sealed partial class FakeMember : IPartyMember
@@ -78,6 +82,9 @@ internal sealed partial class FakeGame : IDdoGameDataProvider
 {
     public FakeEntity Character = new() { InstanceId = 0x5000000001, Name = "Tester", Where = new FakeLocation(3, 2, new Vector3(20f, 40f, 5f)) };
     public readonly FakeParty PartyMembers = new();
+    /// <summary>Entities in view besides the character.</summary>
+    public readonly List<FakeEntity> Others = new();
+    public IPropertyMaster Master;
     public volatile uint Area = 0x79000010;
     public string Server = "Main";
     public string Folder = "";
@@ -88,7 +95,7 @@ internal sealed partial class FakeGame : IDdoGameDataProvider
     public bool WorldDraw = true;
 
     public string ClientFolder => Folder;
-    public IPropertyMaster PropertyMaster => null;
+    public IPropertyMaster PropertyMaster => Master;
     public IImageExporter ImageExporter => null;
     public IPartyProvider Party => PartyMembers;
     public Task<IEntity> GetCurrentCharacterAsync() => Task.FromResult<IEntity>(Character);
@@ -99,7 +106,7 @@ internal sealed partial class FakeGame : IDdoGameDataProvider
     public string GetSubscriptionKeyHash(IPlugin plugin) => "sub1";
     public Task<IPropertyCollection> GetServerPropertiesAsync() => Task.FromResult<IPropertyCollection>(null);
     public Task<uint?> GetInstanceQuestDidAsync() => Task.FromResult<uint?>(null);
-    public Task<IReadOnlyList<IEntity>> GetEntitiesAsync() => Task.FromResult<IReadOnlyList<IEntity>>(new IEntity[] { Character });
+    public Task<IReadOnlyList<IEntity>> GetEntitiesAsync() => Task.FromResult<IReadOnlyList<IEntity>>(Others.Prepend(Character).ToArray());
     public Task<IReadOnlyList<ulong>> GetAllEntityIdsAsync() => Task.FromResult<IReadOnlyList<ulong>>(new[] { Character.InstanceId });
     public Task<IEntity> GetSelectedObjectAsync() => Task.FromResult<IEntity>(null);
     public void SelectObject(ulong objectId) => Selected.Enqueue(objectId);

@@ -29,7 +29,7 @@ internal sealed class Harness : IDisposable
     public MapController Controller => (MapController)Field(typeof(MapsterPlugin), "_controller").GetValue(Plugin);
 
     /// <summary>What the map window was last told to show.</summary>
-    public MapState Map => (MapState)Field(typeof(ImGuiMapWindow), "state").GetValue(Field(typeof(MapController), "mapWindow").GetValue(Controller));
+    public MapState Map => (MapState)Field(typeof(MapWindow), "mapState").GetValue(Field(typeof(MapController), "mapWindow").GetValue(Controller));
 
     public static FieldInfo Field(Type type, string name) => type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
 

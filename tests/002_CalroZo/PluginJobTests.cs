@@ -1,5 +1,7 @@
 // One test per job of the plugin, driven through MapsterPlugin as the host drives it.
 using System.Numerics;
+using CalroZo.Sdk;
+using CalroZo.Sdk.Properties;
 using Newtonsoft.Json.Linq;
 
 namespace CalroZo.Mapster.Tests;
@@ -26,6 +28,25 @@ public class PluginJobTests
         friend.Where = new FakeLocation(4, 2, new Vector3(1f, 2f, 5f));
         h.FramesUntil(() => h.Map.Position == new Vector3(26f, 44f, 5f)
             && h.Map.Markers.Any(m => m.pw == FriendId && m.py == 4 && m.pz == new Vector3(1f, 2f, 5f)));
+    }
+
+    [Fact]
+    public void AChestInView_IsAMarkerOnTheMap_NamedFromItsWeenie()
+    {
+        using var h = new Harness();
+        const ulong chestId = 0x0300000000000010;
+        h.Game.Master = PropertyMasterFactory.GetPropertyMaster(Game.Folder);
+        h.Game.Folder = Game.Folder;
+        h.Game.Others.Add(new FakeEntity { InstanceId = chestId, WeenieId = Game.ChestWeenie, State = EntityState.Aware, Where = new FakeLocation(3, 2, new Vector3(35f, 42f, 5f)) });
+        h.Start();
+
+        h.Chat("show");
+        h.FramesUntil(() => h.Map.Markers.Any(m => m.pw == chestId));
+
+        첂 chest = h.Map.Markers.Single(m => m.pw == chestId);
+        Assert.Equal(EntityKind.Chest, chest.챑);
+        Assert.Equal("Chest of Trials", chest.px);
+        Assert.Equal((3, 2, new Vector3(35f, 42f, 5f)), (chest.py, chest.첶, chest.pz));
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 // The host's UI frame on a headless ImGui context: the settings window, recorded paths and party
-// trails drawn as world triangles, and the map window.
+// trails drawn as world triangles.
 using System.Numerics;
 using CalroZo.Sdk;
 using ImGuiNET;
@@ -111,35 +111,5 @@ public class RenderTests
         Frame(h.Plugin.ImGui_Render);
 
         Assert.Contains(h.Game.Submitted, s => s.Mode == WorldDrawDepthMode.DepthTest && s.Vertices > 0);
-    }
-
-    [Fact]
-    public void MapWindow_ShowsThePartyMember_AndClickingItSelectsItInTheGame()
-    {
-        using var h = new Harness();
-        h.Game.PartyMembers.Members.Add(new FakeMember { Id = 0x5000000002, Name = "Friend", Where = new FakeLocation(3, 2, new Vector3(30f, 40f, 5f)) });
-        h.Start();
-        h.Controller.OpenMap();
-        h.FramesUntil(() => h.Map.Markers.Length == 1);
-        // The map window is placed at the origin: its map area starts below the title and the
-        // zoom row, the player sits at the area's centre (260, 301) and the member 10 units east.
-        void Draw()
-        {
-            ImGui.SetNextWindowPos(Vector2.Zero);
-            h.Plugin.ImGui_Render();
-        }
-
-        Frame(Draw);
-        ImGui.GetIO().AddMousePosEvent(270f, 301f);
-        Frame(Draw);
-        ImGui.GetIO().AddMouseButtonEvent(0, true);
-        Frame(Draw);
-        ImGui.GetIO().AddMouseButtonEvent(0, false);
-        Frame(Draw);
-        ImGui.GetIO().AddMousePosEvent(-1f, -1f);
-        Frame(Draw);
-        h.Plugin.ClientFrameStep();
-
-        Assert.Equal(new ulong[] { 0x5000000002 }, h.Game.Selected);
     }
 }

@@ -158,15 +158,4 @@ internal sealed class MapState
     public bool Recording { get; set; }
     public string PathsFolder { get; set; }
     public bool CrowdsourceEnabled { get; set; }
-
-    /// <summary>
-    /// Pixel on the map image of a landblock-local point, as MapController.MapPoint computes it: the
-    /// offset from the origin landblock is scaled and shifted, and y is flipped.
-    /// </summary>
-    public Vector2 ToMap(byte landblockX, byte landblockY, Vector3 position)
-    {
-        float x = (160f * (landblockX - OriginLandblockX) + position.X) * Scale + OffsetX;
-        float y = OffsetY - (160f * (landblockY - OriginLandblockY) + position.Y) * Scale;
-        return new Vector2(x, y);
-    }
 }

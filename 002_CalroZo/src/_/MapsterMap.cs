@@ -174,7 +174,7 @@ internal partial class MapController : IDisposable
     private readonly string metaDataPath;
     private readonly string clientFolder;
     private readonly IImageExporter imageExporter;
-    private readonly ImGuiMapWindow mapWindow;
+    private readonly MapWindow mapWindow;
     private string areaName;
     private ulong characterId;
     private IEntity character;
@@ -334,7 +334,7 @@ internal partial class MapController : IDisposable
 
         pathStore = new PathStore(e => Log.Warn("[pathcfg] " + e));
         pathRecorder = new PathRecorder(metaDataPath, null, false, e => Log.Warn("[path] " + e), OnPathFileChanged, AreaNameAt);
-        mapWindow = new ImGuiMapWindow(metaDataPath);
+        mapWindow = new MapWindow(metaDataPath);
         mapWindow.SetAlwaysOnTop(settings.MapAlwaysOnTop.GetValueOrDefault());
         collectorClient = new AreaDataCache(metaDataPath, e => Log.Warn("[collector] " + e), settings.CrowdsourceUrl);
         partyTrail = new TrailRunStore(e => Log.Warn("[partytrail] " + e));
@@ -433,7 +433,7 @@ internal partial class MapController : IDisposable
 
     public PathsStatus PathStatus { get; private set; }
 
-    public bool IsMapOpen => mapWindow.IsVisible();
+    public bool IsMapOpen => mapWindow.IsVisible;
 
     public bool MapAlwaysOnTop
     {
@@ -1473,7 +1473,7 @@ internal partial class MapController : IDisposable
             }
         }
 
-        bool mapOpen = mapWindow.IsVisible();
+        bool mapOpen = mapWindow.IsVisible;
         // With no consumer open, character, marker and trap state is dropped, so nothing stale
         // shows when a view opens again.
         if (!mapOpen && !pathRecorder.IsRecording && !ObjectListOpen && !TrapScanEnabled && !ShowPartyTrail && !CollectorPanelOpen && !drawPathsInWorld)

@@ -99,8 +99,6 @@ internal partial class MapController
 
     public void OnAreaChanged(uint areaDid) => LoadArea(areaDid);
 
-    public void DrawMap() => mapWindow.Draw();
-
     /// <summary>The saved paths shown in the world and the one being recorded, in world units.</summary>
     public IReadOnlyList<RenderBatch> GetRenderBatches(out PathSkip skip)
     {

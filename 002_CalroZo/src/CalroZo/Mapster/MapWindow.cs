@@ -300,7 +300,7 @@ internal sealed class MapWindow : IDisposable
     /// Folder for the log file, and the fallback start folder of the export dialog.
     /// </summary>
     private readonly string gameDir;
-    private readonly 척 settings;
+    private readonly MapViewSettings settings;
 
     /// <summary>
     /// Created once by EnsureThread. Dispose clears it after joining.
@@ -360,7 +360,7 @@ internal sealed class MapWindow : IDisposable
     /// SetMapState replaces it as a whole from another thread. Each frame reads it once into a
     /// local, so a single frame always sees a single state.
     /// </summary>
-    private volatile 챏 mapState = 챏.pu;
+    private volatile MapState mapState = new MapState();
     /// <summary>
     /// Concurrent because the map thread enqueues clicked ids and another thread dequeues them
     /// through TryDequeueClickedMarker.
@@ -566,19 +566,19 @@ internal sealed class MapWindow : IDisposable
     private float sliderWidth = 1f;
 
     /// <summary>
-    /// Refreshed from state.척() each time the panel is drawn. It gates the Crowdsourced checkbox
+    /// Refreshed from state.CrowdsourceEnabled each time the panel is drawn. It gates the Crowdsourced checkbox
     /// and its action.
     /// </summary>
     private volatile bool crowdsourcedAllowed;
 
     /// <summary>
-    /// settings comes from 척.챑(gameDir), and a stored zoom of zero or less falls back to 1. No
+    /// settings comes from MapViewSettings.Load(gameDir), and a stored zoom of zero or less falls back to 1. No
     /// window or thread exists until Show.
     /// </summary>
     public MapWindow(string gameDir)
     {
         this.gameDir = gameDir;
-        settings = 척.챑(gameDir);
+        settings = MapViewSettings.Load(gameDir);
         zoom = settings.Zoom <= 0f ? 1d : settings.Zoom;
     }
 
@@ -586,9 +586,9 @@ internal sealed class MapWindow : IDisposable
     public bool IsVisible => visibleRequested;
 
     /// <summary>Points the window at the current map state; null falls back to the empty state.</summary>
-    public void SetMapState(챏 state)
+    public void SetMapState(MapState state)
     {
-        mapState = state ?? 챏.pu;
+        mapState = state ?? new MapState();
     }
 
     /// <summary>Marker ids clicked in the window, for the UI thread to pick up.</summary>
@@ -651,8 +651,10 @@ internal sealed class MapWindow : IDisposable
 
         thread = new Thread(ThreadMain) { IsBackground = true, Name = "MapsterD2D" };
         // The apartment must be set before Start. The thread runs ThreadMain, which owns the
-        // window and every Direct2D object.
-        thread.SetApartmentState(ApartmentState.STA);
+        // window and every Direct2D object. Apartments exist only on Windows; elsewhere the thread
+        // starts as it is and ThreadMain logs that the window can't be created.
+        if (OperatingSystem.IsWindows())
+            thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
     }
 
@@ -670,8 +672,8 @@ internal sealed class MapWindow : IDisposable
     /// <summary>Footer Folder button: open the map's folder in the OS file manager.</summary>
     private void OpenMapsFolder()
     {
-        // The folder comes from mapState.철(). A null or empty value makes the button do nothing.
-        var folder = mapState.철();
+        // The folder comes from mapState.PathsFolder. A null or empty value makes the button do nothing.
+        var folder = mapState.PathsFolder;
 
         if (string.IsNullOrEmpty(folder))
         {
@@ -865,7 +867,7 @@ internal sealed class MapWindow : IDisposable
 
         try
         {
-            settings.챑();
+            settings.Save();
         }
         catch (Exception exception)
         {
@@ -2019,15 +2021,15 @@ internal sealed class MapWindow : IDisposable
 
         var state = mapState;
 
-        // When state.챑() or state.첶() is false, the button only logs.
-        if (!state.챑() || !state.첶())
+        // When state.InWorld or state.HasMap is false, the button only logs.
+        if (!state.InWorld || !state.HasMap)
         {
             Log("export: no map loaded");
             return;
         }
 
-        // The dialog starts in the folder from state.철(), or in gameDir when that is empty.
-        var initialDirectory = string.IsNullOrEmpty(state.철()) ? gameDir : state.철();
+        // The dialog starts in the folder from state.PathsFolder, or in gameDir when that is empty.
+        var initialDirectory = string.IsNullOrEmpty(state.PathsFolder) ? gameDir : state.PathsFolder;
         var fileName = GetExportFileName(state);
         var owner = hwnd;
 
@@ -2042,7 +2044,7 @@ internal sealed class MapWindow : IDisposable
             {
                 // The filter string uses embedded NUL separators with a double NUL at the end, the
                 // Win32 file-filter format.
-                var path = 쳂.챑(owner, "Save Map Image", initialDirectory, fileName, "PNG Image\0*.png\0All Files\0*.*\0\0", "png");
+                var path = NativeFileDialog.ShowSaveDialog(owner, "Save Map Image", initialDirectory, fileName, "PNG Image\0*.png\0All Files\0*.*\0\0", "png");
 
                 if (path != null)
                 {
@@ -2061,22 +2063,22 @@ internal sealed class MapWindow : IDisposable
         });
     }
 
-    private static string GetExportFileName(챏 state)
+    private static string GetExportFileName(MapState state)
     {
-        // The name comes from state.첃(), or "map" when that is blank, and passes through 챖.첶
+        // The name comes from state.AreaName, or "map" when that is blank, and passes through PathFiles.SanitizeName
         // before the extension is added.
-        var name = state.첃();
+        var name = state.AreaName;
 
         if (string.IsNullOrWhiteSpace(name))
         {
             name = "map";
         }
 
-        return 챖.첶(name) + ".png";
+        return PathFiles.SanitizeName(name) + ".png";
     }
 
     /// <summary>Renders the whole map at zoom 1 into an offscreen surface and writes it to <paramref name="path"/>.</summary>
-    private void ExportMap(string path, 챏 state)
+    private void ExportMap(string path, MapState state)
     {
         // Every view field the export changes is saved first and restored in the finally block, so
         // the window's next frame looks as before even when the export fails.
@@ -2095,22 +2097,22 @@ internal sealed class MapWindow : IDisposable
         {
             // The same readiness checks as DrawMap, plus a decoded map image, so an export never
             // writes a loading message in place of a map.
-            if (!state.챑() || !state.첶() || !state.첂())
+            if (!state.InWorld || !state.HasMap || !state.HasHeading)
             {
                 Log("export: map not ready");
                 return;
             }
 
-            if ((state.첳() ? blankMapBitmap : atlasBitmap) == null)
+            if ((state.IsBlank ? blankMapBitmap : atlasBitmap) == null)
             {
                 Log("export: map image not uploaded yet");
                 return;
             }
 
-            // The image has the map's own pixel size: the blank map bitmap's size, or state.첁() ×
-            // state.챓(). A size of zero or less is refused.
-            var exportWidth = state.첳() ? (int)blankMapBitmap!.Size.Width : state.첁();
-            var exportHeight = state.첳() ? (int)blankMapBitmap!.Size.Height : state.챓();
+            // The image has the map's own pixel size: the blank map bitmap's size, or state.MapWidth ×
+            // state.MapHeight. A size of zero or less is refused.
+            var exportWidth = state.IsBlank ? (int)blankMapBitmap!.Size.Width : state.MapWidth;
+            var exportHeight = state.IsBlank ? (int)blankMapBitmap!.Size.Height : state.MapHeight;
 
             if (exportWidth <= 0 || exportHeight <= 0)
             {
@@ -2118,7 +2120,7 @@ internal sealed class MapWindow : IDisposable
                 return;
             }
 
-            using (var surface = new 첊(exportWidth, exportHeight))
+            using (var surface = new DibSurface(exportWidth, exportHeight))
             {
                 // Zoom 1 and no pan make one map pixel one output pixel. With exporting set,
                 // DrawMap also puts the origin at 0,0 and leaves out the player arrow, the hover,
@@ -2128,9 +2130,9 @@ internal sealed class MapWindow : IDisposable
                 panX = 0f;
                 panY = 0f;
 
-                // The DC from surface.첳() is bound for this one draw. The window frame has already
+                // The DC from surface.HDC() is bound for this one draw. The window frame has already
                 // ended, and the next RenderFrame binds the window DC again.
-                renderTarget!.BindDC(surface.첳(), new Vortice.RawRect(0, 0, exportWidth, exportHeight));
+                renderTarget!.BindDC(surface.HDC(), new Vortice.RawRect(0, 0, exportWidth, exportHeight));
                 // 96 DPI makes one DIP one pixel of the surface.
                 renderTarget.SetDpi(96f, 96f);
                 renderTarget.BeginDraw();
@@ -2140,7 +2142,7 @@ internal sealed class MapWindow : IDisposable
 
                 renderTarget.EndDraw();
 
-                surface.챑(path);
+                surface.Save(path);
 
                 Log($"export: wrote {path} ({exportWidth}x{exportHeight})");
             }
@@ -2168,18 +2170,18 @@ internal sealed class MapWindow : IDisposable
     // ---- paths ----
 
     /// <summary>Map position (relative to the map origin) of a path point in world coordinates.</summary>
-    private Vector2 ToPathPoint(챏 state, Vector3 point)
+    private Vector2 ToPathPoint(MapState state, Vector3 point)
     {
-        // Example: with state.첷() = 2, point.X = 400, state.챐() = 0.5, zoom 2 and state.첊() = 10,
-        // x = (400 − 320) × 0.5 × 2 + 10 × 2 = 100. Y is subtracted from state.챫() × zoom, so
+        // Example: with state.OriginLandblockX = 2, point.X = 400, state.Scale = 0.5, zoom 2 and state.OffsetX = 10,
+        // x = (400 − 320) × 0.5 × 2 + 10 × 2 = 100. Y is subtracted from state.OffsetY × zoom, so
         // larger Y values move up on screen.
-        var x = (point.X - 160d * state.첷()) * state.챐() * zoom + state.첊() * zoom;
-        var y = state.챫() * zoom - (point.Y - 160d * state.챹()) * state.챐() * zoom;
+        var x = (point.X - 160d * state.OriginLandblockX) * state.Scale * zoom + state.OffsetX * zoom;
+        var y = state.OffsetY * zoom - (point.Y - 160d * state.OriginLandblockY) * state.Scale * zoom;
 
         return new Vector2((float)x, (float)y);
     }
 
-    private bool TryToPathPoint(챏 state, Vector3 point, out Vector2 result)
+    private bool TryToPathPoint(MapState state, Vector3 point, out Vector2 result)
     {
         result = default;
 
@@ -2229,12 +2231,12 @@ internal sealed class MapWindow : IDisposable
     }
 
     /// <summary>Drops every cached path geometry when the map placement or the zoom changed.</summary>
-    private void InvalidatePathCacheIfMoved(챏 state)
+    private void InvalidatePathCacheIfMoved(MapState state)
     {
         // Geometries hold zoomed map coordinates, so any change to these state values or to zoom
         // invalidates all of them. Pan is not part of the key because DrawPaths applies the origin
         // as a transform.
-        if (state.첷() == cachedBlockX && state.챹() == cachedBlockY && state.챐() == cachedMapScale && state.첊() == cachedOriginX && state.챫() == cachedOriginY && zoom == cachedZoom)
+        if (state.OriginLandblockX == cachedBlockX && state.OriginLandblockY == cachedBlockY && state.Scale == cachedMapScale && state.OffsetX == cachedOriginX && state.OffsetY == cachedOriginY && zoom == cachedZoom)
         {
             return;
         }
@@ -2249,15 +2251,15 @@ internal sealed class MapWindow : IDisposable
         // The snapshot is taken after clearing, so the next call with the same values returns at
         // once.
         cachedZoom = zoom;
-        cachedBlockX = state.첷();
-        cachedBlockY = state.챹();
-        cachedOriginX = state.첊();
-        cachedOriginY = state.챫();
-        cachedMapScale = state.챐();
+        cachedBlockX = state.OriginLandblockX;
+        cachedBlockY = state.OriginLandblockY;
+        cachedOriginX = state.OffsetX;
+        cachedOriginY = state.OffsetY;
+        cachedMapScale = state.Scale;
     }
 
     /// <summary>Cached polyline of a path; a growing path is rebuilt at most every 500ms.</summary>
-    private ID2D1PathGeometry? GetPathGeometry(챏 state, Vector3[] points, int count)
+    private ID2D1PathGeometry? GetPathGeometry(MapState state, Vector3[] points, int count)
     {
         // A matching point count returns the cached geometry. A different count also returns it
         // while it is under 500 ms old, so the newest points of a growing path can appear up to
@@ -2340,7 +2342,7 @@ internal sealed class MapWindow : IDisposable
         return hasFigure ? geometry : null;
     }
 
-    private void DrawPaths(챏 state)
+    private void DrawPaths(MapState state)
     {
         // Invalidation runs first and pruning second, so outdated geometries of both kinds are
         // released before drawing.
@@ -2351,28 +2353,28 @@ internal sealed class MapWindow : IDisposable
         // origin, so panning needs no rebuild.
         renderTarget!.Transform = Matrix3x2.CreateTranslation(originX, originY);
 
-        foreach (var path in state.챮())
+        foreach (var path in state.Paths)
         {
-            // Paths without a point array, or with path.ou below 2, are skipped. Only the first
-            // path.ou entries of path.챑 are used.
-            if (path.챑 != null && path.ou >= 2)
+            // Paths without a point array, or with path.PointCount below 2, are skipped. Only the first
+            // path.PointCount entries of path.Points are used.
+            if (path.Points != null && path.PointCount >= 2)
             {
-                var brush = GetColorBrush(path.ov);
-                var geometry = GetPathGeometry(state, path.챑, path.ou);
+                var brush = GetColorBrush(path.Color);
+                var geometry = GetPathGeometry(state, path.Points, path.PointCount);
 
                 if (geometry != null)
                 {
                     renderTarget.DrawGeometry(geometry, brush, 2f);
                 }
 
-                // The first point always gets a dot. The last point gets one unless path.ow is
+                // The first point always gets a dot. The last point gets one unless path.IsClosed is
                 // set.
-                if (TryToPathPoint(state, path.챑[0], out var start))
+                if (TryToPathPoint(state, path.Points[0], out var start))
                 {
                     renderTarget.FillEllipse(new Ellipse(start, PathEndpointRadius, PathEndpointRadius), brush);
                 }
 
-                if (!path.ow && TryToPathPoint(state, path.챑[path.ou - 1], out var end))
+                if (!path.IsClosed && TryToPathPoint(state, path.Points[path.PointCount - 1], out var end))
                 {
                     renderTarget.FillEllipse(new Ellipse(end, PathEndpointRadius, PathEndpointRadius), brush);
                 }
@@ -2384,7 +2386,7 @@ internal sealed class MapWindow : IDisposable
     }
 
     /// <summary>Disposes cached geometries of paths that are no longer in the map state.</summary>
-    private void PrunePathCache(챏 state)
+    private void PrunePathCache(MapState state)
     {
         stalePaths.Clear();
 
@@ -2394,9 +2396,9 @@ internal sealed class MapWindow : IDisposable
         {
             var found = false;
 
-            foreach (var path in state.챮())
+            foreach (var path in state.Paths)
             {
-                if (path.챑 == points)
+                if (path.Points == points)
                 {
                     found = true;
                     break;
@@ -2527,11 +2529,11 @@ internal sealed class MapWindow : IDisposable
         }
     }
 
-    private void UpdateWindowTitle(챏 state)
+    private void UpdateWindowTitle(MapState state)
     {
-        // The title depends only on state.챑() and state.첃(). SetWindowTextW is called only when
+        // The title depends only on state.InWorld and state.AreaName. SetWindowTextW is called only when
         // the text changes, even though this runs every frame.
-        var title = state.챑() && !string.IsNullOrWhiteSpace(state.첃()) ? "Mapster (" + state.첃() + ")" : "Mapster";
+        var title = state.InWorld && !string.IsNullOrWhiteSpace(state.AreaName) ? "Mapster (" + state.AreaName + ")" : "Mapster";
 
         if (title == windowTitle)
         {
@@ -2543,27 +2545,27 @@ internal sealed class MapWindow : IDisposable
         SetWindowTextW(hwnd, title);
     }
 
-    private void DrawMap(챏 state, float width, float height)
+    private void DrawMap(MapState state, float width, float height)
     {
-        // Three early exits draw a status line instead of the map: state.챑() is false, state.첶()
-        // or state.첂() is false, or the needed map bitmap is not decoded yet.
-        if (!state.챑())
+        // Three early exits draw a status line instead of the map: state.InWorld is false, state.HasMap
+        // or state.HasHeading is false, or the needed map bitmap is not decoded yet.
+        if (!state.InWorld)
         {
             DrawShadowedText("Log in a character to see the map.", 16f, 16f, textFormat);
             return;
         }
 
-        if (!state.첶() || !state.첂())
+        if (!state.HasMap || !state.HasHeading)
         {
-            var message = !string.IsNullOrWhiteSpace(state.첃()) ? "Loading " + state.첃() + "..." : "Loading map...";
+            var message = !string.IsNullOrWhiteSpace(state.AreaName) ? "Loading " + state.AreaName + "..." : "Loading map...";
 
             DrawShadowedText(message, 16f, 16f, textFormat);
             return;
         }
 
-        // state.첳() selects the embedded blank map and its own size, instead of the atlas and the
-        // size from state.첁() and state.챓().
-        var mapBitmap = state.첳() ? blankMapBitmap : atlasBitmap;
+        // state.IsBlank selects the embedded blank map and its own size, instead of the atlas and the
+        // size from state.MapWidth and state.MapHeight.
+        var mapBitmap = state.IsBlank ? blankMapBitmap : atlasBitmap;
 
         if (mapBitmap == null)
         {
@@ -2571,14 +2573,14 @@ internal sealed class MapWindow : IDisposable
             return;
         }
 
-        var mapWidth = state.첳() ? (int)blankMapBitmap!.Size.Width : state.첁();
-        var mapHeight = state.첳() ? (int)blankMapBitmap!.Size.Height : state.챓();
+        var mapWidth = state.IsBlank ? (int)blankMapBitmap!.Size.Width : state.MapWidth;
+        var mapHeight = state.IsBlank ? (int)blankMapBitmap!.Size.Height : state.MapHeight;
 
         if (!exporting)
         {
             // A pan is kept only while the player stands still.
-            var playerX = state.EntityKind() * 192f + state.챜().X;
-            var playerY = state.챟() * 192f + state.챜().Y;
+            var playerX = state.LandblockX * 192f + state.Position.X;
+            var playerY = state.LandblockY * 192f + state.Position.Y;
             var panned = panX != 0f || panY != 0f;
 
             // The anchor follows the player while dragging or while there is no pan. Once panned,
@@ -2610,7 +2612,7 @@ internal sealed class MapWindow : IDisposable
         }
         else
         {
-            var player = ToMapPoint(state, state.EntityKind(), state.챟(), state.챜());
+            var player = ToMapPoint(state, state.LandblockX, state.LandblockY, state.Position);
 
             // Centres the player point in the map area and then shifts it by the pan. For an 800 ×
             // 600 area with the player at map point 1000, 700 and no pan, the origin is (−600,
@@ -2623,7 +2625,7 @@ internal sealed class MapWindow : IDisposable
         // zoom 2 each map pixel covers 2 × 2 DIPs.
         renderTarget!.DrawBitmap(mapBitmap, new Rect(originX, originY, (float)(mapWidth * zoom), (float)(mapHeight * zoom)), 1f, BitmapInterpolationMode.Linear, new Rect(0f, 0f, mapWidth, mapHeight));
 
-        if (state.챮().Count > 0)
+        if (state.Paths.Count > 0)
         {
             DrawPaths(state);
         }
@@ -2638,7 +2640,7 @@ internal sealed class MapWindow : IDisposable
         var offsets = ComputeCrowdsourcedOffsets(state);
         var offsetIndex = 0;
 
-        foreach (var marker in state.첨())
+        foreach (var marker in state.Markers)
         {
             if (!IsMarkerVisible(in marker, out var matches))
             {
@@ -2712,7 +2714,7 @@ internal sealed class MapWindow : IDisposable
             else if (settings.FadeByDistance)
             {
                 // The distance fade applies only to markers that do not match the filter.
-                opacity = DistanceOpacity(marker.pz.Z, state.챜().Z);
+                opacity = DistanceOpacity(marker.pz.Z, state.Position.Z);
             }
 
             // Markers with qb set are drawn at 75 % of this opacity, and GetMarkerImage gives them
@@ -2803,15 +2805,15 @@ internal sealed class MapWindow : IDisposable
             }
         }
 
-        // The player arrow is drawn after the markers and their hover, turned by state.pv()
+        // The player arrow is drawn after the markers and their hover, turned by state.Heading
         // degrees.
         var playerArrow = !exporting ? GetMarkerBitmap(EntityKind.Arrow) : null;
 
         if (playerArrow != null)
         {
-            var player = ToMapPoint(state, state.EntityKind(), state.챟(), state.챜());
+            var player = ToMapPoint(state, state.LandblockX, state.LandblockY, state.Position);
 
-            DrawRotated(playerArrow, originX + player.X, originY + player.Y, Math.Max(playerArrow.Size.Width, playerArrow.Size.Height), state.pv() * DegreesToRadians, 1f);
+            DrawRotated(playerArrow, originX + player.X, originY + player.Y, Math.Max(playerArrow.Size.Width, playerArrow.Size.Height), state.Heading * DegreesToRadians, 1f);
         }
 
         var highlightedIndex = !exporting ? hoveredIndex : -1;
@@ -2842,7 +2844,7 @@ internal sealed class MapWindow : IDisposable
         {
             var hovered = drawnMarkers[highlightedIndex];
             var text = hovered.Name;
-            var heightDelta = hovered.Z - state.챜().Z;
+            var heightDelta = hovered.Z - state.Position.Z;
 
             // The height difference to the player is added only when it exceeds 4 units: 5.23
             // gives " (+5.2)", −12 gives " (-12.0)", and 3.9 adds nothing.
@@ -2903,7 +2905,7 @@ internal sealed class MapWindow : IDisposable
     }
 
     /// <summary>Lines from the hovered marker to its linked points, with the trap icon at each link.</summary>
-    private void DrawLinks(챏 state, in DrawnMarker marker)
+    private void DrawLinks(MapState state, in DrawnMarker marker)
     {
         var trapBitmap = GetMarkerBitmap(EntityKind.Trap);
         var from = new Vector2(marker.X, marker.Y);
@@ -2964,14 +2966,14 @@ internal sealed class MapWindow : IDisposable
     }
 
     /// <summary>Per-marker offsets that push overlapping crowdsourced markers apart; recomputed only when their positions change.</summary>
-    private Vector2[] ComputeCrowdsourcedOffsets(챏 state)
+    private Vector2[] ComputeCrowdsourcedOffsets(MapState state)
     {
         // Runs every frame over all markers and collects, in draw order, the visible ones with 첳
         // set and a loaded image.
         separationPositions.Clear();
         separationSizes.Clear();
 
-        foreach (var marker in state.첨())
+        foreach (var marker in state.Markers)
         {
             if (marker.첳 && IsMarkerVisible(in marker, out _))
             {
@@ -3171,13 +3173,13 @@ internal sealed class MapWindow : IDisposable
     }
 
     /// <summary>Map position (relative to the map origin) of a point given as block plus position inside the block.</summary>
-    private Vector2 ToMapPoint(챏 state, byte blockX, byte blockY, Vector3 position)
+    private Vector2 ToMapPoint(MapState state, byte blockX, byte blockY, Vector3 position)
     {
-        // Example: with blockX 3, state.첷() = 2, position.X = 40, state.챐() = 0.5, zoom 2 and
-        // state.첊() = 10, x = (160 + 40) × 1 + 20 = 220. Y runs the other way and is subtracted
-        // from state.챫() × zoom.
-        var x = (160d * (blockX - state.첷()) + position.X) * (state.챐() * zoom) + state.첊() * zoom;
-        var y = state.챫() * zoom - (160d * (blockY - state.챹()) + position.Y) * (state.챐() * zoom);
+        // Example: with blockX 3, state.OriginLandblockX = 2, position.X = 40, state.Scale = 0.5, zoom 2 and
+        // state.OffsetX = 10, x = (160 + 40) × 1 + 20 = 220. Y runs the other way and is subtracted
+        // from state.OffsetY × zoom.
+        var x = (160d * (blockX - state.OriginLandblockX) + position.X) * (state.Scale * zoom) + state.OffsetX * zoom;
+        var y = state.OffsetY * zoom - (160d * (blockY - state.OriginLandblockY) + position.Y) * (state.Scale * zoom);
 
         return new Vector2((float)x, (float)y);
     }
@@ -3338,7 +3340,7 @@ internal sealed class MapWindow : IDisposable
     /// </summary>
     private bool OptionsRowVisible => optionsExpanded || settings.HideWindowBar;
 
-    private void DrawPanel(챏 state, float top, float height, float opacity)
+    private void DrawPanel(MapState state, float top, float height, float opacity)
     {
         // The panel brushes are shared with the map, so their opacity returns to 1 even if drawing
         // throws.
@@ -3363,11 +3365,11 @@ internal sealed class MapWindow : IDisposable
         dimBrush.Opacity = opacity;
     }
 
-    private void DrawPanelContents(챏 state, float top, float height)
+    private void DrawPanelContents(MapState state, float top, float height)
     {
         // crowdsourcedAllowed is refreshed from the state only here, so it tracks the state only
         // while the panel is being drawn.
-        crowdsourcedAllowed = state.척();
+        crowdsourcedAllowed = state.CrowdsourceEnabled;
 
         hitRegions.Clear();
 
@@ -3608,12 +3610,12 @@ internal sealed class MapWindow : IDisposable
                 return;
             case 2:
                 // Reset also clears the pan and sets settings.Zoom to 1 before calling
-                // settings.챑().
+                // settings.Save().
                 zoom = 1d;
                 panX = 0f;
                 panY = 0f;
                 settings.Zoom = 1f;
-                settings.챑();
+                settings.Save();
                 return;
             case 3:
                 filterText = "";
@@ -3627,42 +3629,42 @@ internal sealed class MapWindow : IDisposable
             case 6:
                 filterOnly = !filterOnly;
                 return;
-            // Each option toggles its setting and then calls settings.챑().
+            // Each option toggles its setting and then calls settings.Save().
             case 10:
                 settings.ShowMonsters = !settings.ShowMonsters;
-                settings.챑();
+                settings.Save();
                 return;
             case 11:
                 settings.ShowNPCs = !settings.ShowNPCs;
-                settings.챑();
+                settings.Save();
                 return;
             case 12:
                 settings.ShowMapNotes = !settings.ShowMapNotes;
-                settings.챑();
+                settings.Save();
                 return;
             case 13:
                 settings.ShowLabels = !settings.ShowLabels;
-                settings.챑();
+                settings.Save();
                 return;
             case 14:
                 settings.ShowBossLabels = !settings.ShowBossLabels;
-                settings.챑();
+                settings.Save();
                 return;
             case 15:
                 settings.ShowSpoilers = !settings.ShowSpoilers;
-                settings.챑();
+                settings.Save();
                 return;
             case 16:
                 settings.ShowBreakables = !settings.ShowBreakables;
-                settings.챑();
+                settings.Save();
                 return;
             case 17:
                 settings.ShowOther = !settings.ShowOther;
-                settings.챑();
+                settings.Save();
                 return;
             case 18:
                 settings.FadeByDistance = !settings.FadeByDistance;
-                settings.챑();
+                settings.Save();
                 return;
             case 19:
                 // Ignored while the crowdsourced option is disabled.
@@ -3672,11 +3674,11 @@ internal sealed class MapWindow : IDisposable
                 }
 
                 settings.ShowCrowdsourced = !settings.ShowCrowdsourced;
-                settings.챑();
+                settings.Save();
                 return;
             case 20:
                 settings.HideWindowBar = !settings.HideWindowBar;
-                settings.챑();
+                settings.Save();
                 // Toggling the window bar also needs the frame recomputed, which ApplyWindowFrame
                 // does.
                 ApplyWindowFrame();

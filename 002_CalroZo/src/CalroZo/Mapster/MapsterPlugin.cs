@@ -400,7 +400,6 @@ public class MapsterPlugin : IPlugin, IDisposable
         DrawPathsInWorld();
         DrawPartyTrails();
         DrawCrowdMarkers();
-        _controller?.DrawMap();
 
         if (WindowVisible)
             DrawImGuiWindow();

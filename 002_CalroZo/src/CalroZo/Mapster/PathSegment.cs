@@ -6,6 +6,8 @@ namespace CalroZo.Mapster;
 using Microsoft.Win32;
 using System.Runtime.Versioning;
 using System.Collections.Concurrent;
+using Vortice.Direct2D1;
+using Vortice.Mathematics;
 
 internal readonly struct PathSegment {
     /// <summary>
