@@ -2,7 +2,9 @@
  * Stand-in for the game's installation folder, which can't be had here: a small hand-made folder
  * with the marker file, the .dat archives and a key-binding file. File names, folder names and
  * key-binding tokens are the opaque keys the SDK's hidden-string accessors return (their own
- * member names). The records use the layouts the SDK's readers read.
+ * member names). The records use the layouts the SDK's readers read. Beside the SDK's own records
+ * it holds what the map plugin reads: a chest's weenie, and the landblock, area, map and map image
+ * of the game-client stand-in's place (region 1, landblock 0xA5, 0xD1, outdoors).
  */
 using System.IO.Compression;
 using System.Text;
@@ -13,20 +15,28 @@ public static class GameFolder
 {
     // Archive and file names (opaque keys).
     public const string Marker = "콎", PropertyDat = "콹", PortalDat = "콠켹", SoundDat = "콝콬", ExtraSoundDat = "콝켢",
-        ImageDat = "콝켤", SecondImageDat = "콝켘", KeymapFolder = "DdoDocumentsFolder", KeymapFile = "DdoKeymapFileName";
+        ImageDat = "콝켤", SecondImageDat = "콝켘", KeymapFolder = "DdoDocumentsFolder", KeymapFile = "DdoKeymapFileName",
+        MapDat = "client_highres_1.dat";
 
     // Property ids and data types (DdoPropertyTypes values).
     public const uint Name = 0x100018AA, Dice = 0x10000001, Sides = 0x10000002, Weight = 0x10000100, SetArray = 0x1000B0E6,
         SetEntry = 0x10000200, SetBonusId = 0x1000B0DD, SetName = 0x1000B0E3, TwoPiece = 0x1000B0E0, ThreePiece = 0x1000B0E4,
         NoteLevel = 0x10000300, NoteFlags = 992, Mystery = 0x10000400,
         // Script-node properties: the select node (type 15) reads 159, 160, 701, 1021; the play-scale node (type 48) reads 1094.
-        SelectKey = 159, SelectValue = 160, SelectExtra = 701, SelectExtra2 = 1021, PlayScale = 1094;
-    const uint Integer = 2, Float = 3, StringInfo = 7, EnumMapper = 8, Array = 16, Struct = 17, Bitfield32 = 14;
+        SelectKey = 159, SelectValue = 160, SelectExtra = 701, SelectExtra2 = 1021, PlayScale = 1094,
+        // What the map plugin reads: a weenie's type and name; a landblock's area; an area's name and maps; a map's image and geometry.
+        WeenieType = 287, WeenieName = 284, AreaOf = 1601, AreaName = 1603, OutdoorMap = 268458004, IndoorMap = 268458003,
+        MapList = 1607, MapImageId = 1612, MapLandblockX = 1599, MapLandblockY = 1602, MapOffsetX = 1604, MapOffsetY = 1605, MapScale = 1606;
+    const uint Integer = 2, Float = 3, StringInfo = 7, EnumMapper = 8, DataFile = 9, Array = 16, Struct = 17, Bitfield32 = 14;
 
     public const uint StringTable = 0x25000001, Item = 0x79000001, MysteryItem = 0x79000002, SetCollection = 0x7902F3F9, MapNotes = 0x0E000006,
-        ScriptTable = 0x07000001, FxKey = 0x2A, SoundInfo = 0x2A000001, Sound = 0x0A000001, DxtIcon = 0x06000001, RgbaIcon = 0x06000002, Area = 0x05000010;
+        ScriptTable = 0x07000001, FxKey = 0x2A, SoundInfo = 0x2A000001, Sound = 0x0A000001, DxtIcon = 0x06000001, RgbaIcon = 0x06000002, Area = 0x05000010,
+        // Weenie 0x70xxxxxx is read from record 0x79xxxxxx; 0x00010003 is a chest's type. The landblock record is
+        // 0x802RXXYY for region R and landblock (XX, YY).
+        ChestWeenie = 0x70100010, ChestType = 0x00010003, MapArea = 0x79100001, Map = 0x79100002, MapImage = 0x41000001, Landblock = 0x8021A5D1;
 
-    public static readonly string[] Strings = { "", "Longsword of Testing", "Tester's Regalia", "+2 to testing", "+3 to testing", "Tavern of the Test" };
+    public static readonly string[] Strings = { "", "Longsword of Testing", "Tester's Regalia", "+2 to testing", "+3 to testing", "Tavern of the Test",
+        "Chest of Trials", "Market of the Test" };
 
     public static void Write(string folder)
     {
@@ -41,6 +51,32 @@ public static class GameFolder
         // A property whose data type no class reads.
         properties.Add(MysteryItem, Record(w => { w.Write(MysteryItem); w.Write((byte)1); w.Write((byte)1); Property(w, Mystery, v => v.Write(1)); }));
         properties.Add(ScriptTable, ScriptTableRecord());
+        properties.Add(ChestWeenie | 0x09000000, Record(w =>
+        {
+            w.Write(ChestWeenie | 0x09000000); w.Write((byte)1); w.Write((byte)2);
+            Property(w, WeenieType, v => v.Write(ChestType));
+            Property(w, WeenieName, v => StringRef(v, 6));
+        }));
+        properties.Add(MapArea, Record(w =>
+        {
+            w.Write(MapArea); w.Write((byte)1); w.Write((byte)3);
+            Property(w, AreaName, v => StringRef(v, 7));
+            Property(w, OutdoorMap, v => v.Write(Map));
+            Property(w, IndoorMap, v => v.Write(Map));
+        }));
+        // One landblock, 32 pixels square: its landblock at the image's bottom-left corner, 0.2 pixels per world unit.
+        properties.Add(Map, Record(w =>
+        {
+            w.Write(Map); w.Write((byte)1); w.Write((byte)1);
+            Property(w, MapList, v =>
+            {
+                v.Write(6u);
+                v.Write(MapImageId); v.Write(MapImage);
+                v.Write(MapLandblockX); v.Write(0xA5); v.Write(MapLandblockY); v.Write(0xD1);
+                v.Write(MapOffsetX); v.Write(0); v.Write(MapOffsetY); v.Write(32);
+                v.Write(MapScale); v.Write(0.2f);
+            });
+        }));
         properties.Write(Path.Combine(folder, PropertyDat));
 
         var portal = new Dat();
@@ -58,8 +94,20 @@ public static class GameFolder
         // A 4x4 DXT1 block: colour 0 pure red, colour 1 pure blue, every pixel index 0.
         images.Add(DxtIcon, Image(DxtIcon, 4, 4, 827611204u, new byte[] { 0x00, 0xF8, 0x1F, 0x00, 0, 0, 0, 0 }));
         images.Add(RgbaIcon, Image(RgbaIcon, 2, 1, 21u, new byte[] { 0, 255, 0, 255, 0, 0, 255, 128 }));
+        // The map image: 8x8 DXT1 blocks of one grey-green.
+        images.Add(MapImage, Image(MapImage, 32, 32, 827611204u, Enumerable.Repeat(new byte[] { 0x49, 0x4A, 0x49, 0x4A, 0, 0, 0, 0 }, 64).SelectMany(b => b).ToArray()));
         images.Write(Path.Combine(folder, ImageDat));
         new Dat().Write(Path.Combine(folder, SecondImageDat));
+
+        // The landblock info: no cells, entities or links; its area; no weenies.
+        var map = new Dat();
+        map.Add(Landblock, Record(w =>
+        {
+            w.Write(Landblock); w.Write(0u); w.Write((byte)0); w.Write((byte)0); w.Write(0u); w.Write(0u); w.Write(0u);
+            w.Write((byte)1); w.Write((byte)1); Property(w, AreaOf, v => v.Write(MapArea));
+            w.Write(0u); w.Write((byte)0); w.Write((byte)0);
+        }));
+        map.Write(Path.Combine(folder, MapDat));
 
         Directory.CreateDirectory(Path.Combine(folder, KeymapFolder));
         File.WriteAllText(Path.Combine(folder, KeymapFolder, KeymapFile), string.Join("\n",
@@ -90,6 +138,11 @@ public static class GameFolder
             (ThreePiece, "ThreePiece콝콾", StringInfo), (NoteLevel, "NoteLevel", Integer), (NoteFlags, "MapNoteFlags", Bitfield32), (Mystery, "Mystery", 99),
             (SelectKey, "SelectKey", Integer), (SelectValue, "SelectValue", Integer), (SelectExtra, "SelectExtra", Integer),
             (SelectExtra2, "SelectExtra2", Integer), (PlayScale, "PlayScale", Integer),
+            (WeenieType, "WeenieType", EnumMapper), (WeenieName, "SummonedName", StringInfo), (AreaOf, "AreaDid", DataFile),
+            (AreaName, "AreaName", StringInfo), (OutdoorMap, "OutdoorMapDid", DataFile), (IndoorMap, "IndoorMapDid", DataFile),
+            (MapList, "MapList", Array), (MapImageId, "MapImageDid", DataFile), (MapLandblockX, "MapLandblockX", Integer),
+            (MapLandblockY, "MapLandblockY", Integer), (MapOffsetX, "MapOffsetX", Integer), (MapOffsetY, "MapOffsetY", Integer),
+            (MapScale, "MapScale", Float),
         };
         w.Write(0u); w.Write(new byte[8]); w.Write((byte)0);
         w.Write((byte)defs.Length);

@@ -2,6 +2,7 @@
 using System.Numerics;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Properties;
+using GameFolderStub;
 using Newtonsoft.Json.Linq;
 
 namespace CalroZo.Mapster.Tests;
@@ -37,7 +38,7 @@ public class PluginJobTests
         const ulong chestId = 0x0300000000000010;
         h.Game.Master = PropertyMasterFactory.GetPropertyMaster(Game.Folder);
         h.Game.Folder = Game.Folder;
-        h.Game.Others.Add(new FakeEntity { InstanceId = chestId, WeenieId = Game.ChestWeenie, State = EntityState.Aware, Where = new FakeLocation(3, 2, new Vector3(35f, 42f, 5f)) });
+        h.Game.Others.Add(new FakeEntity { InstanceId = chestId, WeenieId = GameFolder.ChestWeenie, State = EntityState.Aware, Where = new FakeLocation(3, 2, new Vector3(35f, 42f, 5f)) });
         h.Start();
 
         h.Chat("show");

@@ -3336,6 +3336,12 @@ internal partial class MapController : IDisposable
             return null;
         }
 
+        // No GDI+ off Windows: an image the exporter already gave as PNG is used as it is.
+        if (!OperatingSystem.IsWindows() && image.Length > 8 && image[0] == 0x89 && image[1] == (byte)'P' && image[2] == (byte)'N' && image[3] == (byte)'G')
+        {
+            return image;
+        }
+
         try
         {
             using (var input = new MemoryStream(image))
