@@ -1,10 +1,11 @@
 /*
- * STAND-IN for the game client's memory as the host's Ddo layer reads it (IDdoClientMemory): the
- * game can't be had here, so the character, selection, client symbols, party, friend notes, guild,
- * entity headers (owner, inventory slot, no-trade flag, coins) and the open trade come from a JSON
- * file. The Ddo layer's providers, its action queue and its frame listeners run for real on top.
- * Meant to be compiled into the game-client stand-in (GameClientStandIn), which hands it with
- * memory.json to DdoClientHost; the game-data tests compile it too.
+ * STAND-IN for the game client's memory as the host's Ddo layer reads it: the game can't be had
+ * here, so the character, selection, client symbols, party, friend notes, guild, entity headers
+ * (owner, inventory slot, no-trade flag, coins) and the open trade come from a JSON file. The Ddo
+ * layer's providers, its action queue and its frame listeners run for real on top. Compiled into
+ * the game-client stand-in (GameClientStandIn), whose FileWorld answers the host's IDdoClientMemory
+ * with it and the world file; the game-data tests compile it too. Property builds the few property
+ * kinds the files write (Int32, UInt32, Enum, BitField, Byte).
  */
 using System;
 using System.Collections.Generic;
@@ -23,7 +24,7 @@ using FenraVex.Network.Properties;
 
 namespace GameClientMemory
 {
-    internal sealed class ClientMemoryFile : IDdoClientMemory
+    internal sealed class ClientMemoryFile
     {
         // Property ids the Ddo layer reads from entity headers.
         private const uint TradeFlagsProperty = 1991u;
@@ -54,6 +55,9 @@ namespace GameClientMemory
         public nint ResolveSymbol(uint symbol) =>
             _file.Symbols.TryGetValue(symbol.ToString(), out long value) ? (nint)value : IntPtr.Zero;
 
+        /// <summary>The client changes a symbol's value (a party invitation arriving sets the pending invite).</summary>
+        public void SetSymbol(uint symbol, long value) => _file.Symbols[symbol.ToString()] = value;
+
         public IReadOnlyList<NativeEntity> ReadEntityHeaders() =>
             _file.Entities.Select(each => new NativeEntity { Id = each.Id, OwnerId = each.OwnerId, Properties = Properties(each) }).ToList();
 
@@ -65,8 +69,6 @@ namespace GameClientMemory
             Guild = _file.Guild,
             GuildMembers = _file.Guild?.Members.Cast<IDdoGuildMember>().ToList() ?? new List<IDdoGuildMember>(),
         };
-
-        public ILocation ReadLocation() => null;
 
         public TradeSnapshot ReadTrade(ulong characterId, ulong partnerId) => _file.Trade;
 
@@ -84,6 +86,17 @@ namespace GameClientMemory
 
             return new ArrayProperty(0, properties);
         }
+
+        /// <summary>A property of the kind the file names: Int32, UInt32, Enum, BitField or Byte.</summary>
+        public static IProperty Property(uint id, string kind, long value) => kind switch
+        {
+            "Int32" => new Number(id, (int)value),
+            "UInt32" => new Unsigned(id, (uint)value, null),
+            "Enum" => new Unsigned(id, (uint)value, "Enum"),
+            "BitField" => new Flags(id, value),
+            "Byte" => new Small(id, (byte)value),
+            _ => throw new InvalidDataException("unknown property kind " + kind),
+        };
 
         private sealed class MemoryFile
         {
@@ -161,6 +174,31 @@ namespace GameClientMemory
             public override byte[] Raw => BitConverter.GetBytes(Int32Value ?? 0);
             public override object Value => Int32Value;
             public override string Type => "Int";
+        }
+
+        private sealed class Unsigned : Entry, IEnumProperty
+        {
+            public Unsigned(uint id, uint value, string type) : base(id)
+            {
+                UInt32Value = value;
+                EnumType = type;
+            }
+
+            public uint? UInt32Value { get; }
+            public string EnumType { get; }
+            public string EnumString => null;
+            public override byte[] Raw => BitConverter.GetBytes(UInt32Value ?? 0);
+            public override object Value => UInt32Value;
+            public override string Type => EnumType ?? "UInt";
+        }
+
+        private sealed class Small : Entry, IByteProperty
+        {
+            public Small(uint id, byte value) : base(id) => ByteValue = value;
+            public byte ByteValue { get; }
+            public override byte[] Raw => new[] { ByteValue };
+            public override object Value => ByteValue;
+            public override string Type => "Byte";
         }
     }
 }

@@ -1,15 +1,17 @@
 /*
  * Stand-in for the game client and its native bridge (the client can't be had here). It does the bridge's part and
- * no more: creates the host's DdoComProvider, calls Initialize, GameLoop and ImGui_Render with a headless ImGui
- * context it owns, hands it typed chat lines (OnChatSubmit) and key chords, drains the Get* queues and gives every
- * buffer back with ReleasePointer, printing what it got. In place of the game's memory it supplies a small world read
- * from a file (FileWorld.cs), and the memory the host's Ddo layer reads from another (../game-client-memory). The first
- * calls go through the public entry points and show the bridge-library refusal and each plugin's trust refusal; the
- * run then begins behind those checks, at the code the accepted path runs. Each --message (hex bytes: uint group,
- * uint id, body) is handed to the host's OnDeliverLocal path as an opcode-189 game message at its frame.
+ * no more: creates the host's DdoComProvider, calls Initialize, GameLoop (on a game-loop thread of its own, as the
+ * client) and ImGui_Render with a headless ImGui context it owns, hands it typed chat lines (OnChatSubmit) and key
+ * chords (to ImGui, and as the client window's key messages through OnReceiveInput), drains the Get* queues and gives
+ * every buffer back with ReleasePointer, printing what it got, decoded. The host's game side is its own (DdoClientHost over NativeProvider); in place of the game's
+ * memory it reads a world file and a memory file (FileWorld.cs, ../game-client-memory). The first calls go through
+ * the public entry points and show the bridge-library refusal and each plugin's trust refusal; the run then begins
+ * behind those checks, at the code the accepted path runs. Each --message (hex bytes: uint group, uint id, body) is
+ * handed to the host's OnDeliverLocal path as an opcode-189 game message at its frame; each --symbol sets a client
+ * symbol in the memory at its frame (a party invitation arriving: 268438136=<inviter id>).
  *
  * Usage: GameClientStandIn [--world FILE] [--memory FILE] [--plugins DIR] [--frames N] [--say "LINE"]... [--key CHORD@FRAME]...
- *                          [--message HEX@FRAME]... [--update-channel URL --latest VERSION]
+ *                          [--message HEX@FRAME]... [--symbol ID=VALUE@FRAME]... [--update-channel URL --latest VERSION]
  */
 using System;
 using System.Collections.Generic;
@@ -39,6 +41,7 @@ namespace GameClientStandIn
             var say = new List<string>();
             var keys = new List<(string Chord, int Frame)>();
             var messages = new List<(string Hex, int Frame)>();
+            var symbols = new List<(uint Id, long Value, int Frame)>();
             for (int i = 0; i < args.Length; i++)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -59,6 +62,11 @@ namespace GameClientStandIn
                         messages.Add((message[0], message.Length > 1 ? int.Parse(message[1]) : 1));
                         i++;
                         break;
+                    case "--symbol":
+                        string[] symbol = value.Split('=', '@');
+                        symbols.Add((uint.Parse(symbol[0]), long.Parse(symbol[1]), symbol.Length > 2 ? int.Parse(symbol[2]) : 1));
+                        i++;
+                        break;
                     case "--update-channel": updateChannel = value; i++; break;
                     case "--latest": latest = value; i++; break;
                     case "-a": i++; break;
@@ -69,10 +77,9 @@ namespace GameClientStandIn
             }
 
             using HttpListener channel = updateChannel == null ? null : ServeUpdates(updateChannel, latest);
-            var world = FileWorld.Load(worldFile);
-            // The client's memory as the host's Ddo layer reads it (party, social, entity headers, trade).
-            var memory = new GameClientMemory.ClientMemoryFile(memoryFile) { LoggedIn = () => world.LoggedIn };
-            FenraVex.Core.Program.Factory = () => new FenraVex.Ddo.Game.DdoClientHost(world, memory);
+            // The client's memory as the host reads it: the world, and the character, party, social, headers, trade.
+            var world = FileWorld.Load(worldFile, memoryFile);
+            FenraVex.Core.Program.Factory = () => new FenraVex.Ddo.Game.DdoClientHost(new 줅.NativeProvider(), world);
             if (plugins != null) PluginCatalog.PluginsFolder = plugins;
             // This stand-in is the bridge's drain shim for the chat queues.
             줅.PresentHook.DrainShimAddress = 1;
@@ -98,6 +105,18 @@ namespace GameClientStandIn
             // Behind the bridge check.
             provider.Start();
             WaitFor(() => PluginManager.Instance.Plugins.Count > 0 || plugins == null, 5000);
+            // The client's game loop runs on its own thread, about 60 times a second, apart from the render frames below:
+            // the host's requests are answered there, while a plugin frame may wait for one.
+            bool running = true;
+            var gameLoop = new Thread(() =>
+            {
+                while (Volatile.Read(ref running))
+                {
+                    provider.StepFrame();
+                    Thread.Sleep(16);
+                }
+            }) { IsBackground = true, Name = "client game loop" };
+            gameLoop.Start();
             for (int frame = 1; frame <= frames; frame++)
             {
                 if (frame == world.LoginFrame)
@@ -109,13 +128,19 @@ namespace GameClientStandIn
                 }
 
                 world.Frame = frame;
-                provider.StepFrame();
                 var chords = keys.Where(each => each.Frame == frame).Select(each => each.Chord).ToList();
+                foreach (string chord in chords) SendKeys(provider, chord, true);
                 Frame(() => provider.RenderFrame((long)context), "frame " + frame, chords);
+                foreach (string chord in chords) SendKeys(provider, chord, false);
                 if (frame == world.LoginFrame + 2)
                     foreach (string line in say) Submit(provider, line);
                 foreach (var message in messages.Where(each => each.Frame == frame))
                     Deliver(provider, message.Hex);
+                foreach (var symbol in symbols.Where(each => each.Frame == frame))
+                {
+                    world.SetSymbol(symbol.Id, symbol.Value);
+                    Console.WriteLine($"[memory] symbol {symbol.Id} = 0x{symbol.Value:X}");
+                }
 
                 Thread.Sleep(50);
                 Drain(provider);
@@ -124,6 +149,8 @@ namespace GameClientStandIn
             foreach (Plugin plugin in PluginManager.Instance.Plugins)
                 Console.WriteLine($"[plugin] {plugin.GetDisplayName()}: enabled={plugin.IsEnabled()} running={plugin.GetPlugin() != null} visible={plugin.IsVisible} update={(plugin.UpdateAvailable ? plugin.LatestVersion : "none")}");
             Console.WriteLine("[bridge] config: " + FenraVex.Core.Program.Configuration?.FilePath);
+            Volatile.Write(ref running, false);
+            gameLoop.Join();
             provider.Dispose();
             ImGui.DestroyContext(context);
             return 0;
@@ -165,6 +192,35 @@ namespace GameClientStandIn
             Console.WriteLine($"[bridge] {label}: {data.CmdListsCount} draw lists, {data.TotalVtxCount} vertices");
             foreach (string chord in chords ?? Array.Empty<string>()) Press(io, chord, false);
         }
+
+        /// <summary>The chord's keys as the client window's key messages (WM_KEYDOWN, or WM_KEYUP in reverse order).</summary>
+        private static void SendKeys(DdoComProvider provider, string chord, bool down)
+        {
+            var codes = chord.Split('+').Select(VirtualKey).ToList();
+            if (!down) codes.Reverse();
+            foreach (int code in codes)
+            {
+                provider.ReceiveInput(down ? 0x100u : 0x101u, (ulong)code, down ? 1L : 0xC0000001L);
+                Console.WriteLine($"[bridge] OnReceiveInput {(down ? "WM_KEYDOWN" : "WM_KEYUP")} 0x{code:X2}");
+            }
+        }
+
+        /// <summary>The Windows virtual-key code of an ImGuiKey name (letters, digits, F-keys and a few others).</summary>
+        private static int VirtualKey(string key) => key switch
+        {
+            "Ctrl" => 0x11,
+            "Shift" => 0x10,
+            "Alt" => 0x12,
+            "GraveAccent" => 0xC0,
+            "Escape" => 0x1B,
+            "Space" => 0x20,
+            "Enter" => 0x0D,
+            "Tab" => 0x09,
+            _ when key.Length == 1 && char.IsLetter(key[0]) => char.ToUpperInvariant(key[0]),
+            _ when key.Length == 2 && key[0] == '_' && char.IsDigit(key[1]) => key[1],
+            _ when key.StartsWith("F") && int.TryParse(key[1..], out int f) => 0x6F + f,
+            _ => throw new ArgumentException("no virtual key for " + key),
+        };
 
         /// <summary>A chord such as "Ctrl+Shift+GraveAccent" (ImGuiKey names).</summary>
         private static void Press(ImGuiIOPtr io, string chord, bool down)
@@ -244,18 +300,51 @@ namespace GameClientStandIn
                 provider.ReleasePointer(item);
             }
 
-            foreach (var (name, get) in new (string, Func<ulong>)[]
+            foreach (var (name, get, decode) in new (string, Func<ulong>, Func<IntPtr, string>)[]
                      {
-                         ("command", provider.GetCommand), ("examine", provider.GetExamineRequest),
-                         ("input", provider.GetInput), ("hotbar", provider.GetHotbarRequest)
+                         ("command", provider.GetCommand, Command), ("examine", provider.GetExamineRequest, at => $"object 0x{Marshal.ReadInt64(at):X16}"),
+                         ("input", provider.GetInput, Input), ("hotbar", provider.GetHotbarRequest, HotbarWrite)
                      })
             {
                 while ((item = get()) != 0)
                 {
-                    Console.WriteLine($"[{name}] 0x{Marshal.ReadInt64((IntPtr)(long)item):X16}");
+                    Console.WriteLine($"[{name}] {decode((IntPtr)(long)item)}");
                     provider.ReleasePointer(item);
                 }
             }
+        }
+
+        /// <summary>An action as the bridge reads it: its kind and the fields it carries (those that are set).</summary>
+        private static string Command(IntPtr at)
+        {
+            var action = Marshal.PtrToStructure<죛.줗>(at);
+            var fields = new List<string> { action.Action.ToString() };
+            if (action.dgs != 0) fields.Add($"id=0x{action.dgs:X16}");
+            if (action.dgu != 0) fields.Add($"item=0x{action.dgu:X16}");
+            if (action.dgt != 0) fields.Add($"input=0x{action.dgt:X8}");
+            if (action.죮 != 0) fields.Add($"did=0x{action.죮:X8}");
+            if (action.죭 != 0) fields.Add($"index={action.죭}");
+            if (action.죛 != 0) fields.Add($"option={action.죛}");
+            if (action.죁 != 0) fields.Add($"container={action.죁}");
+            if (action.죗 != 0) fields.Add("release");
+            return string.Join(" ", fields);
+        }
+
+        private static string Input(IntPtr at)
+        {
+            var input = Marshal.PtrToStructure<죛.죓>(at);
+            return input.Kind switch
+            {
+                죛.UiInputKind.Key => $"key 0x{input.Key:X2} scan=0x{input.ScanCode:X2} modifiers={input.Modifiers} down={input.KeyDown} up={input.KeyUp}",
+                죛.UiInputKind.Element => $"ui element 0x{input.ElementId:X8} control 0x{input.ControlId:X8} {input.EventType} at ({input.X},{input.Y})",
+                _ => $"mouse {input.EventType} at ({input.X},{input.Y}) wheel={input.WheelDistance}",
+            };
+        }
+
+        private static string HotbarWrite(IntPtr at)
+        {
+            var write = Marshal.PtrToStructure<죛.죬>(at);
+            return $"bar {write.dii / 10} slot {write.dii % 10}: type {write.죗} did=0x{write.죮:X8} item=0x{write.dij:X16} weapon set {write.죛} metamagics +0x{write.dik:X4} -0x{write.dil:X4}";
         }
 
         private static BundleManifest ManifestOf(string folder) => new BundleManifest

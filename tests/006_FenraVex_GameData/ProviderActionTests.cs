@@ -40,6 +40,18 @@ internal sealed class FakeMemory : IDdoClientMemory
     public ILocation ReadLocation() => null;
     public TradeSnapshot ReadTrade(ulong characterId, ulong partnerId) { TradeReads++; return Trade; }
     public uint FindItemSlot(ulong owner, ulong item) => Slots.TryGetValue(item, out uint slot) ? slot : 0;
+    public Dictionary<ulong, IEntity> Objects = new();
+    public MovementFlags Movement;
+    public IEntity ReadEntity(ulong id) => Objects.GetValueOrDefault(id);
+    public IEntity FindEntity(ulong id) => Objects.GetValueOrDefault(id);
+    public void RefreshEntities(bool full) { }
+    IReadOnlyList<IEntity> IDdoClientMemory.Entities => Objects.Values.ToList();
+    public IMapInfo ReadMapInfo() => null;
+    public string ReadServerName() => null;
+    public double ReadServerTimestamp() => 0;
+    public MovementFlags ReadMovement() => Movement;
+    public void WriteMovement(MovementFlags flags) => Movement = flags;
+    public 죭.좙? ReadUiWindow(uint elementId) => null;
 }
 
 /// <summary>Interface fakes that answer their getters from a table of member names.</summary>
@@ -71,7 +83,7 @@ public class ProviderActionTests : IDisposable
 
     public ProviderActionTests()
     {
-        _host = new DdoClientHost(null, _memory);
+        _host = new DdoClientHost(new global::줅.NativeProvider(), _memory);
         Drain();
         DdoState.Trade.End();
     }
@@ -144,14 +156,17 @@ public class ProviderActionTests : IDisposable
     }
 
     [Fact]
-    public void Trade_OfferItem_QueuesTheItemAndItsSlot()
+    public void Trade_OfferItem_IsRefusedUntilTheClientOpensTheTrade_ThenQueuesTheItemAndItsSlot()
     {
         _memory.Entities.Add(Item(0x501, Me, 0));
         _memory.Entities.Add(new NativeEntity { Id = 0x300 });
         _memory.Slots[0x501] = 7;
         Frame();
-        DdoState.Trade.Begin(0x300, "Partner");
+        Assert.False(TradeProvider.Instance.OfferItem(0x501));
 
+        _memory.Trade = new TradeSnapshot { PartnerId = 0x300, PartnerName = "Partner" };
+        Frame();
+        Assert.Equal(0x300ul, DdoState.Trade.PartnerId);
         Assert.True(TradeProvider.Instance.OfferItem(0x501));
 
         IpcNativeActionStruct action = TakeCommand();

@@ -6,6 +6,9 @@ using FenraVex.Packets;
 using FenraVex.State;
 using Xunit;
 
+// One plugin id (Subscriber) registers with the event hub in several classes; they run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FenraVex.Messages.Tests
 {
     /// <summary>The host's handlers (Game/GameHandlers.cs): a record reaches its handler, the state changes and the plugin event is raised.</summary>

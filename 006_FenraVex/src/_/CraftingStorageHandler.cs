@@ -11,7 +11,7 @@ namespace 죗;
 internal sealed class CraftingStorageHandler
 {
     [죧]
-    public void Handle(좷.줇 message)
+    public void Handle(global::좷.줇 message)
     {
         FenraVex.Decorators.BankDataMessage stash = new FenraVex.Decorators.BankDataMessage();
         stash.SetCapacity((int)message.줅());

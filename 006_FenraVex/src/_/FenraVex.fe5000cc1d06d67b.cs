@@ -25,10 +25,12 @@ namespace 줅
 namespace 죮
 {
     using global::CalroZo.Sdk.Ddo;
+    using global::FenraVex.Ddo.Game;
     using global::줅;
     using global::줐;
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
@@ -96,15 +98,16 @@ namespace 죮
         }
         protected override void 줅(in FrameContext ctx)
         {
-            // Passes false to the shared 죋 refresh; EntityRosterRequest passes true to the same
-            // call, so which request ran last decides which flag was used.
-            죋.줅(false);
+            // Passes false to the shared entity refresh of the client's memory (in the client, 죋);
+            // EntityRosterRequest passes true to the same call, so which request ran last decides
+            // which flag was used.
+            DdoClient.Memory?.RefreshEntities(false);
         }
         protected override IReadOnlyList<ulong> 죗()
         {
-            // Reads the id list from 죋 rather than from a field of this class, so it reflects the
-            // latest refresh made by any request that drives 죋.
-            return 죋.줅();
+            // Reads the id list from the shared entities rather than from a field of this class, so
+            // it reflects the latest refresh made by any request that drives them.
+            return DdoClient.Memory?.Entities.Select(entity => entity.InstanceId).ToList() ?? new List<ulong>();
         }
     }
 
@@ -127,15 +130,15 @@ namespace 죮
         }
         protected override void 줅(in FrameContext ctx)
         {
-            죋.줅(true);
+            DdoClient.Memory?.RefreshEntities(true);
         }
         /// <summary>
-        /// Returns the same 죋.죛() list as EntitySimpleRosterRequest; the two differ only in the
-        /// flag passed when refreshing.
+        /// Returns the same shared entity list as EntitySimpleRosterRequest; the two differ only in
+        /// the flag passed when refreshing.
         /// </summary>
         protected override IReadOnlyList<CalroZo.Sdk.IEntity> 죗()
         {
-            return 죋.죛();
+            return DdoClient.Memory?.Entities;
         }
     }
 
@@ -159,11 +162,11 @@ namespace 죮
         protected override void 줅(in FrameContext ctx)
         {
             // Same false flag as EntityIdsRequest.
-            죋.줅(false);
+            DdoClient.Memory?.RefreshEntities(false);
         }
         protected override IReadOnlyList<CalroZo.Sdk.ISimpleEntity> 죗()
         {
-            return 죋.죛();
+            return DdoClient.Memory?.Entities;
         }
     }
 
@@ -183,36 +186,34 @@ namespace 죮
         /// </summary>
         public async Task<CalroZo.Sdk.IEntity> GetAsync(ulong id)
         {
-            // On the dispatcher thread the wait is skipped: the entity is looked up through 죑,
-            // refreshed in place and returned at once.
+            // On the dispatcher thread the wait is skipped: the entity is read again from the
+            // client's memory and returned at once.
             if (OnDispatcherThread)
             {
-                global::죛.GameEntity cached = 죋.죑(id);
-                // The null-conditional call lets a missing entity pass through, so the method then
-                // returns null.
-                cached?.Refresh();
-                죋.줅(cached);
+                // A missing entity passes through as null.
+                CalroZo.Sdk.IEntity cached = DdoClient.Memory?.ReadEntity(id);
+                죋.줅(cached as global::죛.GameEntity);
                 return cached;
             }
-            // Otherwise waits on the base request for this id, then reads the entity through
-            // 죋.줅(id), a different lookup from the 죑 call used above.
+            // Otherwise waits on the base request for this id, then takes the entity as that read
+            // left it (FindEntity), without reading the client again.
             await Enqueue(id);
-            global::죛.GameEntity entity = 죋.줅(id);
-            죋.줅(entity);
+            CalroZo.Sdk.IEntity entity = DdoClient.Memory?.FindEntity(id);
+            죋.줅(entity as global::죛.GameEntity);
             return entity;
         }
         protected override bool IsSatisfied(ulong id)
         {
-            global::죛.GameEntity entity = 죋.줅(id);
+            global::죛.GameEntity entity = DdoClient.Memory?.FindEntity(id) as global::죛.GameEntity;
             // Yields true only when the entity exists and its HasElapsed check against the value from
             // 죋.aiy.줅 fails; a missing entity always gives false.
             return entity != null && !entity.HasElapsed(죋.aiy.줅);
         }
         protected override void Process(ulong id, in FrameContext ctx)
         {
-            // The per-id refresh step re-reads the entity in place and does nothing when 죑
-            // finds no entity.
-            죋.죑(id)?.Refresh();
+            // The per-id refresh step reads the entity again and does nothing when the client has
+            // no such entity.
+            DdoClient.Memory?.ReadEntity(id);
         }
     }
 

@@ -23,13 +23,14 @@ namespace 죭
         public int 줐;
     }
 
-    /// <summary>A UI window record: its element id, its state flags (bit 2 = open) and its property data.</summary>
+    /// <summary>A UI window record: its element id, its state flags (bit 2 = open), its rectangle and its property table.</summary>
     [StructLayout(LayoutKind.Sequential)]
     internal struct 좙
     {
         public uint dsu;
         public uint dsw;
-        public nint 죮;
+        public CalroZo.Sdk.Windows.RECT dsy;
+        public global::죛.줂 죮;
     }
 }
 

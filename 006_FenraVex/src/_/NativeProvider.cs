@@ -22,6 +22,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenraVex.Common;
 using FenraVex.Ddo;
+using FenraVex.Ddo.Game;
 using log4net;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Common;
@@ -258,7 +259,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             // hooksInstalled turns true only after 죯.줅 returns. The catch therefore calls 죯.죗 for
             // failures up to that call and skips it for failures in the later steps.
             hooksInstalled = true;
-            global::죭.좨.줅();
+            global::죭.DhChatCommands.Ensure();
             clientVersionInfo = FileVersionInfo.GetVersionInfo(process.MainModule.FileName);
             gameWindowHandle = global::줅.죑.줅(process.Id, "Turbine Device Class");
             keymap = KeymapLoader.LoadKeymap(GameId.Ddo, true);
@@ -269,8 +270,9 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             Directory.CreateDirectory(configFolder);
             FenraVexConfig loadedConfig = ConfigStore.Load(configFolder);
             FenraVex.LoggingSetup.ApplyLoggingSetting(loadedConfig.LogLevel);
-            global::줅.죂.줅(loadedConfig);
-            // config is assigned last, after the log level and 죂.줅 have taken the loaded values,
+            // The host runs with the configuration loaded first (here or by its start-up tasks).
+            FenraVex.Core.Program.Configuration ??= loadedConfig;
+            // config is assigned last, after the log level and the host have taken the loaded values,
             // so Config stays null if any earlier step throws.
             config = loadedConfig;
         }
@@ -414,7 +416,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     private static bool QueueDailyDice(uint roll)
     {
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         if (characterId == 0ul)
         {
             return false;
@@ -466,7 +468,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static void CheckSelectionChanged()
     {
-        ulong selectedId = ReadSelectedObjectId();
+        ulong selectedId = Memory?.ReadSelectedObjectId() ?? 0ul;
         if (selectedId == lastSelectedObjectId)
         {
             return;
@@ -482,7 +484,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public unsafe ulong DequeueAction()
     {
-        if (ReadCurrentCharacterId() == 0ul)
+        if (DdoClient.CurrentCharacterId == 0ul)
         {
             return 0ul;
         }
@@ -503,7 +505,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         }
         // TradeAccept gets a second check against the current offer for this character, so an
         // accept queued before the offer changed is dropped.
-        if (action.줅 == IpcAction.TradeAccept && !좡.줅(action, global::죮.죤.줅(ReadCurrentCharacterId())))
+        if (action.줅 == IpcAction.TradeAccept && !좡.줅(action, FenraVex.Ddo.Services.DdoState.Trade.Snapshot?.Version ?? 0))
         {
             log.Debug($"AcceptTrade version={action.죭} dropped: the offer changed.");
             return 0ul;
@@ -926,7 +928,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueInvokeItem(ulong itemId, ulong? targetId = null)
     {
-        ulong target = targetId ?? ReadCurrentCharacterId();
+        ulong target = targetId ?? DdoClient.CurrentCharacterId;
         uint actionDid = GetItemActionDid(itemId, false);
         if (actionDid == 0u)
         {
@@ -951,7 +953,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueInvokeHotbar(uint bar, uint slot, ulong? targetId = null)
     {
-        ulong target = targetId ?? ReadCurrentCharacterId();
+        ulong target = targetId ?? DdoClient.CurrentCharacterId;
         if (bar >= 20u || slot >= 10u)
         {
             return false;
@@ -1009,7 +1011,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueLootReassignment(ulong itemId, ulong newLooterId)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
+        IEntity item = Memory?.ReadEntity(itemId);
         if (item == null)
         {
             return false;
@@ -1024,7 +1026,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             log.Debug($"Loot reassignment of 0x{itemId:X16} refused: its properties could not be re-read in time.");
             return false;
         }
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         // The reserved-for id sits inside the first array property; a missing value, or one that
         // differs from the current character, refuses. For a missing value the log prints 0.
         long? reservedFor = item.InstanceProperties?.GetArrayProperty(268449038u)?.GetInt64PropertyValue(268443373u);
@@ -1098,7 +1100,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     private static uint GetItemActionDid(ulong itemId, bool equipIfNeeded)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
+        IEntity item = Memory?.ReadEntity(itemId);
         if (item == null)
         {
             return 0u;
@@ -1137,12 +1139,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueMoveItem(ulong itemId, uint slot, uint quantity)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
+        IEntity item = Memory?.ReadEntity(itemId);
         if (item == null)
         {
             return false;
         }
-        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateMoveItem(ReadCurrentCharacterId(), itemId, slot, quantity, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateMoveItem(DdoClient.CurrentCharacterId, itemId, slot, quantity, out global::죛.줗 request))
         {
             return false;
         }
@@ -1173,8 +1175,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueStoreItem(ulong containerId, ulong itemId)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
-        if (죋.죗(containerId) == null || item == null)
+        IEntity item = Memory?.ReadEntity(itemId);
+        if (Memory?.ReadEntity(containerId) == null || item == null)
         {
             return false;
         }
@@ -1232,7 +1234,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static List<줊> GetContainerContents(ulong containerId)
     {
-        global::죛.GameEntity container = 죋.죗(containerId);
+        IEntity container = Memory?.ReadEntity(containerId);
         if (container == null)
         {
             return null;
@@ -1273,7 +1275,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueGatherInto(ulong containerId)
     {
-        if (죋.죗(containerId) == null)
+        if (Memory?.ReadEntity(containerId) == null)
         {
             return false;
         }
@@ -1292,7 +1294,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     internal static bool QueueSetAutoGather(ulong containerId, bool enabled)
     {
-        if (죋.죗(containerId) == null)
+        if (Memory?.ReadEntity(containerId) == null)
         {
             return false;
         }
@@ -1315,12 +1317,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueSetItemSecured(ulong itemId, bool secured)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
+        IEntity item = Memory?.ReadEntity(itemId);
         if (item == null)
         {
             return false;
         }
-        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateSetItemSecured(ReadCurrentCharacterId(), itemId, item.OwnerId.GetValueOrDefault(), secured, out global::죛.줗 request))
+        if (!QuavadorDungeoneeringHelper.IpcValidation.TryCreateSetItemSecured(DdoClient.CurrentCharacterId, itemId, item.OwnerId.GetValueOrDefault(), secured, out global::죛.줗 request))
         {
             log.Debug($"SetItemSecured item=0x{itemId:X16} refused: not one of the character's items (owner 0x{item.OwnerId.GetValueOrDefault():X16}).");
             return false;
@@ -1341,12 +1343,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static bool QueueSetItemMarkedToSell(ulong itemId, bool marked)
     {
-        global::죛.GameEntity item = 죋.죗(itemId);
+        IEntity item = Memory?.ReadEntity(itemId);
         if (item == null)
         {
             return false;
         }
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         ulong ownerId = item.OwnerId.GetValueOrDefault();
         if (!QuavadorDungeoneeringHelper.IpcValidation.MatchesContext(characterId, ownerId))
         {
@@ -1376,12 +1378,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// False means the lock property failed 죱.줅 and the operation must stop; true means locked
     /// holds the result of IsLocked.
     /// </summary>
-    private static bool TryReadLock(global::죛.GameEntity item, string operation, out bool locked)
+    private static bool TryReadLock(IEntity item, string operation, out bool locked)
     {
         locked = false;
         if (!죱.줅(item, new uint[] { 268447729u }))
         {
-            log.Debug($"{operation} item=0x{item.Id:X16} refused: its lock could not be re-read in time.");
+            log.Debug($"{operation} item=0x{item.InstanceId:X16} refused: its lock could not be re-read in time.");
             return false;
         }
         locked = IsLocked(item);
@@ -1392,7 +1394,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Locked when the bit-field form is nonzero. When it is absent or zero, the byte form decides,
     /// and with neither present the item counts as unlocked.
     /// </summary>
-    private static bool IsLocked(global::죛.GameEntity item)
+    private static bool IsLocked(IEntity item)
     {
         long? lockBits = item.GetBitFieldProperty(268447729u)?.RawValue;
         if (lockBits.GetValueOrDefault() == 0L)
@@ -1403,12 +1405,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         return true;
     }
 
-    private static bool TryReadSellState(global::죛.GameEntity item, out QuavadorDungeoneeringHelper.ItemMoveability sellState)
+    private static bool TryReadSellState(IEntity item, out QuavadorDungeoneeringHelper.ItemMoveability sellState)
     {
         sellState = default;
         if (!죱.줅(item, new uint[] { 268447729u, 1991u }))
         {
-            log.Debug($"SetItemMarkedToSell item=0x{item.Id:X16} refused: its lock and slot could not be re-read in time.");
+            log.Debug($"SetItemMarkedToSell item=0x{item.InstanceId:X16} refused: its lock and slot could not be re-read in time.");
             return false;
         }
         // The cast keeps only the low 32 bits of Container_Slot before TryGetEquipment decides
@@ -1422,7 +1424,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// A bit-field form decides on its own, with nonzero meaning sellable. Without it, a missing
     /// byte form counts as sellable and a byte of 0 as not sellable.
     /// </summary>
-    private static bool IsSellable(global::죛.GameEntity item)
+    private static bool IsSellable(IEntity item)
     {
         IBitFieldProperty sellBits = item.GetBitFieldProperty(268443744u);
         if (sellBits != null)
@@ -1587,12 +1589,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     internal static bool TryGetLandblockOrigin(out Vector3 origin)
     {
         origin = default;
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         if (characterId == 0ul)
         {
             return false;
         }
-        ILocation location = 죋.줅(characterId)?.Location;
+        ILocation location = Memory?.FindEntity(characterId)?.Location;
         if (location == null)
         {
             return false;
@@ -1608,12 +1610,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     internal static bool TryGetCharacterWorldPosition(out Vector3 position)
     {
         position = default;
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         if (characterId == 0ul)
         {
             return false;
         }
-        ILocation location = 죋.줅(characterId)?.Location;
+        ILocation location = Memory?.FindEntity(characterId)?.Location;
         Vector3? local = location?.Position;
         if (!local.HasValue)
         {
@@ -1811,17 +1813,17 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return name;
         }
-        return 죋.줅(characterId)?.Name;
+        return Memory?.FindEntity(characterId)?.Name;
     }
 
     public static IEntity GetCurrentCharacter()
     {
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         if (characterId == 0ul)
         {
             return null;
         }
-        return 죋.죗(characterId);
+        return Memory?.ReadEntity(characterId);
     }
 
     public Task<IEntity> GetCurrentCharacterAsync()
@@ -1849,7 +1851,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public ulong? GetCurrentCharacterId()
     {
-        ulong characterId = ReadCurrentCharacterId();
+        ulong characterId = DdoClient.CurrentCharacterId;
         if (characterId == 0ul)
         {
             return null;
@@ -1893,7 +1895,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     private async Task<string> LoadCharacterNameAsync(ulong characterId)
     {
         string name = (await GetEntityAsync(characterId))?.Name;
-        if (!string.IsNullOrEmpty(name) && name != "<Unknown>" && ReadCurrentCharacterId() == characterId)
+        if (!string.IsNullOrEmpty(name) && name != "<Unknown>" && DdoClient.CurrentCharacterId == characterId)
         {
             cachedCharacterName = new CachedCharacterName(characterId, name);
         }
@@ -1902,12 +1904,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<uint?> GetCurrentQuestDidAsync()
     {
-        return global::죮.죱.줅<uint?>(() => ReadMapInfo()?.CurrentQuestDid);
+        return global::죮.죱.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentQuestDid);
     }
 
     public Task<uint?> GetCurrentQuestObjectiveDidAsync()
     {
-        return global::죮.죱.줅<uint?>(() => ReadMapInfo()?.CurrentChapterDid);
+        return global::죮.죱.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentChapterDid);
     }
 
     public IEnhancementTree GetDestinyTree(uint treeId)
@@ -1946,17 +1948,17 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public ILocation GetEntityLocation(ulong entityId)
     {
-        global::죛.GameEntity entity = 죋.죗(entityId);
+        IEntity entity = Memory?.ReadEntity(entityId);
         if (entity == null)
         {
             return null;
         }
-        return entity.ReadLiveLocation() ?? entity.Location;
+        return (entity as global::죛.GameEntity)?.ReadLiveLocation() ?? entity.Location;
     }
 
     public ILocation GetEntityLocationInAnotherClient(ulong entityId, ulong clientId)
     {
-        return 줓.죗(entityId);
+        return QuavadorDungeoneeringHelper.Providers.LocationTracking.GetLocation(entityId);
     }
 
     /// <summary>
@@ -2267,12 +2269,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public ulong? GetSelectedObjectId()
     {
-        return ReadSelectedObjectId();
+        return Memory?.ReadSelectedObjectId() ?? 0ul;
     }
 
     public string GetServerName()
     {
-        return 죸.줅();
+        return Memory?.ReadServerName();
     }
 
     public Task<IPropertyCollection> GetServerPropertiesAsync()
@@ -2294,7 +2296,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public double GetServerTimestamp()
     {
-        return ReadServerTimestamp();
+        return Memory?.ReadServerTimestamp() ?? 0d;
     }
 
     public async Task<IDdoSocialEntity> GetSocialEntityAsync(ulong characterId)

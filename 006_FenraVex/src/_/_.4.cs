@@ -21,7 +21,7 @@ namespace 줅
 		/// <param name="propertyIds">An array of property identifiers to update.</param>
 		/// <returns><see langword="true"/> if the update operation completes successfully within the allotted time; otherwise, <see
 		/// langword="false"/>.</returns>
-		internal static bool 줅(global::죛.GameEntity character, uint[] propertyIds)
+		internal static bool 줅(CalroZo.Sdk.IEntity character, uint[] propertyIds)
 		{
 			return 줅(character.UpdateProperties(propertyIds), UpdateTimeout);
 		}

@@ -15,15 +15,22 @@ namespace FenraVex.Core
     /// <summary>
     /// The host as the frame code and the plugin manager see it: its configuration, the chat queues and commands it
     /// serves to the client, and the start and stop of plugins on top of the game data provider. The game side
-    /// (the client's memory reader, its action/UI/examine/hotbar queues and its message and input handling) derives
-    /// from it and overrides the virtual members; without one those answer "nothing queued".
+    /// (DdoClientHost over NativeProvider: its action/UI/examine/hotbar queues and its message and input handling)
+    /// derives from it and overrides the virtual members; without one those answer "nothing queued".
     /// </summary>
     internal class Program
     {
         private static readonly ILog Log = LogManager.GetLogger("Program");
 
-        /// <summary>Creates the host the client's bridge talks to; the game side sets it where it exists.</summary>
-        public static Func<Program> Factory { get; set; } = () => new Program(null);
+        /// <summary>
+        /// Creates the host the client's bridge talks to: the game side over NativeProvider, which also
+        /// reads the client's memory. A stand-in of the client sets another.
+        /// </summary>
+        public static Func<Program> Factory { get; set; } = () =>
+        {
+            var provider = new 줅.NativeProvider();
+            return new FenraVex.Ddo.Game.DdoClientHost(provider, provider);
+        };
 
         public static FenraVexConfig Configuration { get; set; }
 

@@ -372,6 +372,12 @@ namespace FenraVex.Ddo
     public void OnReceiveInput(uint message, ulong wParam, long lParam)
     {
       if (Refused) return;
+      ReceiveInput(message, wParam, lParam);
+    }
+
+    /// <summary>OnReceiveInput once the bridge library is accepted.</summary>
+    internal void ReceiveInput(uint message, ulong wParam, long lParam)
+    {
       try
       {
         _provider?.OnReceiveInput(message, wParam, lParam);

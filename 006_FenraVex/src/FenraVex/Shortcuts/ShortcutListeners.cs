@@ -1,18 +1,25 @@
 /*
  * The listener contracts that HotbarInputHandler and SocialEventsListener implement, and the UI
  * element record the hotbar handler is handed. ISocialListener lists what the trackers call;
- * nothing creates the hotbar handler or calls IInputsListener, so it carries no members.
- * UiElementChange holds only the fields the handler reads (the native record's layout is in no
- * file).
+ * IInputsListener what the client's mouse path (줅.죓) calls. UiElementChange holds only the
+ * fields the handler reads (the native record's layout is in no file).
  */
 using CalroZo.Sdk.Ddo;
 using CalroZo.Sdk.Ddo.Enums;
+using CalroZo.Sdk.Windows;
 
 namespace FenraVex.Shortcuts
 {
     /// <summary>Receives low-level mouse updates and clicks on game UI elements.</summary>
     internal interface IInputsListener
     {
+        /// <summary>Whether the listener takes every low-level update, wherever the pointer is.</summary>
+        bool InputsIsGlobal { get; }
+
+        void InputsUpdated(MSLLHOOKSTRUCT_INPROC inputs);
+
+        /// <summary>A mouse message over a UI element, the point relative to the element.</summary>
+        void InputsUpdated(ref UiElementChange control, uint mouseCode, POINT mouseLocation);
     }
 
     /// <summary>

@@ -1,9 +1,11 @@
 /*
  * The game client as the Ddo layer sees it: the current character, the selection, the queue of
  * player actions the native bridge drains with GetCommand, and the client's memory. The memory is
- * read through IDdoClientMemory, which the game client side hands in (in the client, the native
- * bridge; here, the game-client stand-in with its world file). Without memory every read is empty
- * and the character id is 0, so the providers refuse and the queue hands nothing out.
+ * read through IDdoClientMemory, which the game side hands in: in the client, NativeProvider over
+ * its own pointer readers; here, the game-client stand-in with its world and memory files. The
+ * game data provider (NativeProvider) reads the client through the same interface. Without memory
+ * every read is empty and the character id is 0, so the providers refuse and the queue hands
+ * nothing out.
  */
 using System;
 using System.Collections.Generic;
@@ -40,6 +42,48 @@ namespace FenraVex.Ddo.Game
 
         /// <summary>The inventory slot that holds the item for its owner, or 0.</summary>
         uint FindItemSlot(ulong owner, ulong item);
+
+        /// <summary>The object with the id as the client holds it now (read again), or null when it holds none.</summary>
+        IEntity ReadEntity(ulong id);
+
+        /// <summary>The object as it was last read, without reading the client again; null when none was read.</summary>
+        IEntity FindEntity(ulong id);
+
+        /// <summary>Reads every object the client holds; with full set each also has its properties read once.</summary>
+        void RefreshEntities(bool full);
+
+        /// <summary>The objects the last RefreshEntities found.</summary>
+        IReadOnlyList<IEntity> Entities { get; }
+
+        IMapInfo ReadMapInfo();
+
+        /// <summary>The server's name; null when it cannot be read.</summary>
+        string ReadServerName();
+
+        double ReadServerTimestamp();
+
+        /// <summary>The UI window with the element id as the client keeps it, or null when it has none.</summary>
+        global::죭.좙? ReadUiWindow(uint elementId);
+
+        /// <summary>The character's movement flags (run, walk, turn, strafe) as the client keeps them.</summary>
+        MovementFlags ReadMovement();
+
+        void WriteMovement(MovementFlags flags);
+    }
+
+    /// <summary>The client's movement flags, one bit a direction.</summary>
+    [Flags]
+    internal enum MovementFlags
+    {
+        None = 0,
+        RunForward = 1,
+        WalkForward = 2,
+        RunBackward = 4,
+        WalkBackward = 8,
+        TurnRight = 16,
+        TurnLeft = 32,
+        StrafeRight = 64,
+        StrafeLeft = 128,
     }
 
     internal static class DdoClient
@@ -176,9 +220,10 @@ namespace FenraVex.Ddo.Game
             return DdoClient.Memory?.FindItemSlot(owner, item) ?? 0u;
         }
 
+        /// <summary>The trade with the partner; with partner 0, whichever trade the client has open.</summary>
         public static TradeSnapshot Read(ulong characterId, ulong partnerId)
         {
-            if (characterId == 0 || partnerId == 0)
+            if (characterId == 0)
                 return null;
 
             return DdoClient.Memory?.ReadTrade(characterId, partnerId);

@@ -1,6 +1,7 @@
 /*
- * At most once every 250 ms while a trade is active, reads a trade snapshot for the current
- * character and the trade partner and stores it in the shared trade state.
+ * At most once every 250 ms, reads a trade snapshot for the current character and stores it in the
+ * shared trade state. The trade begins when the client first shows one open (a snapshot naming the
+ * partner); while it is active the snapshot is read for that partner.
  */
 using System;
 using FenraVex.Ddo.Game;
@@ -23,7 +24,13 @@ internal sealed class TradeDdoListener : DdoSignalListener
     {
         TradeState state = DdoState.Trade;
         if (!state.IsActive)
-            return;
+        {
+            TradeSnapshot? opened = TradeReader.Read(DdoClient.CurrentCharacterId, 0);
+            if (opened == null || opened.PartnerId == 0)
+                return;
+
+            state.Begin(opened.PartnerId, opened.PartnerName);
+        }
 
         TradeSnapshot? snapshot = TradeReader.Read(DdoClient.CurrentCharacterId, state.PartnerId);
         // A null read keeps the previous snapshot rather than clearing it.

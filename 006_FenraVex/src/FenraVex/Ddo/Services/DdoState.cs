@@ -50,11 +50,14 @@ internal sealed class GuildState
     public IReadOnlyList<IDdoGuildMember> Members { get; set; } = new List<IDdoGuildMember>();
 }
 
-/// <summary>Friends and guild, read from the client together.</summary>
+/// <summary>Friends and guild, read from the client together, and the party invitation it shows.</summary>
 internal sealed class SocialState
 {
+    private ulong _inviterId;
+
     public void Refresh()
     {
+        RefreshInvitation();
         NativeSocial social = DdoClient.Memory?.ReadSocial();
         if (social == null)
             return;
@@ -62,6 +65,21 @@ internal sealed class SocialState
         DdoState.Friends.Notes = social.Notes ?? new Dictionary<ulong, string>();
         DdoState.Guild.Current = social.Guild;
         DdoState.Guild.Members = social.GuildMembers ?? new List<IDdoGuildMember>();
+    }
+
+    /// <summary>
+    /// An invitation shows as the client's pending invite (the id of whoever invited): each new
+    /// inviter raises the plugins' party invitation once, with the inviter's name as last read.
+    /// </summary>
+    private void RefreshInvitation()
+    {
+        ulong inviterId = (ulong)DdoSymbols.Resolve(PartyProvider.PendingInviteSymbol);
+        if (inviterId == _inviterId)
+            return;
+
+        _inviterId = inviterId;
+        if (inviterId != 0)
+            global::줅.좼.줅(inviterId, DdoClient.Memory?.FindEntity(inviterId)?.Name ?? string.Empty);
     }
 }
 
@@ -120,6 +138,11 @@ internal sealed class TradeState
 
 internal sealed class TradeSnapshot
 {
+    /// <summary>Who the trade is with; 0 while the client has no trade window open.</summary>
+    public ulong PartnerId { get; set; }
+
+    public string PartnerName { get; set; } = string.Empty;
+
     public int Version { get; set; }
 
     public TradeSideSnapshot You { get; set; } = new();

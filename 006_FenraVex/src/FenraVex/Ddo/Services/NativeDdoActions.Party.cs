@@ -15,7 +15,7 @@ namespace FenraVex.Ddo.Services;
 
 internal sealed class PartyProvider : IPartyProvider
 {
-    private const uint PendingInviteSymbol = 268438136u;
+    internal const uint PendingInviteSymbol = 268438136u;
 
     public static readonly PartyProvider Instance = new();
 
