@@ -162,7 +162,8 @@ namespace GameClientMemory
             public override string Type => "BitField";
             public string EnumType => null;
             public bool HasFlag(long flag) => ((RawValue ?? 0L) & flag) == flag;
-            public bool HasEnumFlag(uint flagEnumValue) => HasFlag(flagEnumValue);
+            /// <summary>Enum flag n is bit n-1, as the client's bit fields read them.</summary>
+            public bool HasEnumFlag(uint flagEnumValue) => HasFlag(1L << (int)(flagEnumValue - 1));
             public List<string> Values => new();
         }
 

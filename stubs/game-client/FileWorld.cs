@@ -1,10 +1,11 @@
 /*
  * Part of the game-client stand-in: the game client's memory as the host reads it (IDdoClientMemory),
  * in place of the client's. The world comes from a JSON file (server, login frame, area, the
- * character's place, the objects around it and the inventory, each object with its name, state,
- * weenie, owner, position and properties, and the open UI windows); the character, the selection,
- * the client symbols, party, social, entity headers and the open trade from the memory file
- * (../game-client-memory). It only answers reads, and keeps the movement flags the host writes,
+ * properties of the place (in town when they lack 268442565), the character's place, the camera, the
+ * objects around it and the inventory, each object with its name, state, weenie, owner, position,
+ * properties and the frames it appears and goes at, and the open UI windows); the character, the
+ * selection, the client symbols, party, social, entity headers and the open trade from the memory
+ * file (../game-client-memory). It only answers reads, and keeps the movement flags the host writes,
  * printing each change: every act is the host's own NativeProvider, which queues it for the bridge
  * (this stand-in's Program) to drain.
  */
@@ -34,9 +35,19 @@ namespace GameClientStandIn
             public int LoginFrame { get; set; }
             public uint AreaId { get; set; }
             public Place Location { get; set; }
+            /// <summary>The place's properties (the client's volume properties); none given, none read.</summary>
+            public List<PropertyEntry> ServerProperties { get; set; }
+            public Camera Camera { get; set; }
             public List<Thing> Entities { get; set; } = new();
             public List<Thing> Inventory { get; set; } = new();
             public List<Window> Windows { get; set; } = new();
+        }
+
+        /// <summary>The client camera: where the eye stands from the character (world units) and its field of view.</summary>
+        public sealed class Camera
+        {
+            public float[] Offset { get; set; }
+            public float FovDegrees { get; set; }
         }
 
         /// <summary>An open UI window: its element id and its rectangle (left, top, right, bottom).</summary>
@@ -58,6 +69,9 @@ namespace GameClientStandIn
             public ulong? OwnerId { get; set; }
             public float[] Position { get; set; }
             public List<PropertyEntry> Properties { get; set; } = new();
+            /// <summary>The frames the client creates and removes the object at (none: there from the start, never gone).</summary>
+            public int? AppearsAt { get; set; }
+            public int? GoneAt { get; set; }
         }
 
         public sealed class PropertyEntry
@@ -134,6 +148,7 @@ namespace GameClientStandIn
                     WeeniePropertyCollection = new ArrayProperty(0, new[] { ClientMemoryFile.Property(287u, "Enum", thing.WeenieType.Value) }) { PropertyCollectionId = thing.WeenieId };
             }
 
+            public Thing Thing => thing;
             public ulong InstanceId => thing.Id;
             public ulong? OwnerId => thing.OwnerId;
             public uint? WeenieId => thing.WeenieId;
@@ -160,7 +175,6 @@ namespace GameClientStandIn
         private readonly WorldFile file;
         private readonly ClientMemoryFile memory;
         private readonly Dictionary<ulong, Entity> byId;
-        private readonly IReadOnlyList<IEntity> around;
         private IReadOnlyList<IEntity> found = Array.Empty<IEntity>();
         private MovementFlags movement;
 
@@ -169,9 +183,7 @@ namespace GameClientStandIn
             this.file = file;
             this.memory = memory;
             memory.LoggedIn = () => LoggedIn;
-            Entity Make(Thing thing) => new Entity(thing, file.Location?.At(thing.Position));
-            around = file.Entities.Select(Make).ToList();
-            byId = around.Cast<Entity>().Concat(file.Inventory.Select(Make)).ToDictionary(each => each.InstanceId);
+            byId = file.Entities.Concat(file.Inventory).ToDictionary(thing => thing.Id, thing => new Entity(thing, file.Location?.At(thing.Position)));
         }
 
         public static FileWorld Load(string worldPath, string memoryPath)
@@ -195,13 +207,37 @@ namespace GameClientStandIn
         public TradeSnapshot ReadTrade(ulong characterId, ulong partnerId) => memory.ReadTrade(characterId, partnerId);
         public uint FindItemSlot(ulong owner, ulong item) => memory.FindItemSlot(owner, item);
 
+        /// <summary>The objects the client creates and removes at the frame: opcode 94 (created) or 108 (removed) with the id.</summary>
+        public IEnumerable<(uint Opcode, ulong Id)> ChangesAt(int frame) =>
+            byId.Values.Where(each => each.Thing.AppearsAt == frame).Select(each => (94u, each.InstanceId))
+                .Concat(byId.Values.Where(each => each.Thing.GoneAt == frame).Select(each => (108u, each.InstanceId)));
+
+        private bool Present(Thing thing) => LoggedIn && Frame >= (thing.AppearsAt ?? 0) && Frame < (thing.GoneAt ?? int.MaxValue);
+
         public ILocation ReadLocation() => LoggedIn ? file.Location : null;
-        public IEntity ReadEntity(ulong id) => LoggedIn && byId.TryGetValue(id, out Entity entity) ? entity : null;
+        public IEntity ReadEntity(ulong id) => byId.TryGetValue(id, out Entity entity) && Present(entity.Thing) ? entity : null;
         public IEntity FindEntity(ulong id) => ReadEntity(id);
-        public void RefreshEntities(bool full) => found = LoggedIn ? around : Array.Empty<IEntity>();
+        public void RefreshEntities(bool full) => found = byId.Values.Where(each => Present(each.Thing)).ToList();
         public IReadOnlyList<IEntity> Entities => found;
         public IMapInfo ReadMapInfo() => LoggedIn && file.Location != null ? new MapInfo(file.AreaId, file.Location) : null;
         public string ReadServerName() => file.Server;
+        /// <summary>Not in the world file: the host then takes the key from the client's "-a" argument.</summary>
+        public string ReadSubscriptionKey() => null;
+
+        public IPropertyCollection ReadServerProperties() => LoggedIn && file.ServerProperties != null
+            ? new ArrayProperty(0, file.ServerProperties.Select(each => ClientMemoryFile.Property(each.Id, each.Type, each.Value)).ToList())
+            : null;
+
+        /// <summary>Eye at the file's offset from the character, looking at the character, both in world units (160 a landblock).</summary>
+        public CameraView ReadCameraView()
+        {
+            Vector3? local = file.Location?.Position;
+            if (!LoggedIn || local == null || file.Camera?.Offset == null) return CameraView.Invalid;
+            Vector3 target = new Vector3(160f * file.Location.LandblockX, 160f * file.Location.LandblockY, 0f) + local.Value;
+            Vector3 eye = target + new Vector3(file.Camera.Offset[0], file.Camera.Offset[1], file.Camera.Offset[2]);
+            Vector3 forward = Vector3.Normalize(target - eye);
+            return new CameraView(eye, target, file.Camera.FovDegrees, MathF.Atan2(forward.Y, forward.X) * 180f / MathF.PI, MathF.Asin(forward.Z) * 180f / MathF.PI, true);
+        }
 
         public 죭.좙? ReadUiWindow(uint elementId) => LoggedIn && file.Windows.FirstOrDefault(each => each.Id == elementId) is { } window
             ? new 죭.좙 { dsu = window.Id, dsw = 2u, dsy = new CalroZo.Sdk.Windows.RECT { Left = window.Rect[0], Top = window.Rect[1], Right = window.Rect[2], Bottom = window.Rect[3] } }

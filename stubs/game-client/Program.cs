@@ -8,7 +8,11 @@
  * the public entry points and show the bridge-library refusal and each plugin's trust refusal; the run then begins
  * behind those checks, at the code the accepted path runs. Each --message (hex bytes: uint group, uint id, body) is
  * handed to the host's OnDeliverLocal path as an opcode-189 game message at its frame; each --symbol sets a client
- * symbol in the memory at its frame (a party invitation arriving: 268438136=<inviter id>).
+ * symbol in the memory at its frame (a party invitation arriving: 268438136=<inviter id>). An object of the world
+ * file that appears or goes at a frame is handed to OnDeliverLocal as the client's create (94) or remove (108)
+ * event with its id. The program runs from a folder inside the client's installation, as the client does: at start it
+ * writes the hand-made game folder (../gamefolder) into the folder above its own, where the host looks for the
+ * client's archives, and that folder stands as the user's documents folder, which holds the client's key bindings.
  *
  * Usage: GameClientStandIn [--world FILE] [--memory FILE] [--plugins DIR] [--frames N] [--say "LINE"]... [--key CHORD@FRAME]...
  *                          [--message HEX@FRAME]... [--symbol ID=VALUE@FRAME]... [--update-channel URL --latest VERSION]
@@ -76,6 +80,11 @@ namespace GameClientStandIn
                 }
             }
 
+            string installation = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, ".."));
+            GameFolderStub.GameFolder.Write(installation);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", installation);
+            Console.WriteLine("[client] installed at " + installation);
+
             using HttpListener channel = updateChannel == null ? null : ServeUpdates(updateChannel, latest);
             // The client's memory as the host reads it: the world, and the character, party, social, headers, trade.
             var world = FileWorld.Load(worldFile, memoryFile);
@@ -136,6 +145,8 @@ namespace GameClientStandIn
                     foreach (string line in say) Submit(provider, line);
                 foreach (var message in messages.Where(each => each.Frame == frame))
                     Deliver(provider, message.Hex);
+                foreach (var (opcode, id) in world.ChangesAt(frame))
+                    Notify(provider, opcode, id);
                 foreach (var symbol in symbols.Where(each => each.Frame == frame))
                 {
                     world.SetSymbol(symbol.Id, symbol.Value);
@@ -279,6 +290,14 @@ namespace GameClientStandIn
                 Marshal.FreeHGlobal(native);
                 Marshal.FreeHGlobal(data);
             }
+        }
+
+        /// <summary>A client event about an object (94 created, 108 removed) as the bridge hands it over: the opcode, and the object's id beside it.</summary>
+        private static unsafe void Notify(DdoComProvider provider, uint opcode, ulong id)
+        {
+            var native = new NativeEvent { div = opcode };
+            provider.DeliverLocal((ulong)&native, (long)id);
+            Console.WriteLine($"[bridge] OnDeliverLocal opcode {opcode} ({(opcode == 94 ? "object created" : "object removed")}) 0x{id:X16}");
         }
 
         /// <summary>Empties every queue the bridge polls, printing each item and giving its buffer back.</summary>

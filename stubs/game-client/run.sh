@@ -20,4 +20,5 @@ for project in 001_Trove/Trove.csproj 002_CalroZo/CalroZo.Mapster.csproj 009_Sco
   fi
 done
 dotnet build stubs/game-client/GameClientStandIn.csproj --artifacts-path "$art" -v q -nologo >/dev/null || exit 1
-dotnet "$art/bin/GameClientStandIn/debug/GameClientStandIn.dll" -a standin-account --plugins "$plugins" "$@"
+# The client program itself (not "dotnet <dll>"): the host finds the client's installation above the program's folder.
+"$art/bin/GameClientStandIn/debug/GameClientStandIn" -a standin-account --plugins "$plugins" "$@"

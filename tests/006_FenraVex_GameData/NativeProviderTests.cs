@@ -183,13 +183,48 @@ public class NativeProviderTests : IDisposable
             Assert.Equal(new[] { "0x300 Brannoc" }, _plugin.Invitations);
     }
 
-    /// <summary>A plugin as the host starts it: it keeps the provider it is given and records its key and invitation events.</summary>
+    private List<string> Heard(int count)
+    {
+        var watch = Stopwatch.StartNew();
+        while (watch.ElapsedMilliseconds < 5000)
+        {
+            lock (_plugin.Objects) if (_plugin.Objects.Count >= count) break;
+            Thread.Sleep(5);
+        }
+        Thread.Sleep(50);
+        lock (_plugin.Objects) return new List<string>(_plugin.Objects);
+    }
+
+    [Fact]
+    public void CharacterLoggingIn_IsOneLogin_TheFramesAfterItRaiseNoOther()
+    {
+        _memory.CharacterId = 0x1234;
+        _host.GameLoop();
+        _host.GameLoop();
+
+        Assert.Equal(new[] { "login 0x1234" }, Heard(1));
+    }
+
+    [Fact]
+    public unsafe void ObjectsTheClientCreatesChangesAndRemoves_ReachThePluginsInThatOrder()
+    {
+        foreach (uint opcode in new uint[] { 94, 115, 108 })
+        {
+            var message = new NativeEvent { div = opcode };
+            _host.OnDeliverLocal(&message, 0x0300000000000042);
+        }
+
+        Assert.Equal(new[] { "create 0x300000000000042", "update 0x300000000000042", "destroy 0x300000000000042" }, Heard(3));
+    }
+
+    /// <summary>A plugin as the host starts it: it keeps the provider it is given and records its key, invitation, login and object events.</summary>
     [PluginId("6f1e2d3c-0000-4000-8000-00000000b6b6")]
     internal sealed class Recorder : IPlugin
     {
         public IDdoGameDataProvider GameData;
         public readonly List<string> Keys = new();
         public readonly List<string> Invitations = new();
+        public readonly List<string> Objects = new();
 
         public byte[] ToolbarImage => null;
         public void ImGui_Render() { }
@@ -201,6 +236,12 @@ public class NativeProviderTests : IDisposable
             GameData = gameData;
             events.KeyDown.AddHandler(args => Record("down", args));
             events.KeyUp.AddHandler(args => Record("up", args));
+            foreach (var (kind, registrar) in new[] { ("login", events.OnLogin), ("create", events.OnObjectCreate), ("update", events.OnObjectUpdate), ("destroy", events.OnObjectDestroy) })
+                registrar.AddHandler(id =>
+                {
+                    lock (Objects) Objects.Add($"{kind} 0x{id:X}");
+                    return Task.CompletedTask;
+                });
             events.Party.OnInvitation.AddHandler((id, name) =>
             {
                 lock (Invitations) Invitations.Add($"0x{id:X} {name}");

@@ -47,7 +47,12 @@ internal sealed class FakeMemory : IDdoClientMemory
     public void RefreshEntities(bool full) { }
     IReadOnlyList<IEntity> IDdoClientMemory.Entities => Objects.Values.ToList();
     public IMapInfo ReadMapInfo() => null;
-    public string ReadServerName() => null;
+    public string Server, Key;
+    public IPropertyCollection Place;
+    public string ReadServerName() => Server;
+    public string ReadSubscriptionKey() => Key;
+    public IPropertyCollection ReadServerProperties() => Place;
+    public CameraView ReadCameraView() => CameraView.Invalid;
     public double ReadServerTimestamp() => 0;
     public MovementFlags ReadMovement() => Movement;
     public void WriteMovement(MovementFlags flags) => Movement = flags;

@@ -10,7 +10,13 @@ namespace 줅
 {
     internal static class 좽
     {
-        internal static 죪 줅(string executablePath, Process process) => new 죪(SignatureScanner.Scan(executablePath, process));
+        /// <summary>
+        /// The addresses scanned from the client's executable; null when the process folder holds no client
+        /// executable (the host runs in another program, as under the game-client stand-in, whose memory is
+        /// handed in instead), so the readers find no data.
+        /// </summary>
+        internal static 죪 줅(string executablePath, Process process) =>
+            File.Exists(executablePath) ? new 죪(SignatureScanner.Scan(executablePath, process)) : null;
     }
 
     internal sealed class 죪

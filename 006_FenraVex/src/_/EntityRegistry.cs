@@ -3,7 +3,9 @@
  * object table (the hash table NativeProvider's party reader also searches: root at address 좷,
  * then +64, +256, table at +696; node: id, next, value). Lookups create an entity the first time
  * the table holds its id; the roster refresh walks the whole table and drops the entities that left
- * it. Entity updates are throttled on the clock aiy with the interval aiz.
+ * it. Entity updates are throttled on the clock aiy with the interval aiz. The client's create and
+ * state-change messages reach the plugins from here (OnObjectCreate, OnObjectUpdate); NativeProvider
+ * raises OnObjectDestroy itself.
  */
 using CalroZo.Sdk;
 using 죛;
@@ -136,10 +138,11 @@ internal static unsafe class 죋
     /// <summary>The entities found by the last roster refresh.</summary>
     public static IReadOnlyList<GameEntity> 죛() => roster;
 
-    /// <summary>An object was created (opcodes 94 to 97): it is tracked from now on.</summary>
+    /// <summary>An object was created (opcodes 94 to 97): it is tracked from now on, and the plugins hear of it (OnObjectCreate).</summary>
     public static void 죁(ulong id)
     {
         죑(id)?.SetEntityState(EntityState.Construction);
+        좼.죛(id);
     }
 
     /// <summary>An object was removed (opcode 108): its entity is marked removed and no longer tracked.</summary>
@@ -148,17 +151,23 @@ internal static unsafe class 죋
         Remove(id);
     }
 
-    /// <summary>An object's state changed (opcode 115): its entity is read again.</summary>
-    public static void 죭(ulong id) => 죗(id);
+    /// <summary>An object's state changed (opcode 115): its entity is read again and the plugins hear of it (OnObjectUpdate).</summary>
+    public static void 죭(ulong id) => Updated(id);
 
-    /// <summary>An object's state changed (opcode 129): its entity is read again.</summary>
-    public static void 죮(ulong id) => 죗(id);
+    /// <summary>An object's state changed (opcode 129), as 죭.</summary>
+    public static void 죮(ulong id) => Updated(id);
 
-    /// <summary>An object's state changed (opcode 131): its entity is read again.</summary>
-    public static void 죛(ulong id) => 죗(id);
+    /// <summary>An object's state changed (opcode 131), as 죭.</summary>
+    public static void 죛(ulong id) => Updated(id);
 
     /// <summary>An object was examined: its entity is read again, so it carries the new details.</summary>
     public static void 줐(ulong id) => 죗(id);
+
+    private static void Updated(ulong id)
+    {
+        죗(id);
+        좼.죁(id);
+    }
 
     private static void Remove(ulong id)
     {

@@ -267,7 +267,8 @@ namespace 죮
         }
         protected override void 줅(in FrameContext ctx)
         {
-            con = global::줅.좟.줅();
+            // The client's volume properties (in the client, 좟), through the client's memory.
+            con = DdoClient.Memory?.ReadServerProperties();
         }
         protected override CalroZo.Sdk.Properties.IPropertyCollection 죗()
         {

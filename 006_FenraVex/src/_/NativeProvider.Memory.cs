@@ -2,9 +2,9 @@
  * The rest of NativeProvider: the game data requests RegisterProviders builds, and the client's
  * memory as the host reads it. NativeProvider reads the client through DdoClient.Memory, the one
  * seam the Ddo layer reads too; in the client that memory is NativeProvider itself, whose pointer
- * readers (ReadCurrentCharacterId, ReadSelectedObjectId, ReadMapInfo, ReadServerTimestamp), the
- * object table (죋) and the session (죸) answer it. The game-client stand-in hands in its world
- * and memory files instead.
+ * readers (ReadCurrentCharacterId, ReadSelectedObjectId, ReadMapInfo, ReadServerTimestamp,
+ * ReadCameraView, the volume properties 좟), the object table (죋) and the session (죸) answer it.
+ * The game-client stand-in hands in its world and memory files instead.
  */
 using System;
 using System.Collections.Generic;
@@ -41,6 +41,12 @@ internal partial class NativeProvider : IDdoClientMemory
     double IDdoClientMemory.ReadServerTimestamp() => ReadServerTimestamp();
 
     string IDdoClientMemory.ReadServerName() => 죸.줅();
+
+    IPropertyCollection IDdoClientMemory.ReadServerProperties() => 좟.줅();
+
+    string IDdoClientMemory.ReadSubscriptionKey() => 죸.죗();
+
+    CameraView IDdoClientMemory.ReadCameraView() => ReadCameraView();
 
     IEntity IDdoClientMemory.ReadEntity(ulong id) => 죋.죗(id);
 

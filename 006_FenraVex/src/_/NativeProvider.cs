@@ -241,8 +241,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             Process process = Process.GetCurrentProcess();
             processFolder = process.GetProcessFolder();
             // The client folder is the parent of the process folder; GetFullPath resolves the
-            // "..", so C:\Game\bin becomes C:\Game.
-            clientFolder = Path.GetFullPath(processFolder + "\\..");
+            // "..", so C:\Game\bin becomes C:\Game (and /game/bin becomes /game).
+            clientFolder = Path.GetFullPath(Path.Combine(processFolder, ".."));
             global::죮.좢.줅(PropertyMasterFactory.GetPropertyMaster(GameId.Ddo, clientFolder));
             // A null property master is turned into an exception, so the load stops here and the
             // catch below logs a message naming the folder.
@@ -326,12 +326,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// 죸.죗 is tried first, and the "-a" argument only when it yields null; with neither, the method
-    /// returns null instead of hashing.
+    /// The session's key in the client's memory (죸.죗 in the client) is tried first, and the "-a"
+    /// argument only when it yields null; with neither, the method returns null instead of hashing.
     /// </summary>
     internal static string HashWithSubscriptionKey(string value)
     {
-        string subscriptionKey = 죸.죗() ?? GetSubscriptionKeyFromCommandLine();
+        string subscriptionKey = Memory?.ReadSubscriptionKey() ?? GetSubscriptionKeyFromCommandLine();
         if (subscriptionKey == null)
         {
             return null;
@@ -451,10 +451,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Runs once per frame in this order: 죑.죮, 죱.죮, 죯.죮, then the dispatcher pass and DailyDiceQueue.CollectAnswers.
+    /// Runs once per frame in this order: the character-change check (좣.줅, which raises the login),
+    /// 죑.죮, 죱.죮, 죯.죮, then the dispatcher pass and DailyDiceQueue.CollectAnswers.
     /// </summary>
     public void OnFrame()
     {
+        좣.줅();
         global::줅.죑.죮();
         global::죮.죱.죮();
         죯.죮();
@@ -1671,7 +1673,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// chosen by camera mode, and position moved into world space near the character, with the
     /// character as target.
     /// </summary>
-    public unsafe CameraView GetCameraView()
+    internal static unsafe CameraView ReadCameraView()
     {
         nint camera = GetCameraPointer();
         if (camera == IntPtr.Zero)
@@ -1743,6 +1745,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             target = characterWorld;
         }
         return new CameraView(position, target, fieldOfView, yaw, pitch, true);
+    }
+
+    /// <summary>The camera as the client's memory holds it (ReadCameraView in the client).</summary>
+    public CameraView GetCameraView()
+    {
+        return Memory?.ReadCameraView() ?? CameraView.Invalid;
     }
 
     /// <summary>

@@ -62,6 +62,14 @@ namespace FenraVex.Ddo.Game
 
         double ReadServerTimestamp();
 
+        /// <summary>The properties of the place the character is in (the client's volume properties); null when none can be read.</summary>
+        CalroZo.Sdk.Properties.IPropertyCollection ReadServerProperties();
+
+        /// <summary>The subscription key of the logged-in session; null when it cannot be read.</summary>
+        string ReadSubscriptionKey();
+
+        CameraView ReadCameraView();
+
         /// <summary>The UI window with the element id as the client keeps it, or null when it has none.</summary>
         global::죭.좙? ReadUiWindow(uint elementId);
 
