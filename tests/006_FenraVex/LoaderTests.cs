@@ -57,6 +57,23 @@ namespace FenraVex.Tests
         }
 
         [Fact]
+        public void PluginContext_LoadsAnUnverifiableDependencyButNotOneWithAForbiddenPInvoke()
+        {
+            string marked = TestAssemblies.Write(folder, "Marked", unverifiable: true);
+            string markedReader = TestAssemblies.Write(folder, "MarkedReader", readsOtherProcesses: true, unverifiable: true);
+            var context = new UserAssemblyContext(folder, new ManifestGate(ManifestOf(marked, markedReader), folder));
+            try
+            {
+                Assert.Equal("Marked", context.LoadFromAssemblyName(new AssemblyName("Marked")).GetName().Name);
+                Assert.Throws<FileNotFoundException>(() => context.LoadFromAssemblyName(new AssemblyName("MarkedReader")));
+            }
+            finally
+            {
+                context.Unload();
+            }
+        }
+
+        [Fact]
         public void PluginContext_RefusesAListedDependencyThatChangedOrIsUnsafe()
         {
             string changed = TestAssemblies.Write(folder, "Changed");

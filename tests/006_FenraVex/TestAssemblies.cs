@@ -9,10 +9,13 @@ namespace FenraVex.Tests
     /// <summary>Writes small class libraries for the loader tests (no compiler needed).</summary>
     internal static class TestAssemblies
     {
-        /// <summary>A library with one public class; with <paramref name="readsOtherProcesses"/> it also declares a P/Invoke to ReadProcessMemory.</summary>
-        public static string Write(string folder, string name, bool readsOtherProcesses = false)
+        /// <summary>A library with one public class; with <paramref name="readsOtherProcesses"/> it also declares a P/Invoke to ReadProcessMemory;
+        /// with <paramref name="unverifiable"/> it carries the unverifiable-code mark.</summary>
+        public static string Write(string folder, string name, bool readsOtherProcesses = false, bool unverifiable = false)
         {
             var builder = new PersistedAssemblyBuilder(new AssemblyName(name), typeof(object).Assembly);
+            if (unverifiable)
+                builder.SetCustomAttribute(new CustomAttributeBuilder(typeof(System.Security.UnverifiableCodeAttribute).GetConstructor(Type.EmptyTypes), Array.Empty<object>()));
             ModuleBuilder module = builder.DefineDynamicModule(name);
             TypeBuilder type = module.DefineType(name + ".Marker", TypeAttributes.Public | TypeAttributes.Class);
             if (readsOtherProcesses)

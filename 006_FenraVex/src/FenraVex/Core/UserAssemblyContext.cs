@@ -66,8 +66,9 @@ namespace FenraVex.Core
                     // the file is not reopened in between.
                     using (var dependencyStream = new FileStream(dll, FileMode.Open, FileAccess.Read))
                     {
-                        // Dependencies must pass the plugin security policy.
-                        if (!PluginAssemblyVerifier.IsSafe(dependencyStream, PluginAssemblyVerifier.VerificationMode.Plugin))
+                        // Dependencies pass the host-assembly check: the unverifiable-code mark is allowed, forbidden
+                        // P/Invokes and APIs are not.
+                        if (!PluginAssemblyVerifier.IsSafe(dependencyStream, PluginAssemblyVerifier.VerificationMode.HostAssembly))
                         {
                             Log.Error($"{dll}: plugin violates FenraVex security constraints.");
                             Console.WriteLine($"{dll}: plugin violates FenraVex security constraints.");
