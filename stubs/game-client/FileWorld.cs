@@ -5,9 +5,9 @@
  * objects around it and the inventory, each object with its name, state, weenie, owner, position,
  * properties and the frames it appears and goes at, and the open UI windows); the character, the
  * selection, the client symbols, party, social, entity headers and the open trade from the memory
- * file (../game-client-memory). It only answers reads, and keeps the movement flags the host writes,
- * printing each change: every act is the host's own NativeProvider, which queues it for the bridge
- * (this stand-in's Program) to drain.
+ * file (../game-client-memory). It only answers reads, and keeps the movement flags and the
+ * character's heading the host writes, printing each change: every act is the host's own
+ * NativeProvider, which queues it for the bridge (this stand-in's Program) to drain.
  */
 using System;
 using System.Collections.Generic;
@@ -94,7 +94,9 @@ namespace GameClientStandIn
             [JsonPropertyName("heading")] public float Yaw { get; set; }
             [JsonIgnore] public Vector3? Position => Xyz == null ? null : new Vector3(Xyz[0], Xyz[1], Xyz[2]);
             [JsonIgnore] public Vector3? Velocity => Vector3.Zero;
-            [JsonIgnore] public Quaternion? Heading => Quaternion.CreateFromAxisAngle(Vector3.UnitZ, Yaw);
+            /// <summary>The file's heading until the host writes one.</summary>
+            [JsonIgnore] public Quaternion? Heading { get => written ?? Quaternion.CreateFromAxisAngle(Vector3.UnitZ, Yaw); set => written = value; }
+            private Quaternion? written;
 
             public Place At(float[] position) => position == null ? this : new Place
             {
@@ -252,6 +254,14 @@ namespace GameClientStandIn
                 return;
             movement = flags;
             Console.WriteLine($"[memory] movement flags: {flags}");
+        }
+
+        public void WriteHeading(Quaternion heading)
+        {
+            if (file.Location == null || file.Location.Heading == heading)
+                return;
+            file.Location.Heading = heading;
+            Console.WriteLine($"[memory] heading: {heading}");
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Numerics;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using CalroZo.Sdk;
@@ -37,7 +38,8 @@ internal sealed class FakeMemory : IDdoClientMemory
     public IReadOnlyList<NativeEntity> ReadEntityHeaders() => Entities;
     public NativeParty ReadParty() => Party;
     public NativeSocial ReadSocial() => Social;
-    public ILocation ReadLocation() => null;
+    public Quaternion? Heading;
+    public ILocation ReadLocation() => Heading == null ? null : Fake.Of<ILocation>(new() { ["Heading"] = Heading });
     public TradeSnapshot ReadTrade(ulong characterId, ulong partnerId) { TradeReads++; return Trade; }
     public uint FindItemSlot(ulong owner, ulong item) => Slots.TryGetValue(item, out uint slot) ? slot : 0;
     public Dictionary<ulong, IEntity> Objects = new();
@@ -56,6 +58,7 @@ internal sealed class FakeMemory : IDdoClientMemory
     public double ReadServerTimestamp() => 0;
     public MovementFlags ReadMovement() => Movement;
     public void WriteMovement(MovementFlags flags) => Movement = flags;
+    public void WriteHeading(Quaternion heading) => Heading = heading;
     public 죭.좙? ReadUiWindow(uint elementId) => null;
 }
 
@@ -84,11 +87,12 @@ public class ProviderActionTests : IDisposable
 {
     private const ulong Me = 0x100;
     private readonly FakeMemory _memory = new();
+    private readonly global::줅.NativeProvider _provider = new();
     private readonly DdoClientHost _host;
 
     public ProviderActionTests()
     {
-        _host = new DdoClientHost(new global::줅.NativeProvider(), _memory);
+        _host = new DdoClientHost(_provider, _memory);
         Drain();
         DdoState.Trade.End();
     }
@@ -143,6 +147,13 @@ public class ProviderActionTests : IDisposable
         Assert.Equal(IpcAction.PartySetTeam, action.Action);
         Assert.Equal(0x200ul, action.Payload);
         Assert.Equal((uint)RaidTeam.Blue, action.죭);
+    }
+
+    [Fact]
+    public void SetCharacterHeading_ReachesTheClientsMemory()
+    {
+        Assert.True(_provider.SetCharacterHeading(Math.PI));
+        Assert.Equal(-1f, _memory.Heading.Value.W, 3);
     }
 
     [Fact]

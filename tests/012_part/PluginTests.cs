@@ -302,5 +302,27 @@ namespace AutoFollow.Tests
             CommandReceiver.Poll();
             Assert.Equal(FollowState.Stopped, Following.Session().State);
         }
+
+        [Fact]
+        public void FollowMeFromAnotherLeaderIsTaken_ItsOtherCommandsAreNot()
+        {
+            var client = new TestClient(NewPlayerId(), Vector3.Zero);
+            Start(client, NewFolder());
+            ulong me = client.CharacterId!.Value;
+
+            // The leader's client (another character on this computer) sends; this one follows nobody.
+            client.CharacterId = LeaderId;
+            FollowerBroadcast.Send(FollowerCommand.Select, 0x0700000000000021, 0, 0);
+            FollowerBroadcast.Send(FollowerCommand.FollowMe, 0, 0, 0);
+            client.CharacterId = me;
+            CommandReceiver.Poll();
+            Assert.Equal(LeaderId, Following.TargetId());
+            Assert.False(client.GameFake.Called($"SelectObject({0x0700000000000021UL})"));
+
+            // Its own FollowMe, which this client reads off the bus too, is not taken.
+            FollowerBroadcast.Send(FollowerCommand.FollowMe, 0, 0, 0);
+            CommandReceiver.Poll();
+            Assert.Equal(LeaderId, Following.TargetId());
+        }
     }
 }

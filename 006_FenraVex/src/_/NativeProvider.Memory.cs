@@ -62,6 +62,14 @@ internal partial class NativeProvider : IDdoClientMemory
 
     ILocation IDdoClientMemory.ReadLocation() => 죋.줅(ReadCurrentCharacterId())?.Location;
 
+    /// <summary>Into the character's entity (the object table's 죑); nothing is written when the table holds no character.</summary>
+    void IDdoClientMemory.WriteHeading(System.Numerics.Quaternion heading)
+    {
+        global::죛.GameEntity character = 죋.줅(ReadCurrentCharacterId());
+        if (character != null)
+            character.Rotation = heading;
+    }
+
     /// <summary>The slot is the item's Container_Slot, for an item its owner holds.</summary>
     uint IDdoClientMemory.FindItemSlot(ulong owner, ulong item)
     {

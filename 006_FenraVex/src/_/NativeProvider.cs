@@ -807,9 +807,9 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     }
 
     /// <summary>
-    /// Writes the heading into the character's 죑 and reads it back. It returns true only when the
-    /// read-back value equals the written one, so a missing character or a value that did not stick
-    /// both give false.
+    /// Writes the heading into the client's memory and reads the character's location back. It
+    /// returns true only when the read-back heading equals the written one, so a missing character
+    /// or a value that did not stick both give false.
     /// </summary>
     public bool SetCharacterHeading(Quaternion heading)
     {
@@ -818,13 +818,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        global::죛.GameEntity character = 죋.줅(characterId.Value);
-        if (character == null)
-        {
-            return false;
-        }
-        character.Rotation = heading;
-        Quaternion? applied = character.Rotation;
+        Memory.WriteHeading(heading);
+        Quaternion? applied = Memory.ReadLocation()?.Heading;
         return applied.HasValue && applied.GetValueOrDefault() == heading;
     }
 

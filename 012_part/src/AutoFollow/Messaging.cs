@@ -2,8 +2,8 @@
  * The command bus between the clients on one computer. A leader writes commands for its followers
  * (to all of them, or to one by id) and its held attack/block state into two shared message buses,
  * "AAF.Commands" and "AAF.HeldState". Every client also reads both buses; CommandReceiver.Poll,
- * run each frame, keeps only what its own leader sent and dispatches commands to GameActions, the
- * follow session and HeldInputSync.
+ * run each frame, keeps only what its own leader sent (and FollowMe from another client's leader)
+ * and dispatches commands to GameActions, the follow session and HeldInputSync.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -139,7 +139,9 @@ namespace AutoFollow
             ulong me = game?.GetCurrentCharacterId() ?? 0;
             while (FollowerBroadcast.Next() is { } command)
             {
-                if (me == 0 || command.Sender() != Following.TargetId() || command.Sender() == 0)
+                // FollowMe comes from a leader this client may not follow yet (not from itself).
+                bool fromLeader = command.Sender() == Following.TargetId() || command.Command() == FollowerCommand.FollowMe && command.Sender() != me;
+                if (me == 0 || !fromLeader || command.Sender() == 0)
                     continue;
                 if (command.렛() != 0 && command.렛() != me)
                     continue;

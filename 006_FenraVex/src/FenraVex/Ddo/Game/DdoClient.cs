@@ -77,6 +77,9 @@ namespace FenraVex.Ddo.Game
         MovementFlags ReadMovement();
 
         void WriteMovement(MovementFlags flags);
+
+        /// <summary>Turns the character: writes its rotation where the client keeps it, which the location then reads.</summary>
+        void WriteHeading(System.Numerics.Quaternion heading);
     }
 
     /// <summary>The client's movement flags, one bit a direction.</summary>
