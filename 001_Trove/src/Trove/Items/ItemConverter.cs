@@ -589,10 +589,10 @@ namespace Trove.Items
             IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
             // Text stored on the entry wins. The effect definition's name and description are the
             // fallback.
-            string name = effect.GetStringInfoProperty(268478642U)?.Text ?? propertyMaster.GetPropertyCollection((uint)effectId).Name;
+            string name = effect.GetStringInfoProperty(268478642U)?.Text ?? propertyMaster.GetPropertyCollection((uint)effectId)?.Name;
             string description = effect.GetStringInfoProperty(268478535U)?.Text;
             if (description == null)
-                description = propertyMaster.GetPropertyCollection((uint)effectId).GetStringInfoProperty(268436622U)?.Text;
+                description = propertyMaster.GetPropertyCollection((uint)effectId)?.GetStringInfoProperty(268436622U)?.Text;
             return new TroveItemEffect()
             {
                 Name = StripEmptyParentheses(name),
@@ -682,7 +682,7 @@ namespace Trove.Items
                 IStringInfoProperty nameProperty = global::Trove.IEntityExtensions.GetPropertyWithFallback(entity, 268441770U, properties) as IStringInfoProperty;
                 name = nameProperty?.GetText(propertyMaster, ((ISimpleEntity)entity)?.WeenieId, entity?.InstanceProperties);
                 if (name == null)
-                    name = (string)((IProperty)nameProperty).Value;
+                    name = (string)((IProperty)nameProperty)?.Value;
             }
             // Both paths are cleaned, so markup is removed even from entity names.
             name = CleanName(name);
