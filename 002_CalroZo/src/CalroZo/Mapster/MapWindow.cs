@@ -686,7 +686,7 @@ internal sealed class MapWindow : IDisposable
             Directory.CreateDirectory(folder);
 
             // The path is quoted so that a folder name with spaces is passed as one argument.
-            Process.Start(new ProcessStartInfo("explorer.exe", $"\"{folder}\"") { UseShellExecute = true });
+            Process.Start(new ProcessStartInfo("explorer.exe", $"\"{folder}\"") { UseShellExecute = true })?.Dispose();
         }
         catch (Exception exception)
         {
