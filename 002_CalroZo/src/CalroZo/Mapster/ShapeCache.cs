@@ -136,6 +136,7 @@ internal sealed class ShapeCache
 	public void Reset()
 	{
 		this.shapes.Clear();
+		this.origins.Clear();
 	}
 
 	// True once the dats are loaded. A failed attempt is not repeated.
@@ -298,12 +299,11 @@ internal sealed class ShapeCache
 		// Entities without collision proxies use their render mesh first; otherwise the
 		// order is physics mesh > OBoundingBoxes > capsules/spheres > whole Setup box.
 		bool hasProxies = parts.PhysicsMeshId != 0
-			|| parts.OBoundingBoxes?.Count > 1
+			|| parts.OBoundingBoxes?.Count > 0
 			|| (parts.Capsules?.Count > 0)
 			|| (parts.Spheres?.Count > 0);
 
-		// When RasterizeRender finds nothing, the later stages still run; a single oriented box
-		// does not count as a proxy above, yet it passes the Count > 0 check below.
+		// When RasterizeRender finds nothing, the later stages still run.
 		if (!hasProxies)
 		{
 			Shape hull = RasterizeRender(itemId, parts, min, max);
