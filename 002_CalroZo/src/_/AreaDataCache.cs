@@ -43,6 +43,7 @@ namespace 챑
         private readonly HttpClient http;
         private readonly SemaphoreSlim gate = new(1, 1);                   // serializes area loads, index refreshes and cache clearing
         private readonly Dictionary<string, BranchState> branches = [];    // per-branch snapshot, built on first use
+        private bool lastWriteSaved;                                       // whether the latest WriteAtomic reached its target
 
         public AreaDataCache(string dataDir, Action<string> debugLog, string? serviceUrl = null)
         {
@@ -127,7 +128,10 @@ namespace 챑
                 }
 
                 WriteAtomic(entryDir, entryFile, body!); // save it before handing it over (body is non-null here)
-                Prune(entryDir, entryFile);              // fresh payload: prune every other cached version of this entry
+                if (lastWriteSaved)
+                {
+                    Prune(entryDir, entryFile);          // fresh payload: prune every other cached version of this entry
+                }
 
                 return fresh;
             }
@@ -266,7 +270,10 @@ namespace 챑
                     MaxAgeSeconds = maxAge
                 };
                 WriteAtomic(Path.Combine(cacheRoot, branch), Path.Combine(cacheRoot, branch, IndexFileName), body);
-                WriteMeta(branch, state.Meta!);
+                if (lastWriteSaved)
+                {
+                    WriteMeta(branch, state.Meta!);
+                }
             }
             catch (Exception ex) when (ex is HttpRequestException or TaskCanceledException)
             {
@@ -322,15 +329,17 @@ namespace 챑
             {
                 // The target is replaced only after the whole text has been written to the .tmp
                 // file, and the move overwrites any earlier copy.
+                lastWriteSaved = false;
                 Directory.CreateDirectory(directory);
                 string tempPath = path + ".tmp";
                 File.WriteAllText(tempPath, contents);
                 File.Move(tempPath, path, true);
+                lastWriteSaved = true;
             }
             catch (IOException ex)
             {
-                // Failures are logged and swallowed, so callers carry on as if the write had
-                // happened.
+                // Failures are logged and swallowed; lastWriteSaved stays false for callers that
+                // check it.
                 log($"save {path}: {ex.Message}");
             }
             catch (UnauthorizedAccessException ex)
