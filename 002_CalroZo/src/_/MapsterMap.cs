@@ -2060,6 +2060,8 @@ internal partial class MapController : IDisposable
         // Also nulls mapInfo, so the window has no map until LoadArea succeeds again.
         partyMembers = new List<IPartyMember>();
         mapInfo = null;
+        mapLandblockKey = 0ul;
+        mapDid = 0u;
         lock (instanceMarkers)
         {
             instanceMarkers.Clear();
