@@ -235,7 +235,9 @@ internal sealed class PathStore
 	{
 		// This fallback chain keeps stamps non-null even when no scan is available.
 		stamps = scan ?? PathFiles.Stamps(folder) ?? new Dictionary<string, long>(StringComparer.OrdinalIgnoreCase);
-		Dictionary<string, PathEntry> configured = LoadConfig().ToDictionary((PathEntry entry) => entry.File, StringComparer.OrdinalIgnoreCase);
+		List<PathEntry> loadedConfig = LoadConfig();
+		bool configLoadFailed = loadedConfig == null;
+		Dictionary<string, PathEntry> configured = (loadedConfig ?? new List<PathEntry>()).ToDictionary((PathEntry entry) => entry.File, StringComparer.OrdinalIgnoreCase);
 		// Entry order follows the array PathFiles.Sort returns for the stamp keys, not the order in
 		// config.json.
 		string[] files = PathFiles.Sort(stamps.Keys);
@@ -277,7 +279,7 @@ internal sealed class PathStore
 		}
 
 		entries = list;
-		if (changed)
+		if (changed && !configLoadFailed)
 		{
 			SaveConfig();
 		}
@@ -311,7 +313,7 @@ internal sealed class PathStore
 		catch (Exception ex)
 		{
 			log?.Invoke("path config load failed (" + text + "): " + ex.Message);
-			return new List<PathEntry>();
+			return null;
 		}
 	}
 
