@@ -264,8 +264,8 @@ namespace ACE.Adapter.ACClientLib.Components.Database.Entries.String
             base.LoadTableValue(tableReference, offset, datTable, collection);
 
             // Returns early for offsets that match the masked pattern or fall below 0x400000 when
-            // read as a signed int, leaving no table, key or text.
-            if (((uint)offset & 0x90000000) == 0x80000000 || (int)offset < 0x400000) return;
+            // read as an unsigned int, leaving no table, key or text.
+            if (((uint)offset & 0x90000000) == 0x80000000 || (uint)offset < 0x400000) return;
 
             var ptr = offset;
             // Reads the sub-table header at the offset: table, key, placeholder count, bucket
