@@ -72,7 +72,7 @@ namespace AcViewer
                     {
                         if (Int64Value.Value != 0)
                         {
-                            Type enumType = propertyMaster.GetEnumType(this.PropertyId);
+                            Type enumType = propertyMaster?.GetEnumType(this.PropertyId);
 
                             if (enumType != null)
                             {
