@@ -31,6 +31,7 @@ namespace AcViewer
 
         private bool objectLooked = false;
         private string referencedObject;
+        private int? int32Value;
 
         public Int32() : base()
         {
@@ -48,8 +49,13 @@ namespace AcViewer
         [JsonConverter(typeof(HexStringConverter))]
         public int? Int32Value
         {
-            get;
-            set;
+            get { return int32Value; }
+            set
+            {
+                int32Value = value;
+                objectLooked = false;
+                referencedObject = null;
+            }
         }
 
         internal override void SetValue(object value)
