@@ -21,8 +21,9 @@ namespace AcViewer
         public Int64(uint id, byte[] raw)
             : base(id, raw)
         {
-            // raw must be non-null and hold at least eight bytes.
-            this.Int64Value = BitConverter.ToInt64(raw, 0);
+            // A null raw leaves the value unset; otherwise raw must hold at least eight bytes.
+            if (raw != null)
+                this.Int64Value = BitConverter.ToInt64(raw, 0);
         }
 
         public override string Type { get { return "Long"; } }
