@@ -29,7 +29,7 @@ namespace AcViewer
             ByteValue = (raw ?? new byte[] { 0 })[0];
         }
 
-        public override string Type { get { return "Boolean"; } }
+        public override string Type { get { return "Byte"; } }
 
         [JsonProperty("byteValue")]
         [JsonConverter(typeof(HexStringConverter))]
@@ -101,7 +101,7 @@ namespace AcViewer
         }
         public override void Read64<T>(IntPtr storage, UIntPtr size, NamingKeys<T> namingKeys, IPropertyCollection properties)
         {
-            base.Read32<T>(storage, size, namingKeys, properties);
+            base.Read64<T>(storage, size, namingKeys, properties);
 
             byte[] bytes = BitConverter.GetBytes((long)size);
 
