@@ -130,19 +130,21 @@ namespace CalroZo.Sdk.Common.Keymaps
             lock (_syncRoot)
             {
                 // The game may still be writing the file. An in-use error is retried every 100 ms
-                // with no limit, and any other error ends the loop. An empty file also loops,
-                // because the condition stays true.
+                // with no limit, and any other error ends the loop. An empty file ends the loop
+                // too; a later change event reloads it.
                 while (string.IsNullOrWhiteSpace(content))
                 {
                     try
                     {
                         content = File.ReadAllText(_path);
+                        break;
                     }
                     catch (IOException ex)
                     {
-                        // The sharing violation is detected by matching text in the exception
-                        // message.
-                        if (ex.ToString().Contains(Strings.FileInUseText()))
+                        // The sharing violation is detected by the Win32 error code in HResult
+                        // or by matching text in the exception message.
+                        int win32Error = ex.HResult & 0xFFFF;
+                        if (win32Error == 32 || win32Error == 33 || ex.ToString().Contains(Strings.FileInUseText()))
                         {
                             Thread.Sleep(100);
                         }
