@@ -27,7 +27,7 @@ namespace CalroZo.Sdk.Common
             if (region > 15)
                 throw new ArgumentOutOfRangeException(nameof(region), "Landblock region must be between 0 and 15");
 
-            var did = Convert.ToUInt32($"{region:X}{x:X2}{y:X2}", 16);
+            var did = 0x80000000 | Convert.ToUInt32($"{region:X}{x:X2}{y:X2}", 16);
             return GetLandblock(installPath, did, parts);
         }
 
@@ -313,7 +313,6 @@ namespace CalroZo.Sdk.Common
         public IPropertyCollection Properties { get; private set; }
 
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore)]
-        [JsonConverter(typeof(HexStringConverter))]
         public List<LandblockWeenie> Weenies { get; private set; } = [];
 
         public static List<KeyValuePair<uint, byte[]>> GetLandblockInfoRaw(string installPath)
