@@ -76,7 +76,14 @@ public class NamedMutex
         {
             if (!_released)
             {
-                Dispose();
+                try
+                {
+                    Dispose();
+                }
+                catch (Exception)
+                {
+                    // This thread does not own the mutex; it is abandoned when the owning thread exits.
+                }
             }
         }
     }
