@@ -353,9 +353,10 @@ namespace DatDump
                 // In-memory png
                 var img = new Bitmap(36, 36);
                 using Graphics gfx = Graphics.FromImage(img);
-                // Neither the stream nor the decoded image is disposed here; only the 36 by 36
-                // copy is returned.
-                var decodedImg = Image.FromStream(new MemoryStream(png));
+                // The stream and the decoded image are disposed on leaving this block; only the
+                // 36 by 36 copy is returned.
+                using var pngStream = new MemoryStream(png);
+                using var decodedImg = Image.FromStream(pngStream);
                 gfx.DrawImage(decodedImg, 0, 0);
                 return img;
             }
