@@ -20,7 +20,7 @@ namespace DatDump
     {
         /// <summary>
         /// Three dat files are read: one for sound info records and two for sound data, the second
-        /// checked only as a fallback in GetSoundData.
+        /// checked only as a fallback.
         /// </summary>
         IDatFile infoDat;
         IDatFile soundDat;
@@ -140,9 +140,9 @@ namespace DatDump
             {
                 return;
             }
-            // Only the main sound dat is searched here, so sounds held only in the extra dat are
-            // not exported.
-            var sound = 켐.콍<Sound>(soundDat, soundInfo.SoundDid);
+            // The main sound dat is searched first, then the extra one.
+            Sound? sound = soundDat.HasFile(soundInfo.SoundDid) ? 켐.콍<Sound>(soundDat, soundInfo.SoundDid)
+                : extraSoundDat.HasFile(soundInfo.SoundDid) ? 켐.콍<Sound>(extraSoundDat, soundInfo.SoundDid) : null;
 
             if (sound == null || sound.SoundFile == null || sound.FileSize < 1)
             {
@@ -203,8 +203,9 @@ namespace DatDump
                 return null;
             }
 
-            // Like ExportById, only the main sound dat is searched.
-            var sound = 켐.콍<Sound>(soundDat, soundInfo.SoundDid);
+            // Like ExportById, the main sound dat is searched first, then the extra one.
+            Sound? sound = soundDat.HasFile(soundInfo.SoundDid) ? 켐.콍<Sound>(soundDat, soundInfo.SoundDid)
+                : extraSoundDat.HasFile(soundInfo.SoundDid) ? 켐.콍<Sound>(extraSoundDat, soundInfo.SoundDid) : null;
 
 
             if (sound == null || sound.SoundFile == null || sound.FileSize < 1)
