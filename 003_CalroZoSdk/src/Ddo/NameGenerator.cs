@@ -78,7 +78,7 @@ public class NameGenerator
 		var textNugget = effect.GetStringInfoProperty( 0x1000_048D );
 		// Unlike GetName, this result is not scrubbed, so markup tags other than the replaced
 		// placeholders stay in the text.
-		return GetValuedNameText( exporter, parent, effect, textNugget.Text );
+		return GetValuedNameText( exporter, parent, effect, textNugget?.Text );
 	}
 
 	/// <summary>Gets the effect description.</summary>
@@ -89,7 +89,7 @@ public class NameGenerator
 	public static string GetEffectDescription( IPropertyMaster exporter, IPropertyCollection parent, IPropertyCollection effect )
 	{
 		var textNugget = effect.GetStringInfoProperty( 0x1000_048E );
-		return GetValuedNameText( exporter, parent, effect, textNugget.Text );
+		return GetValuedNameText( exporter, parent, effect, textNugget?.Text ?? string.Empty );
 	}
 
 	/// <summary>Scrubs string.text.</summary>
@@ -118,14 +118,14 @@ public class NameGenerator
 			}
 			else
 			{
-				text = text.Remove( firstBracketIndex, nextFilter - firstBracketIndex + 1 );
+				text = text.Remove( firstBracketIndex, nextFilter - firstBracketIndex + 2 );
 			}
 		} //filter out the [Fda *$] tags
 
 		while ( text.IndexOf( "$$" ) > -1 ) //filter out the $$?$$ tags
 		{
 			var firstFilterIndex = text.IndexOf( "$$" );
-			var nextFilter = text.IndexOf( "$$", firstFilterIndex );
+			var nextFilter = text.IndexOf( "$$", firstFilterIndex + 2 );
 			if ( nextFilter == -1 )
 			{
 				text = text.Substring( 0, firstFilterIndex );
@@ -139,14 +139,14 @@ public class NameGenerator
 		while ( text.IndexOf( "~~" ) > -1 ) //filter out the ~~anystuff between this~~ tags
 		{
 			var firstFilterIndex = text.IndexOf( "~~" );
-			var nextFilter = text.IndexOf( "~~", firstFilterIndex );
+			var nextFilter = text.IndexOf( "~~", firstFilterIndex + 2 );
 			if ( nextFilter == -1 )
 			{
 				text = text.Substring( 0, firstFilterIndex );
 			}
 			else
 			{
-				text = text.Remove( firstFilterIndex, ( nextFilter - firstFilterIndex ) + 1 );
+				text = text.Remove( firstFilterIndex, ( nextFilter - firstFilterIndex ) + 2 );
 			}
 		}
 
