@@ -10,9 +10,9 @@ namespace CalroZo.Sdk.Events
         /// <inheritdoc />
         public object Clone()
         {
-            // Returns a plain object, not an EmptyEventArgs, so casting the clone to
-            // EmptyEventArgs fails.
-            return new object();
+            // Returns a new EmptyEventArgs, so the clone can be cast to
+            // EmptyEventArgs.
+            return new EmptyEventArgs();
         }
     }
 }
