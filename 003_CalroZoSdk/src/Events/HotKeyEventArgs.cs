@@ -29,10 +29,10 @@ namespace CalroZo.Sdk.Events
         /// <returns></returns>
         public static HotKeyEventArgs FromKeys(int key)
         {
-            // This overload treats the key as a virtual-key code and reports win as true with both
+            // This overload treats the key as a scan code and reports win as true with both
             // key-up and key-down set.
-            var dikey = MapVirtualKey((uint)key, MAPVK_VK_TO_VSC);
-            return new HotKeyEventArgs(key, dikey, control: false, shift: false, alt: false, win: true, keyUp: true, keyDown: true);
+            var vk = MapVirtualKey((uint)key, MAPVK_VSC_TO_VK);
+            return new HotKeyEventArgs((int)vk, (uint)key, control: false, shift: false, alt: false, win: true, keyUp: true, keyDown: true);
         }
 
         /// <summary>
