@@ -154,12 +154,12 @@ namespace CalroZo.Sdk.Exporters
         /// <summary>
         /// Reverses premultiplied alpha by scaling each color byte by 256 / alpha; with alpha 128,
         /// a stored 64 becomes (64 &lt;&lt; 8) / 128 = 128. Pixels with alpha 0 are left unchanged,
-        /// results above 255 keep only their low byte, and data must hold at least pixelCount + 3
+        /// results above 255 keep only their low byte, and data must hold at least pixelCount * 4
         /// bytes.
         /// </summary>
         internal static void CorrectPremult(uint pixelCount, ref byte[] data)
         {
-            for (uint i = 0; i < pixelCount; i++)
+            for (uint i = 0; i < pixelCount * 4; i += 4)
             {
                 byte alpha = data[i + 3];
                 if (alpha != 0)
