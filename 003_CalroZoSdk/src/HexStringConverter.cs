@@ -82,14 +82,22 @@ namespace CalroZo.Sdk
         {
             // Accepts only text that starts with the "0x" prefix; anything else, or a missing
             // string, throws a JsonSerializationException.
-            var input = reader.ReadAsString();
+            var input = reader.Value as string;
             if (input == null || !input.StartsWith("0x"))
             {
                 throw new JsonSerializationException();
             }
-            // Convert.ToUInt32 with base 16 tolerates the "0x" prefix, so "0x000000FF" parses to
+            // Convert.ToUInt64 with base 16 tolerates the "0x" prefix, so "0x000000FF" parses to
             // 255.
-            return Convert.ToUInt32(input, 16);
+            var number = Convert.ToUInt64(input, 16);
+            var target = Nullable.GetUnderlyingType(objectType) ?? objectType;
+            if (target == typeof(long)) return unchecked((long)number);
+            if (target == typeof(ulong)) return number;
+            if (target == typeof(int)) return unchecked((int)number);
+            if (target == typeof(short)) return unchecked((short)number);
+            if (target == typeof(ushort)) return unchecked((ushort)number);
+            if (target == typeof(byte)) return unchecked((byte)number);
+            return unchecked((uint)number);
         }
 
         public override void WriteJson(JsonWriter writer, object? value, JsonSerializer serializer)
@@ -170,7 +178,7 @@ namespace CalroZo.Sdk
             if (value is Plane)
             {
                 var plane = (Plane)value;
-                writer.WriteValue($"{plane.D}:{plane.Normal}");
+                writer.WriteValue($"{plane.D}:{plane.Normal.X}:{plane.Normal.Y}:{plane.Normal.Z}");
                 return;
             }
 
@@ -263,7 +271,7 @@ namespace CalroZo.Sdk
             StringBuilder hex = new StringBuilder(ba.Length * 2);
             foreach (byte b in ba)
             {
-                hex.AppendFormat("{0}", b);
+                hex.AppendFormat("{0:X2}", b);
             }
             return hex.ToString();
         }
