@@ -300,10 +300,14 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 		int end = structOffset + 8;
 		int start2 = end + 8;
 		int strIdOffset2 = start2 + payloadSize;
-		var copyStart = BitConverter.ToUInt64(dataBuffer, slotStart);
-		var copyEnd = BitConverter.ToUInt64(dataBuffer, structOffset);
-		var copyStart2 = BitConverter.ToUInt64(dataBuffer, end);
-		var copyEnd2 = BitConverter.ToUInt64(dataBuffer, strIdOffset2);
+		// Post counters are read before the slot is copied and pre counters after it, the reverse of the write order.
+		var copyEnd = accessorData.ReadUInt64(structOffset);
+		var copyEnd2 = accessorData.ReadUInt64(strIdOffset2);
+		Thread.MemoryBarrier();
+		accessorData.ReadArray(slotStart, dataBuffer, slotStart, 2 * indexSize);
+		Thread.MemoryBarrier();
+		var copyStart = accessorData.ReadUInt64(slotStart);
+		var copyStart2 = accessorData.ReadUInt64(end);
 		// A zero leading counter means the channel was never written or has been cleared, so no
 		// value is returned.
 		if (copyStart > 0)
@@ -338,6 +342,7 @@ public partial class ArrayMmf<T> : IDisposable where T : struct
 	public void Dispose()
 	{
 		var start = myIndex * 8;
+		accessorData.WriteArray(myIndex * 2 * indexSize, new byte[2 * indexSize], 0, 2 * indexSize);
 		// Frees the channel in the index so another process can claim it.
 		accessorIndex.Write(start, 0L);
 		mutationEvent?.Dispose();
