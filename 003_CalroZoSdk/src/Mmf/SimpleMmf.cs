@@ -99,22 +99,28 @@ public partial class SimpleMmf<T> : IDisposable where T : struct
 
 	public T Read()
 	{
-		accessor.ReadArray(0, fileBuffer, 0, mmfTotalBytes);
-		ulong startUA = BitConverter.ToUInt64(fileBuffer, offsetAPreCounter);
-		ulong endUA = BitConverter.ToUInt64(fileBuffer, offsetAPostCounter);
-		ulong startUB = BitConverter.ToUInt64(fileBuffer, offsetBPreCounter);
-		ulong endUB = BitConverter.ToUInt64(fileBuffer, offsetBPostCounter);
+		lock (lockObject)
+		{
+			// Post counters are read before the payload and pre counters after it, the reverse of the write order.
+			ulong endUA = accessor.ReadUInt64(offsetAPostCounter);
+			ulong endUB = accessor.ReadUInt64(offsetBPostCounter);
+			Thread.MemoryBarrier();
+			accessor.ReadArray(0, fileBuffer, 0, mmfTotalBytes);
+			Thread.MemoryBarrier();
+			ulong startUA = accessor.ReadUInt64(offsetAPreCounter);
+			ulong startUB = accessor.ReadUInt64(offsetBPreCounter);
 
-		// Slot A is preferred; slot B is read only when A's counters differ, which shows that A is
-		// mid-write.
-		if (startUA == endUA)
-			return MemoryMarshal.Read<T>(fileBuffer.AsSpan(offsetAPayload, payloadSize));
+			// Slot A is preferred; slot B is read only when A's counters differ, which shows that A is
+			// mid-write.
+			if (startUA == endUA)
+				return MemoryMarshal.Read<T>(fileBuffer.AsSpan(offsetAPayload, payloadSize));
 
-		if (startUB == endUB)
-			return MemoryMarshal.Read<T>(fileBuffer.AsSpan(offsetBPayload, payloadSize));
+			if (startUB == endUB)
+				return MemoryMarshal.Read<T>(fileBuffer.AsSpan(offsetBPayload, payloadSize));
 
-		// Both copies torn at once means writes overlapped the read; the caller must retry.
-		throw new InvalidOperationException("Unable to get messages");
+			// Both copies torn at once means writes overlapped the read; the caller must retry.
+			throw new InvalidOperationException("Unable to get messages");
+		}
 	}
 
 	public void Dispose()
