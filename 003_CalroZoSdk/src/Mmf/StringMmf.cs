@@ -210,32 +210,36 @@ namespace CalroZo.Sdk.Mmf
         }
         public string Read(out ulong version)
         {
-            // All four counters and both data areas come from one copy, so the chosen frame's
-            // length and bytes are decoded from the same copy its counters were checked in.
-            _accessor.ReadArray(0, _buffer, 0, _totalSize);
-
-            var aStart = BitConverter.ToUInt64(_buffer, _versionAOffset);
-            var aEnd = BitConverter.ToUInt64(_buffer, _versionAEndOffset);
-            var bStart = BitConverter.ToUInt64(_buffer, _versionBOffset);
-            var bEnd = BitConverter.ToUInt64(_buffer, _versionBEndOffset);
-
-            // On a freshly created map both counters are 0 and the length is 0, so this returns an
-            // empty string with version 0.
-            if(aStart == aEnd)
+            lock (_lock)
             {
-                version = aStart;
-                var lengthA = BitConverter.ToInt32(_buffer, _lengthAOffset);
-                return _encoding.GetString(_buffer, _dataAOffset, lengthA);
+                // End counters are read before the data areas are copied and start counters after,
+                // so a frame whose start and end match was not written during the copy.
+                var aEnd = _accessor.ReadUInt64(_versionAEndOffset);
+                var bEnd = _accessor.ReadUInt64(_versionBEndOffset);
+                Thread.MemoryBarrier();
+                _accessor.ReadArray(0, _buffer, 0, _totalSize);
+                Thread.MemoryBarrier();
+                var aStart = _accessor.ReadUInt64(_versionAOffset);
+                var bStart = _accessor.ReadUInt64(_versionBOffset);
+
+                // On a freshly created map both counters are 0 and the length is 0, so this returns an
+                // empty string with version 0.
+                if(aStart == aEnd)
+                {
+                    version = aStart;
+                    var lengthA = BitConverter.ToInt32(_buffer, _lengthAOffset);
+                    return _encoding.GetString(_buffer, _dataAOffset, lengthA);
+                }
+                if(bStart == bEnd)
+                {
+                    version = bStart;
+                    var lengthB = BitConverter.ToInt32(_buffer, _lengthBOffset);
+                    return _encoding.GetString(_buffer, _dataBOffset, lengthB);
+                }
+                // Mismatched counters in both frames mean each was seen mid-write; the caller gets an
+                // exception rather than partial text.
+                throw new InvalidOperationException(f.bs.켥());
             }
-            if(bStart == bEnd)
-            {
-                version = bStart;
-                var lengthB = BitConverter.ToInt32(_buffer, _lengthBOffset);
-                return _encoding.GetString(_buffer, _dataBOffset, lengthB);
-            }
-            // Mismatched counters in both frames mean each was seen mid-write; the caller gets an
-            // exception rather than partial text.
-            throw new InvalidOperationException(f.bs.켥());
         }
 
         public void Dispose()
