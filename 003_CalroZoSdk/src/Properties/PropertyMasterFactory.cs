@@ -92,17 +92,17 @@ namespace CalroZo.Sdk.Properties
                 {
                     lotroPropertyMaster = new 콧.켖<콍.콐>(datlastLoaded);
                 }
-            }
 
-            // Reads happen outside the lock, so a call racing with Dispose can get null here.
-            if (game == GameId.DDO)
-            {
-                return ddoPropertyMaster;
-            }
+                // Reads happen under the same lock as creation and Dispose.
+                if (game == GameId.DDO)
+                {
+                    return ddoPropertyMaster;
+                }
 
-            if (game == GameId.LOTRO)
-            {
-                return lotroPropertyMaster;
+                if (game == GameId.LOTRO)
+                {
+                    return lotroPropertyMaster;
+                }
             }
 
             // Reached only for a game value other than DDO or LOTRO, after the file check has
@@ -237,28 +237,31 @@ namespace CalroZo.Sdk.Properties
         {
             bool workToDo = false;
 
-            if (DdoPropertyMaster != null)
+            lock (syncRoot)
             {
-                if (DdoPropertyMaster is System.IDisposable dis)
+                if (DdoPropertyMaster != null)
                 {
-                    dis.Dispose();
-                    workToDo = true;
+                    if (DdoPropertyMaster is System.IDisposable dis)
+                    {
+                        dis.Dispose();
+                        workToDo = true;
+                    }
                 }
-            }
 
-            // Cleared even when the instance was not disposable, dropping the cached reference.
-            ddoPropertyMaster = null;
+                // Cleared even when the instance was not disposable, dropping the cached reference.
+                ddoPropertyMaster = null;
 
-            if (LotroPropertyMaster != null)
-            {
-                if (LotroPropertyMaster is System.IDisposable dis)
+                if (LotroPropertyMaster != null)
                 {
-                    dis.Dispose();
-                    workToDo = true;
+                    if (LotroPropertyMaster is System.IDisposable dis)
+                    {
+                        dis.Dispose();
+                        workToDo = true;
+                    }
                 }
-            }
 
-            lotroPropertyMaster = null;
+                lotroPropertyMaster = null;
+            }
 
             return workToDo;
         }
