@@ -117,7 +117,7 @@ internal class TargaUtils {
         if (data == null || data.Length < 18) {
             throw new ArgumentException(strings.INVALID_DATAIMAGE_EXCEPTION);
         }
-        if (!Enum.IsDefined(typeof(IMGFORMAT), (int)data[3])) {
+        if (!Enum.IsDefined(typeof(IMGFORMAT), (int)data[2])) {
             throw new ArgumentException(strings.INVALID_DATAIMAGE_EXCEPTION); //$NON-NLS-1$
         }
         ushort width = BitConverter.ToUInt16(data, 12);
@@ -134,7 +134,7 @@ internal class TargaUtils {
     public static byte[] ConvertTgaToBmp(byte[] data, ImageFormat format = ImageFormat.R8G8B8A8) {
         if (data == null || data.Length < 18)
             return null;
-        if (!Enum.IsDefined(typeof(IMGFORMAT), (int)data[3])) {
+        if (!Enum.IsDefined(typeof(IMGFORMAT), (int)data[2])) {
             throw new ArgumentException(strings.INVALID_DATAIMAGE_EXCEPTION);
         }
 
