@@ -17,8 +17,8 @@ namespace CalroZo.Sdk.Windows
         /// </summary>
         [FieldOffset(0)] public POINT_SHORT pt;
         [FieldOffset(8)] public int mouseData;
-        [FieldOffset(16)] public int flags;
-        [FieldOffset(20)] public int time;
+        [FieldOffset(12)] public int flags;
+        [FieldOffset(16)] public int time;
         /// <summary>
         /// At offset 24 a 64-bit nuint ends exactly at byte 32.
         /// </summary>
