@@ -71,7 +71,7 @@ internal class BitFieldProperty : global::콍.켳, IUInt32Property, IProperty, I
 			// A null or zero value skips the lookup, and null is cached as the result.
 			if (this.UInt32Value > 0)
 			{
-				Type enumType = propertyMaster.GetEnumType(base.PropertyId);
+				Type enumType = propertyMaster?.GetEnumType(base.PropertyId);
 				if (enumType != null)
 				{
 					this.values = new List<string>();
