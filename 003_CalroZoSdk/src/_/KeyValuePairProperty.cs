@@ -78,7 +78,7 @@ internal class KeyValuePairProperty : global::콍.켳, IArrayProperty, IProperty
 	}
 
 	public override IProperty Clone()
-		=> new KeyValuePairProperty(this.PropertyId, base.Raw, this.properties){ PropertyName = this.PropertyName }; 
+		=> new KeyValuePairProperty(this.PropertyId, base.Raw, new List<IProperty>(this.properties)){ PropertyName = this.PropertyName }; 
 
 	/// <summary>
 	/// Reads this value's own id and name, then hands the child list to 콧, so the stream must carry
