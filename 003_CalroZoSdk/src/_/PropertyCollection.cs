@@ -231,7 +231,7 @@ namespace 콍
         public TProperty GetProperty<TProperty>(uint propertyId)
             where TProperty : IProperty
         {
-            return (TProperty)properties.GetValueOrDefault(propertyId);
+            return (TProperty)properties?.GetValueOrDefault(propertyId);
         }
 
         public PropertyCollection<T> Copy()
@@ -240,6 +240,7 @@ namespace 콍
             {
                 DatFileId = this.DatFileId,
                 ObjectTypeId = this.ObjectTypeId,
+                Name = this.Name,
                 Tag = this.Tag
             };
         }
@@ -247,7 +248,7 @@ namespace 콍
         public IPropertyCollection Merge(IPropertyCollection other)
         {
             Dictionary<uint, IProperty> merged = new Dictionary<uint, IProperty>();
-            foreach (KeyValuePair<uint, IProperty> pair in properties)
+            foreach (KeyValuePair<uint, IProperty> pair in properties ?? new Dictionary<uint, IProperty>())
                 merged[pair.Key] = pair.Value;
             IReadOnlyList<IProperty> otherProperties = other?.Properties;
             if (otherProperties != null)
