@@ -284,9 +284,9 @@ namespace 콍
                 case LIST_3e22:
                     var collection = new WStatePropertyCollectionItem { ClassIndex = classIndex };
                     uint propertyCount = ReadPrefixedCount(reader);
-                    // 8 bytes per entry is the minimum, a tag and its repeat. Entries with a zero
-                    // tag take only 4 bytes but are still counted.
-                    EnsureAvailable(reader, propertyCount, 8, f.bs.콠콳());
+                    // 4 bytes per entry is the minimum: a zero tag takes only 4 bytes, while
+                    // other entries add a repeat and their body.
+                    EnsureAvailable(reader, propertyCount, 4, f.bs.콠콳());
 
                     var properties = new List<IProperty>((int)propertyCount);
                     for (uint i = 0; i < propertyCount; i++)
