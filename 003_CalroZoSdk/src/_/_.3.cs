@@ -187,9 +187,8 @@ namespace 콍 {
     }
     
     /// <summary>
-    /// Fields must be read in exactly this order. Any exception is caught and logged, which leaves
-    /// the definition partly filled and the stream at an unknown position for the caller's next
-    /// record.
+    /// Fields must be read in exactly this order. Any exception is logged and the stream is moved
+    /// to its end, so the caller reads no further record from an unknown position.
     /// </summary>
     public void 콍(BinaryReader reader, global::콧.켖<T1> master) {
       try {
@@ -251,6 +250,7 @@ namespace 콍 {
       }
       catch (Exception ) {
         Console.WriteLine($"Failure reading property [{PropertyId:X8}]{콍()}");
+        reader.BaseStream.Seek(0, SeekOrigin.End);
       }
     }
     
