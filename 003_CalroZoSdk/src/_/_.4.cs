@@ -333,11 +333,10 @@ internal class DirectoryNode : global::콍.DirectoryData
             {
                 var fileId = reader.ReadUInt32();
 
-                // Details whose file id matches no entry are skipped before their flag and values
-                // are read, so the stream is not advanced past them and what follows is read from
-                // the wrong offset.
+                // Details whose file id matches no entry have their flag, values and padding
+                // consumed without being stored, so the stream stays aligned.
                 var entry = this.entries.FirstOrDefault(x => x.GetId() == fileId);
-                if (entry == null) continue;
+                if (entry == null) { reader.ReadBytes(12); continue; }
 
                 entry.SetFlag(reader.ReadByte());
                 entry.SetFirstValue(reader.ReadUInt32());
