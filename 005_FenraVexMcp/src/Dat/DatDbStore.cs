@@ -169,6 +169,8 @@ internal sealed class DatDbStore
         var manifest = JsonSerializer.Deserialize<Manifest>(json, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
         if (manifest is null || string.IsNullOrEmpty(manifest.Filename) || string.IsNullOrEmpty(manifest.ClientVersion) || string.IsNullOrEmpty(manifest.Sha256))
             throw new InvalidOperationException("latest.json is missing or malformed.");
+        if (Path.IsPathRooted(manifest.Filename) || manifest.Filename.Split('/', '\\').Contains(".."))
+            throw new InvalidOperationException("latest.json names an invalid file.");
         return manifest;
     }
 
