@@ -33,6 +33,8 @@ public sealed class AugmentGraph
     {
         // A null category or colour never fits, even on the permissive graph.
         if (gemCategory == null || slotType == null) return false;
+        // An empty accepts map means no acceptance data was loaded, so no gem is ruled out.
+        if (_accepts.Count == 0) return true;
         // A gem whose category equals the colour name fits without an entry in the accepts table.
         if (string.Equals(gemCategory, slotType, System.StringComparison.OrdinalIgnoreCase)) return true;
         return _accepts.TryGetValue(slotType, out var cats) && cats.Contains(gemCategory);
