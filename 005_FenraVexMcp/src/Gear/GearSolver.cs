@@ -57,7 +57,7 @@ public static class GearSolver
             // a slot unused.
             Search(i + 1);                         // leave this slot empty (branch lower bound)
             var slot = slots[i];
-            foreach (var g in gear.Where(g => g.Slots.Contains(slot)))
+            foreach (var g in gear.Where(g => g.Slots.Contains(slot) && !current.Any(p => p.ItemId == g.Id)))
             {
                 current.Add(new Placement { Slot = slot, ItemId = g.Id, ItemName = g.Name, Gems = new() });
                 Search(i + 1);
@@ -159,7 +159,7 @@ public static class GearSolver
 
             Search(i + 1);                         // leave this slot empty
             var slot = slots[i];
-            foreach (var g in gear.Where(g => g.Slots.Contains(slot)))
+            foreach (var g in gear.Where(g => g.Slots.Contains(slot) && !current.Any(p => p.ItemId == g.Id)))
             {
                 current.Add(new Placement { Slot = slot, ItemId = g.Id, ItemName = g.Name, Gems = new() });
                 Search(i + 1);
@@ -269,6 +269,8 @@ public static class GearSolver
         // Phase 1: required effects.
         foreach (var eff in requiredEffects)
         {
+            // An effect that an item already placed here carries needs no second item.
+            if (placed.Any(p => byId[p.ItemId].Effects.Contains(eff))) continue;
             Candidate? bestG = null;
             EquipSlot bestS = EquipSlot.Head;
             foreach (var g in gear.Where(g => g.Effects.Contains(eff)))
@@ -294,7 +296,7 @@ public static class GearSolver
         {
             Candidate? best = null;
             double bestV = 0;
-            foreach (var g in gear.Where(g => g.Slots.Contains(slot)))
+            foreach (var g in gear.Where(g => g.Slots.Contains(slot) && !placed.Any(p => p.ItemId == g.Id)))
             {
                 double v = 0;
                 foreach (var se in statEntries)
@@ -326,21 +328,25 @@ public static class GearSolver
         for (int i = 0; i < slots.Length; i++)
         {
             var slotGear = gear.Where(g => g.Slots.Contains(slots[i])).ToList();
-            double bestGear = slotGear.SelectMany(g => g.Stats.Where(s => s.Stat == stat).Select(s => s.Value)).DefaultIfEmpty(0).Max();
+            double bestGear = slotGear.Select(g => g.Stats.Where(s => s.Stat == stat).Sum(s => s.Value)).DefaultIfEmpty(0).Max();
             double bestGem = 0;
             foreach (var g in slotGear)
+            {
+                double itemGems = 0;
                 foreach (var color in g.AugmentColors)
                 {
                     // A gem counts toward the bound only if it fits the colour and reaches the
                     // slot, the same tests Objective applies; used-gem limits are ignored, which
                     // can only raise the bound.
                     double v = gems.Where(gm => graph.CategoryFits(gm.GemCategory, color) && graph.ColorReachesSlot(gm.GemCategory, slots[i]))
-                                   .SelectMany(gm => gm.Stats.Where(s => s.Stat == stat).Select(s => s.Value))
+                                   .Select(gm => gm.Stats.Where(s => s.Stat == stat).Sum(s => s.Value))
                                    .DefaultIfEmpty(0).Max();
-                    if (v > bestGem) bestGem = v;
+                    itemGems += v;
                 }
-            // Gear and gem maxima are added even if they share a bonus type, which keeps this an
-            // overestimate.
+                if (itemGems > bestGem) bestGem = itemGems;
+            }
+            // Per-item line sums and per-socket gem sums are added even if they share a bonus type,
+            // which keeps this an overestimate.
             upper[i] = bestGear + bestGem;
         }
         return upper;
