@@ -18,9 +18,6 @@ namespace FenraVex
         /// <summary>Returns the type bound to the given message type, or null when none is declared.</summary>
         public static Type GetBindingType(ushort messageType)
         {
-            if (_cache.ContainsKey(messageType))
-                return _cache[messageType];
-
             lock (_cacheLock)
             {
                 if (_cache.ContainsKey(messageType))
