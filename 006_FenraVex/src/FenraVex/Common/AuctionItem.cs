@@ -87,7 +87,7 @@ namespace FenraVex.Common
 				}
 			}
 
-			var auctionType = AuctionProperties.GetEnumProperty(268466729).UInt32Value;
+			var auctionType = AuctionProperties.GetEnumProperty(268466729)?.UInt32Value;
 			if (auctionType != null)
 			{
 				AuctionType = (int)auctionType.Value;
