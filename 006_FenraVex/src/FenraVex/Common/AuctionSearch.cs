@@ -159,8 +159,8 @@ namespace FenraVex.Common
 					BackingType = GetType(0x10000A23);
 				}
 
-				// Throws if no single filter was present, since BackingType is then null.
-				SearchablePropertyName = BackingType.Name;
+				// Stays null if no single filter was present, since BackingType is then null.
+				SearchablePropertyName = BackingType?.Name;
 			}
 		}
 
