@@ -79,7 +79,7 @@ namespace FenraVex.Core
                     if (plugin == null)
                     {
                         plugin = new Plugin();
-                        _plugins.Add(plugin);
+                        _plugins = new List<Plugin>(_plugins) { plugin };
                         Log.Info($"Re-scan discovered new plugin {PluginText.ToCanonicalConnectionString(configuredPlugin)}.");
                     }
 
@@ -360,7 +360,9 @@ namespace FenraVex.Core
 
             lock (_stateLock)
             {
-                _plugins.Remove(plugin);
+                var remaining = new List<Plugin>(_plugins);
+                remaining.Remove(plugin);
+                _plugins = remaining;
                 RebuildRuntimeOrder();
             }
         }
