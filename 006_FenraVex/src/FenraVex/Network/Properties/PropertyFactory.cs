@@ -180,8 +180,8 @@ internal class ArrayProperty : IArrayProperty, INetworkProperty
 
     public IReadOnlyList<T> OfType<T>(uint? id = default)
     {
-        if (!id.HasValue) return new List<T>();
+        if (!id.HasValue) return this.Properties.OfType<T>().ToList();
 
-        return this.Properties.Where(x => x.PropertyId == id.Value).Cast<T>().ToList();
+        return this.Properties.Where(x => x.PropertyId == id.Value).OfType<T>().ToList();
     }
 }
