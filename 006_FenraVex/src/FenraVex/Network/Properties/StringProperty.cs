@@ -20,10 +20,10 @@ internal class StringProperty : IStringProperty, INetworkProperty
 
         var strVal = prop.ReadWslString();
 
-        this.Raw = Encoding.ASCII.GetBytes(strVal);
+        this.Raw = Encoding.UTF8.GetBytes(strVal);
     }
 
-    public string StringValue => Encoding.ASCII.GetString(this.Raw);
+    public string StringValue => Encoding.UTF8.GetString(this.Raw);
     public uint PropertyId { get; set; }
 
     public string PropertyName => global::죮.좢.줅(this.PropertyId);
