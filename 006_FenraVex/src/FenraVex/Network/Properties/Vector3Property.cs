@@ -36,7 +36,7 @@ internal class Vector3Property : IVectorProperty, INetworkProperty
         this.RawVector = vector;
     }
 
-    public Vector3? VectorValue => this.RawVector!.Value.ToVector3();
+    public Vector3? VectorValue => this.RawVector?.ToVector3();
 
     public uint PropertyId { get; set; }
 
