@@ -229,6 +229,9 @@ internal static class PluginAssemblyVerifier
         catch (IOException)
         {
         }
+        catch (UnauthorizedAccessException)
+        {
+        }
 
         return false;
     }
@@ -284,6 +287,9 @@ internal static class PluginAssemblyVerifier
         {
         }
         catch (IOException)
+        {
+        }
+        catch (UnauthorizedAccessException)
         {
         }
 
