@@ -37,6 +37,6 @@ internal class AddAlert : IAddAlert
             fallback = expireCollectionRef is not null ? global::죮.좢.줅().GetPropertyCollection((uint)expireCollectionRef) : null;
         }
 
-        return properties ?? fallback;
+        return fallback ?? properties;
     }
 }
