@@ -56,7 +56,7 @@ namespace FenraVex.Ui
             {
                 // Names match case-insensitively; COUNT is the enum's sentinel, not a colour, and
                 // writing it would index past the colour array.
-                if (!Enum.TryParse<ImGuiCol>(entry.Key, ignoreCase: true, out var colour) || colour == ImGuiCol.COUNT)
+                if (!Enum.TryParse<ImGuiCol>(entry.Key, ignoreCase: true, out var colour) || (int)colour < 0 || colour >= ImGuiCol.COUNT)
                 {
                     _log.Warn($"theme.json: '{entry.Key}' is not an ImGui colour name; ignored.");
                     continue;
