@@ -241,9 +241,8 @@ namespace FenraVex{
                 using var request = new HttpRequestMessage(HttpMethod.Post, url);
                 using var content = new StringContent(json, Encoding.UTF8, "application/json");
                 request.Content = content;
-                // The signature covers the JSON as re-serialized inside ComputeSignature, which is
-                // not the same text as the body being sent.
-                var signature = HttpPostExtensions.ComputeSignature(json);
+                // The signature covers the UTF-8 bytes of the body being sent.
+                var signature = Convert.ToBase64String(HttpPostExtensions.ComputeHmac(Encoding.UTF8.GetBytes(json)));
                 request.Headers.Add("hmac", signature);
                 var response = await client.SendAsync(request).ConfigureAwait(false);
                 var body = response.Content.ReadAsStringAsync().Result;
