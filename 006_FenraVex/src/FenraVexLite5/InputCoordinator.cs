@@ -210,9 +210,10 @@ internal static class InputCoordinator
             }
             catch (Exception e)
             {
-                // One failing request ends this pass. Requests still queued behind it wait until
-                // the next SendEvent sets the event.
+                // One failing request ends this pass. The event is set again so requests still
+                // queued behind it are drained on the next pass.
                 Log.Error("Error in SendInputThread", e);
+                inputAvailableEvent.Set();
             }
         }
     }
@@ -449,11 +450,11 @@ internal static class InputCoordinator
             // For wheel events wParam is replaced by WheelDistance, so the Control and Shift flags
             // set above are not sent.
             case MouseEventType.VScroll:
-                wParam = mouseEvent.WheelDistance;
+                wParam = mouseEvent.WheelDistance << 16;
                 SendInputEventViaEspServer(0x020A /* WM_MOUSEWHEEL */, (IntPtr)wParam, point);
                 break;
             case MouseEventType.HScroll:
-                wParam = mouseEvent.WheelDistance;
+                wParam = mouseEvent.WheelDistance << 16;
                 SendInputEventViaEspServer(0x020E /* WM_MOUSEHWHEEL */, (IntPtr)wParam, point);
                 break;
         }
