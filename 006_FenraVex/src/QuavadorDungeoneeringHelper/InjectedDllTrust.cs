@@ -83,19 +83,19 @@ internal static class InjectedDllTrust {
     }
 
     internal static bool VerifyFile(string path) {
-        using (SafeFileHandle image = File.OpenHandle(path, FileMode.Open, FileAccess.Read, FileShare.Read | FileShare.Write | FileShare.Delete, FileOptions.None)) {
+        byte[] publicKey;
+        using (SafeFileHandle image = File.OpenHandle(path, FileMode.Open, FileAccess.Read, FileShare.Read, FileOptions.None)) {
             if (!VerifyAuthenticode(path, image)) {
                 return false;
             }
-        }
 
-        byte[] publicKey;
-        using (X509Certificate2 primary = new(X509Certificate.CreateFromSignedFile(path))) {
-            using System.Security.Cryptography.RSA? rsa = System.Security.Cryptography.X509Certificates.RSACertificateExtensions.GetRSAPublicKey(primary);
-            if (rsa == null) {
-                return false;
+            using (X509Certificate2 primary = new(X509Certificate.CreateFromSignedFile(path))) {
+                using System.Security.Cryptography.RSA? rsa = System.Security.Cryptography.X509Certificates.RSACertificateExtensions.GetRSAPublicKey(primary);
+                if (rsa == null) {
+                    return false;
+                }
+                publicKey = rsa.ExportSubjectPublicKeyInfo();
             }
-            publicKey = rsa.ExportSubjectPublicKeyInfo();
         }
 
         byte[] material = new byte[Domain.Length + 32];
