@@ -90,7 +90,7 @@ internal static partial class LocationTracking {
         }
 
         try {
-            if (_index < 0) {
+            if (_index < 0 || _GetSlot(_index)->ObjectId != objectId) {
                 _index = _Find(objectId);
             }
             if (_index < 0) {
