@@ -25,7 +25,7 @@ internal class CharacterCacheReader
 
         Native.줊* heap = (Native.줊*)heapAddress;
         if (heap->dhe == null || !죑.줅((nint)heap->dhe, sizeof(Native.좥)))
-            return new List<ICharacter> { null };
+            return new List<ICharacter>();
 
         var table = heap->dhe->줅;
         // Capacity comes from dhy; the list still grows if more entries are found.
