@@ -1076,7 +1076,7 @@ namespace 죛
                 this.MapY = data.dpe;
                 // Uses the same dpm value as Cell: cell 0x0001 gives false, while 0x0100 gives
                 // true.
-                this.SetIsIndoors(data.dpm > 1);
+                this.SetIsIndoors(data.dpm >= 0x100);
                 this.SetPosition(data.dpn);
                 this.SetRotation(data.dpr);
                 this.SetHeading(data.dqq);
