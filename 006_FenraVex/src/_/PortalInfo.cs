@@ -105,7 +105,8 @@ internal class PortalInfo : IPortalInfo, ICloneable
             OpenDuration = OpenDuration,
             ActiveInstanceDid = ActiveInstanceDid,
             QuestGenericDifficulty = QuestGenericDifficulty,
-            AvailableQuests = AvailableQuests
+            AvailableQuests = AvailableQuests,
+            QuestBestowed = QuestBestowed
         };
     }
 }
