@@ -472,7 +472,7 @@ internal sealed class CompassRect
     public bool Matches(CompassRect other)
     {
         return other is not null && Active == other.Active && X == other.X && Y == other.Y && Width == other.Width && Height == other.Height && Ids.Count == other.Ids.Count
-               && !Ids.Except(other.Ids).Any();
+               && !Ids.Except(other.Ids).Any() && !other.Ids.Except(Ids).Any();
     }
 }
 
