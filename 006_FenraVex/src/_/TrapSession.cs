@@ -47,6 +47,7 @@ namespace 줐
         private readonly 죮.FrameScheduler scheduler;
         private readonly HashSet<T> pending = [];
         private long completedBatches;
+        private long startedBatches;
 
         protected BatchProcessor(죮.FrameScheduler scheduler)
         {
@@ -65,8 +66,8 @@ namespace 줐
 
         /// <summary>
         /// Items that are already satisfied return at once. Otherwise the task completes once
-        /// completedBatches exceeds the value read here, so a count of 4 at enqueue waits for the
-        /// count to reach 5.
+        /// completedBatches exceeds the started-batch count read here, so a started count of 4 at
+        /// enqueue waits for the completed count to reach 5.
         /// </summary>
         protected Task Enqueue(T item)
         {
@@ -78,7 +79,7 @@ namespace 줐
             long batch;
             lock (sync)
             {
-                batch = Volatile.Read(ref completedBatches);
+                batch = startedBatches;
                 pending.Add(item);
             }
 
@@ -102,6 +103,7 @@ namespace 줐
                 items = new T[pending.Count];
                 pending.CopyTo(items);
                 pending.Clear();
+                startedBatches++;
             }
 
             for (var i = 0; i < items.Length; i++)
