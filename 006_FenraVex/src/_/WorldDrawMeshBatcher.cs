@@ -80,7 +80,7 @@ public sealed class WorldDrawMeshBatcher
         var bucket = (int)mode;
         if (bucket < 0 || bucket >= DepthModeCount)
             return; // out-of-range mode: dropped
-        if (vertexCount + meshVertices.Length > MaxVertices || indexCount + meshIndices.Length > MaxIndices)
+        if (vertexCount + texturedVertexCount + meshVertices.Length > MaxVertices || indexCount + texturedIndexCount + meshIndices.Length > MaxIndices)
         {
             if (!geometryCapLogged)
             {
