@@ -1525,7 +1525,7 @@ namespace 줅
                         // result counts as no work for this round.
                         try
                         {
-                            hasWork = hasWork || snapshot[index].죗죵();
+                            hasWork = snapshot[index].죗죵() || hasWork;
                         }
                         catch (Exception ex)
                         {
