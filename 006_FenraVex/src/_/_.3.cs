@@ -97,18 +97,16 @@ namespace 줅
 			uint key = (uint)args.Key;
 			uint scanCode = 줅(key, 0u);
 			IntPtr foregroundWindow = GetForegroundWindow();
-			if (_processHandle != foregroundWindow)
+			if (_windowHandle != foregroundWindow)
 			{
 				죗();
 			}
 			if (((ControlKeyArgs)args).Control)
 			{
-				key |= 131072;
 				PostKeyDown(17u, 29u);
 			}
 			if (((ControlKeyArgs)args).Shift)
 			{
-				key |= 65536;
 				PostKeyDown(16u, 42u);
 			}
 			if (((ControlKeyArgs)args).Alt)
