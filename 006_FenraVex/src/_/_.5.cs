@@ -76,6 +76,7 @@ namespace 줅
 										if (uInt32Value == expectedType)
 										{
 											IStringInfoProperty stringInfoProperty = arrayProperty3.GetStringInfoProperty(268440413u);
+											if (stringInfoProperty == null) continue;
 											global::죛.ExplorerDiscovery discovery = new global::죛.ExplorerDiscovery();
 											discovery.SetExplorerName(stringInfoProperty.Text);
 											discovery.SetQuestDid(snapshot.죗());
