@@ -27,7 +27,7 @@ namespace 줅
 			List<global::죛.죢> entities;
 			lock (_syncRoot)
 			{
-				entities = _entities;
+				entities = new List<global::죛.죢>(_entities);
 			}
 			if (!죑.줅((IntPtr)(void*)죩.죮().죮, sizeof(global::죭.죟)))
 			{
