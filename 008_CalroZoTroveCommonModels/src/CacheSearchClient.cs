@@ -235,15 +235,15 @@ namespace CalroZo.Trove.Common.Models
                 if (request.Raid == true && (i != null ? (i.TreasureType != TreasureType.Raid) : true))
                     return false;
 
-                if (request.Reaper == true && !(i?.Effects?.Where(e => e.Name.Contains("Reaper")).Any() ?? false))
+                if (request.Reaper == true && !(i?.Effects?.Where(e => e.Name?.Contains("Reaper") == true).Any() ?? false))
                     return false;
 
                 // This matches by substring only, so any effect whose name contains "Mythic" and
                 // "+1" or "+2" passes, including "+12".
-                if (request.Mythic12 == true && !(i?.Effects?.Where(e => e.Name.Contains("Mythic") && (e.Name.Contains("+1") || e.Name.Contains("+2"))).Any() ?? false))
+                if (request.Mythic12 == true && !(i?.Effects?.Where(e => e.Name?.Contains("Mythic") == true && (e.Name.Contains("+1") || e.Name.Contains("+2"))).Any() ?? false))
                     return false;
 
-                if (request.Mythic34 == true && !(i?.Effects?.Where(e => e.Name.Contains("Mythic") && (e.Name.Contains("+3") || e.Name.Contains("+4"))).Any() ?? false))
+                if (request.Mythic34 == true && !(i?.Effects?.Where(e => e.Name?.Contains("Mythic") == true && (e.Name.Contains("+3") || e.Name.Contains("+4"))).Any() ?? false))
                     return false;
 
                 if (request.Equipped == true && i?.Container != Container.Equipped)
