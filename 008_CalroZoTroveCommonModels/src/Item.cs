@@ -299,9 +299,9 @@ public class Item : IComparable<Item>
 
     public int CompareTo(Item other)
     {
-        // A null Name sorts first (-1), even against another null name. A null other with a
-        // non-null Name compares to 1 without reaching the ItemId tie-break.
-        var retVal = Name?.CompareTo(other?.Name) ?? -1;
+        // A null Name sorts first (-1) against a non-null name; two null names fall to the ItemId
+        // tie-break. A null other with a non-null Name compares to 1 without reaching the ItemId tie-break.
+        var retVal = Name?.CompareTo(other?.Name) ?? (other is null ? 1 : other.Name is null ? 0 : -1);
         if (retVal == 0)
             retVal = ItemId.CompareTo(other.ItemId);
         return retVal;
