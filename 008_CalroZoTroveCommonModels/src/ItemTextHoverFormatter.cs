@@ -114,6 +114,8 @@ public static class ItemTextHoverFormatter {
             if (item.ClickySpell.SpellDescription != null) {
                 text +=
                     $"\n{string.Join("\n", item.ClickySpell.SpellDescription.Split("\\n").Select(line => GetIndentedTextWithNewLines(line, 50)))}\n";
+            } else {
+                text += "\n";
             }
         }
 
