@@ -104,9 +104,9 @@ internal static class EntityRuleMatcher
             // Probed per rule because the probe's UsablePickupRange is taken from the rule.
             RouteProbe probe = RouteProber.Probe( player, item, rule, ruleOptions, entityResolver );
             bool nonReceptive = LootOverrideRules.AllowsChestOrAlways( rule, settings.LootFromChests );
-            // Any nonzero RewardContainerId sets this for every item, whether or not the item sits
-            // in that container.
-            bool treatAsHeld = ruleOptions.RewardContainerId is { } rewardContainerId && rewardContainerId != 0;
+            // A nonzero RewardContainerId sets this only for an item that sits in that container.
+            bool treatAsHeld = ruleOptions.RewardContainerId is { } rewardContainerId && rewardContainerId != 0 &&
+                               ( item.OwnerId ?? 0UL ) == rewardContainerId;
 
             if ( !RangeMatcher.WithinRange( probe, rule, nonReceptive, treatAsHeld, settings.DefaultPickupRange ) )
                 continue;
