@@ -248,13 +248,16 @@ internal class ProbeTracker {
             foreach (uint key in keys) {
                 int beforeCount = previous != null && previous.Counts.TryGetValue(key, out int oldCount) ? oldCount : 0;
                 int afterCount = container.Counts.TryGetValue(key, out int newCount) ? newCount : 0;
-                if (beforeCount == afterCount) {
-                    continue;
-                }
                 string containerText = ProbeText.Describe(container.Id);
                 string keyText = ProbeText.Describe((uint?)key);
                 ContainerChange? existing = bagProbe.ContainerChanges.FirstOrDefault(
                     change => change.Container == containerText && change.Key == keyText);
+                if (beforeCount == afterCount) {
+                    if (existing != null) {
+                        existing.After = afterCount;
+                    }
+                    continue;
+                }
                 // Before always stays the baseline count and only After follows later snapshots.
                 // For example, baseline 3, then 5, then 4 leaves one change recording 3 to 4.
                 if (existing != null) {
