@@ -64,8 +64,15 @@ public sealed class PluginScanner : 쪾
                 插件列表.Add(无清单);
                 continue;
             }
-            FenraVex.App.Services.Plugins.PluginMetadata 清单 =
-                Newtonsoft.Json.JsonConvert.DeserializeObject<FenraVex.App.Services.Plugins.PluginMetadata>(_fileSystem.쫶(清单路径));
+            FenraVex.App.Services.Plugins.PluginMetadata 清单;
+            try
+            {
+                清单 = Newtonsoft.Json.JsonConvert.DeserializeObject<FenraVex.App.Services.Plugins.PluginMetadata>(_fileSystem.쫶(清单路径));
+            }
+            catch (Newtonsoft.Json.JsonException)
+            {
+                清单 = null;
+            }
             if (清单 == null)
             {
                 쫷 坏清单 = new 쫷();
