@@ -51,7 +51,7 @@ public sealed class PluginTrustEnforcer
         // 저장된 해시와 일치 검증
         if (!string.IsNullOrEmpty(sha512) && !string.Equals(Convert.ToHexString(SHA512.HashData(data)), sha512, StringComparison.OrdinalIgnoreCase))
         {
-            return PluginSourceValidation.OfBlocking(PluginTrustVerdict.Undetermined, AppStrings.CertificateHashMismatch());
+            return PluginSourceValidation.OfBlocking(PluginTrustVerdict.Invalid, AppStrings.CertificateHashMismatch());
         }
         // 검증 도구 실행
         List<string> lst;
