@@ -213,7 +213,7 @@ public static class TomlMcpConfig
                     }
 
                     int next = line + 1;
-                    for (; next < lines.Count && (inMultiline[next] || !IsTableHeader(lines[next])); next++)
+                    for (; next < lines.Count && (inMultiline[next] || !IsTableHeader(lines[next]) || IsSubtableOf(lines[next], table, name)); next++)
                     {
                     }
 
@@ -242,6 +242,11 @@ public static class TomlMcpConfig
             {
                 location.Found = true;
                 location.RemovedLines.Add(line);
+                for (int next = line + 1; next < lines.Count && inMultiline[next]; next++)
+                {
+                    location.RemovedLines.Add(next);
+                }
+
                 hasDottedKeys = true;
             }
         }
@@ -344,6 +349,12 @@ public static class TomlMcpConfig
     }
 
     private static bool MatchesAt(string text, int position, string value) => position + value.Length <= text.Length && string.CompareOrdinal(text, position, value, 0, value.Length) == 0;
+
+    private static bool IsSubtableOf(string line, string table, string name)
+    {
+        System.Collections.Generic.List<string> header = ParseTableHeader(line);
+        return header != null && header.Count > 2 && header[0] == table && header[1] == name;
+    }
 
     /// <summary>
     /// Any line starting with "[" counts, including arrays of tables. ParseTableHeader returns null
