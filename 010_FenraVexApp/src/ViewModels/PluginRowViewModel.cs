@@ -157,10 +157,10 @@ public sealed partial class PluginRowViewModel : ObservableObject
             // the app's own folder, and a path with no directory part gives an empty string.
             var info = new ProcessStartInfo
             {
-                FileName = Plugin.GetStandaloneAppPath()!,
+                FileName = Plugin.GetResolvedStandaloneAppPath()!,
                 Arguments = Plugin.GetStandaloneAppArguments() ?? string.Empty,
                 UseShellExecute = true,
-                WorkingDirectory = Path.GetDirectoryName(Plugin.GetStandaloneAppPath()!) ?? string.Empty
+                WorkingDirectory = Path.GetDirectoryName(Plugin.GetResolvedStandaloneAppPath()!) ?? string.Empty
             };
             // Disposing releases only this process handle; the companion keeps running and is not
             // waited on.
