@@ -107,12 +107,13 @@ public sealed class 쬖 : 쫜
 		try
 		{
 			await updateManager.DownloadUpdatesAsync(pendingUpdate).ConfigureAwait(continueOnCapturedContext: false);
-			// Restarts the process on success; download or apply failures are swallowed and the
+			// Restarts the process on success; download or apply failures are logged and the
 			// app keeps running on the current version.
 			updateManager.ApplyUpdatesAndRestart(pendingUpdate.TargetFullRelease);
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			Log.Warn("Update download or apply failed.", ex);
 		}
 	}
 
