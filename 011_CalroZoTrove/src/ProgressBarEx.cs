@@ -14,7 +14,7 @@ class ProgressBarEx : ProgressBar
     protected override void OnPaint(PaintEventArgs e)
     {
         // Use Background and Foreground colors
-        SolidBrush brush = new SolidBrush(this.BackColor);
+        using SolidBrush brush = new SolidBrush(this.BackColor);
         e.Graphics.FillRectangle(brush, 0, 0, this.Width, this.Height);
         Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
 
@@ -24,7 +24,7 @@ class ProgressBarEx : ProgressBar
         rec.Height = rec.Height - 4;
 
         // Draw colour of progress section using UI foreground color
-        SolidBrush brush2 = new SolidBrush(this.ForeColor);
+        using SolidBrush brush2 = new SolidBrush(this.ForeColor);
         e.Graphics.FillRectangle(brush2, 2, 2, rec.Width, rec.Height);
     }
 }
