@@ -20,6 +20,7 @@ internal class AccountFilterPresetEditor : Form
     private bool _savedChanges;
     private bool _discardChanges;
     private bool _showingAllAccountsMessage;
+    private ContextMenuStrip? _accountMenu;
 
     public AccountFilterPresetEditor(CacheManager cacheManager, string server)
     {
@@ -74,6 +75,7 @@ internal class AccountFilterPresetEditor : Form
         this.Controls.Add(header);
         this.Load += this.AccountFilterPresetEditor_Load;
         this.FormClosing += this.AccountFilterPresetEditor_FormClosing;
+        this.FormClosed += (_, _) => this._accountMenu?.Dispose();
     }
 
     private static Button CreateButton(string text, EventHandler clickHandler)
@@ -522,7 +524,9 @@ internal class AccountFilterPresetEditor : Form
             return;
         }
 
+        this._accountMenu?.Dispose();
         ContextMenuStrip menu = new();
+        this._accountMenu = menu;
 
         menu.Items.Add("Rename account...", null, (_, _) => this.RenameAccount((string)e.Node.Tag!));
         menu.Items.Add("Clear account name", null, (_, _) =>
