@@ -312,12 +312,17 @@ namespace CalroZo.Trove.Viewer
 					shieldTypes.Add("<Unknown>");
 				}
 
+				var addedShieldTypes = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 				foreach (var shieldType in shieldTypes)
 				{
 					// Types not in _shieldTypeCategories become "<Unknown>". Several unrecognised
-					// types on one shield still add it to that bucket only once, because the
-					// dictionary entry is shared.
+					// types on one shield still add it to that bucket only once, because each
+					// normalized type is added once per shield.
 					var normalized = NormalizeShieldType(shieldType);
+					if (!addedShieldTypes.Add(normalized))
+					{
+						continue;
+					}
 					if (!shieldBuckets.TryGetValue(normalized, out var bucketItems))
 					{
 						bucketItems = new List<Item>();
