@@ -156,9 +156,9 @@ namespace CalroZo.Trove.Viewer
 			// Settings win over every automatic source. A set but invalid value is logged and the
 			// search goes on.
 			var fromSettings = TroveViewerSettings.Load()?.GameInstallPath;
-			if (LooksLikeGameFolder(fromSettings))
+			if (LooksLikeGameFolder(fromSettings, out var validSettings))
 			{
-				return fromSettings;
+				return validSettings;
 			}
 			if (!System.String.IsNullOrWhiteSpace(fromSettings))
 			{
@@ -166,9 +166,9 @@ namespace CalroZo.Trove.Viewer
 			}
 
 			var fromEnvironment = Environment.GetEnvironmentVariable(PathEnvironmentVariable);
-			if (LooksLikeGameFolder(fromEnvironment))
+			if (LooksLikeGameFolder(fromEnvironment, out var validEnvironment))
 			{
-				return fromEnvironment;
+				return validEnvironment;
 			}
 
 			// The later sources use the trimmed, unquoted path, because a location record or
