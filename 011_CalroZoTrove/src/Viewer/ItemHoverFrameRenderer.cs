@@ -253,7 +253,12 @@ namespace CalroZo.Trove.Viewer
         private static Bitmap LoadSource(string resourceName)
         {
             using (System.IO.Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName))
-                return stream == null ? null : new Bitmap(stream);
+            {
+                if (stream == null)
+                    return null;
+                using (var loaded = new Bitmap(stream))
+                    return new Bitmap(loaded);
+            }
         }
 
         private sealed class FrameGeometry
