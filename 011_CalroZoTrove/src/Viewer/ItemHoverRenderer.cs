@@ -1215,6 +1215,7 @@ internal static class ItemHoverRenderer
    private static int DrawLegacyHover(Item item, Graphics graphics, Font font, Font effectTitleFont, Brush textBrush, Brush effectBrush, int x, int y)
    {
       bool previousWasIndented = false;
+      int top = y;
       // The first hover line is the title, centered over the legacy width. The "Equips to" line is
       // drawn separately at the top right.
       List<string> lines = SplitLegacyHoverLines(item?.Hover).ToList();
@@ -1266,7 +1267,7 @@ internal static class ItemHoverRenderer
       {
          SizeF size = graphics.MeasureString(equipsTo, font);
          graphics.DrawString(equipsTo, font, textBrush,
-            x + LegacyContentWidth - size.Width, LegacyContentInset - 6 + font.Height);
+            x + LegacyContentWidth - size.Width, top + font.Height);
       }
       return y;
    }
