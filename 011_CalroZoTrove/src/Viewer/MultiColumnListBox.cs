@@ -31,9 +31,9 @@ namespace CalroZo.Trove.Viewer
 
         // Colour and font of the quantity/charges overlay on the item icon.
         private static readonly Color _quantityColor = ColorTranslator.FromHtml("#FFF3EDCD");
-        private static readonly Font _quantityFont = new Font("Roboto", 8);
-        private static readonly Font _itemNameFont = new Font("Roboto", 10, FontStyle.Bold);
-        private static readonly Pen _shadowPen = new Pen(Brushes.Black, 3);
+        private readonly Font _quantityFont = new Font("Roboto", 8);
+        private readonly Font _itemNameFont = new Font("Roboto", 10, FontStyle.Bold);
+        private readonly Pen _shadowPen = new Pen(Brushes.Black, 3);
 
         /// <summary>
         /// Items may hold any object, but only Item instances get painted beyond the background.
@@ -437,7 +437,8 @@ namespace CalroZo.Trove.Viewer
             // The stroke is drawn first so the fill covers its inner half, leaving a black
             // outline.
             g.DrawPath(_shadowPen, gp);
-            g.FillPath(new SolidBrush(_quantityColor), gp);
+            using var quantityBrush = new SolidBrush(_quantityColor);
+            g.FillPath(quantityBrush, gp);
         }
 
         protected override void Dispose(bool disposing)
