@@ -52,7 +52,7 @@ namespace CalroZo.Trove.Viewer
             cbHoverFrameStyle.DataSource = Enum.GetNames<HoverFrameStyle>();
             cbHoverFrameStyle.SelectedItem = _settings.HoverFrameStyle;
 
-            bool allChecked = false;
+            bool allChecked = true;
 
             var caches = _cacheManager.GetCachesSafely(_server, null);
 
