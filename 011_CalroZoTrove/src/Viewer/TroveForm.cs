@@ -394,7 +394,8 @@ public partial class TroveForm : System.Windows.Forms.Form
         if (groups.Count == 0)
         {
             _craftableTreeView.Nodes.Add("empty", "<No craftable items>");
-            lItemCount.Text = "Craftable Items: 0";
+            if (IsCraftableTabSelected())
+                lItemCount.Text = "Craftable Items: 0";
             _craftableTreeView.EndUpdate();
             return;
         }
@@ -556,7 +557,8 @@ public partial class TroveForm : System.Windows.Forms.Form
             }
         }
 
-        lItemCount.Text = $"Craftable Items: {craftableTotal}";
+        if (IsCraftableTabSelected())
+            lItemCount.Text = $"Craftable Items: {craftableTotal}";
         _craftableTreeView.EndUpdate();
     }
     
@@ -976,7 +978,7 @@ public partial class TroveForm : System.Windows.Forms.Form
             return response;
         });
 
-        if (result == null)
+        if (result == null || !ReferenceEquals(request, _lastRequest))
             return;
 
         //Make sure we stop updating the view while doing some modification
