@@ -524,7 +524,7 @@ namespace AutoFollow.Hotbar
             // This overlay is painted onto the icon layer itself, before that layer goes onto the
             // base.
             int? iconOverlayId = primary.GetInt32PropertyValue(IconOverlayProperty);
-            if (iconOverlayId.HasValue && iconOverlayId.Value != 0)
+            if (icon != null && iconOverlayId.HasValue && iconOverlayId.Value != 0)
             {
                 using (Image iconOverlay = exporter.GetPngImage((uint)iconOverlayId.Value))
                 {
