@@ -193,7 +193,7 @@ namespace AutoFollow
         {
             double h = (heading + TwoPi) % TwoPi;
             double t = (targetHeading + TwoPi) % TwoPi;
-            return (h - t + PiOver2) % TwoPi - PiOver2;
+            return ((h - t + PiOver2) % TwoPi + TwoPi) % TwoPi - PiOver2;
         }
 
         public static void SetHeading(double heading, double targetHeading)
