@@ -297,7 +297,7 @@ namespace 렺
                 byte? controlledBy = character.InstanceProperties?.GetBytePropertyValue(268442925u);
                 beacon.SetAttacking(controlledBy > 0);
                 beacon.SetTime(DateTime.UtcNow);
-                uint? lifeState = character.InstanceProperties.GetEnumProperty(268439052u)?.UInt32Value;
+                uint? lifeState = character.InstanceProperties?.GetEnumProperty(268439052u)?.UInt32Value;
                 // A missing life state becomes 0 before the cast.
                 beacon.SetLifeState((LifeState)(int)lifeState.GetValueOrDefault());
                 beacon.SetName(GetCharacterName(characterId, character));
