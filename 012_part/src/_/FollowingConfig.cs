@@ -162,7 +162,8 @@ public class FollowingConfig
 
     /// <summary>
     /// Returns null only for id 0; a missing or unparsable file yields a default config that still
-    /// gets the id and path, so a later Save creates the file.
+    /// gets the id and path, so a later Save creates the file. A file that cannot be read yields a
+    /// default config without a path, so Save leaves that file untouched.
     /// </summary>
     internal static FollowingConfig Load(ulong id, string directory)
     {
@@ -181,6 +182,10 @@ public class FollowingConfig
             try
             {
                 config = JsonConvert.DeserializeObject<FollowingConfig>(File.ReadAllText(path));
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return new FollowingConfig { Id = id };
             }
             catch
             {
