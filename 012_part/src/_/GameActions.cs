@@ -311,7 +311,7 @@ internal class GameActions
         // Takes the first slot with shortcut type 50 in map order; when there is none nothing
         // happens and nothing is logged.
         var hotbarSlot = AAF.례().GetHotbarMap()
-            .FirstOrDefault(slot => slot is not null && slot.ShortcutType == 50);
+            ?.FirstOrDefault(slot => slot is not null && slot.ShortcutType == 50);
 
         if (hotbarSlot is not null)
         {
