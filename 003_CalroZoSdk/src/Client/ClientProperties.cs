@@ -221,9 +221,9 @@ internal class GUID2HashProperty : Property, IArrayProperty
     public IArrayProperty? GetArrayProperty(uint propertyId) => GetProperty(propertyId) as IArrayProperty;
     public IReadOnlyList<IProperty> GetProperties(uint propertyId) => m_properties.Where(i => i.PropertyId == propertyId).ToList();
     /// <summary>
-    /// Returns null, not an empty list, when no id is given.
+    /// Returns every child of type T when no id is given.
     /// </summary>
-    public IReadOnlyList<T>? OfType<T>(uint? propertyId = default) => propertyId.HasValue ? m_properties.Where(i => i.PropertyId == propertyId).OfType<T>().ToList() : null;
+    public IReadOnlyList<T>? OfType<T>(uint? propertyId = default) => propertyId.HasValue ? m_properties.Where(i => i.PropertyId == propertyId).OfType<T>().ToList() : m_properties.OfType<T>().ToList();
     public T? GetProperty<T>(uint propertyId) where T : IProperty
     {
         return this.m_properties.OfType<T>().FirstOrDefault(i => i.PropertyId == propertyId);
