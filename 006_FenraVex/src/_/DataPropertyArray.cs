@@ -157,9 +157,9 @@ internal class DataPropertyArray : IArrayProperty, 죮.중
 
 	public IReadOnlyList<T> OfType<T>(UInt32? id = null)
 	{
-		// A null id gives an empty list, not every property.
-		if (id == null) return new List<T>();
+		// A null id gives every property of type T.
+		if (id == null) return this.Properties.OfType<T>().ToList();
 
-		return this.Properties.Where(a => a.PropertyId == id.Value).Cast<T>().ToList();
+		return this.Properties.Where(a => a.PropertyId == id.Value).OfType<T>().ToList();
 	}
 }
