@@ -37,6 +37,16 @@ namespace FenraVex.Tests
         }
 
         [Fact]
+        public void Theme_WithANumberPastTheColours_StillAppliesTheNamedColour()
+        {
+            using var imgui = new HeadlessImGui();
+            string root = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(root, "theme.json"), "{ \"99\": \"#ff0000\", \"text\": \"#00ff00\" }");
+            FenraVex.Ui.ThemeLoader.Apply(root);
+            Assert.Equal(new System.Numerics.Vector4(0, 1, 0, 1), ImGui.GetStyle().Colors[(int)ImGuiCol.Text]);
+        }
+
+        [Fact]
         public void HotkeyRebind_ChangeThenKeyStoresTheNewChord()
         {
             using var imgui = new HeadlessImGui();

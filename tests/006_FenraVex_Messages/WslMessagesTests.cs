@@ -149,5 +149,12 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(((AuctionType)1, 7u, 2u), (seen[0].AuctionHouseType, seen[0].PagesTotal, seen[0].CurrentPage));
             Assert.Empty(seen[0].AuctionItems);
         }
+
+        [Fact]
+        public void AuctionSearch_WithoutTypeFilter_IsBuiltWithNoSearchableProperty()
+        {
+            var search = new global::FenraVex.Common.AuctionSearch(0, new global::죮.PropertyCollection("SearchProperties"));
+            Assert.Null(search.SearchablePropertyName);
+        }
     }
 }
