@@ -393,7 +393,16 @@ namespace DH.PluginPatcher
                 foreach (var file in data)
                 {
                     var vast = File.ReadAllText(file);
-                    var metadata = JsonConvert.DeserializeObject<PluginMetadata>(vast);
+                    PluginMetadata metadata;
+                    try
+                    {
+                        metadata = JsonConvert.DeserializeObject<PluginMetadata>(vast);
+                    }
+                    catch (JsonException ex)
+                    {
+                        Log($"Skipped unreadable plugin metadata {file}: {ex.Message}");
+                        continue;
+                    }
                     if (metadata != null)
                     {
                         Log($"Found Pugin Meta: {metadata.PluginName} {metadata.CurrentVersion}");
