@@ -39,6 +39,14 @@ public sealed class SearchAndExportTests : IDisposable
     }
 
     [Fact]
+    public void ReaperFilterPassesOverEffectsWithNoName()
+    {
+        var caches = _files.LoadAll();
+        caches.OfType<TroveCharacterInventoryCache>().Single().Inventory[0].Effects.Add(new TroveItemEffect());
+        Assert.Empty(new CacheSearchClient(caches).LocalSearch(new() { Reaper = true }).Items);
+    }
+
+    [Fact]
     public void ResultsAreSortedAndPagedAndLabelledWithTheAccount()
     {
         var byAccount = _client.LocalSearch(new() { SortOrder = IngameItemSortOrder.Character });

@@ -38,9 +38,9 @@ public class RuleAndVerdictTests
         Assert.True(Matching.MatchesRule(world.Item(7, "Longsword", 1u), tomes));
     }
 
-    private static RuleMatch? Match(World world, Thing item, CharacterConfig config, out bool accepted) =>
+    private static RuleMatch? Match(World world, Thing item, CharacterConfig config, out bool accepted, ScoopStatus? status = null) =>
         EntityRuleMatcher.Match(world.Character, item, GateClass.ContainableItem, item.Props.GetEnumProperty(287u)?.UInt32Value,
-            new RuleOptions(new ScoopStatus()), config, world.Provider,
+            new RuleOptions(status ?? new ScoopStatus()), config, world.Provider,
             new EntitySourceData(LocationFacts.Create(false, null, false), new ScoopStatus(), GateClass.ContainableItem, item.Props.GetEnumProperty(287u)?.UInt32Value),
             EntityRuleMatcher.GetEnabledRulesForMatching(config), out accepted);
 
@@ -63,6 +63,18 @@ public class RuleAndVerdictTests
 
         Assert.Null(Match(world, world.Item(8, "Rough Gem", PluginJobTests.GemType, x: 1), config, out accepted));
         Assert.False(accepted);
+    }
+
+    [Fact]
+    public void An_item_in_a_distant_reward_chest_is_out_of_range_while_another_reward_is_open()
+    {
+        var world = new World();
+        var config = new CharacterConfig { Rules = RuleFactory.CreateDefaultRules() };
+        config.Rules.Single(r => r.Name == "Cards").Condition_FromGround = false;
+        world.Add(new Thing { InstanceId = 50, WeenieId = 1879064939u, Location = Thing.At(40, 0) });
+        Thing card = world.Item(6, "Card of Wind", PluginJobTests.CardType, owner: 50);
+        Assert.Null(Match(world, card, config, out bool accepted, new ScoopStatus { OtherContainerId = 60 }));
+        Assert.True(accepted);
     }
 
     [Fact]

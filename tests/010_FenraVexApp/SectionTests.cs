@@ -91,6 +91,19 @@ public class SectionTests
     }
 
     [Fact]
+    public void A_plugin_with_malformed_metadata_is_listed_beside_the_others()
+    {
+        using AppWorld world = new AppWorld();
+        world.MakePlugin("Trove", "{\"PluginName\":\"Trove\",\"CurrentVersion\":\"1.2.0\"}");
+        world.MakePlugin("Broken", "{ not json");
+
+        PluginsSectionViewModel section = world.Get<PluginsSectionViewModel>();
+
+        Assert.Equal(new[] { "Broken", "Trove" }, section.Plugins.Select(p => p.Name).OrderBy(n => n));
+        Assert.Equal("(no metadata)", section.Plugins.Single(p => p.Name == "Broken").VersionDisplay);
+    }
+
+    [Fact]
     public void Plugin_zip_install_is_refused_without_an_issued_entitlement()
     {
         using AppWorld world = new AppWorld();
