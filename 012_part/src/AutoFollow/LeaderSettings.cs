@@ -33,8 +33,9 @@ public class LeaderSettings
     public List<FollowerEntry> Followers { get; set; } = new List<FollowerEntry>();
 
     /// <summary>
-    /// A missing or unreadable file gives the defaults, still bound to the id and path so that the
-    /// first Save creates the file.
+    /// A missing or unparsable file gives the defaults, still bound to the id and path so that the
+    /// first Save creates the file. A file that cannot be read gives the defaults without a path,
+    /// so Save leaves that file untouched.
     /// </summary>
     internal static LeaderSettings Load(ulong id, string directory)
     {
@@ -45,6 +46,10 @@ public class LeaderSettings
             try
             {
                 settings = JsonConvert.DeserializeObject<LeaderSettings>(File.ReadAllText(path));
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return new LeaderSettings { CharacterId = id };
             }
             catch
             {
