@@ -103,4 +103,18 @@ public class PathRecorderTests : IDisposable
         store.SetFolder(recorder.Folder);
         Assert.Equal(new[] { "a", "a_2" }, store.Entries.Select(e => e.File));
     }
+
+    [Fact]
+    public void Store_LeavesAConfigItCannotRead_AsItIs()
+    {
+        PathRecorder recorder = NewRecorder();
+        recorder.Start("a", Vector3.Zero);
+        recorder.AddPoint(Vector3.One * 3f);
+        recorder.Stop();
+        string config = Path.Combine(recorder.Folder, "config.json");
+        File.WriteAllText(config, "[{\"File\": \"a\", \"ShowInMap\": false,");
+
+        new PathStore().SetFolder(recorder.Folder);
+        Assert.Equal("[{\"File\": \"a\", \"ShowInMap\": false,", File.ReadAllText(config));
+    }
 }

@@ -43,4 +43,11 @@ public class GearOptimizerTests
         Assert.All(r.Loadout, s => Assert.Empty(s.Augments));
         Assert.Equal(5, r.PerEntry[0].Achieved);
     }
+
+    [Fact]
+    public void ItemFittingTwoSlots_IsPlacedOnce()
+    {
+        var r = Optimize(new OptimizeRequest { Priorities = new[] { Con } });
+        Assert.Single(r.Loadout, s => s.ItemId == 4);
+    }
 }
