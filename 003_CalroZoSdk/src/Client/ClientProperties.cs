@@ -77,10 +77,10 @@ internal class GUID2HashProperty : Property, IArrayProperty
     public new string Name => PropertyName;
 
     /// <summary>
-    /// Passes the same m_properties instance to the clone, so adding a child to either object also
-    /// changes the other.
+    /// Passes a copy of m_properties to the clone, so adding a child to either object leaves the
+    /// other unchanged.
     /// </summary>
-    public override IProperty Clone() => new GUID2HashProperty(PropertyId, Raw, m_properties) { PropertyName = this.PropertyName };
+    public override IProperty Clone() => new GUID2HashProperty(PropertyId, Raw, new List<IProperty>(m_properties)) { PropertyName = this.PropertyName };
 
     public override void Init<T>(BinaryReader br, IPropertyDefinitions<T> defs, IPropertyCollection propertyCollection)
     {
