@@ -20,6 +20,7 @@ namespace AcViewer
         private IPropertyMaster propertyMaster;
         private bool enumLooked = false;
         private string enumString;
+        private uint? uint32Value;
 
         public DataID() : base()
         {
@@ -37,10 +38,13 @@ namespace AcViewer
         [JsonConverter(typeof(HexStringConverter))]
         public uint? UInt32Value
         {
-            get;
-            // This setter is public, but a cached EnumString is not refreshed when the value
-            // changes.
-            set;
+            get { return uint32Value; }
+            set
+            {
+                uint32Value = value;
+                enumLooked = false;
+                enumString = null;
+            }
         }
 
         internal override void SetValue(object value)
