@@ -25,12 +25,13 @@ namespace AcViewer
         /// </summary>
         private IPropertyMaster propertyMaster;
         /// <summary>
-        /// Set once Values has run; after that, Values returns the cached list without reading
-        /// Int64Value again, even if SetValue later changes it.
+        /// Set once Values has run; after that, Values returns the cached list until Int64Value
+        /// changes.
         /// </summary>
         private bool valuesLooked = false;
         private List<string> values;
         private string enumType;
+        private long? int64Value;
                 
         public BitField() : base()
         {
@@ -55,8 +56,13 @@ namespace AcViewer
         [JsonConverter(typeof(HexStringConverter))]
         public long? Int64Value
         {
-            get;
-            private set;
+            get { return int64Value; }
+            private set
+            {
+                int64Value = value;
+                valuesLooked = false;
+                values = null;
+            }
         }
 
         [JsonProperty("values", NullValueHandling = NullValueHandling.Ignore)]
