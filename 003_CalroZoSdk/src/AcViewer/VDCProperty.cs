@@ -123,7 +123,9 @@ namespace AcViewer
         public Double(uint id, byte[] raw)
             : base(id, raw)
         {
-            this.DoubleValue = BitConverter.ToDouble(raw, 0);
+            // A null raw leaves the value unset; otherwise raw must hold at least eight bytes.
+            if (raw != null)
+                this.DoubleValue = BitConverter.ToDouble(raw, 0);
         }
 
         public override string Type { get { return "Double"; } }
