@@ -99,6 +99,12 @@ public class JobTests
             Assert.True(keymap.GetHotkey("QuickSave").Control);
             Assert.Equal("SelectNearestEnemy", keymap.GetAction(target));
             Assert.Null(keymap.GetHotkey("NoSuchAction"));
+
+            // An empty file, as while the game rewrites it, loads as an empty keymap.
+            File.WriteAllText(Path.Combine(written ?? GameFolder.KeymapFolder, GameFolder.KeymapFile), "");
+            var empty = Task.Run(() => KeymapLoader.LoadKeymap(GameId.Ddo));
+            Assert.True(empty.Wait(5000));
+            Assert.Null(empty.Result.GetHotkey("ToggleInventory"));
         }
         finally
         {
@@ -106,6 +112,12 @@ public class JobTests
             if (written != null)
                 Directory.Delete(written, true);
         }
+    }
+
+    [Fact]
+    public void Landblock_IsFoundByRegionAndCoordinates()
+    {
+        Assert.Equal(GameFolder.Landblock, Landblock.GetLandblock(Game.Folder, 1, 0xA5, 0xD1).Info.Did);
     }
 
     [StructLayout(LayoutKind.Sequential)]
