@@ -95,6 +95,28 @@ public sealed class ViewerTests : IDisposable
     }
 
     [Fact]
+    public void SearchTabKeepsItsItemCountWhileTheCraftableTreeBuilds()
+    {
+        OpenWindow();
+        WaitForCount(6);
+        Ui.WaitFor(() => Ui.Field<TreeView>(_form, "_craftableTreeView").Nodes.Count > 0, "the craftable tree");
+        Assert.StartsWith("Items: ", Ui.Run(() => Ui.Field<Label>(_form, "lItemCount").Text));
+    }
+
+    [Fact]
+    public void ResultsListStillDrawsAfterAnotherListIsDisposed()
+    {
+        OpenWindow();
+        WaitForCount(6);
+        Ui.Run(() =>
+        {
+            new MultiColumnListBox().Dispose();
+            using var bitmap = new Bitmap(Results.Width, Results.Height);
+            Results.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+        });
+    }
+
+    [Fact]
     public void TextSearchAndSidebarFiltersNarrowTheList()
     {
         OpenWindow();
