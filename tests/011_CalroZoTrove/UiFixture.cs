@@ -1,8 +1,7 @@
 namespace CalroZo.Trove.Viewer.Tests;
 
 /// <summary>
-/// Disposes every window the tests opened once they have all run: the results list disposes its
-/// shared static fonts with itself, so no window may be disposed while others still draw.
+/// Disposes every window the tests opened once they have all run.
 /// </summary>
 public sealed class UiFixture : IDisposable
 {

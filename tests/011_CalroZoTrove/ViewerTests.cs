@@ -54,8 +54,7 @@ public sealed class ViewerTests : IDisposable
 
     public void Dispose()
     {
-        // Hidden, not closed: the results list disposes its shared static fonts when it is
-        // disposed, and the process has only one window in the viewer itself.
+        // Hidden, not closed: the process has only one window in the viewer itself.
         if (_form != null)
             Ui.Run(() => _form.Hide());
         try { Directory.Delete(_root, true); } catch (IOException) { }
