@@ -1,0 +1,56 @@
+using System.Runtime.InteropServices;
+using CalroZo.Sdk.Ddo;
+using CalroZo.Sdk.Mmf;
+using Newtonsoft.Json;
+
+namespace CalroZo.Sdk.Tests;
+
+public class SdkFormatTests
+{
+    private class Record
+    {
+        [JsonConverter(typeof(HexStringConverter))]
+        public long Id { get; set; }
+        public string Tail { get; set; }
+    }
+
+    [Fact]
+    public void HexStringConverter_ReadsBackWhatItWrote()
+    {
+        string json = JsonConvert.SerializeObject(new Record { Id = 0x1_0000_0002L, Tail = "end" });
+
+        Record back = JsonConvert.DeserializeObject<Record>(json);
+
+        Assert.Equal((0x1_0000_0002L, "end"), (back.Id, back.Tail));
+        Assert.Equal("0AFF", HexStringConverter.ByteArrayToHex(new byte[] { 10, 255 }));
+    }
+
+    [Fact]
+    public void ScrubString_RemovesWholeMarkupTags()
+    {
+        Assert.Equal("Blade of Fire", NameGenerator.ScrubString("Blade[Fda 1$] of ~~dev~~Fire$$note$$"));
+    }
+
+    [StructLayout(LayoutKind.Sequential)]
+    private struct Beacon
+    {
+        public int Level;
+    }
+
+    [Fact]
+    public void ArrayMmf_FreedChannelHoldsNoDataForItsNextOwner()
+    {
+        string name = "sdk-format-" + Guid.NewGuid().ToString("N");
+        using (var keeper = new ArrayMmf<Beacon>(name, 1, 4))
+        {
+            using (var leaver = new ArrayMmf<Beacon>(name, 2, 4))
+                leaver.Write(new Beacon { Level = 30 });
+            using (var newcomer = new ArrayMmf<Beacon>(name, 3, 4))
+                Assert.Null(keeper.Read(3));
+        }
+
+        string folder = Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath();
+        foreach (string file in Directory.GetFiles(folder, name + "*"))
+            File.Delete(file);
+    }
+}
