@@ -35,7 +35,7 @@ internal class Location : ILocation
         LandblockY = positionIpc.죮;
 
         // Indoor/outdoor + instance
-        Indoors = positionIpc.dkp > 1;
+        Indoors = positionIpc.dkp >= 0x100;
         CellId = positionIpc.dkp;
         InstanceId = positionIpc.dkq;
 
@@ -62,7 +62,7 @@ internal class Location : ILocation
         LandblockY = physicsInfo.dkd;
 
         // Indoor/outdoor
-        Indoors = physicsInfo.dke > 1;
+        Indoors = physicsInfo.dke >= 0x100;
 
         // Instance data
         CellId = physicsInfo.dke;
@@ -88,7 +88,7 @@ internal class Location : ILocation
         LandblockY = pmInfo.죗;
 
         // Indoor/outdoor
-        Indoors = pmInfo.dqu > 1;
+        Indoors = pmInfo.dqu >= 0x100;
 
         // Instance data
         InstanceId = pmInfo.dqv;
@@ -122,7 +122,7 @@ internal class Location : ILocation
         LandblockY = pmInfo.죗;
 
         // Indoor/outdoor
-        Indoors = pmInfo.dqu > 1;
+        Indoors = pmInfo.dqu >= 0x100;
 
         // Instance data
         InstanceId = pmInfo.dqv;
