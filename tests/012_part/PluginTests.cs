@@ -205,7 +205,7 @@ namespace AutoFollow.Tests
             Assert.Equal(FollowerCommand.FollowMe, FollowerBroadcast.Next()?.Command());
 
             client.EventFake.Raise("KeyDown", TestClient.Key((int)Keys.F9));
-            Assert.Equal(AAF.롸().PresetFar, AAF.롸().FollowDistance);
+            Assert.Equal(AAF.Character.PresetFar, AAF.Character.FollowDistance);
 
             // Ctrl + use sends the used object to the followers; without Ctrl nothing is sent.
             const uint useInput = 0x10000125;
@@ -220,7 +220,7 @@ namespace AutoFollow.Tests
 
             // A trigger from the trigger editor plays the follower's hotbar slot.
             const ulong followerId = 0x0200000000000F0F;
-            AAF.롸().Followers.Add(new FollowerEntry
+            AAF.Character.Followers.Add(new FollowerEntry
             {
                 CharacterId = followerId,
                 Hotbars = [new HotbarMapping { Index = 3, Slots = [new SlotMapping { Index = 4, Bindings = [new SlotBinding { Key = new HotKeyBinding { Key = Keys.F10 } }] }] }]

@@ -136,14 +136,9 @@ public class AAF
 	public static IDdoGameDataProvider? GameDataProvider => _gameDataProvider;
 
 	// The names the other files call the same members by.
-	internal static IDdoGameDataProvider? 례() => _gameDataProvider;
 	internal static IDdoGameDataProvider? Game() => _gameDataProvider;
-	internal static ILog cc => Log;
-	internal static FollowingConfig? 렛() => _settings;
 	internal static FollowingConfig? CharacterSettings() => _settings;
 	internal static void SaveCharacterSettings() => _settings?.Save();
-	internal static LeaderSettings? 롸() => _character;
-	internal static ArrayMmf<EntitySnapshot> 롚() => _sessionMmf;
 
 	internal static ArrayMmf<EntitySnapshot> SessionMmf => _sessionMmf;
 

@@ -73,7 +73,7 @@ namespace AutoFollow
         public void SetTarget(ulong id)
         {
             Following.Session().TargetInstanceId = id;
-            AAF.cc.Info($"Follow target set to 0x{id:X16}");
+            AAF.Log.Info($"Follow target set to 0x{id:X16}");
         }
 
         public FollowState State() => Following.Session().State;
@@ -112,7 +112,7 @@ namespace AutoFollow
                 return;
             session.TargetInstanceId = leaderId;
             session.State = FollowState.Following;
-            AAF.cc.Info($"Following 0x{leaderId:X16}");
+            AAF.Log.Info($"Following 0x{leaderId:X16}");
         }
 
         /// <summary>On the leader: tells every client on this computer to follow it.</summary>
@@ -146,7 +146,7 @@ namespace AutoFollow
         public static void Refresh()
         {
             ulong leader = Following.TargetId();
-            current = leader == 0 ? null : EntitySnapshots.FindLatest(AAF.롚().ReadAll(), leader, DateTime.UtcNow);
+            current = leader == 0 ? null : EntitySnapshots.FindLatest(AAF.SessionMmf.ReadAll(), leader, DateTime.UtcNow);
         }
     }
 
@@ -218,7 +218,7 @@ namespace AutoFollow
                 return;
             }
 
-            var settings = AAF.렛();
+            var settings = AAF.Settings;
             if (settings?.AutoDimensionDoor == true)
                 _ = GameActions.AutoUseDimensionDoor();
             if (settings?.CloseExplorerJournals == true)
@@ -230,7 +230,7 @@ namespace AutoFollow
             if (leader is null || me.GetInstanceId() == 0 || leader.Value.GetAreaId() != me.GetAreaId())
             {
                 if (!lost)
-                    AAF.cc.Info($"Leader 0x{Following.TargetId():X16} lost");
+                    AAF.Log.Info($"Leader 0x{Following.TargetId():X16} lost");
                 lost = true;
                 stuck = false;
                 Halt();
@@ -271,13 +271,13 @@ namespace AutoFollow
             if (!stuck && now - lastMovedAt > StuckAfter)
             {
                 stuck = true;
-                AAF.cc.Warn("Follower is stuck");
+                AAF.Log.Warn("Follower is stuck");
             }
         }
 
         private void Apply(MoveKeys wanted)
         {
-            var game = AAF.례();
+            var game = AAF.Game();
             if (wanted == keys || game == null)
                 return;
             game.RunningForward = wanted.HasFlag(MoveKeys.Forward);
@@ -300,7 +300,7 @@ namespace AutoFollow
                 return;
             var session = Following.Session();
             bool inFront = GetForegroundWindow() == game.GetGameWindowHandle();
-            if (inFront && session.State == FollowState.Following && AAF.렛()?.AutoPauseWhenInUse != false)
+            if (inFront && session.State == FollowState.Following && AAF.Settings?.AutoPauseWhenInUse != false)
             {
                 session.AutoPause();
                 autoPaused = true;

@@ -58,7 +58,7 @@ internal static class InputActionCatalog
     private static CalroZo.Sdk.Events.HotKeyEventArgs? FindHotkey(string name)
     {
         // Keymap lookup failures are treated as no binding.
-        try { return AutoFollow.AAF.례()?.Keymap?.GetHotkey(name); }
+        try { return AutoFollow.AAF.Game()?.Keymap?.GetHotkey(name); }
         catch { return null; }
     }
 

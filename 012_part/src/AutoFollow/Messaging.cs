@@ -85,7 +85,7 @@ namespace AutoFollow
         {
             writer?.Write(new HeldStateMessage
             {
-                Sender = AAF.례()?.GetCurrentCharacterId() ?? 0,
+                Sender = AAF.Game()?.GetCurrentCharacterId() ?? 0,
                 Ticks = DateTime.UtcNow.Ticks,
                 Value = value,
                 Kind = (byte)kind
@@ -120,10 +120,10 @@ namespace AutoFollow
         /// <summary>Sends to one follower; a follower id of 0 addresses all of them.</summary>
         public static void SendTo(ulong followerId, FollowerCommand command, ulong arg1, ulong arg2, ulong arg3)
         {
-            var sender = AAF.례()?.GetCurrentCharacterId() ?? 0;
+            var sender = AAF.Game()?.GetCurrentCharacterId() ?? 0;
             if (writer == null || sender == 0)
                 return;
-            AAF.cc.Debug($"Sending {command} (0x{arg1:X}, 0x{arg2:X}, 0x{arg3:X}) to {(followerId == 0 ? "all followers" : $"0x{followerId:X16}")}");
+            AAF.Log.Debug($"Sending {command} (0x{arg1:X}, 0x{arg2:X}, 0x{arg3:X}) to {(followerId == 0 ? "all followers" : $"0x{followerId:X16}")}");
             writer.Write(new 렺.롫(sender, followerId, command, arg1, arg2, arg3));
         }
 
@@ -135,7 +135,7 @@ namespace AutoFollow
     {
         public static void Poll()
         {
-            var game = AAF.례();
+            var game = AAF.Game();
             ulong me = game?.GetCurrentCharacterId() ?? 0;
             while (FollowerBroadcast.Next() is { } command)
             {
@@ -151,7 +151,7 @@ namespace AutoFollow
                 }
                 catch (Exception ex)
                 {
-                    AAF.cc.Error($"Follower command {command.Command()} failed: {ex}");
+                    AAF.Log.Error($"Follower command {command.Command()} failed: {ex}");
                 }
             }
             while (Messenger.Next() is { } held)
@@ -167,9 +167,9 @@ namespace AutoFollow
         /// </summary>
         internal static void Dispatch(렺.롫 command)
         {
-            var settings = AAF.렛();
+            var settings = AAF.Settings;
             var session = Following.Session();
-            AAF.cc.Info($"Received {command.Command()} (0x{command.롉():X}, 0x{command.렌():X}) from the leader");
+            AAF.Log.Info($"Received {command.Command()} (0x{command.롉():X}, 0x{command.렌():X}) from the leader");
             switch (command.Command())
             {
                 case FollowerCommand.Select:
@@ -261,7 +261,7 @@ namespace AutoFollow
 
         private static void Run(Task task)
         {
-            task.ContinueWith(t => AAF.cc.Error($"Follower command failed: {t.Exception?.GetBaseException()}"), TaskContinuationOptions.OnlyOnFaulted);
+            task.ContinueWith(t => AAF.Log.Error($"Follower command failed: {t.Exception?.GetBaseException()}"), TaskContinuationOptions.OnlyOnFaulted);
         }
     }
 }

@@ -51,7 +51,7 @@ internal static class WorldRingRenderer
             if (!renderFailureLogged)
             {
                 renderFailureLogged = true;
-                AutoFollow.AAF.cc.Warn("World ring rendering failed.", ex);
+                AutoFollow.AAF.Log.Warn("World ring rendering failed.", ex);
             }
         }
     }
@@ -79,7 +79,7 @@ internal static class WorldRingRenderer
         if (!syncFailureLogged)
         {
             syncFailureLogged = true;
-            AutoFollow.AAF.cc.Warn("World ring entity sync failed.", ex);
+            AutoFollow.AAF.Log.Warn("World ring entity sync failed.", ex);
         }
     }
     }
@@ -247,7 +247,7 @@ internal static class WorldRingRenderer
         if (framesWithoutDepth >= MissingDepthWarningFrames && !depthWarningLogged)
         {
             depthWarningLogged = true;
-            AutoFollow.AAF.cc.Warn(
+            AutoFollow.AAF.Log.Warn(
                 $"Submitted world ring geometry for {MissingDepthWarningFrames} consecutive " +
                 "frames but FenraVex reports no usable depth buffer; " +
                 "the rings may not be visible.");

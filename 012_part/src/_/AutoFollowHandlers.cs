@@ -40,7 +40,7 @@ internal class AutoFollowHandlers
     private static bool IsCurrentCharacterActive()
     {
         // Nothing to check while no character is logged in.
-        var characterId = AAF.례()?.GetCurrentCharacterId() ?? 0;
+        var characterId = AAF.Game()?.GetCurrentCharacterId() ?? 0;
         if (characterId == 0) return false;
 
         return FollowerStateMmf.ReadFollowerBeacons().Any(entry => entry.IsValid() && entry.LeaderId() == characterId && entry.State() == FollowState.Paused);
@@ -149,7 +149,7 @@ internal class AutoFollowHandlers
                     break;
             }
             capture!.Save();
-            AAF.cc.Info($"Hotkey assigned - {UIRenderer.CapturingHotkey}: {bound}");
+            AAF.Log.Info($"Hotkey assigned - {UIRenderer.CapturingHotkey}: {bound}");
             UIRenderer.CapturingHotkey = HotkeyAction.None;
             return Task.CompletedTask;
         }
@@ -197,8 +197,8 @@ internal class AutoFollowHandlers
 
         if (config.FollowHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: FollowHotkey detected.");
-            var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
+            AAF.Log.Info("AAF: FollowHotkey detected.");
+            var selectedObjectId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
             if (!selectedObjectId.IsPlayer())
             {
                 // Only a player character can become the leader.
@@ -210,21 +210,21 @@ internal class AutoFollowHandlers
 
         if (config.ToggleHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: ToggleHotkey detected.");
+            AAF.Log.Info("AAF: ToggleHotkey detected.");
             FollowerBroadcast.Send(IsCurrentCharacterActive() ? FollowerCommand.Resume : FollowerCommand.Pause, 0, 0, 0);
         }
 
         if (config.PassAllItemsHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: PassAllItemsHotkey detected.");
+            AAF.Log.Info("AAF: PassAllItemsHotkey detected.");
             FollowerBroadcast.Send(FollowerCommand.PassAllItems, 0, 0, 0);
         }
 
         if (config.PassOneItemHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: PassOneItemHotkey detected.");
-            var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
-            var playerId = AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+            AAF.Log.Info("AAF: PassOneItemHotkey detected.");
+            var selectedObjectId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
+            var playerId = AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
             if (selectedObjectId != 0 && playerId != 0)
             {
                 FollowerBroadcast.Send(FollowerCommand.PassOneItem, selectedObjectId, playerId, 0);
@@ -233,32 +233,32 @@ internal class AutoFollowHandlers
 
         if (config.LootAllHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: LootAllHotkey detected.");
+            AAF.Log.Info("AAF: LootAllHotkey detected.");
             FollowerBroadcast.Send(FollowerCommand.LootAll, 0, 0, 0);
         }
 
         if (config.FollowMeNowHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: FollowMeNowHotkey detected.");
+            AAF.Log.Info("AAF: FollowMeNowHotkey detected.");
             Following.AllFollowMeNow();
         }
 
         if (config.AllStopHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: AllStopHotkey detected.");
+            AAF.Log.Info("AAF: AllStopHotkey detected.");
             FollowerBroadcast.Send(FollowerCommand.AllStop, 0, 0, 0);
         }
 
         if (config.DimensionDoorHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: DimensionDoorHotkey detected.");
+            AAF.Log.Info("AAF: DimensionDoorHotkey detected.");
             FollowerBroadcast.Send(FollowerCommand.DimensionDoor, 0, 0, 0);
         }
 
         if (config.UseLeaderSelectionHotkey?.Matches(args) ?? false)
         {
-            AAF.cc.Info("AAF: UseLeaderSelectionHotkey detected.");
-            var selectedObjectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
+            AAF.Log.Info("AAF: UseLeaderSelectionHotkey detected.");
+            var selectedObjectId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
             if (selectedObjectId != 0)
             {
                 FollowerBroadcast.Send(FollowerCommand.UseLeaderSelection, selectedObjectId, 0, 0);
@@ -286,7 +286,7 @@ internal class AutoFollowHandlers
 
         assignment.FollowDistance = DistanceUnits.Clamp(distanceSelector(assignment));
         assignment.Save();
-        AAF.cc.Info($"AAF: Follow distance set to {presetName} ({assignment.FollowDistance:F2}).");
+        AAF.Log.Info($"AAF: Follow distance set to {presetName} ({assignment.FollowDistance:F2}).");
     }
 
     public static Task OnKeyUp(HotKeyEventArgs args)
@@ -298,7 +298,7 @@ internal class AutoFollowHandlers
 
     public static async Task OnAirshipInvitation(string inviter)
     {
-        AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Airship Invitation received from {inviter}");
+        AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Airship Invitation received from {inviter}");
         var constants = AAF.Settings;
         if (Following.IsFollowing() && constants != null && constants.AcceptAirshipInvites == true)
         {
@@ -308,7 +308,7 @@ internal class AutoFollowHandlers
 
     public static Task OnChestOpen(ulong chestId)
     {
-        AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - OnChestOpen 0x{chestId:X16}");
+        AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - OnChestOpen 0x{chestId:X16}");
 
         Following.SetOpenContainer(chestId);
 
@@ -334,14 +334,14 @@ internal class AutoFollowHandlers
 
     public static Task OnDialogAction(byte? action)
     {
-        AAF.cc.Debug($"OnDialogAction 0x{action.GetValueOrDefault():X2}");
+        AAF.Log.Debug($"OnDialogAction 0x{action.GetValueOrDefault():X2}");
 
         if (FollowGlue.IsEnabled())
             return Task.CompletedTask;
 
         if (IsControlDown())
         {
-            AAF.cc.Info($"Issuing DialogUsage command {action} to followers.");
+            AAF.Log.Info($"Issuing DialogUsage command {action} to followers.");
 
             if (action == null)
                 FollowerBroadcast.Send(FollowerCommand.DialogUsage, 0xFF, 0, 0);
@@ -366,12 +366,12 @@ internal class AutoFollowHandlers
         }
 
         var effectOriginator = (ulong)dialog.EffectOriginator;
-        if (effectOriginator == AAF.례().GetCurrentCharacterId())
+        if (effectOriginator == AAF.Game().GetCurrentCharacterId())
         {
             return;
         }
 
-        var propertyCollection = AAF.례().PropertyMaster.GetPropertyCollection((uint)dialog.EffectDid);
+        var propertyCollection = AAF.Game().PropertyMaster.GetPropertyCollection((uint)dialog.EffectDid);
         if (propertyCollection?.GetStringInfoProperty(268442198)?.Text.StartsWith("Teleport to ") == true &&
             constants.AcceptGreaterTeleports == true)
         {
@@ -388,7 +388,7 @@ internal class AutoFollowHandlers
 
     public static Task OnHotbarUsage(IHotbarSlot slot)
     {
-        AAF.cc.Debug($"OnHotbarUsage: {slot.Bar}.{slot.Slot}");
+        AAF.Log.Debug($"OnHotbarUsage: {slot.Bar}.{slot.Slot}");
 
         if (FollowGlue.IsEnabled())
             return Task.CompletedTask;
@@ -403,7 +403,7 @@ internal class AutoFollowHandlers
         // Expansion teleports are mirrored by their reference id.
         if (slot.ShortcutType == 20 && slot.ReferenceDid != 0 && slot.ItemIid != 0)
         {
-            AAF.cc.Info($"Xpack teleport used (refDid 0x{slot.ReferenceDid:X8}), mirroring to followers.");
+            AAF.Log.Info($"Xpack teleport used (refDid 0x{slot.ReferenceDid:X8}), mirroring to followers.");
             FollowerBroadcast.Send(FollowerCommand.XpackTeleport, slot.ReferenceDid, 0, 0);
         }
 
@@ -422,18 +422,18 @@ internal class AutoFollowHandlers
     {
         try
         {
-            var weenieId = (await AAF.례().GetEntityAsync(itemId))?.WeenieId;
+            var weenieId = (await AAF.Game().GetEntityAsync(itemId))?.WeenieId;
             if (!weenieId.HasValue || !GameActions.TeleportDestinations.TryGetValue(weenieId.Value, out var command))
             {
                 return;
             }
 
-            AAF.cc.Info($"Teleport clicky 0x{weenieId.Value:X8} used, issuing {command} to followers.");
+            AAF.Log.Info($"Teleport clicky 0x{weenieId.Value:X8} used, issuing {command} to followers.");
             FollowerBroadcast.Send(command, 0, 0, 0);
         }
         catch (Exception ex)
         {
-            AAF.cc.Error($"Failed to mirror teleport clicky for item 0x{itemId:X16}: {ex}");
+            AAF.Log.Error($"Failed to mirror teleport clicky for item 0x{itemId:X16}: {ex}");
         }
     }
 
@@ -456,7 +456,7 @@ internal class AutoFollowHandlers
 
     public static async Task OnPartyInvitation(ulong inviterId, string inviterName)
     {
-        AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Party Invitation received from {inviterName}");
+        AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Party Invitation received from {inviterName}");
 
         var constants = AAF.Settings;
         if (constants != null && constants.AcceptPartyInvitations == true)
@@ -464,7 +464,7 @@ internal class AutoFollowHandlers
             // Only invitations from clients running on this computer are accepted.
             if (EntitySnapshots.FindLatest(AAF.SessionMmf.ReadAll(), inviterId, DateTime.UtcNow) is null)
             {
-                AAF.cc.Info($"AF: Ignoring party invitation from {inviterName} (0x{inviterId:X}) - not a client on this computer");
+                AAF.Log.Info($"AF: Ignoring party invitation from {inviterName} (0x{inviterId:X}) - not a client on this computer");
                 return;
             }
 
@@ -474,7 +474,7 @@ internal class AutoFollowHandlers
 
     public static Task OnPortalClose(IPortalInfo portal)
     {
-        AAF.cc.Info("OnPortalClose: " + JsonConvert.SerializeObject(portal, Formatting.Indented));
+        AAF.Log.Info("OnPortalClose: " + JsonConvert.SerializeObject(portal, Formatting.Indented));
 
         if ((!FollowGlue.IsEnabled() && portal.ActiveInstanceDid == 0) || portal.QuestGenericDifficulty == null)
         {
@@ -486,7 +486,7 @@ internal class AutoFollowHandlers
 
     public static Task OnProgressStart(string text)
     {
-        AAF.cc.Debug("OnProgressStart: " + text);
+        AAF.Log.Debug("OnProgressStart: " + text);
 
         Following.SetInProgress(true);
 
@@ -495,11 +495,11 @@ internal class AutoFollowHandlers
             switch (text)
             {
                 case "Mounting up!":
-                    AAF.cc.Info("Issuing Mount command to followers.");
+                    AAF.Log.Info("Issuing Mount command to followers.");
                     FollowerBroadcast.Send(FollowerCommand.Mount, 0, 0, 0);
                     break;
                 case "Recalling...":
-                    AAF.cc.Info("Issuing Recall command to followers.");
+                    AAF.Log.Info("Issuing Recall command to followers.");
                     FollowerBroadcast.Send(FollowerCommand.Recall, 0, 0, 0);
                     break;
             }
@@ -522,7 +522,7 @@ internal class AutoFollowHandlers
 
     public static async Task OnQuestShare(uint questId)
     {
-        AAF.cc.Debug($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Quest Share: 0x{questId:X8}");
+        AAF.Log.Debug($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Quest Share: 0x{questId:X8}");
 
         if (Following.IsFollowing() && AAF.Settings != null)
         {
@@ -534,7 +534,7 @@ internal class AutoFollowHandlers
 
     public static async Task OnResurrectAttempt(IConfirmResurrectionMessage message)
     {
-        AAF.cc.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Resurrection received from {message.Caster} " +
+        AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Resurrection received from {message.Caster} " +
                     $"(state {Following.Session().State}, accept {AAF.Settings?.AcceptResurrections})");
         if (FollowGlue.IsEnabled() && AAF.Settings != null)
         {
@@ -552,7 +552,7 @@ internal class AutoFollowHandlers
         // follower reacts when the script comes from its leader.
         if (!FollowGlue.IsEnabled() && isTrackedScript &&
             args.ScriptTargetIid == args.ScriptSourceIid &&
-            args.ScriptTargetIid == AAF.례().GetCurrentCharacterId())
+            args.ScriptTargetIid == AAF.Game().GetCurrentCharacterId())
         {
             FollowerBroadcast.Send(FollowerCommand.ScriptEffect, 0, 0, 0);
         }
@@ -569,7 +569,7 @@ internal class AutoFollowHandlers
         // Mirror the leader's target selection to the followers.
         if (!FollowGlue.IsEnabled())
         {
-            AAF.cc.Info($"AF: Issuing select command : 0x{objectId:X16}");
+            AAF.Log.Info($"AF: Issuing select command : 0x{objectId:X16}");
             FollowerBroadcast.Send(FollowerCommand.Select, objectId, 0, 0);
         }
 
@@ -593,12 +593,12 @@ internal class AutoFollowHandlers
             {
                 if (uiEvent.UiElementControlIds.Contains(0x10000E1Du))
                 {
-                    AAF.cc.Info("Issuing EnterPortal command to followers.");
+                    AAF.Log.Info("Issuing EnterPortal command to followers.");
                     FollowerBroadcast.Send(FollowerCommand.EnterPortal, 0, 0, 0);
                 }
                 else if (uiEvent.UiElementControlIds.Contains(0x10000E1Cu))
                 {
-                    AAF.cc.Info("Issuing ClosePortal command to followers.");
+                    AAF.Log.Info("Issuing ClosePortal command to followers.");
                     FollowerBroadcast.Send(FollowerCommand.ClosePortal, 0, 0, 0);
                 }
             }
@@ -608,7 +608,7 @@ internal class AutoFollowHandlers
             if (uiEvent.MouseEventType == MouseEventType.LButtonDown)
             {
                 var col = 1;
-                var hotbar = AAF.례().GetPrimaryHotbar() ?? -1;
+                var hotbar = AAF.Game().GetPrimaryHotbar() ?? -1;
                 var mouseWindowLocation = uiEvent.MouseWindowLocation;
                 if (id.EndsWith("Vertical_MarkerList") &&
                     mouseWindowLocation.X > 10 && mouseWindowLocation.X < 46 && mouseWindowLocation.Y > 19 &&
@@ -627,7 +627,7 @@ internal class AutoFollowHandlers
                     hotbar = int.Parse(id[16..(id.IndexOf("_"))]);
                 }
 
-                _ = AAF.례().GetHotbarMap()[(hotbar * 10) + col];
+                _ = AAF.Game().GetHotbarMap()[(hotbar * 10) + col];
             }
         }
 
@@ -638,15 +638,15 @@ internal class AutoFollowHandlers
     {
         if (Enum.IsDefined(typeof(InputActions), action))
         {
-            AAF.cc.Debug($"AF: Intercepted Input: {(InputActions)action}.");
+            AAF.Log.Debug($"AF: Intercepted Input: {(InputActions)action}.");
         }
         else if (Enum.IsDefined(typeof(AltInputActions), action))
         {
-            AAF.cc.Debug($"AF: Intercepted Input: {(AltInputActions)action}.");
+            AAF.Log.Debug($"AF: Intercepted Input: {(AltInputActions)action}.");
         }
         else
         {
-            AAF.cc.Debug($"AF: Intercepted Input: {action:X8}.");
+            AAF.Log.Debug($"AF: Intercepted Input: {action:X8}.");
         }
 
         if (!FollowGlue.IsEnabled())
@@ -664,7 +664,7 @@ internal class AutoFollowHandlers
                 {
                     if (IsUnboundWithControl(action))
                     {
-                        AAF.례().UseObject(objectId);
+                        AAF.Game().UseObject(objectId);
                     }
 
                     FollowerBroadcast.Send(FollowerCommand.UseObject, objectId, 0, 0);
@@ -683,7 +683,7 @@ internal class AutoFollowHandlers
     {
         try
         {
-            var keymap = AAF.례()?.Keymap;
+            var keymap = AAF.Game()?.Keymap;
             if (keymap is null)
             {
                 return false;
@@ -713,7 +713,7 @@ internal class AutoFollowHandlers
         }
         catch (Exception ex)
         {
-            AAF.cc.Debug($"AF: Ctrl+Use DoNothing check failed: {ex.Message}");
+            AAF.Log.Debug($"AF: Ctrl+Use DoNothing check failed: {ex.Message}");
             return false;
         }
     }

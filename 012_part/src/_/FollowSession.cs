@@ -153,7 +153,7 @@ internal class FollowSession
 		{
 			if (this.State != FollowState.Paused)
 			{
-				global::AutoFollow.AAF.cc.Warn("Resume attempted from non-paused state.");
+				global::AutoFollow.AAF.Log.Warn("Resume attempted from non-paused state.");
 			}
 			else
 			{

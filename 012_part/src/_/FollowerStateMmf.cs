@@ -257,9 +257,9 @@ namespace 렺
         {
             try
             {
-                ulong characterId = AutoFollow.AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+                ulong characterId = AutoFollow.AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
                 FollowerBeacon beacon = default;
-                IEntity character = await AutoFollow.AAF.례().GetCurrentCharacterAsync();
+                IEntity character = await AutoFollow.AAF.Game().GetCurrentCharacterAsync();
                 // Set before the early exits so that every published beacon carries the id, even
                 // when it is zero.
                 beacon.SetId(characterId);
@@ -310,7 +310,7 @@ namespace 렺
                 {
                     // A null map becomes an empty array, so the build loop runs zero times instead
                     // of throwing.
-                    _cachedHotbarMap = AutoFollow.AAF.례().GetHotbarMap() ?? Array.Empty<IHotbarSlot>();
+                    _cachedHotbarMap = AutoFollow.AAF.Game().GetHotbarMap() ?? Array.Empty<IHotbarSlot>();
                     _hotbarRefreshRequested = false;
                     _hotbarRebuildPending = true;
                 }
@@ -334,7 +334,7 @@ namespace 렺
             }
             catch (Exception ex)
             {
-                AutoFollow.AAF.cc.Error($"Exception in UpdateBasicState: {ex}");
+                AutoFollow.AAF.Log.Error($"Exception in UpdateBasicState: {ex}");
             }
         }
 
@@ -346,7 +346,7 @@ namespace 렺
         private static async Task<HotbarSnapshot> BuildHotbarAsync(IEntity character)
         {
             HotbarSnapshot hotbar = default;
-            double serverTimestamp = AutoFollow.AAF.례().GetServerTimestamp();
+            double serverTimestamp = AutoFollow.AAF.Game().GetServerTimestamp();
 
             double entityTime = 0;
             double propertiesTime = 0;
@@ -375,7 +375,7 @@ namespace 렺
                 {
                     itemCount++;
                     long start = Stopwatch.GetTimestamp();
-                    item = await AutoFollow.AAF.례().GetEntityAsync(slot.ItemIid);
+                    item = await AutoFollow.AAF.Game().GetEntityAsync(slot.ItemIid);
                     entityTime += StateCost.ElapsedMs(start);
                     start = Stopwatch.GetTimestamp();
                     if (item != null)
@@ -463,7 +463,7 @@ namespace 렺
                 {
                     if (!_bgIdCache.ContainsKey(referenceDid))
                     {
-                        var prop = AutoFollow.AAF.례().GetWeenieProperties(referenceDid)?.GetProperty<IUInt32Property>(268442951u);
+                        var prop = AutoFollow.AAF.Game().GetWeenieProperties(referenceDid)?.GetProperty<IUInt32Property>(268442951u);
                         _bgIdCache[referenceDid] = prop?.UInt32Value ?? 0;
                     }
                 }
@@ -495,7 +495,7 @@ namespace 렺
             if (weaponId == 0)
                 return false;
 
-            var weapon = await AutoFollow.AAF.례().GetEntityAsync(weaponId);
+            var weapon = await AutoFollow.AAF.Game().GetEntityAsync(weaponId);
             if (weapon == null)
                 return false;
 
@@ -531,7 +531,7 @@ namespace 렺
                 if (_counterCache.TryGetValue(referenceDid, out counter))
                     return counter;
 
-                var properties = AutoFollow.AAF.례().GetWeenieProperties(referenceDid);
+                var properties = AutoFollow.AAF.Game().GetWeenieProperties(referenceDid);
                 counter = new CounterProperties
                 {
                     CurrentProperty = properties?.GetProperty<IUInt32Property>(268444243u)?.UInt32Value ?? 0,
@@ -565,7 +565,7 @@ namespace 렺
             }
             else if (referenceDid > 0)
             {
-                uint linked = (uint)(AutoFollow.AAF.례().GetWeenieProperties(referenceDid)?.GetInt32PropertyValue(268440011u) ?? 0);
+                uint linked = (uint)(AutoFollow.AAF.Game().GetWeenieProperties(referenceDid)?.GetInt32PropertyValue(268440011u) ?? 0);
                 weenieId = linked != 0 ? linked : referenceDid;
             }
             else
@@ -576,7 +576,7 @@ namespace 렺
             if (weenieId == 0)
                 return info;
 
-            var properties = AutoFollow.AAF.례().GetWeenieProperties(weenieId);
+            var properties = AutoFollow.AAF.Game().GetWeenieProperties(weenieId);
             if (properties == null)
                 return info;
 
@@ -646,7 +646,7 @@ namespace 렺
             if (following != _wasFollowing)
             {
                 _wasFollowing = following;
-                AutoFollow.AAF.cc.Info("Hotbar icons: " + (following ? "following, so checking for icons to publish" : "not following, so no longer publishing"));
+                AutoFollow.AAF.Log.Info("Hotbar icons: " + (following ? "following, so checking for icons to publish" : "not following, so no longer publishing"));
             }
             if (!following)
                 return;
@@ -666,7 +666,7 @@ namespace 렺
         {
             // Writes the id to the key store before the beacon, so PruneReaders can map this
             // process key to a character id with a fresh beacon.
-            var characterId = AutoFollow.AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+            var characterId = AutoFollow.AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
             _keyStore.Write(characterId);
             _beaconWriter.Write(beacon);
         }
@@ -788,7 +788,7 @@ namespace 렺
                     foreach (HotbarIcons bar in state.Bars.Values)
                         icons += bar?.Slots?.Count ?? 0;
                 }
-                AutoFollow.AAF.cc.Info(state != null
+                AutoFollow.AAF.Log.Info(state != null
                     ? $"Hotbar icons: read from process {process} (version {newVersion}) - for 0x{state.CharacterId:X16}, {state.Bars?.Count ?? 0} bar(s), {icons} icon(s)"
                     : $"Hotbar icons: read from process {process} (version {newVersion}) came back empty");
             }

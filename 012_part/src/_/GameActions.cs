@@ -1,6 +1,6 @@
 /*
  * Carries out single game actions for this character: each public static method handles one
- * command or event by finding a UI element, hotbar slot or entity through AAF.례() and then
+ * command or event by finding a UI element, hotbar slot or entity through AAF.Game() and then
  * clicking, invoking or using it. The dialog helpers read an element's rectangle with
  * GetUiElementLocationAsync and click at offsets measured from its size, so most of them do
  * nothing when the dialog is absent. Static fields hold timestamps and the last used door id,
@@ -126,33 +126,33 @@ internal class GameActions
     {
         // Fixed coordinates inside the portal window, not scaled by its size.
         var click = new MouseEvent { EventType = MouseEventType.LeftClick, X = 310, Y = 560 };
-        AAF.cc.Info($"Attempting to Close Portal ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(PortalWindowId, click);
+        AAF.Log.Info($"Attempting to Close Portal ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(PortalWindowId, click);
     }
 
     public static async Task AcceptConfirmDialog()
     {
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
         if (dialogLocation == null)
             return;
         // X is 46 left of the dialog's horizontal centre and Y is 36 above its bottom; e.g. a
         // 300x200 dialog gives (104, 164).
         var click = new MouseEvent { EventType = MouseEventType.LeftClick, X = (short)(((dialogLocation.Value.Right - dialogLocation.Value.Left) / 2) - 46), Y = (short)((dialogLocation.Value.Bottom - dialogLocation.Value.Top) - 36) };
-        AAF.cc.Info($"Attempting to accept Dialog ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(ConfirmDialogId, click);
+        AAF.Log.Info($"Attempting to accept Dialog ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(ConfirmDialogId, click);
     }
 
     public static async Task DeclineConfirmDialog()
     {
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
         if (dialogLocation == null)
             return;
 
         // Same row as the accept click but 46 right of centre, so a 300-wide dialog gives X 196.
         var click = new MouseEvent() { EventType = MouseEventType.LeftClick, X = (short)(((dialogLocation.Value.Right - dialogLocation.Value.Left) / 2) + 46), Y = (short)((dialogLocation.Value.Bottom - dialogLocation.Value.Top) - 36) };
 
-        AAF.cc.Info($"Attempting to decline Dialog ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(ConfirmDialogId, click);
+        AAF.Log.Info($"Attempting to decline Dialog ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(ConfirmDialogId, click);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ internal class GameActions
         while (DateTime.UtcNow < deadline)
         {
             await Task.Delay(50);
-            var dialogLocation = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+            var dialogLocation = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
             if (dialogLocation != null)
             {
                 await AcceptConfirmDialog();
@@ -174,26 +174,26 @@ internal class GameActions
             }
         }
 
-        AAF.cc.Warn("ConfirmLargeDialog: confirmation dialog did not appear in time");
+        AAF.Log.Warn("ConfirmLargeDialog: confirmation dialog did not appear in time");
     }
 
     public static async System.Threading.Tasks.Task EnterPortal()
     {
         // A fixed 1.5 s wait comes before the click; the enter button is addressed by its own
         // element id inside the portal window rather than by coordinates.
-        AAF.cc.Info("Waiting 1500 before Entering Portal...");
+        AAF.Log.Info("Waiting 1500 before Entering Portal...");
         await System.Threading.Tasks.Task.Delay(1500);
 
-        AAF.cc.Info("Attempting to enter portal...");
-        AAF.례().SendUiEvent(PortalWindowId, PortalEnterButtonId, MouseEvent.LeftClick);
+        AAF.Log.Info("Attempting to enter portal...");
+        AAF.Game().SendUiEvent(PortalWindowId, PortalEnterButtonId, MouseEvent.LeftClick);
     }
 
     public static async Task AcceptGreaterTeleport()
     {
-        var xpDialogLocation = await AAF.례().GetUiElementLocationAsync(GreaterTeleportDialogId);
+        var xpDialogLocation = await AAF.Game().GetUiElementLocationAsync(GreaterTeleportDialogId);
         if (xpDialogLocation == null)
         {
-            AAF.cc.Info("Could not find EffectDialog field");
+            AAF.Log.Info("Could not find EffectDialog field");
             return;
         }
 
@@ -202,21 +202,21 @@ internal class GameActions
 
         // Offsets from the field's size; e.g. a 400x250 field gives (162, 218).
         var click = new MouseEvent() { EventType = MouseEventType.LeftClick, X = (short)((fieldWidth / 2) - 38), Y = (short)(fieldHeight - 32) };
-        AAF.cc.Info($"Attempting to accept Greater Teleport ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(GreaterTeleportDialogId, click);
+        AAF.Log.Info($"Attempting to accept Greater Teleport ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(GreaterTeleportDialogId, click);
     }
 
     public static async Task SetAutoAttack(롫 command)
     {
         // A nonzero 렛() that differs from this character's id means the command is for someone
         // else; zero lets every character act. An unknown current id reads as 0.
-        ulong currentCharacterId = AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+        ulong currentCharacterId = AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
         if (command.렛() != 0 && command.렛() != currentCharacterId)
             return;
 
         var wantOn = command.롉() != 0;
 
-        var me = await AAF.례().GetCurrentCharacterAsync();
+        var me = await AAF.Game().GetCurrentCharacterAsync();
         // Refreshes the character so the auto-attack byte is current; when me is null the byte is
         // null and reads as 0, i.e. off.
         if (me is not null)
@@ -228,15 +228,15 @@ internal class GameActions
         if (autoAttack.GetValueOrDefault() > 0 == wantOn)
             return;
 
-        var objectId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
-        AAF.cc.Info("SetAutoAttack: toggling auto-attack " + (wantOn ? "ON" : "OFF"));
+        var objectId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
+        AAF.Log.Info("SetAutoAttack: toggling auto-attack " + (wantOn ? "ON" : "OFF"));
         // The selected object id, or 0 when nothing is selected, is passed as the target.
-        AAF.례().InvokeAction(AutoAttackActionId, objectId);
+        AAF.Game().InvokeAction(AutoAttackActionId, objectId);
     }
 
     public static void UseHotbarSlot(롫 command)
     {
-        ulong currentCharacterId = AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+        ulong currentCharacterId = AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
         if (command.렛() != 0 && command.렛() != currentCharacterId)
             return;
 
@@ -245,7 +245,7 @@ internal class GameActions
         uint barIndex = (uint)command.롉();
         uint slotIndex = (uint)command.렌();
 
-        IHotbarSlot? slot = AAF.례().GetHotbarMap()
+        IHotbarSlot? slot = AAF.Game().GetHotbarMap()
             ?.FirstOrDefault(s => s != null && s.Bar == barIndex && s.Slot == slotIndex);
 
         // A missing slot or an empty one (ShortcutType 0) returns silently; only a slot that
@@ -253,10 +253,10 @@ internal class GameActions
         if (slot == null || slot.ShortcutType == 0)
             return;
 
-        ulong selectedId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
-        AAF.cc.Info($"Attempting Hotbar {barIndex}.{slotIndex} at 0x{selectedId:X16}");
-        if (!AAF.례().InvokeHotbar(barIndex, slotIndex, selectedId))
-            AAF.cc.Warn($"HotbarAction: hotbar {barIndex}.{slotIndex} has nothing that can be invoked");
+        ulong selectedId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
+        AAF.Log.Info($"Attempting Hotbar {barIndex}.{slotIndex} at 0x{selectedId:X16}");
+        if (!AAF.Game().InvokeHotbar(barIndex, slotIndex, selectedId))
+            AAF.Log.Warn($"HotbarAction: hotbar {barIndex}.{slotIndex} has nothing that can be invoked");
     }
 
     public static void Jump(bool useInputAction = false)
@@ -265,33 +265,33 @@ internal class GameActions
         {
             // The Jump input action is sent directly, bypassing the keymap. The SDK's action list
             // has no Jump member, so it is looked up by name.
-            AAF.례().SendInput((uint)Enum.Parse<AltInputActions>("Jump"));
+            AAF.Game().SendInput((uint)Enum.Parse<AltInputActions>("Jump"));
             return;
         }
 
-        var input = AAF.례().Keymap.GetHotkey("Jump");
+        var input = AAF.Game().Keymap.GetHotkey("Jump");
         // When Jump has no bound hotkey (null or Key below 1), a hotkey built from fixed keys is
         // sent instead.
         if (input is null || input.Key < 1)
             input = HotKeyEventArgs.FromKeys(0x20, false, false, false, true, true);
-        AAF.례().SendKey(input);
+        AAF.Game().SendKey(input);
     }
 
     public static async Task ClickPanelButtonAndConfirm()
     {
         // Fixed coordinates inside the panel element, not scaled by its size.
         var click = new MouseEvent { EventType = MouseEventType.LeftClick, X = 196, Y = 423 };
-        AAF.례().SendUiEvent(PanelButtonElementId, click);
+        AAF.Game().SendUiEvent(PanelButtonElementId, click);
         await Task.Delay(300);
 
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
         // Keeps accepting while a confirmation dialog exists, checking every 100 ms with no upper
         // bound, so chained confirmations are all accepted.
         while (dialogLocation.HasValue)
         {
             await AcceptConfirmDialog();
             await Task.Delay(100);
-            dialogLocation = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+            dialogLocation = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
         }
     }
 
@@ -310,16 +310,16 @@ internal class GameActions
 
         // Takes the first slot with shortcut type 50 in map order; when there is none nothing
         // happens and nothing is logged.
-        var hotbarSlot = AAF.례().GetHotbarMap()
+        var hotbarSlot = AAF.Game().GetHotbarMap()
             ?.FirstOrDefault(slot => slot is not null && slot.ShortcutType == 50);
 
         if (hotbarSlot is not null)
         {
-            var selectedId = AAF.례().GetSelectedObjectId().GetValueOrDefault();
+            var selectedId = AAF.Game().GetSelectedObjectId().GetValueOrDefault();
 
-            AAF.cc.Info($"AAF: Attempting to mount {DateTime.Now:HH:mm:ss.fff}.");
+            AAF.Log.Info($"AAF: Attempting to mount {DateTime.Now:HH:mm:ss.fff}.");
             lastMountAttempt = DateTime.UtcNow;
-            if (AAF.례().InvokeHotbar(hotbarSlot.Bar, hotbarSlot.Slot, selectedId))
+            if (AAF.Game().InvokeHotbar(hotbarSlot.Bar, hotbarSlot.Slot, selectedId))
             {
                 // After a successful invoke the calling thread is held in SpinWait(4) before
                 // returning.
@@ -327,13 +327,13 @@ internal class GameActions
                 return;
             }
 
-            AAF.cc.Warn($"MountUp: InvokeHotbar refused hotbar {hotbarSlot.Bar}.{hotbarSlot.Slot}.");
+            AAF.Log.Warn($"MountUp: InvokeHotbar refused hotbar {hotbarSlot.Bar}.{hotbarSlot.Slot}.");
         }
     }
 
     public static async System.Threading.Tasks.Task PerformDialogUsage(롫 command)
     {
-        AAF.cc.Info($"PerformDialogUsage CommandArgs1: 0x{command.롉():X2}");
+        AAF.Log.Info($"PerformDialogUsage CommandArgs1: 0x{command.롉():X2}");
         if (command.롉() > 0)
         {
             // Only the low byte counts: 0x103 selects option 3, and 0x100 selects option 0 even
@@ -342,23 +342,23 @@ internal class GameActions
             var commandByte = (byte)(command.롉() & 0xFF);
             if (commandByte <= 11) // Selects dialog option
             {
-                if (!AAF.례().SelectDialogOption(commandByte))
-                    AAF.cc.Warn($"NpcDialogUsage: SelectDialogOption refused option index {commandByte}.");
+                if (!AAF.Game().SelectDialogOption(commandByte))
+                    AAF.Log.Warn($"NpcDialogUsage: SelectDialogOption refused option index {commandByte}.");
                 return;
             }
             else if (commandByte == 0xFF) // Closes Dialog
             {
                 // The end-speech hotkey is sent only while the NPC dialog is on screen.
-                var dialogLocation = await AAF.례().GetUiElementLocationAsync(NpcDialogId);
+                var dialogLocation = await AAF.Game().GetUiElementLocationAsync(NpcDialogId);
                 if (dialogLocation.HasValue)
                 {
-                    var hotkey = AAF.례().Keymap.GetHotkey("NpcEndSpeech");
-                    AAF.례().SendKey(hotkey);
+                    var hotkey = AAF.Game().Keymap.GetHotkey("NpcEndSpeech");
+                    AAF.Game().SendKey(hotkey);
                 }
             }
             else
             {
-                AAF.cc.Warn($"Selection {commandByte:X2} out of valid range.");
+                AAF.Log.Warn($"Selection {commandByte:X2} out of valid range.");
                 return;
             }
         }
@@ -411,7 +411,7 @@ internal class GameActions
         if (leaderId == 0)
             return;
 
-        long myId = (long)AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+        long myId = (long)AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
         ulong? containerId = Following.OpenContainer();
         if (!containerId.HasValue)
             return;
@@ -426,7 +426,7 @@ internal class GameActions
         {
             // Each pass rereads every entity owned by the container and refreshes all their
             // wielder arrays in parallel before filtering.
-            var contents = (await AAF.례().GetEntitiesAsync())
+            var contents = (await AAF.Game().GetEntitiesAsync())
                 .Where(entity => entity.OwnerId == containerId)
                 .ToList();
             await Task.WhenAll(contents.Select(entity => entity.UpdateProperties(LootUpdateProperties)));
@@ -446,7 +446,7 @@ internal class GameActions
                 if (retried)
                 {
                     var reserved = contents.Where(entity => GetWielderId(entity) == myId).ToList();
-                    AAF.cc.Info($"Loot pass done: {reserved.Count} item(s) still reserved for me."
+                    AAF.Log.Info($"Loot pass done: {reserved.Count} item(s) still reserved for me."
                         + string.Concat(reserved.Select(entity => $" ['{entity.Name}' 0x{entity.InstanceId:X16}]")));
                     return;
                 }
@@ -472,8 +472,8 @@ internal class GameActions
                     // for the rest of the pass.
                     if (settings?.PassLootToLeader == true)
                     {
-                        AAF.cc.Info($"Loot pass: scooping non-reassignable '{item.Name}' 0x{item.InstanceId:X16}.");
-                        AAF.례().UseObject(item.InstanceId);
+                        AAF.Log.Info($"Loot pass: scooping non-reassignable '{item.Name}' 0x{item.InstanceId:X16}.");
+                        AAF.Game().UseObject(item.InstanceId);
                         await Task.Delay(100);
                     }
                     else
@@ -484,21 +484,21 @@ internal class GameActions
                 }
 
                 // A refused request caps the item at once instead of retrying it on later passes.
-                if (!AAF.례().RequestLootReassignment(item.InstanceId, leaderId))
+                if (!AAF.Game().RequestLootReassignment(item.InstanceId, leaderId))
                 {
-                    AAF.cc.Info($"Loot pass: '{item.Name}' 0x{item.InstanceId:X16} can't go to the leader, skipping.");
+                    AAF.Log.Info($"Loot pass: '{item.Name}' 0x{item.InstanceId:X16} can't go to the leader, skipping.");
                     attempts[item.InstanceId] = MaxLootAttempts;
                     continue;
                 }
 
-                AAF.cc.Info($"Loot pass: passing '{item.Name}' 0x{item.InstanceId:X16} to the leader.");
+                AAF.Log.Info($"Loot pass: passing '{item.Name}' 0x{item.InstanceId:X16} to the leader.");
                 // Items go one at a time: the next request waits until this one is no longer
                 // reserved for me, the container changes, or a second passes.
                 await WaitForReassignment(item, myId, ContainerStillOpen);
             }
         }
 
-        AAF.cc.Info("Loot pass: chest closed, stopping.");
+        AAF.Log.Info("Loot pass: chest closed, stopping.");
     }
 
     private static async Task WaitForReassignment(IEntity item, long myId, Func<bool> containerStillOpen)
@@ -516,7 +516,7 @@ internal class GameActions
         }
 
         if (stillMine)
-            AAF.cc.Info($"Loot pass: 0x{item.InstanceId:X16} still mine after {ReassignmentTimeout.TotalSeconds:F0}s, gave up waiting.");
+            AAF.Log.Info($"Loot pass: 0x{item.InstanceId:X16} still mine after {ReassignmentTimeout.TotalSeconds:F0}s, gave up waiting.");
     }
 
     public static async System.Threading.Tasks.Task PassRequestedItem(롫 command)
@@ -528,7 +528,7 @@ internal class GameActions
         if (itemId == 0 || characterId == 0)
             return;
 
-        long currentCharacterId = (long)AAF.례().GetCurrentCharacterId().GetValueOrDefault();
+        long currentCharacterId = (long)AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
         // Skipped when this character's id is unknown or is the receiver itself.
         if (currentCharacterId == 0 || currentCharacterId == (long)characterId)
             return;
@@ -537,7 +537,7 @@ internal class GameActions
         if (!containerId.HasValue)
             return;
 
-        var item = await AAF.례().GetEntityAsync(itemId);
+        var item = await AAF.Game().GetEntityAsync(itemId);
         // The item must exist and sit in the currently open container.
         if (item is null || item.OwnerId != containerId)
             return;
@@ -549,15 +549,15 @@ internal class GameActions
         if (GetWielderId(item) != currentCharacterId || IsNonReassignable(item))
             return;
 
-        if (AAF.례().RequestLootReassignment(itemId, characterId))
-            AAF.cc.Info($"Passing requested item 0x{itemId:X16} to 0x{characterId:X16}.");
+        if (AAF.Game().RequestLootReassignment(itemId, characterId))
+            AAF.Log.Info($"Passing requested item 0x{itemId:X16} to 0x{characterId:X16}.");
         else
-            AAF.cc.Info($"Pass-One: 0x{characterId:X16} can't loot requested item 0x{itemId:X16}.");
+            AAF.Log.Info($"Pass-One: 0x{characterId:X16} can't loot requested item 0x{itemId:X16}.");
     }
 
     public static async Task AcceptPartyInvite()
     {
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(PartyInviteDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(PartyInviteDialogId);
 
         // Polls every 10 ms with no deadline, so the task does not finish while the invite dialog
         // stays absent.
@@ -565,44 +565,44 @@ internal class GameActions
         {
             await System.Threading.Tasks.Task.Delay(10);
 
-            dialogLocation = await AAF.례().GetUiElementLocationAsync(PartyInviteDialogId);
+            dialogLocation = await AAF.Game().GetUiElementLocationAsync(PartyInviteDialogId);
         }
 
         // X is fixed at 112 and Y is 37 above the bottom; e.g. a dialog 150 high gives (112, 113).
         var click = new MouseEvent { EventType = MouseEventType.LeftClick, X = 112, Y = (short)((dialogLocation.Value.Bottom - dialogLocation.Value.Top) - 37) };
-        AAF.cc.Info($"Attempting to accept party invitation ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(PartyInviteDialogId, click);
+        AAF.Log.Info($"Attempting to accept party invitation ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(PartyInviteDialogId, click);
     }
 
     public static async Task AcceptQuestShare()
     {
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(QuestShareDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(QuestShareDialogId);
         if (dialogLocation == null)
             return;
 
         // Same Y rule as the party invite, with X fixed at 168.
         var click = new MouseEvent() { EventType = MouseEventType.LeftClick, X = 168, Y = (short)((dialogLocation.Value.Bottom - dialogLocation.Value.Top) - 37) };
 
-        AAF.cc.Info($"Attempting to accept quest share ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(QuestShareDialogId, click);
+        AAF.Log.Info($"Attempting to accept quest share ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(QuestShareDialogId, click);
     }
 
     public static async System.Threading.Tasks.Task Recall()
     {
         // Recall is refused while the confirmation dialog is open, so close it first.
-        var confirmDialog = await AAF.례().GetUiElementLocationAsync(ConfirmDialogId);
+        var confirmDialog = await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId);
         if (confirmDialog != null)
         {
-            AAF.cc.Info("Recall: a confirmation dialog is open; declining it first");
+            AAF.Log.Info("Recall: a confirmation dialog is open; declining it first");
             await DeclineConfirmDialog();
             // Waits up to one second in 50 ms steps for the dialog to go away, then recalls
             // whether or not it has closed.
             var deadline = System.DateTime.UtcNow + System.TimeSpan.FromSeconds(1);
-            while (await AAF.례().GetUiElementLocationAsync(ConfirmDialogId) != null)
+            while (await AAF.Game().GetUiElementLocationAsync(ConfirmDialogId) != null)
             {
                 if (System.DateTime.UtcNow >= deadline)
                 {
-                    AAF.cc.Warn("Recall: the confirmation dialog did not close; recalling anyway");
+                    AAF.Log.Warn("Recall: the confirmation dialog did not close; recalling anyway");
                     break;
                 }
                 await System.Threading.Tasks.Task.Delay(50);
@@ -610,45 +610,45 @@ internal class GameActions
         }
 
         // The result of Quest.Recall is only logged; nothing is retried.
-        if (AAF.례().Quest.Recall())
-            AAF.cc.Info("Recall queued");
+        if (AAF.Game().Quest.Recall())
+            AAF.Log.Info("Recall queued");
         else
-            AAF.cc.Info("Recall not queued: not logged in, or not in a quest");
+            AAF.Log.Info("Recall not queued: not logged in, or not in a quest");
     }
 
     public static async System.Threading.Tasks.Task AcceptResurrection()
     {
-        var dialogLocation = await AAF.례().GetUiElementLocationAsync(ResurrectDialogId);
+        var dialogLocation = await AAF.Game().GetUiElementLocationAsync(ResurrectDialogId);
         if (dialogLocation == null)
         {
-            AAF.cc.Info("Could not find resurrect field");
+            AAF.Log.Info("Could not find resurrect field");
             return;
         }
 
         var dialogHeight = dialogLocation.Value.Bottom - dialogLocation.Value.Top;
         // X is fixed at 204 and Y is 40 above the bottom; e.g. a dialog 120 high gives (204, 80).
         var click = new MouseEvent() { EventType = MouseEventType.LeftClick, X = 204, Y = (short)(dialogHeight - 40) };
-        AAF.cc.Info($"Attempting to accept resurrection ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(ResurrectDialogId, click);
+        AAF.Log.Info($"Attempting to accept resurrection ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(ResurrectDialogId, click);
     }
 
     public static void SelectObject(롫 command)
     {
         // 롉() is passed through unchanged as the object id.
-        AAF.례().SelectObject(command.롉());
+        AAF.Game().SelectObject(command.롉());
     }
 
     public static async System.Threading.Tasks.Task UseSelectedObject(롫 command)
     {
-        var selected = await AAF.례().GetSelectedObjectAsync();
+        var selected = await AAF.Game().GetSelectedObjectAsync();
         if (selected is null)
             return;
 
         if (IsUseBlocked(selected))
             return;
 
-        AAF.cc.Info($"Attempting to use 0x{selected.InstanceId:X16}");
-        AAF.례().UseSelectedObject();
+        AAF.Log.Info($"Attempting to use 0x{selected.InstanceId:X16}");
+        AAF.Game().UseSelectedObject();
     }
 
     public static async System.Threading.Tasks.Task UseLeaderObject(롫 command)
@@ -657,15 +657,15 @@ internal class GameActions
         if (itemId == 0)
             return;
 
-        var item = await AAF.례().GetEntityAsync(itemId);
+        var item = await AAF.Game().GetEntityAsync(itemId);
 
         // An item that cannot be fetched is still used; only a fetched item that IsUseBlocked
         // rejects is skipped.
         if (item is not null && IsUseBlocked(item))
             return;
 
-        AAF.cc.Info($"Attempting to use the leader's 0x{itemId:X16}");
-        AAF.례().UseObject(itemId);
+        AAF.Log.Info($"Attempting to use the leader's 0x{itemId:X16}");
+        AAF.Game().UseObject(itemId);
     }
 
     private static bool IsUseBlocked(IEntity entity)
@@ -693,7 +693,7 @@ internal class GameActions
         if (DimensionDoorWeenieIds.Count == 0)
             return null;
 
-        foreach (var entity in await AAF.례().GetSimpleEntitiesAsync())
+        foreach (var entity in await AAF.Game().GetSimpleEntitiesAsync())
         {
             if (entity != null &&
                 entity.EntityState == EntityState.Visible &&
@@ -707,8 +707,8 @@ internal class GameActions
 
     private static void UseDimensionDoor(ISimpleEntity door)
     {
-        AAF.cc.Info($"Using Dimension Door 0x{door.InstanceId:X16}.");
-        AAF.례().UseObject(door.InstanceId);
+        AAF.Log.Info($"Using Dimension Door 0x{door.InstanceId:X16}.");
+        AAF.Game().UseObject(door.InstanceId);
     }
 
     public static async System.Threading.Tasks.Task UseDimensionDoor()
@@ -716,7 +716,7 @@ internal class GameActions
         var door = await FindDimensionDoorAsync();
         if (door is null)
         {
-            AAF.cc.Info("UseDimensionDoor: no Dimension Door object found.");
+            AAF.Log.Info("UseDimensionDoor: no Dimension Door object found.");
             return;
         }
 
@@ -757,15 +757,15 @@ internal class GameActions
         if (DateTime.UtcNow - lastExplorerClose < TimeSpan.FromSeconds(1))
             return;
 
-        var explorerLocation = await AAF.례().GetUiElementLocationAsync(ExplorerWindowId);
+        var explorerLocation = await AAF.Game().GetUiElementLocationAsync(ExplorerWindowId);
         if (explorerLocation == null)
             return;
 
         // X is fixed at 190 and Y is 62 above the journal's bottom edge.
         var click = new MouseEvent() { EventType = MouseEventType.LeftClick, X = 190, Y = (short)((explorerLocation.Value.Bottom - explorerLocation.Value.Top) - 62) };
 
-        AAF.cc.Info($"Closing explorer journal ({click.X}, {click.Y})");
-        AAF.례().SendUiEvent(ExplorerWindowId, click);
+        AAF.Log.Info($"Closing explorer journal ({click.X}, {click.Y})");
+        AAF.Game().SendUiEvent(ExplorerWindowId, click);
         lastExplorerClose = System.DateTime.UtcNow;
     }
 
@@ -792,25 +792,25 @@ internal class GameActions
 
         if (slot != null)
         {
-            AAF.cc.Info($"Trying to use {itemName} (item 0x{slot.ItemIid:X16})");
-            AAF.례().UseObject(slot.ItemIid);
+            AAF.Log.Info($"Trying to use {itemName} (item 0x{slot.ItemIid:X16})");
+            AAF.Game().UseObject(slot.ItemIid);
         }
         else
-            AAF.cc.Error("Could not find a " + itemName + " clicky on an appropriate hotbar");
+            AAF.Log.Error("Could not find a " + itemName + " clicky on an appropriate hotbar");
     }
 
     internal static async Task<IHotbarSlot?> FindHotbarSlotByWeenieIdAsync(uint itemWeenieId)
     {
         // Fetches the entity for each occupied slot one after another, so the cost grows with the
         // number of filled slots; the first match in map order wins.
-        var maps = AAF.례().GetHotbarMap();
+        var maps = AAF.Game().GetHotbarMap();
         if (maps == null) return null;
 
         foreach (var slot in maps)
         {
             if (slot != null && slot.ItemIid != 0)
             {
-                var entity = await AAF.례().GetEntityAsync(slot.ItemIid);
+                var entity = await AAF.Game().GetEntityAsync(slot.ItemIid);
                 if (entity != null && entity.WeenieId == itemWeenieId)
                     return slot;
             }
@@ -824,7 +824,7 @@ internal class GameActions
 
         // Matches only slots of shortcut type 20 that hold an item and whose ReferenceDid equals
         // 롉() cast to uint.
-        var slot = AAF.례().GetHotbarMap()?.FirstOrDefault(s =>
+        var slot = AAF.Game().GetHotbarMap()?.FirstOrDefault(s =>
             s != null &&
             s.ShortcutType == 20 && // Xpack
             s.ReferenceDid == refDid &&
@@ -836,11 +836,11 @@ internal class GameActions
         uint? inputAction = slot?.GetInputAction();
         if (inputAction.HasValue)
         {
-            AAF.cc.Info($"Using xpack teleport refDid 0x{refDid:X8} (sending input {inputAction:X8})");
-            AAF.례().SendInput(inputAction.Value);
+            AAF.Log.Info($"Using xpack teleport refDid 0x{refDid:X8} (sending input {inputAction:X8})");
+            AAF.Game().SendInput(inputAction.Value);
             return;
         }
 
-        AAF.cc.Error($"Could not find a matching xpack teleport (refDid 0x{refDid:X8}) on a hotbar");
+        AAF.Log.Error($"Could not find a matching xpack teleport (refDid 0x{refDid:X8}) on a hotbar");
     }
 }

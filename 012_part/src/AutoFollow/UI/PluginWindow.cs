@@ -22,14 +22,14 @@ namespace AutoFollow.UI
         /// <summary>The follower bars are the plugin's toolbars; they need a character and the provider.</summary>
         public static void RenderToolbar()
         {
-            var game = AAF.례();
+            var game = AAF.Game();
             if (game != null)
                 UIRenderer.RenderHirelingBars(game);
         }
 
         public static void RenderWindow()
         {
-            var game = AAF.례();
+            var game = AAF.Game();
             if (game != null)
                 UIRenderer.Render(game);
         }
@@ -51,7 +51,7 @@ namespace AutoFollow.UI
 
         public static void Render(ulong characterId)
         {
-            var leader = AAF.롸();
+            var leader = AAF.Character;
             if (leader == null || !leader.ShowFollowerHotbars)
                 return;
             var followers = FollowerData.Characters().Where(b => b.IsValid() && b.LeaderId() == characterId).ToList();
@@ -74,7 +74,7 @@ namespace AutoFollow.UI
             }
             catch (Exception ex)
             {
-                AAF.cc.Warn($"Hireling bar images could not be loaded: {ex.Message}");
+                AAF.Log.Warn($"Hireling bar images could not be loaded: {ex.Message}");
             }
         }
 
