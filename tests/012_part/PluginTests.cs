@@ -198,8 +198,8 @@ namespace AutoFollow.Tests
             client.EventFake.Raise("KeyDown", TestClient.Key((int)Keys.F7, shift: true));
             sent = FollowerBroadcast.Next();
             Assert.Equal(FollowerCommand.PassOneItem, sent?.Command());
-            Assert.Equal(0x0700000000000055UL, sent?.롉());
-            Assert.Equal(client.CharacterId, sent?.렌());
+            Assert.Equal(0x0700000000000055UL, sent?.Arg1());
+            Assert.Equal(client.CharacterId, sent?.Arg2());
 
             client.EventFake.Raise("KeyDown", TestClient.Key((int)Keys.F8));
             Assert.Equal(FollowerCommand.FollowMe, FollowerBroadcast.Next()?.Command());
@@ -213,7 +213,7 @@ namespace AutoFollow.Tests
             client.EventFake.Raise("OnUserInput", useInput, 0x0700000000000066UL);
             sent = FollowerBroadcast.Next();
             Assert.Equal(FollowerCommand.UseObject, sent?.Command());
-            Assert.Equal(0x0700000000000066UL, sent?.롉());
+            Assert.Equal(0x0700000000000066UL, sent?.Arg1());
             client.EventFake.Raise("KeyUp", TestClient.Key((int)Keys.ControlKey));
             client.EventFake.Raise("OnUserInput", useInput, 0x0700000000000066UL);
             Assert.Null(FollowerBroadcast.Next());
@@ -229,7 +229,7 @@ namespace AutoFollow.Tests
             client.EventFake.Raise("KeyDown", TestClient.Key((int)Keys.F10));
             sent = FollowerBroadcast.Next();
             Assert.Equal(FollowerCommand.UseShortcut, sent?.Command());
-            Assert.Equal((followerId, 3UL, 4UL), (sent.Value.렛(), sent.Value.롉(), sent.Value.렌()));
+            Assert.Equal((followerId, 3UL, 4UL), (sent.Value.Target(), sent.Value.Arg1(), sent.Value.Arg2()));
 
             // The Follow hotkey only follows a player.
             hotkeys.FollowHotkey = new HotKeyBinding { Key = Keys.F1 };
@@ -263,7 +263,7 @@ namespace AutoFollow.Tests
             Assert.Equal(FollowerState.Stopped, FollowController.Instance.State());
             Assert.True(Following.Controller().IsHeld());
             Assert.NotSame(lostIcon, plugin.ToolbarImage);
-            CommandReceiver.Dispatch(new 롫(Following.TargetId(), 0, FollowerCommand.Select, 0x0700000000000001, 0, 0));
+            CommandReceiver.Dispatch(new CommandMessage(Following.TargetId(), 0, FollowerCommand.Select, 0x0700000000000001, 0, 0));
             Assert.False(client.GameFake.Called("SelectObject(504403158265495553)"));
             // Resume is allowed from paused only; Stop ends following and restores the idle icon.
             Following.Controller().Resume();

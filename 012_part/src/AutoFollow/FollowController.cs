@@ -398,7 +398,7 @@ namespace AutoFollow
             {
                 var local = point.GetPosition();
                 var world = new Vector3(160f * point.GetLandblockX() + local.X, 160f * point.GetLandblockY() + local.Y, local.Z + 0.05f);
-                trailMesh.AddRing(new 롷 { 렠롟 = world, 렠렒 = CharacterSpawnRing.Blue, 렠려 = 0.3f, 렠렓 = RingStyle.Flat, 렠롯 = time });
+                trailMesh.AddRing(new RingRequest { Position = world, Color = CharacterSpawnRing.Blue, Alpha = 0.3f, Style = RingStyle.Flat, Time = time });
             }
             game.SubmitColoredWorldTriangles(trailMesh.Vertices.AsSpan(0, trailMesh.VertexCount), trailMesh.Indices.AsSpan(0, trailMesh.IndexCount));
         }

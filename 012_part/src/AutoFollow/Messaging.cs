@@ -97,13 +97,13 @@ namespace AutoFollow
 
     internal static class FollowerBroadcast
     {
-        private static MessageBusMmf<렺.롫> writer;
-        private static MessageBusMmf<렺.롫> reader;
+        private static MessageBusMmf<렺.CommandMessage> writer;
+        private static MessageBusMmf<렺.CommandMessage> reader;
 
         internal static void Open()
         {
-            writer ??= new MessageBusMmf<렺.롫>("AAF.Commands", 64, true);
-            reader ??= new MessageBusMmf<렺.롫>("AAF.Commands", 64, false);
+            writer ??= new MessageBusMmf<렺.CommandMessage>("AAF.Commands", 64, true);
+            reader ??= new MessageBusMmf<렺.CommandMessage>("AAF.Commands", 64, false);
         }
 
         internal static void Close()
@@ -124,10 +124,10 @@ namespace AutoFollow
             if (writer == null || sender == 0)
                 return;
             AAF.Log.Debug($"Sending {command} (0x{arg1:X}, 0x{arg2:X}, 0x{arg3:X}) to {(followerId == 0 ? "all followers" : $"0x{followerId:X16}")}");
-            writer.Write(new 렺.롫(sender, followerId, command, arg1, arg2, arg3));
+            writer.Write(new 렺.CommandMessage(sender, followerId, command, arg1, arg2, arg3));
         }
 
-        internal static 렺.롫? Next() => reader?.GetNextMessage();
+        internal static 렺.CommandMessage? Next() => reader?.GetNextMessage();
     }
 
     /// <summary>Runs on the follower: takes the leader's messages off both buses and acts on them.</summary>
@@ -143,7 +143,7 @@ namespace AutoFollow
                 bool fromLeader = command.Sender() == Following.TargetId() || command.Command() == FollowerCommand.FollowMe && command.Sender() != me;
                 if (me == 0 || !fromLeader || command.Sender() == 0)
                     continue;
-                if (command.렛() != 0 && command.렛() != me)
+                if (command.Target() != 0 && command.Target() != me)
                     continue;
                 try
                 {
@@ -165,11 +165,11 @@ namespace AutoFollow
         /// Carries out one command. Commands that move or turn the character are skipped while it
         /// is held; the follower's own settings decide the optional ones.
         /// </summary>
-        internal static void Dispatch(렺.롫 command)
+        internal static void Dispatch(렺.CommandMessage command)
         {
             var settings = AAF.Settings;
             var session = Following.Session();
-            AAF.Log.Info($"Received {command.Command()} (0x{command.롉():X}, 0x{command.렌():X}) from the leader");
+            AAF.Log.Info($"Received {command.Command()} (0x{command.Arg1():X}, 0x{command.Arg2():X}) from the leader");
             switch (command.Command())
             {
                 case FollowerCommand.Select:
@@ -269,11 +269,11 @@ namespace AutoFollow
 namespace 렺
 {
     /// <summary>
-    /// One command on the bus: who sent it, which follower it is for (렛(), 0 for all) and its
-    /// arguments (롉(), 렌(), then the third).
+    /// One command on the bus: who sent it, which follower it is for (Target(), 0 for all) and its
+    /// arguments (Arg1(), Arg2(), then the third).
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal readonly struct 롫
+    internal readonly struct CommandMessage
     {
         private readonly ulong sender;
         private readonly ulong target;
@@ -282,7 +282,7 @@ namespace 렺
         private readonly ulong arg2;
         private readonly ulong arg3;
 
-        public 롫(ulong sender, ulong target, AutoFollow.FollowerCommand command, ulong arg1, ulong arg2, ulong arg3)
+        public CommandMessage(ulong sender, ulong target, AutoFollow.FollowerCommand command, ulong arg1, ulong arg2, ulong arg3)
         {
             this.sender = sender;
             this.target = target;
@@ -293,10 +293,10 @@ namespace 렺
         }
 
         public ulong Sender() => sender;
-        public ulong 렛() => target;
+        public ulong Target() => target;
         public AutoFollow.FollowerCommand Command() => command;
-        public ulong 롉() => arg1;
-        public ulong 렌() => arg2;
+        public ulong Arg1() => arg1;
+        public ulong Arg2() => arg2;
         public ulong Arg3() => arg3;
     }
 }

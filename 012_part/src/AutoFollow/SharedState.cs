@@ -35,7 +35,7 @@ namespace AutoFollow
         private ulong leaderId;
         private long timeTicks;
         private FollowState state;
-        private 렺.롵 mode;
+        private 렺.FollowMode mode;
         [MarshalAs(UnmanagedType.U1)] private bool valid;
         [MarshalAs(UnmanagedType.U1)] private bool stuck;
         [MarshalAs(UnmanagedType.U1)] private bool attacking;
@@ -52,7 +52,7 @@ namespace AutoFollow
         public readonly ulong LeaderId() => leaderId;
         public readonly DateTime Time() => new DateTime(timeTicks, DateTimeKind.Utc);
         public readonly FollowState State() => state;
-        public readonly 렺.롵 Mode() => mode;
+        public readonly 렺.FollowMode Mode() => mode;
         /// <summary>True only for a following client, which publishes its full status.</summary>
         public readonly bool IsValid() => valid;
         public readonly bool IsStuck() => stuck;
@@ -69,7 +69,7 @@ namespace AutoFollow
         public void SetLeaderId(ulong value) => leaderId = value;
         public void SetTime(DateTime value) => timeTicks = value.ToUniversalTime().Ticks;
         public void SetState(FollowState value) => state = value;
-        public void SetMode(렺.롵 value) => mode = value;
+        public void SetMode(렺.FollowMode value) => mode = value;
         public void SetValid(bool value) => valid = value;
         public void SetStuck(bool value) => stuck = value;
         public void SetAttacking(bool value) => attacking = value;
@@ -177,34 +177,34 @@ namespace AutoFollow
 namespace 렺
 {
     /// <summary>How a follower moves after its leader; only direct following exists.</summary>
-    public enum 롵 : uint
+    public enum FollowMode : uint
     {
         롄렵 = 0
     }
 
     /// <summary>Something to ring: entity id, colour and ring style.</summary>
-    internal struct 롔
+    internal struct RingTarget
     {
-        public ulong 렠렎;
-        public Vector3 렠롛;
-        public AutoFollow.RingStyle 렠렋;
+        public ulong EntityId;
+        public Vector3 Color;
+        public AutoFollow.RingStyle Style;
     }
 
     /// <summary>One ring for RingMeshBuilder: world position, colour, alpha, style and the time for the pulse.</summary>
-    internal struct 롷
+    internal struct RingRequest
     {
-        public Vector3 렠롟;
-        public Vector3 렠렒;
-        public float 렠려;
-        public AutoFollow.RingStyle 렠렓;
-        public float 렠롯;
+        public Vector3 Position;
+        public Vector3 Color;
+        public float Alpha;
+        public AutoFollow.RingStyle Style;
+        public float Time;
     }
 
     /// <summary>
     /// The hireling-bar images. Each accessor returns the embedded image named by its own key, or
     /// null when it is absent.
     /// </summary>
-    internal static class 롍
+    internal static class HirelingBarImages
     {
         private static System.Drawing.Bitmap Get(string key)
         {

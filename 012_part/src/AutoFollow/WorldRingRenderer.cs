@@ -18,8 +18,8 @@ internal static class WorldRingRenderer
     private const int MissingDepthWarningFrames = 30;
     private static readonly RingMeshBuilder Player = new();
     private static readonly RingMeshBuilder Followers = new();
-    private static readonly List<롔> PlayerTargets = new();
-    private static readonly List<롔> FollowerTargets = new();
+    private static readonly List<RingTarget> PlayerTargets = new();
+    private static readonly List<RingTarget> FollowerTargets = new();
     private static readonly List<ulong> TrackedFollowerIds = new();
     /// <summary>
     /// Per-entity smoothed positions keyed by entity id; sampled each frame in Render and then
@@ -69,8 +69,8 @@ internal static class WorldRingRenderer
     {
         CollectTargets(game, FollowerTargets);
         TrackedFollowerIds.Clear();
-        foreach (롔 t in FollowerTargets)
-            TrackedFollowerIds.Add(t.렠렎);
+        foreach (RingTarget t in FollowerTargets)
+            TrackedFollowerIds.Add(t.EntityId);
 
         CharacterMetaCache.Refresh(game, TrackedFollowerIds);
     }
@@ -121,9 +121,9 @@ internal static class WorldRingRenderer
         Player.Reset();
         Followers.Reset();
 
-        foreach (롔 target in PlayerTargets)
+        foreach (RingTarget target in PlayerTargets)
         {
-            CalroZo.Sdk.ILocation? location = game.GetEntityLocation(target.렠렎);
+            CalroZo.Sdk.ILocation? location = game.GetEntityLocation(target.EntityId);
             // A LandblockRaw of uint.MaxValue is treated as no usable location and the target is
             // skipped.
             if (location is null || location.LandblockRaw == uint.MaxValue)
@@ -140,7 +140,7 @@ internal static class WorldRingRenderer
                 local.Z + 0.05f);
 
             var velocity = location.Velocity ?? System.Numerics.Vector3.Zero;
-            var stablePosition = TrackedPositions.Predict(target.렠렎, world, velocity, time);
+            var stablePosition = TrackedPositions.Predict(target.EntityId, world, velocity, time);
             float fade = 1.0f;
 
             if (hasCameraFade)
@@ -153,10 +153,10 @@ internal static class WorldRingRenderer
                 fade = CharacterSpawnRing.FadeForDistance(distance);
             }
 
-            Player.AddRing(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade, 렠렓 = target.렠렋, 렠롯 = time });
+            Player.AddRing(new RingRequest { Position = stablePosition, Color = target.Color, Alpha = fade, Style = target.Style, Time = time });
             // The second buffer gets the same ring at 35% strength; it is submitted as occluded
             // geometry so a faint echo still shows through walls.
-            Followers.AddRing(new 롷 { 렠롟 = stablePosition, 렠렒 = target.렠롛, 렠려 = fade * 0.35f, 렠렓 = target.렠렋, 렠롯 = time });
+            Followers.AddRing(new RingRequest { Position = stablePosition, Color = target.Color, Alpha = fade * 0.35f, Style = target.Style, Time = time });
         }
 
         // Called after all targets are sampled this frame.
@@ -187,16 +187,16 @@ internal static class WorldRingRenderer
     /// the follower setting is enabled, each follower profile that passes its check and belongs to
     /// the current character.
     /// </summary>
-    private static void CollectTargets(IDdoGameDataProvider game, List<롔> targets)
+    private static void CollectTargets(IDdoGameDataProvider game, List<RingTarget> targets)
     {
         targets.Clear();
         FollowingConfig settings = AutoFollow.AAF.Settings;
         if (settings is not null && settings.ShowLeaderRing && FollowGlue.IsEnabled() && Following.TargetId() is not 0UL)
-            targets.Add(new 롔
+            targets.Add(new RingTarget
             {
-                렠렎 = Following.TargetId(),
-                렠롛 = CharacterSpawnRing.Blue,
-                렠렋 = settings.LeaderRingStyle
+                EntityId = Following.TargetId(),
+                Color = CharacterSpawnRing.Blue,
+                Style = settings.LeaderRingStyle
             });
 
         LeaderSettings follower = AutoFollow.AAF.Character;
@@ -224,11 +224,11 @@ internal static class WorldRingRenderer
             else
                 continue;
 
-            targets.Add(new 롔
+            targets.Add(new RingTarget
             {
-                렠렎 = followerProfile.Id(),
-                렠롛 = color,
-                렠렋 = follower.FollowerRingStyle
+                EntityId = followerProfile.Id(),
+                Color = color,
+                Style = follower.FollowerRingStyle
             });
         }
     }

@@ -15,7 +15,7 @@ internal class FollowSession
 		private ulong id;
 		private string name;
 		private float speedFactor;
-		private 롵 mode;
+		private FollowMode mode;
 		private FollowState state;
 		private bool isPausedByUser;
 		private bool isStopRequested;
@@ -58,7 +58,7 @@ internal class FollowSession
 			set { speedFactor = value; }
 		}
 
-		public 롵 Mode
+		public FollowMode Mode
 		{
 			get { return mode; }
 			set { mode = value; }
@@ -112,7 +112,7 @@ internal class FollowSession
 		{
 			this.Id = 0uL;
 			SpeedFactor = 1f;
-			this.Mode = global::렺.롵.롄렵;
+			this.Mode = global::렺.FollowMode.롄렵;
 			this.State = FollowState.Stopped;
 			LastState = FollowState.Stopped;
 			this.IsLeader = false;

@@ -206,15 +206,15 @@ internal class GameActions
         AAF.Game().SendUiEvent(GreaterTeleportDialogId, click);
     }
 
-    public static async Task SetAutoAttack(롫 command)
+    public static async Task SetAutoAttack(CommandMessage command)
     {
-        // A nonzero 렛() that differs from this character's id means the command is for someone
+        // A nonzero Target() that differs from this character's id means the command is for someone
         // else; zero lets every character act. An unknown current id reads as 0.
         ulong currentCharacterId = AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
-        if (command.렛() != 0 && command.렛() != currentCharacterId)
+        if (command.Target() != 0 && command.Target() != currentCharacterId)
             return;
 
-        var wantOn = command.롉() != 0;
+        var wantOn = command.Arg1() != 0;
 
         var me = await AAF.Game().GetCurrentCharacterAsync();
         // Refreshes the character so the auto-attack byte is current; when me is null the byte is
@@ -234,16 +234,16 @@ internal class GameActions
         AAF.Game().InvokeAction(AutoAttackActionId, objectId);
     }
 
-    public static void UseHotbarSlot(롫 command)
+    public static void UseHotbarSlot(CommandMessage command)
     {
         ulong currentCharacterId = AAF.Game().GetCurrentCharacterId().GetValueOrDefault();
-        if (command.렛() != 0 && command.렛() != currentCharacterId)
+        if (command.Target() != 0 && command.Target() != currentCharacterId)
             return;
 
-        // 롉() gives the bar and 렌() the slot, both cast to uint before matching against the hotbar
+        // Arg1() gives the bar and Arg2() the slot, both cast to uint before matching against the hotbar
         // map.
-        uint barIndex = (uint)command.롉();
-        uint slotIndex = (uint)command.렌();
+        uint barIndex = (uint)command.Arg1();
+        uint slotIndex = (uint)command.Arg2();
 
         IHotbarSlot? slot = AAF.Game().GetHotbarMap()
             ?.FirstOrDefault(s => s != null && s.Bar == barIndex && s.Slot == slotIndex);
@@ -331,15 +331,15 @@ internal class GameActions
         }
     }
 
-    public static async System.Threading.Tasks.Task PerformDialogUsage(롫 command)
+    public static async System.Threading.Tasks.Task PerformDialogUsage(CommandMessage command)
     {
-        AAF.Log.Info($"PerformDialogUsage CommandArgs1: 0x{command.롉():X2}");
-        if (command.롉() > 0)
+        AAF.Log.Info($"PerformDialogUsage CommandArgs1: 0x{command.Arg1():X2}");
+        if (command.Arg1() > 0)
         {
             // Only the low byte counts: 0x103 selects option 3, and 0x100 selects option 0 even
-            // though 롉() itself is above zero. Bytes 12 to 254 are logged and ignored, and a 롉()
+            // though Arg1() itself is above zero. Bytes 12 to 254 are logged and ignored, and an Arg1()
             // of 0 does nothing.
-            var commandByte = (byte)(command.롉() & 0xFF);
+            var commandByte = (byte)(command.Arg1() & 0xFF);
             if (commandByte <= 11) // Selects dialog option
             {
                 if (!AAF.Game().SelectDialogOption(commandByte))
@@ -519,11 +519,11 @@ internal class GameActions
             AAF.Log.Info($"Loot pass: 0x{item.InstanceId:X16} still mine after {ReassignmentTimeout.TotalSeconds:F0}s, gave up waiting.");
     }
 
-    public static async System.Threading.Tasks.Task PassRequestedItem(롫 command)
+    public static async System.Threading.Tasks.Task PassRequestedItem(CommandMessage command)
     {
-        // 롉() is the item id and 렌() the receiving character; both must be nonzero.
-        ulong itemId = command.롉();
-        ulong characterId = command.렌();
+        // Arg1() is the item id and Arg2() the receiving character; both must be nonzero.
+        ulong itemId = command.Arg1();
+        ulong characterId = command.Arg2();
 
         if (itemId == 0 || characterId == 0)
             return;
@@ -632,13 +632,13 @@ internal class GameActions
         AAF.Game().SendUiEvent(ResurrectDialogId, click);
     }
 
-    public static void SelectObject(롫 command)
+    public static void SelectObject(CommandMessage command)
     {
-        // 롉() is passed through unchanged as the object id.
-        AAF.Game().SelectObject(command.롉());
+        // Arg1() is passed through unchanged as the object id.
+        AAF.Game().SelectObject(command.Arg1());
     }
 
-    public static async System.Threading.Tasks.Task UseSelectedObject(롫 command)
+    public static async System.Threading.Tasks.Task UseSelectedObject(CommandMessage command)
     {
         var selected = await AAF.Game().GetSelectedObjectAsync();
         if (selected is null)
@@ -651,9 +651,9 @@ internal class GameActions
         AAF.Game().UseSelectedObject();
     }
 
-    public static async System.Threading.Tasks.Task UseLeaderObject(롫 command)
+    public static async System.Threading.Tasks.Task UseLeaderObject(CommandMessage command)
     {
-        ulong itemId = command.롉();
+        ulong itemId = command.Arg1();
         if (itemId == 0)
             return;
 
@@ -818,12 +818,12 @@ internal class GameActions
         return null;
     }
 
-    public static void UseXpackHotbarItem(롫 command)
+    public static void UseXpackHotbarItem(CommandMessage command)
     {
-        uint refDid = (uint)command.롉();
+        uint refDid = (uint)command.Arg1();
 
         // Matches only slots of shortcut type 20 that hold an item and whose ReferenceDid equals
-        // 롉() cast to uint.
+        // Arg1() cast to uint.
         var slot = AAF.Game().GetHotbarMap()?.FirstOrDefault(s =>
             s != null &&
             s.ShortcutType == 20 && // Xpack

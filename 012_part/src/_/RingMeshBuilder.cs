@@ -77,25 +77,25 @@ internal sealed class RingMeshBuilder {
         IndexCount = 0;
     }
 
-    public void AddRing(in 롷 request) {
+    public void AddRing(in RingRequest request) {
         int firstVertex = VertexCount;
         EnsureVertexCapacity(VertexCount + VerticesPerRing);
         EnsureIndexCapacity(IndexCount + IndicesPerRing);
-        // When request.렠렓 equals RingStyle.Skirt, both edges sit at radius 1 and the outer edge is raised by
+        // When request.Style equals RingStyle.Skirt, both edges sit at radius 1 and the outer edge is raised by
         // RaisedHeight, making an upright band. Otherwise the band lies flat from radius 0.94 to
-        // 1.06 at the height of request.렠롟.
-        bool upright = request.렠렓 == RingStyle.Skirt;
+        // 1.06 at the height of request.Position.
+        bool upright = request.Style == RingStyle.Skirt;
         float innerScale = (upright ? 1f : 0.94f);
         float outerScale = (upright ? 1f : 1.06f);
-        float outerZ = request.렠롟.Z + (upright ? RaisedHeight : 0f);
+        float outerZ = request.Position.Z + (upright ? RaisedHeight : 0f);
         for (int i = 0; i < Segments; i++) {
-            uint color = SegmentColor(in request, PulsePhase(i, request.렠롯));
+            uint color = SegmentColor(in request, PulsePhase(i, request.Time));
             float cos = cosTable[i];
             float sin = sinTable[i];
             // Vertex 2i is segment i's inner edge and vertex 2i+1 its outer edge; the index loop
             // relies on this layout.
-            Vertices[VertexCount++] = new WorldDrawVertex(new Vector3(request.렠롟.X + cos * innerScale, request.렠롟.Y + sin * innerScale, request.렠롟.Z), color);
-            Vertices[VertexCount++] = new WorldDrawVertex(new Vector3(request.렠롟.X + cos * outerScale, request.렠롟.Y + sin * outerScale, outerZ), color);
+            Vertices[VertexCount++] = new WorldDrawVertex(new Vector3(request.Position.X + cos * innerScale, request.Position.Y + sin * innerScale, request.Position.Z), color);
+            Vertices[VertexCount++] = new WorldDrawVertex(new Vector3(request.Position.X + cos * outerScale, request.Position.Y + sin * outerScale, outerZ), color);
         }
 
         for (int j = 0; j < Segments; j++) {
@@ -128,13 +128,13 @@ internal sealed class RingMeshBuilder {
         return MathF.Pow(phase, PulseExponent);
     }
 
-    private static uint SegmentColor(in 롷 request, float phase) {
+    private static uint SegmentColor(in RingRequest request, float phase) {
         float intensity = PulseIntensity(phase);
-        // Alpha runs from 0.2 at phase 0 to 1 at phase 1, scaled by request.렠려. At phase 0.5 the
+        // Alpha runs from 0.2 at phase 0 to 1 at phase 1, scaled by request.Alpha. At phase 0.5 the
         // intensity is 0.0625, which gives 0.25.
-        float alpha = (MinAlpha + 0.8f * intensity) * request.렠려;
-        Vector3 highlight = Vector3.Lerp(request.렠렒, Vector3.One, HighlightBlend);
-        return PackColor(Vector3.Lerp(request.렠렒, highlight, intensity), alpha);
+        float alpha = (MinAlpha + 0.8f * intensity) * request.Alpha;
+        Vector3 highlight = Vector3.Lerp(request.Color, Vector3.One, HighlightBlend);
+        return PackColor(Vector3.Lerp(request.Color, highlight, intensity), alpha);
     }
 
     public static uint PackColor(Vector3 color, float alpha) {

@@ -126,23 +126,23 @@ internal static class UiTextures {
             return;
         // Textures built from Bitmap objects go through LoadTexture, which yields zero instead of
         // throwing when the bitmap is null or cannot be encoded.
-        Image01 = LoadTexture(롍.렢());
-        Image02 = LoadTexture(롍.렼());
-        Image03 = LoadTexture(롍.롭());
-        Image04 = LoadTexture(롍.련());
-        Image05 = LoadTexture(롍.렁());
-        Image06 = LoadTexture(롍.렭());
-        Image07 = LoadTexture(롍.롑());
-        Image08 = LoadTexture(롍.롥());
-        PortraitPlaceholder = LoadTexture(롍.롩());
-        Image10 = LoadTexture(롍.렠());
-        Image11 = LoadTexture(롍.렛());
-        Image12 = LoadTexture(롍.롸());
-        Image13 = LoadTexture(롍.렲());
-        Image14 = LoadTexture(롍.렄());
-        Image15 = LoadTexture(롍.렬());
-        Image16 = LoadTexture(롍.렻());
-        Image17 = LoadTexture(롍.럿());
+        Image01 = LoadTexture(HirelingBarImages.렢());
+        Image02 = LoadTexture(HirelingBarImages.렼());
+        Image03 = LoadTexture(HirelingBarImages.롭());
+        Image04 = LoadTexture(HirelingBarImages.련());
+        Image05 = LoadTexture(HirelingBarImages.렁());
+        Image06 = LoadTexture(HirelingBarImages.렭());
+        Image07 = LoadTexture(HirelingBarImages.롑());
+        Image08 = LoadTexture(HirelingBarImages.롥());
+        PortraitPlaceholder = LoadTexture(HirelingBarImages.롩());
+        Image10 = LoadTexture(HirelingBarImages.렠());
+        Image11 = LoadTexture(HirelingBarImages.렛());
+        Image12 = LoadTexture(HirelingBarImages.롸());
+        Image13 = LoadTexture(HirelingBarImages.렲());
+        Image14 = LoadTexture(HirelingBarImages.렄());
+        Image15 = LoadTexture(HirelingBarImages.렬());
+        Image16 = LoadTexture(HirelingBarImages.렻());
+        Image17 = LoadTexture(HirelingBarImages.럿());
         // The remaining images are PNG files embedded in the assembly, looked up by manifest
         // resource name.
         EquippedOverlay = ImGui.LoadTexture(Assembly.GetExecutingAssembly().GetResourceBytes("AutoFollow.images.equipped_overlay.png"));
