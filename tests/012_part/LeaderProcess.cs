@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Numerics;
 using System.Threading;
-using 렺;
 
 namespace AutoFollow.Tests
 {

@@ -10,7 +10,6 @@ using log4net;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json.Linq;
 using Xunit;
-using 렺;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 

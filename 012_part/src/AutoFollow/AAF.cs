@@ -18,7 +18,6 @@ using AutoFollow.Logging;
 using AutoFollow.Hotbar;
 using AutoFollow.UI;
 using AwesomeAF;
-using 렺;
 
 namespace AutoFollow;
 

@@ -14,7 +14,6 @@ using System.Numerics;
 using System.Runtime.InteropServices;
 using AwesomeAF;
 using CalroZo.Sdk.Ddo;
-using 렺;
 
 namespace AutoFollow
 {

@@ -9,7 +9,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using CalroZo.Sdk.Mmf;
-using 렺;
 
 namespace AutoFollow
 {
@@ -97,13 +96,13 @@ namespace AutoFollow
 
     internal static class FollowerBroadcast
     {
-        private static MessageBusMmf<렺.CommandMessage> writer;
-        private static MessageBusMmf<렺.CommandMessage> reader;
+        private static MessageBusMmf<CommandMessage> writer;
+        private static MessageBusMmf<CommandMessage> reader;
 
         internal static void Open()
         {
-            writer ??= new MessageBusMmf<렺.CommandMessage>("AAF.Commands", 64, true);
-            reader ??= new MessageBusMmf<렺.CommandMessage>("AAF.Commands", 64, false);
+            writer ??= new MessageBusMmf<CommandMessage>("AAF.Commands", 64, true);
+            reader ??= new MessageBusMmf<CommandMessage>("AAF.Commands", 64, false);
         }
 
         internal static void Close()
@@ -124,10 +123,10 @@ namespace AutoFollow
             if (writer == null || sender == 0)
                 return;
             AAF.Log.Debug($"Sending {command} (0x{arg1:X}, 0x{arg2:X}, 0x{arg3:X}) to {(followerId == 0 ? "all followers" : $"0x{followerId:X16}")}");
-            writer.Write(new 렺.CommandMessage(sender, followerId, command, arg1, arg2, arg3));
+            writer.Write(new CommandMessage(sender, followerId, command, arg1, arg2, arg3));
         }
 
-        internal static 렺.CommandMessage? Next() => reader?.GetNextMessage();
+        internal static CommandMessage? Next() => reader?.GetNextMessage();
     }
 
     /// <summary>Runs on the follower: takes the leader's messages off both buses and acts on them.</summary>
@@ -165,7 +164,7 @@ namespace AutoFollow
         /// Carries out one command. Commands that move or turn the character are skipped while it
         /// is held; the follower's own settings decide the optional ones.
         /// </summary>
-        internal static void Dispatch(렺.CommandMessage command)
+        internal static void Dispatch(CommandMessage command)
         {
             var settings = AAF.Settings;
             var session = Following.Session();
@@ -264,10 +263,7 @@ namespace AutoFollow
             task.ContinueWith(t => AAF.Log.Error($"Follower command failed: {t.Exception?.GetBaseException()}"), TaskContinuationOptions.OnlyOnFaulted);
         }
     }
-}
 
-namespace 렺
-{
     /// <summary>
     /// One command on the bus: who sent it, which follower it is for (Target(), 0 for all) and its
     /// arguments (Arg1(), Arg2(), then the third).

@@ -11,14 +11,6 @@ namespace AutoFollow
     internal static class AssemblyResources
     {
         /// <summary>The bytes of the named manifest resource, or null when the assembly has none by that name.</summary>
-        public static byte[] GetResourceBytes(this Assembly assembly, string name) => 렺.AssemblyResources.GetResourceBytes(assembly, name);
-    }
-}
-
-namespace 렺
-{
-    internal static class AssemblyResources
-    {
         public static byte[] GetResourceBytes(this Assembly assembly, string name)
         {
             using Stream stream = assembly.GetManifestResourceStream(name);

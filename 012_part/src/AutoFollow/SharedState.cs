@@ -35,7 +35,7 @@ namespace AutoFollow
         private ulong leaderId;
         private long timeTicks;
         private FollowState state;
-        private 렺.FollowMode mode;
+        private FollowMode mode;
         [MarshalAs(UnmanagedType.U1)] private bool valid;
         [MarshalAs(UnmanagedType.U1)] private bool stuck;
         [MarshalAs(UnmanagedType.U1)] private bool attacking;
@@ -52,7 +52,7 @@ namespace AutoFollow
         public readonly ulong LeaderId() => leaderId;
         public readonly DateTime Time() => new DateTime(timeTicks, DateTimeKind.Utc);
         public readonly FollowState State() => state;
-        public readonly 렺.FollowMode Mode() => mode;
+        public readonly FollowMode Mode() => mode;
         /// <summary>True only for a following client, which publishes its full status.</summary>
         public readonly bool IsValid() => valid;
         public readonly bool IsStuck() => stuck;
@@ -69,7 +69,7 @@ namespace AutoFollow
         public void SetLeaderId(ulong value) => leaderId = value;
         public void SetTime(DateTime value) => timeTicks = value.ToUniversalTime().Ticks;
         public void SetState(FollowState value) => state = value;
-        public void SetMode(렺.FollowMode value) => mode = value;
+        public void SetMode(FollowMode value) => mode = value;
         public void SetValid(bool value) => valid = value;
         public void SetStuck(bool value) => stuck = value;
         public void SetAttacking(bool value) => attacking = value;
@@ -172,10 +172,7 @@ namespace AutoFollow
     {
         ShortcutsBar = 0x10000CDD
     }
-}
 
-namespace 렺
-{
     /// <summary>How a follower moves after its leader; only direct following exists.</summary>
     public enum FollowMode : uint
     {

@@ -1,4 +1,3 @@
-using 렺;
 using System;
 using System.Collections.Generic;
 using System.Numerics;

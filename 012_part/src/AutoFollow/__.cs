@@ -7,7 +7,6 @@
  * leader frames, and a follower check. The leader resends a held state every second and followers
  * drop it after 1.5 seconds of silence, which leaves half a second of slack.
  */
-using 렺;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;

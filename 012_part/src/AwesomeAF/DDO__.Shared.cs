@@ -8,7 +8,6 @@
  * 80-byte layout with accessors for packed subfields and flag bits.
  */
 using AutoFollow;
-using 렺;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using AutoFollow;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Common;
 using CalroZo.Sdk.Ddo;
@@ -14,7 +13,7 @@ using CalroZo.Sdk.Events;
 using CalroZo.Sdk.Helpers;
 using Keys = AutoFollow.Keys;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal class AutoFollowHandlers
 {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using Newtonsoft.Json;
 
-namespace 렺
+namespace AutoFollow
 {
     /// <summary>
     /// Defaults apply when nothing is stored: position 100,100, horizontal layout.

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using AutoFollow;
 using Newtonsoft.Json;
 
-namespace 렺;
+namespace AutoFollow;
 
 /// <summary>
 /// Every get and save rereads the whole file, and a save writes every character's entries back.

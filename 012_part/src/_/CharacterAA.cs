@@ -11,7 +11,7 @@ using System.Numerics;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal static class CharacterMetaCache {
     private static readonly Dictionary<ulong, IEntity> entities = new Dictionary<ulong, IEntity>();

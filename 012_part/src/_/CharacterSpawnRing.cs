@@ -5,7 +5,7 @@
 using System;
 using System.Numerics;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal static class CharacterSpawnRing {
     public const float LowThreshold = 0.05f;

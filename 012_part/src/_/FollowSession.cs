@@ -4,9 +4,8 @@
  * constructor, returns every field except Name and TargetInstanceId to its default. Resume only
  * moves from 롄롞 to 롄렗, while TogglePause switches between them from any state.
  */
-using AutoFollow;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal class FollowSession
 	{
@@ -112,7 +111,7 @@ internal class FollowSession
 		{
 			this.Id = 0uL;
 			SpeedFactor = 1f;
-			this.Mode = global::렺.FollowMode.롄렵;
+			this.Mode = FollowMode.롄렵;
 			this.State = FollowState.Stopped;
 			LastState = FollowState.Stopped;
 			this.IsLeader = false;

@@ -9,7 +9,6 @@
  * ids are fed into the next prefetch.
  */
 using AutoFollow.Hotbar;
-using AutoFollow;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -21,7 +20,7 @@ using CalroZo.Sdk.Ddo.Enums;
 using CalroZo.Sdk.Mmf;
 using CalroZo.Sdk.Properties;
 
-namespace 렺
+namespace AutoFollow
 {
     /// <summary>
     /// Every member is static. The field initializers create the beacon array, and the static

@@ -1,10 +1,9 @@
-using AutoFollow;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
 
-namespace 렺;
+namespace AutoFollow;
 
 /// <summary>
 /// Per-character follow options stored as one JSON file per character id; nullable flags let a file

@@ -8,9 +8,8 @@
  * wielder id on items in the container given by Following.OpenContainer() and ask for them to be reassigned to the
  * leader or to a named character.
  */
-namespace 렺;
+namespace AutoFollow;
 
-using AutoFollow;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,8 @@
-using AutoFollow;
 using System.IO;
 using Newtonsoft.Json;
 using CalroZo.Sdk.Events;
 
-namespace 렺;
+namespace AutoFollow;
 
 public class HotKeysConfig
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace 렺
+namespace AutoFollow
 {
     /// <summary>
     /// One hotbar's settings; HirelingNumber is nullable so a missing value stays distinct from 0,

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace 렺
+namespace AutoFollow
 {
     /// <summary>
     /// Per-member settings; HotbarConfigs has no initializer and stays null when the JSON omits it,

@@ -5,7 +5,7 @@
 using Newtonsoft.Json;
 
 
-namespace 렺;
+namespace AutoFollow;
 
 public class PartyMember
 	{

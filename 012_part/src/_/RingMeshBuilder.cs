@@ -5,13 +5,12 @@
  * brightness wave that travels around the ring once every 1.5 seconds. Callers run Reset, then
  * AddRing once per ring, then read the first VertexCount vertices and IndexCount indices.
  */
-using AutoFollow;
 using System;
 using System.Numerics;
 
 using CalroZo.Sdk;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal sealed class RingMeshBuilder {
     public const int Segments = 96;

@@ -3,7 +3,7 @@
  */
 using Microsoft.Win32.SafeHandles;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal class SessionDataStore
 	{

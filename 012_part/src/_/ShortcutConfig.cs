@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace 렺
+namespace AutoFollow
 {
     /// <summary>
     /// Triggers starts as an empty list, but an explicit null in the JSON replaces it with null.

@@ -1,8 +1,7 @@
-using AutoFollow;
 using System.Diagnostics.CodeAnalysis;
 using Newtonsoft.Json;
 
-namespace 렺;
+namespace AutoFollow;
 
 /// <summary>
 /// Short keys keep the trigger lists compact, and unset parts are left out of the JSON.

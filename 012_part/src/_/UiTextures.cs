@@ -16,7 +16,7 @@ using ImGuiNET;
 
 using CalroZo.Sdk;
 
-namespace 렺;
+namespace AutoFollow;
 
 internal static class UiTextures {
     private const int SpinnerFrameCount = 58;

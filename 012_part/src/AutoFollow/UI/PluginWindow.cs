@@ -13,7 +13,6 @@ using System.Reflection;
 using CalroZo.Sdk;
 using CalroZo.Sdk.Ddo;
 using ImGuiNET;
-using 렺;
 
 namespace AutoFollow.UI
 {

@@ -1,5 +1,4 @@
 using AutoFollow.Logging;
-using 렺;
 using System.Numerics;
 using ImGuiNET;
 using CalroZo.Sdk;
