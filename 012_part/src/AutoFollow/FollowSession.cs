@@ -1,8 +1,8 @@
 /*
  * Holds the mutable state of one follow session, with the State setter driving two flags: any
- * value other than 롄롞 clears both the stop request and the user-pause flag. Reset, run by the
+ * value other than Paused clears both the stop request and the user-pause flag. Reset, run by the
  * constructor, returns every field except Name and TargetInstanceId to its default. Resume only
- * moves from 롄롞 to 롄렗, while TogglePause switches between them from any state.
+ * moves from Paused to Following, while TogglePause switches between them from any state.
  */
 
 namespace AutoFollow;

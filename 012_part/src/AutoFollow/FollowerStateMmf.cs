@@ -248,7 +248,7 @@ namespace AutoFollow
 
         /// <summary>
         /// Has three outcomes: with no character, publish a beacon carrying only the id; when not
-        /// following, publish 렌 values and a timestamp without refreshing properties; otherwise
+        /// following, publish Following values and a timestamp without refreshing properties; otherwise
         /// publish full status and the hotbar. Exceptions are logged and swallowed, so a failed
         /// round simply publishes nothing.
         /// </summary>

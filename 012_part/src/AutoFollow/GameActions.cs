@@ -28,7 +28,7 @@ internal class GameActions
 {
     /// <summary>
     /// Weenie ids of the two teleport items: UseTeleportItem matches hotbar items against them, and
-    /// TeleportDestinations maps each one to a 롸 value.
+    /// TeleportDestinations maps each one to a FollowerCommand value.
     /// </summary>
     internal const uint D12TeleportWeenieId = 1879244951u;
     internal const uint EveningstarTeleportWeenieId = 1879162735u;
@@ -466,7 +466,7 @@ internal class GameActions
 
                 if (IsNonReassignable(item))
                 {
-                    // With settings 례롄 true, a non-reassignable item is used directly, up to three
+                    // With settings PassLootToLeader true, a non-reassignable item is used directly, up to three
                     // times across passes; otherwise its count jumps to the cap so it is skipped
                     // for the rest of the pass.
                     if (settings?.PassLootToLeader == true)
@@ -675,7 +675,7 @@ internal class GameActions
             return false;
 
         // Splits the 32-bit category into halves; e.g. 0x00160081 gives low 129 and high 22, which
-        // blocks use unless settings 례롚 is true. With null settings the block applies.
+        // blocks use unless settings DoTraps is true. With null settings the block applies.
         uint? lowWord = categoryProperty.UInt32Value & 0xFFFFu;
         uint? highWord = (categoryProperty.UInt32Value & 0xFFFF0000u) >> 16;
 

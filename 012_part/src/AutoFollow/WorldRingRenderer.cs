@@ -56,7 +56,7 @@ internal static class WorldRingRenderer
     }
 
     /// <summary>
-    /// Gathers the same targets as rendering and hands their ids to 롑.렺; failures are logged once,
+    /// Gathers the same targets as rendering and hands their ids to CharacterMetaCache.Refresh; failures are logged once,
     /// like Draw.
     /// </summary>
     public static void SyncTrackedEntities(IDdoGameDataProvider game)
@@ -182,7 +182,7 @@ internal static class WorldRingRenderer
     }
 
     /// <summary>
-    /// Clears and refills the list: first the marked entity from 렌 when the setting is on, then, if
+    /// Clears and refills the list: first the target from Following when the setting is on, then, if
     /// the follower setting is enabled, each follower profile that passes its check and belongs to
     /// the current character.
     /// </summary>
