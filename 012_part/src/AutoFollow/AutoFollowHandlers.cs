@@ -31,7 +31,7 @@ internal class AutoFollowHandlers
     {
         if (OperatingSystem.IsWindows())
             return NativeGetAsyncKeyState(vKey);
-        int generic = vKey switch { 160 or 161 => 16, 162 or 163 => 17, 164 or 165 => 18, _ => vKey };
+        int generic = (Keys)vKey switch { Keys.LShiftKey or Keys.RShiftKey => (int)Keys.ShiftKey, Keys.LControlKey or Keys.RControlKey => (int)Keys.ControlKey, Keys.LMenu or Keys.RMenu => (int)Keys.Menu, _ => vKey };
         lock (heldKeys)
             return (short)(heldKeys.Contains(vKey) || heldKeys.Contains(generic) ? 0x8000 : 0);
     }
@@ -88,13 +88,13 @@ internal class AutoFollowHandlers
         // A modifier alone waits for the real key; Esc cancels.
         if (UIRenderer.CapturingHotkey != HotkeyAction.None)
         {
-            if (args.Key == 27) // Esc cancels capture
+            if (args.Key == (int)Keys.Escape) // Esc cancels capture
             {
                 UIRenderer.CapturingHotkey = HotkeyAction.None;
                 return Task.CompletedTask;
             }
 
-            if (args.Key is 0 or 17 or 162 or 163 or 16 or 160 or 161 or 18 or 164 or 165)
+            if ((Keys)args.Key is Keys.None or Keys.ControlKey or Keys.LControlKey or Keys.RControlKey or Keys.ShiftKey or Keys.LShiftKey or Keys.RShiftKey or Keys.Menu or Keys.LMenu or Keys.RMenu)
             {
                 return Task.CompletedTask; // wait for a non-modifier key
             }
@@ -157,13 +157,13 @@ internal class AutoFollowHandlers
         // The next non-modifier key is handed to the waiting callback.
         if (UIRenderer.PendingKeyCapture != null)
         {
-            if (args.Key == 27) // Esc cancels capture
+            if (args.Key == (int)Keys.Escape) // Esc cancels capture
             {
                 UIRenderer.PendingKeyCapture = null;
                 return Task.CompletedTask;
             }
 
-            if (args.Key is 0 or 17 or 162 or 163 or 16 or 160 or 161 or 18 or 164 or 165)
+            if ((Keys)args.Key is Keys.None or Keys.ControlKey or Keys.LControlKey or Keys.RControlKey or Keys.ShiftKey or Keys.LShiftKey or Keys.RShiftKey or Keys.Menu or Keys.LMenu or Keys.RMenu)
             {
                 return Task.CompletedTask; // wait for a non-modifier key
             }
@@ -183,7 +183,7 @@ internal class AutoFollowHandlers
         }
 
         // Bare Ctrl key-downs are ignored.
-        if (args.Key is 0 or 162 or 163)
+        if ((Keys)args.Key is Keys.None or Keys.LControlKey or Keys.RControlKey)
         {
             return Task.CompletedTask;
         }
@@ -602,7 +602,7 @@ internal class AutoFollowHandlers
                 }
             }
         }
-        else if (uiEvent.UiElementWindowId == 0x10000CDD)
+        else if (uiEvent.UiElementWindowId == (uint)UIElementID.ShortcutsBar)
         {
             if (uiEvent.MouseEventType == MouseEventType.LButtonDown)
             {
@@ -724,8 +724,8 @@ internal class AutoFollowHandlers
 
     public static bool IsControlDown()
     {
-        short leftControl = GetAsyncKeyState(162);
-        short rightControl = GetAsyncKeyState(163);
+        short leftControl = GetAsyncKeyState((int)Keys.LControlKey);
+        short rightControl = GetAsyncKeyState((int)Keys.RControlKey);
         return (leftControl & 0x8000) != 0 || (rightControl & 0x8000) != 0;
     }
 }

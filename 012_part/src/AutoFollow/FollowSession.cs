@@ -29,7 +29,7 @@ internal class FollowSession
 		{
 			if (h > 0f)
 			{
-				return System.Math.Clamp(h, 1f, 5f);
+				return System.Math.Clamp(h, MinSpeedFactor, MaxSpeedFactor);
 			}
 			return 1f;
 		}

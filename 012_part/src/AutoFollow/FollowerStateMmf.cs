@@ -365,7 +365,7 @@ namespace AutoFollow
                 int s = (int)slot.Slot;
                 // Only bars 0–9 and slots 0–9 are used. Anything else is skipped before the
                 // snapshot is indexed.
-                if (bar < 0 || bar >= 10 || s < 0 || s >= 10)
+                if (bar < 0 || bar >= HotbarSnapshot.Size || s < 0 || s >= HotbarSnapshot.Size)
                     continue;
 
                 IEntity item = null;

@@ -70,8 +70,8 @@ internal class GameActions
 
     internal static readonly Dictionary<uint, FollowerCommand> TeleportDestinations = new()
     {
-        { D12TeleportWeenieId, (FollowerCommand)13 },
-        { EveningstarTeleportWeenieId, (FollowerCommand)14 },
+        { D12TeleportWeenieId, FollowerCommand.D12Teleport },
+        { EveningstarTeleportWeenieId, FollowerCommand.EveningstarTeleport },
     };
 
     /// <summary>
@@ -272,7 +272,7 @@ internal class GameActions
         // When Jump has no bound hotkey (null or Key below 1), a hotkey built from fixed keys is
         // sent instead.
         if (input is null || input.Key < 1)
-            input = HotKeyEventArgs.FromKeys(0x20, false, false, false, true, true);
+            input = HotKeyEventArgs.FromKeys((int)Keys.Space, false, false, false, true, true);
         AAF.Game().SendKey(input);
     }
 

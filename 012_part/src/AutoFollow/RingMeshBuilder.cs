@@ -45,7 +45,7 @@ internal sealed class RingMeshBuilder {
     /// Starts with room for four rings. Both buffers grow on demand, so the arrays can be replaced
     /// and should not be held across AddRing calls.
     /// </summary>
-    public WorldDrawVertex[] Vertices = new WorldDrawVertex[192 * 4];
+    public WorldDrawVertex[] Vertices = new WorldDrawVertex[VerticesPerRing * 4];
 
     public int[] Indices = new int[192 * 6 * 2];
 
@@ -65,7 +65,7 @@ internal sealed class RingMeshBuilder {
         cosTable = new float[Segments];
         sinTable = new float[Segments];
         for (int i = 0; i < Segments; i++) {
-            float angle = (float)i * ((float)Math.PI * 2f / 96f);
+            float angle = i * ((float)Math.PI * 2f / Segments);
             cosTable[i] = MathF.Cos(angle);
             sinTable[i] = MathF.Sin(angle);
         }
@@ -119,7 +119,7 @@ internal sealed class RingMeshBuilder {
         // Phase rises with segment index and falls with time, so the bright edge moves toward
         // higher segments, one full turn per PulsePeriod. Example: segment 0 at time 0.75 gives
         // -0.5, which wraps to 0.5.
-        float phase = (float)segment / 96f - time / PulsePeriod;
+        float phase = (float)segment / Segments - time / PulsePeriod;
         return phase - MathF.Floor(phase);
     }
 

@@ -146,7 +146,7 @@ internal static class WorldRingRenderer
             {
                 float distance = System.Numerics.Vector3.Distance(stablePosition, fadeReference);
                 // Targets more than 120 units from the fade reference are not drawn at all.
-                if (distance > 120.0f)
+                if (distance > CharacterSpawnRing.FadeEndDistance)
                     continue;
 
                 fade = CharacterSpawnRing.FadeForDistance(distance);

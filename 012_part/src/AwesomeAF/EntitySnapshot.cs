@@ -355,8 +355,8 @@ internal struct EntitySnapshot
         }
 
         var mapInfo = await provider.GetMapInfoAsync();
-        // When map info is null the area becomes 0; otherwise AreaDid is cast to uint.
-        var area = (uint)((mapInfo != null) ? mapInfo.AreaDid : 0);
+        // When map info is null the area becomes 0.
+        var area = (mapInfo != null) ? mapInfo.AreaDid : 0;
         var snapshot = default(EntitySnapshot);
         snapshot.SetInstanceId(instanceId);
         snapshot.SetAreaId(area);
@@ -388,7 +388,7 @@ internal struct EntitySnapshot
         var snapshot = default(EntitySnapshot);
         var timestamp = System.Diagnostics.Stopwatch.GetTimestamp();
         var mapInfo = await provider.GetMapInfoAsync();
-        var area = (uint)(mapInfo != null ? mapInfo.AreaDid : 0);
+        var area = mapInfo != null ? mapInfo.AreaDid : 0;
         // Each stage resets the timestamp before its read and records the elapsed time right
         // after. The map info and character reads are timed before the start mark is taken, so
         // they are not part of Total.
