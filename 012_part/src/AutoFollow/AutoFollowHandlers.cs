@@ -298,8 +298,8 @@ internal class AutoFollowHandlers
     public static async Task OnAirshipInvitation(string inviter)
     {
         AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Airship Invitation received from {inviter}");
-        var constants = AAF.Settings;
-        if (Following.IsFollowing() && constants != null && constants.AcceptAirshipInvites == true)
+        var settings = AAF.Settings;
+        if (Following.IsFollowing() && settings != null && settings.AcceptAirshipInvites == true)
         {
             await GameActions.ConfirmLargeDialog(2.0);
         }
@@ -311,10 +311,10 @@ internal class AutoFollowHandlers
 
         Following.SetOpenContainer(chestId);
 
-        var constants = AAF.Settings;
-        if (Following.IsFollowing() && constants != null && constants.PassLootToLeader == true)
+        var settings = AAF.Settings;
+        if (Following.IsFollowing() && settings != null && settings.PassLootToLeader == true)
         {
-            int delay = (int)(FollowingConfig.ClampPassLootDelay(constants.PassLootDelaySeconds) * 1000f);
+            int delay = (int)(FollowingConfig.ClampPassLootDelay(settings.PassLootDelaySeconds) * 1000f);
             _ = Task.Run(async () =>
             {
                 await Task.Delay(delay);
@@ -358,8 +358,8 @@ internal class AutoFollowHandlers
 
     private static async Task OnEffectDialog(IEffectDialog dialog)
     {
-        var constants = AAF.Settings;
-        if (!Following.IsFollowing() || constants == null)
+        var settings = AAF.Settings;
+        if (!Following.IsFollowing() || settings == null)
         {
             return;
         }
@@ -372,10 +372,10 @@ internal class AutoFollowHandlers
 
         var propertyCollection = AAF.Game().PropertyMaster.GetPropertyCollection((uint)dialog.EffectDid);
         if (propertyCollection?.GetStringInfoProperty(268442198)?.Text.StartsWith("Teleport to ") == true &&
-            constants.AcceptGreaterTeleports == true)
+            settings.AcceptGreaterTeleports == true)
         {
             if (effectOriginator != Following.TargetId() &&
-                !constants.Targets.Any(b => b.InstanceId == effectOriginator))
+                !settings.Targets.Any(b => b.InstanceId == effectOriginator))
             {
                 return;
             }
@@ -457,8 +457,8 @@ internal class AutoFollowHandlers
     {
         AAF.Log.Info($"AF: {DateTime.UtcNow:HH:mm:ss.fff} - Party Invitation received from {inviterName}");
 
-        var constants = AAF.Settings;
-        if (constants != null && constants.AcceptPartyInvitations == true)
+        var settings = AAF.Settings;
+        if (settings != null && settings.AcceptPartyInvitations == true)
         {
             // Only invitations from clients running on this computer are accepted.
             if (EntitySnapshots.FindLatest(AAF.SessionMmf.ReadAll(), inviterId, DateTime.UtcNow) is null)

@@ -25,11 +25,11 @@ internal class FollowSession
 		/// Maps non-positive input, and also NaN because its comparison is false, to 1; other
 		/// values are clamped, so 7.5 gives 5 and 0.4 gives 1.
 		/// </summary>
-		internal static float NormalizeSpeedFactor(float h)
+		internal static float NormalizeSpeedFactor(float factor)
 		{
-			if (h > 0f)
+			if (factor > 0f)
 			{
-				return System.Math.Clamp(h, MinSpeedFactor, MaxSpeedFactor);
+				return System.Math.Clamp(factor, MinSpeedFactor, MaxSpeedFactor);
 			}
 			return 1f;
 		}

@@ -437,9 +437,9 @@ namespace AutoFollow
                 }
                 // Runs outside the lock because it only reads the copied struct and live
                 // properties.
-                var cd = ComputeCooldown(info, character.InstanceProperties, serverTimestamp);
-                hotbar[bar].Slots[s].CooldownEnd = cd.EndTime;
-                hotbar[bar].Slots[s].CooldownDuration = cd.Duration;
+                var cooldown = ComputeCooldown(info, character.InstanceProperties, serverTimestamp);
+                hotbar[bar].Slots[s].CooldownEnd = cooldown.EndTime;
+                hotbar[bar].Slots[s].CooldownDuration = cooldown.Duration;
 
                 cooldownTime += StateCost.ElapsedMs(tagStart);
             }

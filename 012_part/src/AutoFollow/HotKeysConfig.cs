@@ -50,12 +50,12 @@ public class HotKeysConfig
     /// </summary>
     internal bool IsAnyHotkey(HotKeyEventArgs args)
     {
-        HotKeyBinding[] obj = new HotKeyBinding[12]
+        HotKeyBinding[] hotkeys = new HotKeyBinding[12]
         {
             FollowHotkey, ToggleHotkey, PassAllItemsHotkey, PassOneItemHotkey, FollowMeNowHotkey, LootAllHotkey, AllStopHotkey, DimensionDoorHotkey, UseLeaderSelectionHotkey, FollowDistanceNearHotkey,
             FollowDistanceMidHotkey, FollowDistanceFarHotkey
         };
-        foreach (HotKeyBinding hotkey in obj)
+        foreach (HotKeyBinding hotkey in hotkeys)
         {
             if (hotkey != null && hotkey.Matches(args))
             {

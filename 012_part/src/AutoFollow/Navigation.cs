@@ -84,52 +84,52 @@ namespace AutoFollow
                 angle += TwoPi;
             }
 
-            Movement lb = new Movement();
+            Movement movement = new Movement();
 
             // The forward sector spans the 0/2pi seam, so it is the only branch that tests with
             // "or"; an angle of exactly pi/8 goes forward because of the inclusive bound.
             if (angle >= FifteenPiOver8 || angle <= PiOver8)
             {
-                lb.SetKeys(MoveKeys.Forward);
-                lb.SetHeading(ty);
+                movement.SetKeys(MoveKeys.Forward);
+                movement.SetHeading(ty);
             }
             else if (angle > PiOver8 && angle <= ThreePiOver8)
             {
-                lb.SetKeys(MoveKeys.Forward | MoveKeys.StrafeRight);
-                lb.SetHeading(ty - PiOver4);
+                movement.SetKeys(MoveKeys.Forward | MoveKeys.StrafeRight);
+                movement.SetHeading(ty - PiOver4);
             }
             else if (angle > ThreePiOver8 && angle <= FivePiOver8)
             {
-                lb.SetKeys(MoveKeys.StrafeRight);
-                lb.SetHeading(ty - PiOver2);
+                movement.SetKeys(MoveKeys.StrafeRight);
+                movement.SetHeading(ty - PiOver2);
             }
             else if (angle > FivePiOver8 && angle <= SevenPiOver8)
             {
-                lb.SetKeys(MoveKeys.Backward | MoveKeys.StrafeRight);
-                lb.SetHeading(ty - ThreePiOver4);
+                movement.SetKeys(MoveKeys.Backward | MoveKeys.StrafeRight);
+                movement.SetHeading(ty - ThreePiOver4);
             }
             else if (angle > SevenPiOver8 && angle <= NinePiOver8)
             {
-                lb.SetKeys(MoveKeys.Backward);
-                lb.SetHeading(ty - Math.PI);
+                movement.SetKeys(MoveKeys.Backward);
+                movement.SetHeading(ty - Math.PI);
             }
             else if (angle > NinePiOver8 && angle <= ElevenPiOver8)
             {
-                lb.SetKeys(MoveKeys.Backward | MoveKeys.StrafeLeft);
-                lb.SetHeading(ty - FivePiOver4);
+                movement.SetKeys(MoveKeys.Backward | MoveKeys.StrafeLeft);
+                movement.SetHeading(ty - FivePiOver4);
             }
             else if (angle > ElevenPiOver8 && angle <= ThirteenPiOver8)
             {
-                lb.SetKeys(MoveKeys.StrafeLeft);
-                lb.SetHeading(ty - ThreePiOver2);
+                movement.SetKeys(MoveKeys.StrafeLeft);
+                movement.SetHeading(ty - ThreePiOver2);
             }
             else if (angle > ThirteenPiOver8 && angle <= FifteenPiOver8)
             {
-                lb.SetKeys(MoveKeys.Forward | MoveKeys.StrafeLeft);
-                lb.SetHeading(ty - SevenPiOver4);
+                movement.SetKeys(MoveKeys.Forward | MoveKeys.StrafeLeft);
+                movement.SetHeading(ty - SevenPiOver4);
             }
 
-            return lb;
+            return movement;
         }
 
         /// <summary>
@@ -645,14 +645,14 @@ namespace AutoFollow
         {
             // Blocks the calling frame until the character and its refreshed property arrive; a
             // null character leaves the previous autonomy value unchanged.
-            var c = d.GetCurrentCharacterAsync().GetAwaiter().GetResult();
-            if (c == null)
+            var character = d.GetCurrentCharacterAsync().GetAwaiter().GetResult();
+            if (character == null)
             {
                 return;
             }
 
-            c.UpdateProperties([AutonomyProperty]).GetAwaiter().GetResult();
-            byte? auto = c.InstanceProperties?.GetBytePropertyValue(AutonomyProperty);
+            character.UpdateProperties([AutonomyProperty]).GetAwaiter().GetResult();
+            byte? auto = character.InstanceProperties?.GetBytePropertyValue(AutonomyProperty);
             // Autonomous only when the byte reads exactly 0; a missing property (null) sets it to
             // false.
             SetAutonomous(auto == 0);
