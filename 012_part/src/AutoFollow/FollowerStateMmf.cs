@@ -708,13 +708,10 @@ namespace AutoFollow
 
         static void RefreshReaders()
         {
-            // Uses the list directly, not a copy. The name does not make it distinct.
-            List<long> distinctProcesses = _activeProcesses;
-
             int count = 0;
             bool found = true;
 
-            foreach (var process in distinctProcesses)
+            foreach (var process in _activeProcesses)
             {
                 if (process != _keyStore.Key)
                 {
@@ -732,11 +729,11 @@ namespace AutoFollow
                 return;
 
             // Remove dictionary entries no longer active
-            var activeKeys = _readers.Keys.ToList();
+            var readerKeys = _readers.Keys.ToList();
             // For example, readers {A, B} with active keys {B, C, self} remove A and add C. Self
             // is never added.
-            var toRemove = activeKeys.Except(distinctProcesses).ToList();
-            var toAdd = distinctProcesses.Except(activeKeys).Where(x => (x != _keyStore.Key)).ToList();
+            var toRemove = readerKeys.Except(_activeProcesses).ToList();
+            var toAdd = _activeProcesses.Except(readerKeys).Where(x => (x != _keyStore.Key)).ToList();
 
             foreach (long process in toRemove)
             {
