@@ -21,14 +21,14 @@ public class PluginJobTests
 
         h.Chat(" Show ");
         Assert.True(h.Controller.IsMapOpen);
-        h.FramesUntil(() => h.Map.InWorld && h.Map.Markers.Any(m => m.pw == FriendId));
+        h.FramesUntil(() => h.Map.InWorld && h.Map.Markers.Any(m => m.Id == FriendId));
         Assert.Equal(new Vector3(20f, 40f, 5f), h.Map.Position);
-        Assert.Equal(EntityKind.PartyMember, h.Map.Markers.Single(m => m.pw == FriendId).챑);
+        Assert.Equal(EntityKind.PartyMember, h.Map.Markers.Single(m => m.Id == FriendId).Kind);
 
         h.Game.Character.Where = new FakeLocation(3, 2, new Vector3(26f, 44f, 5f));
         friend.Where = new FakeLocation(4, 2, new Vector3(1f, 2f, 5f));
         h.FramesUntil(() => h.Map.Position == new Vector3(26f, 44f, 5f)
-            && h.Map.Markers.Any(m => m.pw == FriendId && m.py == 4 && m.pz == new Vector3(1f, 2f, 5f)));
+            && h.Map.Markers.Any(m => m.Id == FriendId && m.LandblockX == 4 && m.Position == new Vector3(1f, 2f, 5f)));
     }
 
     [Fact]
@@ -42,12 +42,12 @@ public class PluginJobTests
         h.Start();
 
         h.Chat("show");
-        h.FramesUntil(() => h.Map.Markers.Any(m => m.pw == chestId));
+        h.FramesUntil(() => h.Map.Markers.Any(m => m.Id == chestId));
 
-        첂 chest = h.Map.Markers.Single(m => m.pw == chestId);
-        Assert.Equal(EntityKind.Chest, chest.챑);
-        Assert.Equal("Chest of Trials", chest.px);
-        Assert.Equal((3, 2, new Vector3(35f, 42f, 5f)), (chest.py, chest.첶, chest.pz));
+        MarkerRecord chest = h.Map.Markers.Single(m => m.Id == chestId);
+        Assert.Equal(EntityKind.Chest, chest.Kind);
+        Assert.Equal("Chest of Trials", chest.Label);
+        Assert.Equal((3, 2, new Vector3(35f, 42f, 5f)), (chest.LandblockX, chest.LandblockY, chest.Position));
     }
 
     [Fact]

@@ -11,7 +11,7 @@ using CalroZo.Mapster;
 namespace 챑;
 
 /// <summary>Difficulty tier of a pin or of the current instance; the default means unknown.</summary>
-internal enum 첞
+internal enum DifficultyTier
 {
     챑 = 0,
     /// <summary>Heroic.</summary>
@@ -21,7 +21,7 @@ internal enum 첞
 }
 
 /// <summary>Pin category for the hiding rules of AddCollectorMarkers.</summary>
-internal enum 챕
+internal enum PinCategory
 {
     /// <summary>Areas and explorer zones.</summary>
     챑 = 0,
@@ -31,57 +31,57 @@ internal enum 챕
     첳 = 2,
 }
 
-/// <summary>A landblock-local position: landblock X (챑), Y (첶) and the local point (qg).</summary>
-internal struct 첨
+/// <summary>A landblock-local position: landblock X, Y and the local point.</summary>
+internal struct LandblockPoint
 {
-    public byte 챑;
-    public byte 첶;
-    public Vector3 qg;
+    public byte LandblockX;
+    public byte LandblockY;
+    public Vector3 Position;
 }
 
 /// <summary>One marker drawn on the map.</summary>
-internal struct 첂
+internal struct MarkerRecord
 {
-    public EntityKind 챑;
+    public EntityKind Kind;
     /// <summary>Instance id, 0 for markers without an entity.</summary>
-    public ulong pw;
+    public ulong Id;
     /// <summary>Label.</summary>
-    public string px;
-    /// <summary>Landblock X and Y (첶) of pz.</summary>
-    public byte py;
-    public byte 첶;
-    public Vector3 pz;
+    public string Label;
+    /// <summary>Landblock X and Y of Position.</summary>
+    public byte LandblockX;
+    public byte LandblockY;
+    public Vector3 Position;
     /// <summary>Persistent: kept on the map after the object moves out of range.</summary>
-    public bool qa;
+    public bool Persistent;
     /// <summary>A pin whose object has not been seen.</summary>
-    public bool qb;
-    /// <summary>Key of the custom icon in qd, 0 without one.</summary>
-    public ulong qc;
-    public byte[] qd;
-    /// <summary>Trap positions of a cluster, and the control boxes it links to (qf).</summary>
-    public 첨[] qe;
-    public 첨[] qf;
+    public bool Unseen;
+    /// <summary>Key of the custom icon in IconData, 0 without one.</summary>
+    public ulong IconKey;
+    public byte[] IconData;
+    /// <summary>Trap positions of a cluster, and the control boxes it links to (Boxes).</summary>
+    public LandblockPoint[] Traps;
+    public LandblockPoint[] Boxes;
     /// <summary>Built from a crowdsourced pin rather than a live entity.</summary>
-    public bool 첳;
+    public bool Crowdsourced;
 }
 
 /// <summary>A crowdsourced pin.</summary>
-internal readonly struct 첫
+internal readonly struct CrowdPin
 {
-    public readonly EntityKind 챑;
-    public readonly string aco;
-    public readonly uint acp;
-    public readonly byte acq;
-    public readonly byte 첶;
-    public readonly byte 첳;
-    public readonly Vector3 acr;
-    public readonly int acs;
-    public readonly bool act;
-    public readonly 챕 acu;
-    public readonly uint acv;
-    public readonly 첞 acw;
-    public readonly ulong acx;
-    public readonly ulong[] acy;
+    public readonly EntityKind Kind;
+    public readonly string Label;
+    public readonly uint WeenieId;
+    public readonly byte Region;
+    public readonly byte LandblockX;
+    public readonly byte LandblockY;
+    public readonly Vector3 Position;
+    public readonly int MapDid;
+    public readonly bool Persistent;
+    public readonly PinCategory Category;
+    public readonly uint QuestDid;
+    public readonly DifficultyTier Tier;
+    public readonly ulong PlacementId;
+    public readonly ulong[] Boxes;
 
     /// <param name="kind">Marker kind.</param>
     /// <param name="label">Label, or null.</param>
@@ -97,36 +97,36 @@ internal readonly struct 첫
     /// <param name="tier">Tier, default for any.</param>
     /// <param name="placementId">Trap or box placement id, 0 without one.</param>
     /// <param name="boxes">Control boxes of a trap, or null.</param>
-    public 첫(EntityKind kind, string label, uint weenieId, byte region, byte landblockX, byte landblockY, Vector3 position, int mapDid,
-        bool persistent, 챕 category, uint questDid, 첞 tier, ulong placementId, ulong[] boxes)
+    public CrowdPin(EntityKind kind, string label, uint weenieId, byte region, byte landblockX, byte landblockY, Vector3 position, int mapDid,
+        bool persistent, PinCategory category, uint questDid, DifficultyTier tier, ulong placementId, ulong[] boxes)
     {
-        챑 = kind;
-        aco = label;
-        acp = weenieId;
-        acq = region;
-        첶 = landblockX;
-        첳 = landblockY;
-        acr = position;
-        acs = mapDid;
-        act = persistent;
-        acu = category;
-        acv = questDid;
-        acw = tier;
-        acx = placementId;
-        acy = boxes;
+        Kind = kind;
+        Label = label;
+        WeenieId = weenieId;
+        Region = region;
+        LandblockX = landblockX;
+        LandblockY = landblockY;
+        Position = position;
+        MapDid = mapDid;
+        Persistent = persistent;
+        Category = category;
+        QuestDid = questDid;
+        Tier = tier;
+        PlacementId = placementId;
+        Boxes = boxes;
     }
 }
 
-/// <summary>Quest (챑) and tier (acn) of the current instance, which filter the pins.</summary>
-internal sealed class 첡
+/// <summary>Quest and tier of the current instance, which filter the pins.</summary>
+internal sealed class PinScope
 {
-    public readonly uint 챑;
-    public readonly 첞 acn;
+    public readonly uint QuestDid;
+    public readonly DifficultyTier Tier;
 
-    public 첡(uint questDid, 첞 tier)
+    public PinScope(uint questDid, DifficultyTier tier)
     {
-        챑 = questDid;
-        acn = tier;
+        QuestDid = questDid;
+        Tier = tier;
     }
 }
 
@@ -153,7 +153,7 @@ internal sealed class MapState
     public byte LandblockY { get; set; }
     public Vector3 Position { get; set; }
     public float Heading { get; set; }
-    public 첂[] Markers { get; set; } = Array.Empty<첂>();
+    public MarkerRecord[] Markers { get; set; } = Array.Empty<MarkerRecord>();
     public IReadOnlyList<PathSegment> Paths { get; set; } = Array.Empty<PathSegment>();
     public bool Recording { get; set; }
     public string PathsFolder { get; set; }

@@ -43,7 +43,7 @@ internal partial class MapController : IDisposable
     /// </summary>
     private const float PinRadius = 5f;
     /// <summary>
-    /// Tighter radius for linking a category 챕.첳 pin to an entity of its weenie, and for hiding
+    /// Tighter radius for linking a category PinCategory.첳 pin to an entity of its weenie, and for hiding
     /// Trap pins that sit on a clustered trap; tested squared as 2.25.
     /// </summary>
     private const float ClusterRadius = 1.5f;
@@ -127,12 +127,12 @@ internal partial class MapController : IDisposable
     /// Current pin set. It is only ever replaced as a whole array, so readers take one snapshot and
     /// detect changes by comparing references.
     /// </summary>
-    private volatile 첫[] collectorPins = Array.Empty<첫>();
+    private volatile CrowdPin[] collectorPins = Array.Empty<CrowdPin>();
     /// <summary>
     /// Quest and tier filter applied by PinInScope. Null means no filter. The area poll task writes
     /// it and the Update thread reads it.
     /// </summary>
-    private volatile 첡 collectorScope;
+    private volatile PinScope collectorScope;
     /// <summary>
     /// With scopeAreaDid, throttles RefreshCollectorScopeAsync to one read per area every 3
     /// seconds.
@@ -160,13 +160,13 @@ internal partial class MapController : IDisposable
     /// point at other pins.
     /// </summary>
     private readonly HashSet<int> nearbyPinIndices = new HashSet<int>();
-    private 첫[] nearbyPinsSource;
+    private CrowdPin[] nearbyPinsSource;
     /// <summary>
     /// Cache keys for GetCollectorOverlay: the pin array, scope and region used for the last
     /// result, compared by reference or value on each call.
     /// </summary>
-    private 첫[] overlayPinsSource;
-    private 첡 overlayScope;
+    private CrowdPin[] overlayPinsSource;
+    private PinScope overlayScope;
     private byte overlayRegion;
     private OverlayMarker[] overlayMarkers = Array.Empty<OverlayMarker>();
 
@@ -252,7 +252,7 @@ internal partial class MapController : IDisposable
     /// </summary>
     private volatile string pendingPathToggle;
     private volatile bool pendingPathSave;
-    private 첂[] markers = Array.Empty<첂>();
+    private MarkerRecord[] markers = Array.Empty<MarkerRecord>();
     /// <summary>
     /// Entities whose properties RefreshEntityProperties cycles through. refreshCursor only grows
     /// and is reduced modulo the list length when used.
@@ -317,7 +317,7 @@ internal partial class MapController : IDisposable
     /// ControlPanel markers, and AddCollectorMarkers adds pin positions only where no real box
     /// exists.
     /// </summary>
-    private readonly Dictionary<ulong, 첨> boxPositions = new Dictionary<ulong, 첨>();
+    private readonly Dictionary<ulong, LandblockPoint> boxPositions = new Dictionary<ulong, LandblockPoint>();
     private TrapBoxLink[] trapBoxLinks = Array.Empty<TrapBoxLink>();
 
     public MapController(IDdoGameDataProvider gameDataProvider, string metaDataPath)
@@ -359,7 +359,7 @@ internal partial class MapController : IDisposable
 
             if (!value)
             {
-                collectorPins = Array.Empty<첫>();
+                collectorPins = Array.Empty<CrowdPin>();
                 return;
             }
 
@@ -566,7 +566,7 @@ internal partial class MapController : IDisposable
     {
         // Pins are cleared before the fetch, so the previous area's pins never appear in the new
         // one. With the option off or no server name, the area simply shows no pins.
-        collectorPins = Array.Empty<첫>();
+        collectorPins = Array.Empty<CrowdPin>();
         if (!EnableCrowdsourceData)
         {
             return;
@@ -586,7 +586,7 @@ internal partial class MapController : IDisposable
             try
             {
                 AreaSpawns data = await collectorClient.GetAreaAsync(areaDid, preview);
-                첫[] pins = data == null ? Array.Empty<첫>() : BuildPins(data, areaDid);
+                CrowdPin[] pins = data == null ? Array.Empty<CrowdPin>() : BuildPins(data, areaDid);
                 // A slow reply for an older area is thrown away: pins are stored only if the
                 // player is still in areaDid. A null reply stores an empty array, and failures are
                 // only logged.
@@ -619,13 +619,13 @@ internal partial class MapController : IDisposable
 
         scopeReadAt = now;
         scopeAreaDid = areaDid;
-        첡 scope = null;
+        PinScope scope = null;
 
         // In town the scope stays null, and a null scope lets every pin through PinInScope's quest
         // and tier tests.
         if (!town)
         {
-            첞 tier = 첞.챑;
+            DifficultyTier tier = DifficultyTier.챑;
             try
             {
                 IInt32Property difficulty = (await gameDataProvider.GetServerPropertiesAsync())?.GetProperty<IInt32Property>(268442565u);
@@ -647,7 +647,7 @@ internal partial class MapController : IDisposable
                     // A missing quest DID becomes 0, and PinInScope treats a zero quest in the
                     // scope as matching every pin's quest.
                     uint? questDid = await gameDataProvider.GetInstanceQuestDidAsync();
-                    scope = new 첡(questDid.GetValueOrDefault(), tier);
+                    scope = new PinScope(questDid.GetValueOrDefault(), tier);
                 }
             }
             catch (Exception ex)
@@ -659,10 +659,10 @@ internal partial class MapController : IDisposable
             }
         }
 
-        첡 current = collectorScope;
+        PinScope current = collectorScope;
         // Equal contents keep the existing object, because GetCollectorOverlay reuses its cache
         // while the scope reference is unchanged.
-        if (scope == null ? current == null : current != null && current.챑 == scope.챑 && current.acn == scope.acn)
+        if (scope == null ? current == null : current != null && current.QuestDid == scope.QuestDid && current.Tier == scope.Tier)
         {
             return;
         }
@@ -670,7 +670,7 @@ internal partial class MapController : IDisposable
         collectorScope = scope;
     }
 
-    private static 첞 TierOfDifficulty(uint difficultyDid)
+    private static DifficultyTier TierOfDifficulty(uint difficultyDid)
     {
         // Lists the difficulty DIDs that map to each non-default tier. Anything unlisted, 0
         // included, returns the default, which callers read as unknown.
@@ -682,7 +682,7 @@ internal partial class MapController : IDisposable
             case 268446866:
             case 268454990:
             case 268477892:
-                return 첞.첶;
+                return DifficultyTier.첶;
             case 268453728:
             case 268460946:
             case 268460947:
@@ -692,38 +692,38 @@ internal partial class MapController : IDisposable
             case 268484998:
             case 268484999:
             case 268485007:
-                return 첞.첳;
+                return DifficultyTier.첳;
             default:
-                return 첞.챑;
+                return DifficultyTier.챑;
         }
     }
 
-    private static 첞 TierOfName(string tier)
+    private static DifficultyTier TierOfName(string tier)
     {
         // Maps a spawn's tier text. Epic and Legendary share one tier, and any other text, null
         // included, gives the default.
         switch (tier)
         {
             case "Heroic":
-                return 첞.첶;
+                return DifficultyTier.첶;
             case "Epic":
             case "Legendary":
-                return 첞.첳;
+                return DifficultyTier.첳;
             default:
-                return 첞.챑;
+                return DifficultyTier.챑;
         }
     }
 
-    private static bool PinInScope(in 첫 pin, 첡 scope)
+    private static bool PinInScope(in CrowdPin pin, PinScope scope)
     {
-        // A pin whose acw is the default passes only when its acv is 0, whatever the scope.
-        // Otherwise a null scope passes it, and a different acw fails it. ExplorerZone pins pass
-        // on acw alone. Other pins pass when either quest value is 0 or both match. Example: with
-        // scope.acn equal to the pin's acw and scope.챑 7, a pin with acv 7 or 0 passes and one
-        // with acv 9 fails.
-        if (pin.acw == default)
+        // A pin whose Tier is the default passes only when its QuestDid is 0, whatever the scope.
+        // Otherwise a null scope passes it, and a different Tier fails it. ExplorerZone pins pass
+        // on Tier alone. Other pins pass when either quest value is 0 or both match. Example: with
+        // scope.Tier equal to the pin's Tier and scope.QuestDid 7, a pin with QuestDid 7 or 0 passes and one
+        // with QuestDid 9 fails.
+        if (pin.Tier == default)
         {
-            return pin.acv == 0u;
+            return pin.QuestDid == 0u;
         }
 
         if (scope == null)
@@ -731,25 +731,25 @@ internal partial class MapController : IDisposable
             return true;
         }
 
-        if (pin.acw != scope.acn)
+        if (pin.Tier != scope.Tier)
         {
             return false;
         }
 
-        if (pin.챑 == EntityKind.Explorer)
+        if (pin.Kind == EntityKind.Explorer)
         {
             return true;
         }
 
-        return pin.acv == 0u || scope.챑 == 0u || pin.acv == scope.챑;
+        return pin.QuestDid == 0u || scope.QuestDid == 0u || pin.QuestDid == scope.QuestDid;
     }
 
-    private 첫[] BuildPins(AreaSpawns data, uint areaDid)
+    private CrowdPin[] BuildPins(AreaSpawns data, uint areaDid)
     {
         // Spawns whose type TryParseKind rejects are skipped. A spawn with a non-empty location
         // list makes one pin per non-null location and ignores its own coordinates; otherwise its
         // own coordinates make one pin.
-        var pins = new List<첫>();
+        var pins = new List<CrowdPin>();
         if (data.Spawns == null)
         {
             return pins.ToArray();
@@ -767,7 +767,7 @@ internal partial class MapController : IDisposable
             // blank final name gives a null label.
             string name = chinese && !string.IsNullOrWhiteSpace(spawn.NameZh) ? spawn.NameZh : spawn.Name;
             string label = string.IsNullOrWhiteSpace(name) ? null : name;
-            챕 category = CategoryOf(kind);
+            PinCategory category = CategoryOf(kind);
             // Payloads are parsed only for Trap and ControlPanel spawns. All other kinds get an
             // empty payload with placement 0 and no boxes.
             TrapPayload payload = kind != EntityKind.Trap && kind != EntityKind.ControlPanel ? default : ParsePayload(spawn.Payload);
@@ -791,27 +791,27 @@ internal partial class MapController : IDisposable
         return pins.ToArray();
     }
 
-    private static 챕 CategoryOf(EntityKind kind)
+    private static PinCategory CategoryOf(EntityKind kind)
     {
         // Groups kinds for the hiding rules in AddCollectorMarkers. Chest, RaidBoss, BossMonster
-        // and Npc kinds share 챕.첶, AdventureArea and ExplorerZone share 챕.챑, and every other kind
-        // gets 챕.첳.
+        // and Npc kinds share PinCategory.첶, AdventureArea and ExplorerZone share PinCategory.챑, and every other kind
+        // gets PinCategory.첳.
         switch (kind)
         {
             case EntityKind.Chest:
             case EntityKind.MonsterPurple:
             case EntityKind.MonsterRed:
             case EntityKind.NPC:
-                return 챕.첶;
+                return PinCategory.첶;
             case EntityKind.AdventureArea:
             case EntityKind.Explorer:
-                return 챕.챑;
+                return PinCategory.챑;
             default:
-                return 챕.첳;
+                return PinCategory.첳;
         }
     }
 
-    private void AddPin(List<첫> pins, EntityKind kind, string label, 챕 category, SpawnEntry spawn, TrapPayload payload, uint landblockRaw, uint cellId, Vector3 position, uint areaDid)
+    private void AddPin(List<CrowdPin> pins, EntityKind kind, string label, PinCategory category, SpawnEntry spawn, TrapPayload payload, uint landblockRaw, uint cellId, Vector3 position, uint areaDid)
     {
         // Landblock X is the low byte and Y the next byte: 0x1234 gives X 0x34 and Y 0x12.
         byte landblockX = (byte)(landblockRaw & 255u);
@@ -830,7 +830,7 @@ internal partial class MapController : IDisposable
 
         // BossMonster and RaidBoss pins are not persistent. Every other kind is.
         bool persistent = kind != EntityKind.MonsterRed && kind != EntityKind.MonsterPurple;
-        pins.Add(new 첫(kind, label, spawn.WeenieId, (byte)spawn.Region, landblockX, landblockY, position, pinMapDid, persistent, category, spawn.QuestDid, TierOfName(spawn.Tier), payload.PlacementId, payload.Boxes));
+        pins.Add(new CrowdPin(kind, label, spawn.WeenieId, (byte)spawn.Region, landblockX, landblockY, position, pinMapDid, persistent, category, spawn.QuestDid, TierOfName(spawn.Tier), payload.PlacementId, payload.Boxes));
     }
 
     private static TrapPayload ParsePayload(string json)
@@ -958,12 +958,12 @@ internal partial class MapController : IDisposable
         }
     }
 
-    private void AddCollectorMarkers(List<첂> result)
+    private void AddCollectorMarkers(List<MarkerRecord> result)
     {
         // hidden stays null until CollectNear finds its first match, so the removal step below is
         // skipped when nothing matched.
         HashSet<ulong> hidden = null;
-        첫[] pins = collectorPins;
+        CrowdPin[] pins = collectorPins;
         ILocation location = character?.Location;
         if (pins.Length == 0 || location == null || !EnableCrowdsourceData)
         {
@@ -971,8 +971,8 @@ internal partial class MapController : IDisposable
         }
 
         Dictionary<uint, List<NearbyEntity>> nearby = null;
-        var added = new List<첂>();
-        첡 scope = collectorScope;
+        var added = new List<MarkerRecord>();
+        PinScope scope = collectorScope;
         // The remembered pin indices apply only to the array they were gathered from, so a new
         // array starts them empty.
         if (nearbyPinsSource != pins)
@@ -983,10 +983,10 @@ internal partial class MapController : IDisposable
 
         for (int i = 0; i < pins.Length; i++)
         {
-            첫 pin = pins[i];
+            CrowdPin pin = pins[i];
             // Only pins in the player's region, on the shown map DID and within scope are
             // considered.
-            if (pin.acq != location.Region || pin.acs != (int)mapDid || !PinInScope(in pin, scope))
+            if (pin.Region != location.Region || pin.MapDid != (int)mapDid || !PinInScope(in pin, scope))
             {
                 continue;
             }
@@ -998,55 +998,55 @@ internal partial class MapController : IDisposable
                 nearby = GatherNearbyEntities();
             }
 
-            Vector3 position = WorldPosition(pin.첶, pin.첳, pin.acr);
+            Vector3 position = WorldPosition(pin.LandblockX, pin.LandblockY, pin.Position);
             // A Collectible pin at a spot already collected in this instance is dropped.
-            if (pin.챑 == EntityKind.Collectible && IsCollected(pin.acp, position))
+            if (pin.Kind == EntityKind.Collectible && IsCollected(pin.WeenieId, position))
             {
                 continue;
             }
 
-            // A ControlPanel pin adds a box position under its acx only when no real box
+            // A ControlPanel pin adds a box position under its PlacementId only when no real box
             // registered one, so AddTrapClusters can still link a cluster to it.
-            if (pin.챑 == EntityKind.ControlPanel && pin.acx != 0ul && !boxPositions.ContainsKey(pin.acx))
+            if (pin.Kind == EntityKind.ControlPanel && pin.PlacementId != 0ul && !boxPositions.ContainsKey(pin.PlacementId))
             {
-                boxPositions[pin.acx] = new 첨 { 챑 = pin.첶, 첶 = pin.첳, qg = pin.acr };
+                boxPositions[pin.PlacementId] = new LandblockPoint { LandblockX = pin.LandblockX, LandblockY = pin.LandblockY, Position = pin.Position };
             }
 
             bool unseen = false;
-            switch (pin.acu)
+            switch (pin.Category)
             {
-                // Category 챕.챑 pins are hidden when an entity of their weenie or a map note of
+                // Category PinCategory.챑 pins are hidden when an entity of their weenie or a map note of
                 // their kind lies within PinRadius.
-                case 챕.챑:
+                case PinCategory.챑:
                     if (IsSeenByEntityOrNote(in pin, position, nearby))
                     {
                         continue;
                     }
                     break;
-                // Category 챕.첶: a visible entity of the weenie hides pins whose act is false, and
+                // Category PinCategory.첶: a visible entity of the weenie hides pins whose Persistent is false, and
                 // every Npc pin. Pins that stay are marked unseen when no such entity is visible.
-                case 챕.첶:
+                case PinCategory.첶:
                     {
-                        bool visible = AnyVisible(nearby, pin.acp);
-                        if (visible && (!pin.act || pin.챑 == EntityKind.NPC))
+                        bool visible = AnyVisible(nearby, pin.WeenieId);
+                        if (visible && (!pin.Persistent || pin.Kind == EntityKind.NPC))
                         {
                             continue;
                         }
                         unseen = !visible;
                         break;
                     }
-                // Category 챕.첳 pins are hidden by a same-kind map note within PinRadius. A Trap
-                // pin with no acx is also hidden by a clustered trap of its weenie within
+                // Category PinCategory.첳 pins are hidden by a same-kind map note within PinRadius. A Trap
+                // pin with no PlacementId is also hidden by a clustered trap of its weenie within
                 // ClusterRadius.
-                case 챕.첳:
-                    if (IsMapNoteNear(in pin, position) || pin.챑 == EntityKind.Trap && pin.acx == 0ul && AnyClusteredNear(nearby, pin.acp, position, ClusterRadius, clusteredTrapIds))
+                case PinCategory.첳:
+                    if (IsMapNoteNear(in pin, position) || pin.Kind == EntityKind.Trap && pin.PlacementId == 0ul && AnyClusteredNear(nearby, pin.WeenieId, position, ClusterRadius, clusteredTrapIds))
                     {
                         continue;
                     }
                     // Once an entity of the weenie comes within ClusterRadius, the pin is
                     // remembered and stays marked seen until the pin array changes, even after the
                     // entity leaves.
-                    if (!nearbyPinIndices.Contains(i) && AnyNear(nearby, pin.acp, position, ClusterRadius))
+                    if (!nearbyPinIndices.Contains(i) && AnyNear(nearby, pin.WeenieId, position, ClusterRadius))
                     {
                         nearbyPinIndices.Add(i);
                     }
@@ -1054,32 +1054,32 @@ internal partial class MapController : IDisposable
                     break;
             }
 
-            // Pins with a non-default category and act set hide real entity markers of their
+            // Pins with a non-default category and Persistent set hide real entity markers of their
             // weenie within PinRadius, so the pin takes their place on the map.
-            if (pin.acu != default && pin.act)
+            if (pin.Category != default && pin.Persistent)
             {
-                CollectNear(nearby, pin.acp, position, ref hidden);
+                CollectNear(nearby, pin.WeenieId, position, ref hidden);
             }
 
-            // 첳 set to true marks a marker built from a pin. ClusterTraps and TrackMarkers skip
+            // Crowdsourced set to true marks a marker built from a pin. ClusterTraps and TrackMarkers skip
             // such markers because they carry no live entity.
-            var marker = new 첂
+            var marker = new MarkerRecord
             {
-                챑 = pin.챑,
-                px = pin.aco,
-                py = pin.첶,
-                첶 = pin.첳,
-                pz = pin.acr,
-                qa = pin.act,
-                qb = unseen,
-                첳 = true,
+                Kind = pin.Kind,
+                Label = pin.Label,
+                LandblockX = pin.LandblockX,
+                LandblockY = pin.LandblockY,
+                Position = pin.Position,
+                Persistent = pin.Persistent,
+                Unseen = unseen,
+                Crowdsourced = true,
             };
 
             // Trap pins with a box list go into a cluster, not straight into the result.
             // AddTrapClusters emits them later.
-            if (pin.챑 == EntityKind.Trap && pin.acy != null)
+            if (pin.Kind == EntityKind.Trap && pin.Boxes != null)
             {
-                AddToCluster(marker, pin.acx, pin.acy);
+                AddToCluster(marker, pin.PlacementId, pin.Boxes);
             }
             else
             {
@@ -1091,7 +1091,7 @@ internal partial class MapController : IDisposable
         {
             // Removal runs after every pin has added its ids. Markers without an id are never
             // removed.
-            result.RemoveAll(m => m.pw != 0ul && hidden.Contains(m.pw));
+            result.RemoveAll(m => m.Id != 0ul && hidden.Contains(m.Id));
         }
 
         result.AddRange(added);
@@ -1306,19 +1306,19 @@ internal partial class MapController : IDisposable
         return false;
     }
 
-    private bool IsSeenByEntityOrNote(in 첫 pin, Vector3 position, Dictionary<uint, List<NearbyEntity>> nearby)
+    private bool IsSeenByEntityOrNote(in CrowdPin pin, Vector3 position, Dictionary<uint, List<NearbyEntity>> nearby)
     {
         // True when an entity of the pin's weenie or a map note of the pin's kind lies within
         // PinRadius.
-        return AnyNear(nearby, pin.acp, position, PinRadius) || IsMapNoteNear(in pin, position);
+        return AnyNear(nearby, pin.WeenieId, position, PinRadius) || IsMapNoteNear(in pin, position);
     }
 
-    private bool IsMapNoteNear(in 첫 pin, Vector3 position)
+    private bool IsMapNoteNear(in CrowdPin pin, Vector3 position)
     {
         // Compares only notes of the pin's kind, and only those with a positioned location.
         foreach (MapMarker note in mapNoteMarkers)
         {
-            if (note.Kind() != pin.챑)
+            if (note.Kind() != pin.Kind)
             {
                 continue;
             }
@@ -1364,14 +1364,14 @@ internal partial class MapController : IDisposable
     public OverlayMarker[] GetCollectorOverlay()
     {
         // Returns only ExplorerZone and Journal pins in the player's region and scope.
-        첫[] pins = collectorPins;
+        CrowdPin[] pins = collectorPins;
         byte? region = character?.Location?.Region;
         if (!EnableCrowdsourceData || pins.Length == 0 || !region.HasValue)
         {
             return Array.Empty<OverlayMarker>();
         }
 
-        첡 scope = collectorScope;
+        PinScope scope = collectorScope;
         // The same array is returned while the pin array, region and scope object are unchanged,
         // so callers share it and must not modify it.
         if (pins == overlayPinsSource && region.Value == overlayRegion && ReferenceEquals(scope, overlayScope))
@@ -1380,11 +1380,11 @@ internal partial class MapController : IDisposable
         }
 
         var result = new List<OverlayMarker>();
-        foreach (첫 pin in pins)
+        foreach (CrowdPin pin in pins)
         {
-            if (pin.acq == region.Value && PinInScope(in pin, scope) && (pin.챑 == EntityKind.Explorer || pin.챑 == EntityKind.Journal))
+            if (pin.Region == region.Value && PinInScope(in pin, scope) && (pin.Kind == EntityKind.Explorer || pin.Kind == EntityKind.Journal))
             {
-                result.Add(new OverlayMarker(pin.챑, WorldPosition(pin.첶, pin.첳, pin.acr)));
+                result.Add(new OverlayMarker(pin.Kind, WorldPosition(pin.LandblockX, pin.LandblockY, pin.Position)));
             }
         }
 
@@ -1533,7 +1533,7 @@ internal partial class MapController : IDisposable
         mapWindow.SetMapState(BuildState(map, TrackMarkers(markers)));
     }
 
-    private 첂[] TrackMarkers(첂[] source)
+    private MarkerRecord[] TrackMarkers(MarkerRecord[] source)
     {
         // Markers are rebuilt only every 50 ms, so this moves mobile-kind markers to their
         // entity's live location on every frame. Entries are written into a cloned array, and the
@@ -1543,24 +1543,24 @@ internal partial class MapController : IDisposable
             return source;
         }
 
-        첂[] tracked = (첂[])source.Clone();
+        MarkerRecord[] tracked = (MarkerRecord[])source.Clone();
         for (int i = 0; i < tracked.Length; i++)
         {
-            ref 첂 marker = ref tracked[i];
-            // Skips markers with no id, markers with qa set, pin-built markers and kinds
+            ref MarkerRecord marker = ref tracked[i];
+            // Skips markers with no id, markers with Persistent set, pin-built markers and kinds
             // IsMobileKind rejects. A location that fails IsPlaced leaves the marker at its built
             // position.
-            if (marker.pw == 0ul || marker.qa || marker.첳 || !IsMobileKind(marker.챑))
+            if (marker.Id == 0ul || marker.Persistent || marker.Crowdsourced || !IsMobileKind(marker.Kind))
             {
                 continue;
             }
 
-            ILocation location = gameDataProvider.GetEntityLocation(marker.pw);
+            ILocation location = gameDataProvider.GetEntityLocation(marker.Id);
             if (IsPlaced(location))
             {
-                marker.py = location.LandblockX;
-                marker.첶 = location.LandblockY;
-                marker.pz = location.Position.Value;
+                marker.LandblockX = location.LandblockX;
+                marker.LandblockY = location.LandblockY;
+                marker.Position = location.Position.Value;
             }
         }
 
@@ -1601,7 +1601,7 @@ internal partial class MapController : IDisposable
 
         refreshEntities = null;
         refreshCursor = 0;
-        markers = Array.Empty<첂>();
+        markers = Array.Empty<MarkerRecord>();
         lock (instanceMarkers)
         {
             instanceMarkers.Clear();
@@ -1627,7 +1627,7 @@ internal partial class MapController : IDisposable
         refreshEntities = null;
         refreshCursor = 0;
         character = null;
-        markers = Array.Empty<첂>();
+        markers = Array.Empty<MarkerRecord>();
         lock (instanceMarkers)
         {
             instanceMarkers.Clear();
@@ -1828,7 +1828,7 @@ internal partial class MapController : IDisposable
         return new Vector3(160f * location.LandblockX + location.Position.Value.X, 160f * location.LandblockY + location.Position.Value.Y, location.Position.Value.Z);
     }
 
-    private MapState BuildState(MapViewInfo map, 첂[] stateMarkers)
+    private MapState BuildState(MapViewInfo map, MarkerRecord[] stateMarkers)
     {
         ILocation location = character?.Location;
         // A heading is shown only with a position, a rotation and a real landblock.
@@ -1889,12 +1889,12 @@ internal partial class MapController : IDisposable
         return lines;
     }
 
-    private 첂[] BuildMarkers()
+    private MarkerRecord[] BuildMarkers()
     {
         // Order matters. ClusterTraps runs before AddCollectorMarkers so pins see this pass's
         // clusters and box positions. AddTrapClusters then emits the clusters, and party members
         // come last so they can skip ids already in the list.
-        var result = new List<첂>();
+        var result = new List<MarkerRecord>();
         lock (instanceMarkers)
         {
             AddMarkers(result, instanceMarkers.Values);
@@ -1917,7 +1917,7 @@ internal partial class MapController : IDisposable
         return result.ToArray();
     }
 
-    private void AddMarkers(List<첂> result, IEnumerable<MapMarker> source)
+    private void AddMarkers(List<MarkerRecord> result, IEnumerable<MapMarker> source)
     {
         // Each marker goes through AddMarker, so removed markers and unplaced locations are
         // skipped.
@@ -1927,7 +1927,7 @@ internal partial class MapController : IDisposable
         }
     }
 
-    private void AddMarker(List<첂> result, MapMarker marker)
+    private void AddMarker(List<MarkerRecord> result, MapMarker marker)
     {
         // A marker's own location wins, and the live entity location is the fallback. Markers with
         // neither placed are left out.
@@ -1951,21 +1951,21 @@ internal partial class MapController : IDisposable
             iconKey = (ulong)nameHash ^ (ulong)location.Position.Value.GetHashCode() | 0x8000000000000000UL;
         }
 
-        result.Add(new 첂
+        result.Add(new MarkerRecord
         {
-            챑 = marker.Kind(),
-            pw = marker.MapId(),
-            px = marker.ItemKey(),
-            py = location.LandblockX,
-            첶 = location.LandblockY,
-            pz = location.Position.Value,
-            qa = marker.IsPinned(),
-            qc = iconKey,
-            qd = marker.IconData(),
+            Kind = marker.Kind(),
+            Id = marker.MapId(),
+            Label = marker.ItemKey(),
+            LandblockX = location.LandblockX,
+            LandblockY = location.LandblockY,
+            Position = location.Position.Value,
+            Persistent = marker.IsPinned(),
+            IconKey = iconKey,
+            IconData = marker.IconData(),
         });
     }
 
-    private void AddPartyMembers(List<첂> result, ILocation location)
+    private void AddPartyMembers(List<MarkerRecord> result, ILocation location)
     {
         // Skips members in another instance, members already present as entity markers, and
         // members without a placed location.
@@ -1976,7 +1976,7 @@ internal partial class MapController : IDisposable
 
         foreach (IPartyMember member in partyMembers)
         {
-            if (member.Location == null || member.Location.InstanceId != location.InstanceId || result.Any(m => m.pw == member.Id))
+            if (member.Location == null || member.Location.InstanceId != location.InstanceId || result.Any(m => m.Id == member.Id))
             {
                 continue;
             }
@@ -1987,14 +1987,14 @@ internal partial class MapController : IDisposable
                 continue;
             }
 
-            result.Add(new 첂
+            result.Add(new MarkerRecord
             {
-                챑 = EntityKind.PartyMember,
-                pw = member.Id,
-                px = member.Name,
-                py = memberLocation.LandblockX,
-                첶 = memberLocation.LandblockY,
-                pz = memberLocation.Position.Value,
+                Kind = EntityKind.PartyMember,
+                Id = member.Id,
+                Label = member.Name,
+                LandblockX = memberLocation.LandblockX,
+                LandblockY = memberLocation.LandblockY,
+                Position = memberLocation.Position.Value,
             });
         }
     }
@@ -3835,7 +3835,7 @@ internal partial class MapController : IDisposable
         }
 
         mapNoteMarkers = new List<MapMarker>();
-        collectorPins = Array.Empty<첫>();
+        collectorPins = Array.Empty<CrowdPin>();
         collectorClient?.Dispose();
         mapInfo = null;
     }
@@ -4005,7 +4005,7 @@ internal partial class MapController : IDisposable
         return id;
     }
 
-    private void ClusterTraps(List<첂> result)
+    private void ClusterTraps(List<MarkerRecord> result)
     {
         // Per-pass state is reset first, since AddCollectorMarkers and AddTrapClusters read it
         // afterwards.
@@ -4018,22 +4018,22 @@ internal partial class MapController : IDisposable
 
         for (int i = 0; i < result.Count; i++)
         {
-            첂 marker = result[i];
+            MarkerRecord marker = result[i];
             // Markers with no id and pin-built markers are left as they are.
-            if (marker.pw == 0ul || marker.첳)
+            if (marker.Id == 0ul || marker.Crowdsourced)
             {
                 continue;
             }
 
-            if (marker.챑 == EntityKind.ControlPanel)
+            if (marker.Kind == EntityKind.ControlPanel)
             {
-                ulong box = BaseId(marker.pw);
+                ulong box = BaseId(marker.Id);
                 boxes.Add(box);
-                boxPositions[box] = new 첨 { 챑 = marker.py, 첶 = marker.첶, qg = marker.pz };
+                boxPositions[box] = new LandblockPoint { LandblockX = marker.LandblockX, LandblockY = marker.LandblockY, Position = marker.Position };
             }
-            else if (marker.챑 == EntityKind.Trap)
+            else if (marker.Kind == EntityKind.Trap)
             {
-                trapIds.Add(marker.pw);
+                trapIds.Add(marker.Id);
                 trapIndices.Add(i);
             }
         }
@@ -4058,11 +4058,11 @@ internal partial class MapController : IDisposable
             foreach (int index in group.TrapIndices)
             {
                 int markerIndex = trapIndices[index];
-                첂 trap = result[markerIndex];
+                MarkerRecord trap = result[markerIndex];
                 clustered.Add(markerIndex);
-                clusteredTrapIds.Add(trap.pw);
+                clusteredTrapIds.Add(trap.Id);
                 // Traps sharing a base id are counted once per cluster.
-                if (cluster.TrapIds.Add(BaseId(trap.pw)))
+                if (cluster.TrapIds.Add(BaseId(trap.Id)))
                 {
                     cluster.Markers.Add(trap);
                 }
@@ -4076,7 +4076,7 @@ internal partial class MapController : IDisposable
 
         // Clustered trap markers leave the result. AddTrapClusters puts them back as one marker
         // per cluster.
-        var kept = new List<첂>(result.Count - clustered.Count);
+        var kept = new List<MarkerRecord>(result.Count - clustered.Count);
         for (int i = 0; i < result.Count; i++)
         {
             if (!clustered.Contains(i))
@@ -4089,7 +4089,7 @@ internal partial class MapController : IDisposable
         result.AddRange(kept);
     }
 
-    private void AddToCluster(첂 marker, ulong placementId, ulong[] boxes)
+    private void AddToCluster(MarkerRecord marker, ulong placementId, ulong[] boxes)
     {
         TrapCluster cluster = null;
         // The pin joins the cluster of any box it names. When its boxes belong to different
@@ -4107,7 +4107,7 @@ internal partial class MapController : IDisposable
             }
             else if (existing != cluster)
             {
-                foreach (첂 other in existing.Markers)
+                foreach (MarkerRecord other in existing.Markers)
                 {
                     cluster.Markers.Add(other);
                 }
@@ -4144,7 +4144,7 @@ internal partial class MapController : IDisposable
         cluster.Markers.Add(marker);
     }
 
-    private void AddTrapClusters(List<첂> result)
+    private void AddTrapClusters(List<MarkerRecord> result)
     {
         if (trapClustersByBox.Count == 0)
         {
@@ -4170,20 +4170,20 @@ internal partial class MapController : IDisposable
             Vector3 sum = Vector3.Zero;
             bool allUnseen = true;
             bool allPins = true;
-            var trapPositions = new 첨[cluster.Markers.Count];
+            var trapPositions = new LandblockPoint[cluster.Markers.Count];
             for (int i = 0; i < cluster.Markers.Count; i++)
             {
-                첂 trap = cluster.Markers[i];
-                trapPositions[i] = new 첨 { 챑 = trap.py, 첶 = trap.첶, qg = trap.pz };
-                sum += new Vector3(160f * trap.py + trap.pz.X, 160f * trap.첶 + trap.pz.Y, trap.pz.Z);
-                allUnseen &= trap.qb;
-                allPins &= trap.첳;
+                MarkerRecord trap = cluster.Markers[i];
+                trapPositions[i] = new LandblockPoint { LandblockX = trap.LandblockX, LandblockY = trap.LandblockY, Position = trap.Position };
+                sum += new Vector3(160f * trap.LandblockX + trap.Position.X, 160f * trap.LandblockY + trap.Position.Y, trap.Position.Z);
+                allUnseen &= trap.Unseen;
+                allPins &= trap.Crowdsourced;
             }
 
-            var clusterBoxes = new List<첨>(cluster.BoxIds.Count);
+            var clusterBoxes = new List<LandblockPoint>(cluster.BoxIds.Count);
             foreach (ulong box in cluster.BoxIds)
             {
-                if (boxPositions.TryGetValue(box, out 첨 boxPosition))
+                if (boxPositions.TryGetValue(box, out LandblockPoint boxPosition))
                 {
                     clusterBoxes.Add(boxPosition);
                 }
@@ -4195,19 +4195,19 @@ internal partial class MapController : IDisposable
             Vector3 center = sum / cluster.Markers.Count;
             byte landblockX = (byte)Math.Clamp((int)MathF.Floor(center.X / 160f), 0, 255);
             byte landblockY = (byte)Math.Clamp((int)MathF.Floor(center.Y / 160f), 0, 255);
-            result.Add(new 첂
+            result.Add(new MarkerRecord
             {
-                챑 = EntityKind.Trap,
-                pw = 0ul,
-                px = $"Trap x{cluster.Markers.Count}",
-                py = landblockX,
-                첶 = landblockY,
-                pz = new Vector3(center.X - 160f * landblockX, center.Y - 160f * landblockY, center.Z),
-                qa = cluster.Markers[0].qa,
-                qb = allUnseen,
-                첳 = allPins,
-                qe = trapPositions,
-                qf = clusterBoxes.ToArray(),
+                Kind = EntityKind.Trap,
+                Id = 0ul,
+                Label = $"Trap x{cluster.Markers.Count}",
+                LandblockX = landblockX,
+                LandblockY = landblockY,
+                Position = new Vector3(center.X - 160f * landblockX, center.Y - 160f * landblockY, center.Z),
+                Persistent = cluster.Markers[0].Persistent,
+                Unseen = allUnseen,
+                Crowdsourced = allPins,
+                Traps = trapPositions,
+                Boxes = clusterBoxes.ToArray(),
             });
         }
 
@@ -4385,7 +4385,7 @@ internal partial class MapController : IDisposable
 
     private sealed class TrapCluster
     {
-        public readonly List<첂> Markers = new List<첂>();
+        public readonly List<MarkerRecord> Markers = new List<MarkerRecord>();
         /// <summary>
         /// Base ids of real traps plus the placement ids of pins, used to drop duplicates.
         /// </summary>

@@ -170,7 +170,7 @@ internal sealed class MapWindow : IDisposable
     /// </summary>
     private const float MinSegmentLengthSq = 1f;
     /// <summary>
-    /// Used as the opacity factor for markers with qb set and as the alpha of the halo's centre
+    /// Used as the opacity factor for markers with Unseen set and as the alpha of the halo's centre
     /// stop.
     /// </summary>
     private const float DimOpacity = 0.75f;
@@ -399,7 +399,7 @@ internal sealed class MapWindow : IDisposable
 
     /// <summary>
     /// Built-in marker images by type, in raw and greyscale form. customBitmaps holds the images
-    /// that markers supply themselves, keyed by their qc id.
+    /// that markers supply themselves, keyed by their IconKey id.
     /// </summary>
     private readonly Dictionary<EntityKind, ID2D1Bitmap> markerBitmaps = new();
     private readonly Dictionary<EntityKind, ID2D1Bitmap> greyMarkerBitmaps = new();
@@ -2634,7 +2634,7 @@ internal sealed class MapWindow : IDisposable
 
         var nearestIndex = -1;
         var nearestDistance = float.MaxValue;
-        // Offsets are handed out in marker order to markers with 첳 set. ComputeCrowdsourcedOffsets
+        // Offsets are handed out in marker order to markers with Crowdsourced set. ComputeCrowdsourcedOffsets
         // used the same order and the same visibility and bitmap checks, so each marker gets its
         // own offset.
         var offsets = ComputeCrowdsourcedOffsets(state);
@@ -2654,9 +2654,9 @@ internal sealed class MapWindow : IDisposable
                 continue;
             }
 
-            var position = ToMapPoint(state, marker.py, marker.첶, marker.pz);
+            var position = ToMapPoint(state, marker.LandblockX, marker.LandblockY, marker.Position);
 
-            if (marker.첳 && offsetIndex < offsets.Length)
+            if (marker.Crowdsourced && offsetIndex < offsets.Length)
             {
                 position += offsets[offsetIndex++];
             }
@@ -2666,7 +2666,7 @@ internal sealed class MapWindow : IDisposable
             // The test is strict, so a marker exactly on an edge counts as off-screen.
             var onScreen = screenX > 0f && screenX < width && screenY > 0f && screenY < height;
             var opacity = 1f;
-            var isPartyMember = marker.챑 == EntityKind.PartyMember;
+            var isPartyMember = marker.Kind == EntityKind.PartyMember;
 
             // An export never includes isPartyMember markers, whether on or off the map.
             if (exporting && isPartyMember)
@@ -2714,12 +2714,12 @@ internal sealed class MapWindow : IDisposable
             else if (settings.FadeByDistance)
             {
                 // The distance fade applies only to markers that do not match the filter.
-                opacity = DistanceOpacity(marker.pz.Z, state.Position.Z);
+                opacity = DistanceOpacity(marker.Position.Z, state.Position.Z);
             }
 
-            // Markers with qb set are drawn at 75 % of this opacity, and GetMarkerImage gives them
+            // Markers with Unseen set are drawn at 75 % of this opacity, and GetMarkerImage gives them
             // the greyscale image.
-            if (marker.qb)
+            if (marker.Unseen)
             {
                 opacity *= DimOpacity;
             }
@@ -2742,16 +2742,16 @@ internal sealed class MapWindow : IDisposable
 
             drawnMarkers.Add(new DrawnMarker
             {
-                Type = marker.챑,
-                Id = marker.pw,
-                Name = marker.px,
+                Type = marker.Kind,
+                Id = marker.Id,
+                Name = marker.Label,
                 X = screenX,
                 Y = screenY,
-                Z = marker.pz.Z,
+                Z = marker.Position.Z,
                 Matches = matches,
                 Bitmap = bitmap,
-                Links = marker.qe,
-                Targets = marker.qf
+                Links = marker.Traps,
+                Targets = marker.Boxes
             });
 
             // Hover picks the nearest marker within the hover radius. On a tie, the marker drawn
@@ -2920,7 +2920,7 @@ internal sealed class MapWindow : IDisposable
             // lines. The trap icon goes only at the end of each Links line.
             foreach (var link in marker.Links)
             {
-                var point = ToMapPoint(state, link.챑, link.첶, link.qg);
+                var point = ToMapPoint(state, link.LandblockX, link.LandblockY, link.Position);
 
                 renderTarget!.DrawLine(from, new Vector2(originX + point.X, originY + point.Y), dimBrush, 1f);
             }
@@ -2934,7 +2934,7 @@ internal sealed class MapWindow : IDisposable
         {
             foreach (var link in marker.Targets)
             {
-                var point = ToMapPoint(state, link.챑, link.첶, link.qg);
+                var point = ToMapPoint(state, link.LandblockX, link.LandblockY, link.Position);
 
                 renderTarget!.DrawLine(from, new Vector2(originX + point.X, originY + point.Y), accentBrush, 2.5f);
             }
@@ -2947,41 +2947,41 @@ internal sealed class MapWindow : IDisposable
 
         foreach (var link in marker.Links)
         {
-            var point = ToMapPoint(state, link.챑, link.첶, link.qg);
+            var point = ToMapPoint(state, link.LandblockX, link.LandblockY, link.Position);
 
             DrawCentered(trapBitmap, originX + point.X, originY + point.Y, 0.85f);
         }
     }
 
-    private ID2D1Bitmap? GetMarkerImage(in 첂 marker)
+    private ID2D1Bitmap? GetMarkerImage(in MarkerRecord marker)
     {
-        // A qc of zero means a built-in image, greyscale when qb is set. Otherwise the marker's
-        // own image is used, cached by its qc id and decoded from qd on first use.
-        if (marker.qc == 0UL)
+        // An IconKey of zero means a built-in image, greyscale when Unseen is set. Otherwise the marker's
+        // own image is used, cached by its IconKey id and decoded from IconData on first use.
+        if (marker.IconKey == 0UL)
         {
-            return !marker.qb ? GetMarkerBitmap(marker.챑) : GetGreyMarkerBitmap(marker.챑);
+            return !marker.Unseen ? GetMarkerBitmap(marker.Kind) : GetGreyMarkerBitmap(marker.Kind);
         }
 
-        return GetCustomBitmap(marker.qc, marker.qd);
+        return GetCustomBitmap(marker.IconKey, marker.IconData);
     }
 
     /// <summary>Per-marker offsets that push overlapping crowdsourced markers apart; recomputed only when their positions change.</summary>
     private Vector2[] ComputeCrowdsourcedOffsets(MapState state)
     {
-        // Runs every frame over all markers and collects, in draw order, the visible ones with 첳
+        // Runs every frame over all markers and collects, in draw order, the visible ones with Crowdsourced
         // set and a loaded image.
         separationPositions.Clear();
         separationSizes.Clear();
 
         foreach (var marker in state.Markers)
         {
-            if (marker.첳 && IsMarkerVisible(in marker, out _))
+            if (marker.Crowdsourced && IsMarkerVisible(in marker, out _))
             {
                 var bitmap = GetMarkerImage(in marker);
 
                 if (bitmap != null)
                 {
-                    separationPositions.Add(ToMapPoint(state, marker.py, marker.첶, marker.pz));
+                    separationPositions.Add(ToMapPoint(state, marker.LandblockX, marker.LandblockY, marker.Position));
                     separationSizes.Add(Math.Max(bitmap.Size.Width, bitmap.Size.Height));
                 }
             }
@@ -3095,22 +3095,22 @@ internal sealed class MapWindow : IDisposable
         return offsets;
     }
 
-    private bool IsMarkerVisible(in 첂 marker, out bool matchesFilter)
+    private bool IsMarkerVisible(in MarkerRecord marker, out bool matchesFilter)
     {
         // The filter is a case-insensitive substring test on the name, and an empty filter matches
         // nothing.
-        matchesFilter = !string.IsNullOrEmpty(filterText) && marker.px != null && marker.px.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) >= 0;
+        matchesFilter = !string.IsNullOrEmpty(filterText) && marker.Label != null && marker.Label.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) >= 0;
 
-        // When crowdsourced markers are switched off, markers with 첳 set are hidden even if they
+        // When crowdsourced markers are switched off, markers with Crowdsourced set are hidden even if they
         // match the filter.
-        if (marker.첳 && !settings.ShowCrowdsourced)
+        if (marker.Crowdsourced && !settings.ShowCrowdsourced)
         {
             return false;
         }
 
         var visible = true;
 
-        switch (marker.챑)
+        switch (marker.Kind)
         {
             case EntityKind.NPC:
                 // Types gated by ShowNPCs or ShowMonsters stay visible when they match the filter.
@@ -3137,8 +3137,8 @@ internal sealed class MapWindow : IDisposable
                 break;
         }
 
-        // A marker with qa set is hidden while ShowOther is off, even when it matches the filter.
-        if (marker.qa && !settings.ShowOther)
+        // A marker with Persistent set is hidden while ShowOther is off, even when it matches the filter.
+        if (marker.Persistent && !settings.ShowOther)
         {
             visible = false;
         }
@@ -3925,7 +3925,7 @@ internal sealed class MapWindow : IDisposable
 
     /// <summary>
     /// A snapshot of one drawn marker in screen DIPs, used by the passes after the marker loop.
-    /// Links and Targets come from the marker's qe and qf.
+    /// Links and Targets come from the marker's Traps and Boxes.
     /// </summary>
     private struct DrawnMarker
     {
@@ -3937,8 +3937,8 @@ internal sealed class MapWindow : IDisposable
         public float Z;
         public bool Matches;
         public ID2D1Bitmap Bitmap;
-        public 첨[] Links;
-        public 첨[] Targets;
+        public LandblockPoint[] Links;
+        public LandblockPoint[] Targets;
     }
 
     private struct WNDCLASSEXW

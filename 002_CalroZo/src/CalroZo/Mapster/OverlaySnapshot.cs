@@ -75,12 +75,12 @@ internal sealed class OverlaySnapshot {
     public bool ShowPlayer() => showPlayer;
     public void SetShowPlayer(bool value) { showPlayer = value; }
     private bool showPlayer;
-    public 첂[] Notes() => notes;
-    public void SetNotes(첂[] value) { notes = value; }
+    public MarkerRecord[] Notes() => notes;
+    public void SetNotes(MarkerRecord[] value) { notes = value; }
     /// <summary>
     /// Starts as an empty array rather than null, so callers can loop over it without a check.
     /// </summary>
-    private 첂[] notes = Array.Empty<첂>();
+    private MarkerRecord[] notes = Array.Empty<MarkerRecord>();
     public IReadOnlyList<PathSegment> Paths() => paths;
     public void SetPaths(IReadOnlyList<PathSegment> value) { paths = value; }
     /// <summary>
