@@ -292,12 +292,12 @@ internal sealed class PathStore
 
 	private List<PathEntry> LoadConfig()
 	{
-		string text = ConfigPath;
+		string configPath = ConfigPath;
 		try
 		{
 			// A missing file gives an empty list; JSON text of null deserializes to null, which
 			// the next step turns into an empty list.
-			List<PathEntry> loaded = ((text != null && File.Exists(text)) ? JsonConvert.DeserializeObject<List<PathEntry>>(File.ReadAllText(text)) : new List<PathEntry>());
+			List<PathEntry> loaded = ((configPath != null && File.Exists(configPath)) ? JsonConvert.DeserializeObject<List<PathEntry>>(File.ReadAllText(configPath)) : new List<PathEntry>());
 			List<PathEntry> list;
 			if (loaded == null)
 			{
@@ -312,15 +312,15 @@ internal sealed class PathStore
 		}
 		catch (Exception ex)
 		{
-			log?.Invoke("path config load failed (" + text + "): " + ex.Message);
+			log?.Invoke("path config load failed (" + configPath + "): " + ex.Message);
 			return null;
 		}
 	}
 
 	private void SaveConfig()
 	{
-		string text = ConfigPath;
-		if (text == null)
+		string configPath = ConfigPath;
+		if (configPath == null)
 		{
 			return;
 		}
@@ -330,11 +330,11 @@ internal sealed class PathStore
 			Directory.CreateDirectory(folder);
 			// Writes the live entries in their current order, including any unsaved PreviewColor
 			// change.
-			File.WriteAllText(text, JsonConvert.SerializeObject(entries, Formatting.Indented));
+			File.WriteAllText(configPath, JsonConvert.SerializeObject(entries, Formatting.Indented));
 		}
 		catch (Exception ex)
 		{
-			log?.Invoke("path config save failed (" + text + "): " + ex.Message);
+			log?.Invoke("path config save failed (" + configPath + "): " + ex.Message);
 		}
 	}
 
@@ -527,21 +527,21 @@ internal sealed class PathStore
 
 		// If the result equals the current name ignoring case, nothing moves and the stored name
 		// is returned.
-		string text = PathFiles.SanitizeName(newName);
-		if (string.Equals(text, file, StringComparison.OrdinalIgnoreCase))
+		string newFile = PathFiles.SanitizeName(newName);
+		if (string.Equals(newFile, file, StringComparison.OrdinalIgnoreCase))
 		{
 			return entry.File;
 		}
 
 		// The name PathFiles.UniqueName returns is the one moved to, cached, stored and returned.
-		text = PathFiles.UniqueName(folder, text);
+		newFile = PathFiles.UniqueName(folder, newFile);
 		try
 		{
-			File.Move(PathFiles.FullPath(folder, file), PathFiles.FullPath(folder, text));
+			File.Move(PathFiles.FullPath(folder, file), PathFiles.FullPath(folder, newFile));
 		}
 		catch (Exception ex)
 		{
-			log?.Invoke($"path rename failed ({file} -> {text}): {ex.Message}");
+			log?.Invoke($"path rename failed ({file} -> {newFile}): {ex.Message}");
 			return null;
 		}
 
@@ -549,15 +549,15 @@ internal sealed class PathStore
 		if (lines.TryGetValue(file, out var value))
 		{
 			lines.Remove(file);
-			lines[text] = value;
+			lines[newFile] = value;
 		}
 
-		entry.File = text;
+		entry.File = newFile;
 		// The new name can change the entry's position, so the list is re-sorted before saving.
 		Sort();
 		RescanStamps();
 		SaveConfig();
-		return text;
+		return newFile;
 	}
 
 	/// <summary>
@@ -579,10 +579,10 @@ internal sealed class PathStore
 		try
 		{
 			// A file already gone is treated as deleted, and its entry is still removed.
-			string text = PathFiles.FullPath(folder, path.File);
-			if (File.Exists(text))
+			string fullPath = PathFiles.FullPath(folder, path.File);
+			if (File.Exists(fullPath))
 			{
-				File.Delete(text);
+				File.Delete(fullPath);
 			}
 		}
 		catch (Exception ex)

@@ -401,20 +401,20 @@ namespace Mapster.Trails
 			
 			// last.Last is safe here: every line starts with one point, and trimming either
 			// removes a line or leaves it at least one point.
-			float num = Vector3.Distance(p, last.Last);
+			float distance = Vector3.Distance(p, last.Last);
 	
 			if (instanceId != last.Serial)
 			{
 				// A new copy of the zone starts a new line.
 				StartNewLine(p, instanceId, time);
 			}
-			else if (num > TrailRunStore.MaxJump)
+			else if (distance > TrailRunStore.MaxJump)
 			{
 				// Anything appended across a jump would rubber-band straight across
 				// the hole, so the next point goes into a new line instead.
 				StartNewLine(p, instanceId, time);
 			}
-			else if (num > TrailRunStore.MinStep)
+			else if (distance > TrailRunStore.MinStep)
 			{
 				AddToLine(last, p, time);
 			}
@@ -528,23 +528,23 @@ namespace Mapster.Trails
 			// For example, with Total at 8193 and a limit of 8192, 256 points go. Whole oldest
 			// lines are removed while they fit within that number, the remainder is cut from the
 			// next line, and Total ends at 7937.
-			int num = Math.Max(Total - TrailRunStore.MaxPointsPerTrail, TrimChunk);
-			while (num > 0 && _polylines.Count > 0)
+			int toDrop = Math.Max(Total - TrailRunStore.MaxPointsPerTrail, TrimChunk);
+			while (toDrop > 0 && _polylines.Count > 0)
 			{
-				RunChain ax = _polylines[0];
-				if (ax.Count <= num)
+				RunChain oldest = _polylines[0];
+				if (oldest.Count <= toDrop)
 				{
-					num -= ax.Count;
+					toDrop -= oldest.Count;
 					int prv2 = Total;
-					Total = prv2 - ax.Count;
+					Total = prv2 - oldest.Count;
 					_polylines.RemoveAt(0);
 				}
 				else
 				{
-					ax.RemoveFirst(num);
+					oldest.RemoveFirst(toDrop);
 					int prv2 = Total;
-					Total = prv2 - num;
-					num = 0;
+					Total = prv2 - toDrop;
+					toDrop = 0;
 				}
 			}
 			_runsDirty = true;

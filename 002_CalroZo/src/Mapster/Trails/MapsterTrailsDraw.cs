@@ -46,8 +46,8 @@ namespace Mapster.Trails
 		/// <summary>
 		/// Count is the number of valid entries in Results, from 0 to 2.
 		/// </summary>
-		internal int Count { get => _t; private set => _t = value; }
-		private int _t;
+		internal int Count { get => _count; private set => _count = value; }
+		private int _count;
 
 		/// <summary>
 		/// Reset must run between trails. Otherwise the best distance left over from an earlier
