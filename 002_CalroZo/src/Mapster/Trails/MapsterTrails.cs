@@ -432,8 +432,7 @@ namespace Mapster.Trails
 
 		internal void MarkSuppressed()
 		{
-			int prev = SuppressedCount;
-			SuppressedCount = prev + 1;
+			SuppressedCount++;
 		}
 
 		/// <summary>Starts a line with its first point.</summary>
@@ -447,8 +446,7 @@ namespace Mapster.Trails
 			ln.Add(p, recordingTime);
 			_polylines.Add(ln);
 
-			int prev = Total;
-			Total = prev + 1;
+			Total++;
 			_runsDirty = true;
 		}
 
@@ -456,8 +454,7 @@ namespace Mapster.Trails
 		private void AddToLine(RunChain line, Vector3 p, double time)
 		{
 			line.Add(p, time);
-			int num = Total;
-			Total = num + 1;
+			Total++;
 			_runsDirty = true;
 		}
 
@@ -535,15 +532,13 @@ namespace Mapster.Trails
 				if (oldest.Count <= toDrop)
 				{
 					toDrop -= oldest.Count;
-					int prv2 = Total;
-					Total = prv2 - oldest.Count;
+					Total -= oldest.Count;
 					_polylines.RemoveAt(0);
 				}
 				else
 				{
 					oldest.RemoveFirst(toDrop);
-					int prv2 = Total;
-					Total = prv2 - toDrop;
+					Total -= toDrop;
 					toDrop = 0;
 				}
 			}
