@@ -170,7 +170,7 @@ internal sealed class WorldShapeMesh
 				3 => -1f, 
 				_ => 1f, 
 			};
-			float startAngle = -System.MathF.PI / 2f + (float)quadrant * System.MathF.PI * 0.5f;
+			float startAngle = -System.MathF.PI / 2f + quadrant * System.MathF.PI * 0.5f;
 			for (int step = 0; step <= segments; step++)
 			{
 				// With no segments, each corner collapses to one sample with zero arc offset and
@@ -180,7 +180,7 @@ internal sealed class WorldShapeMesh
 					corners[count++] = new WorldShapeMesh.CornerSample(0f, 0f, signX, signY);
 					continue;
 				}
-				float angle = startAngle + (float)step / (float)segments * System.MathF.PI * 0.5f;
+				float angle = startAngle + (float)step / segments * System.MathF.PI * 0.5f;
 				corners[count++] = new WorldShapeMesh.CornerSample(System.MathF.Cos(angle), System.MathF.Sin(angle), signX, signY);
 			}
 		}

@@ -3441,7 +3441,7 @@ internal partial class MapController : IDisposable
             map.SetOffsetX(mapProperties.GetInt32PropertyValue(1604u).GetValueOrDefault());
             map.SetOffsetY(mapProperties.GetInt32PropertyValue(1605u).GetValueOrDefault());
             map.SetScale(mapProperties.GetFloatPropertyValue(1606u).GetValueOrDefault(1f));
-            map.SetMapId((ulong)(uint)imageId.Value);
+            map.SetMapId((uint)imageId.Value);
             map.SetData(image);
             map.SetWidth(width);
             map.SetHeight(height);
@@ -3572,7 +3572,7 @@ internal partial class MapController : IDisposable
         }
 
         var marker = new MapMarker();
-        marker.SetLocation((ILocation)note.Position);
+        marker.SetLocation(note.Position);
         marker.SetItemKey(note.Text);
 
         // The note's own flags win over the entity's. With flags, an icon is exported for ids
@@ -3581,7 +3581,7 @@ internal partial class MapController : IDisposable
         IBitFieldProperty flags = note.MapNoteFlags ?? properties?.GetBitFieldProperty(992u);
         if (flags != null)
         {
-            long value = ((IProperty)flags).Value is long flagValue ? flagValue : 0L;
+            long value = flags.Value is long flagValue ? flagValue : 0L;
             if (note.IconId > 1090519040u)
             {
                 marker.SetIconData(imageExporter.GetPngImageBytes(note.IconId));
@@ -3680,8 +3680,8 @@ internal partial class MapController : IDisposable
         var map = new MapViewInfo();
         map.SetEnabled(true);
         map.SetMapId(0ul);
-        map.SetX((int)location.LandblockX);
-        map.SetY((int)location.LandblockY);
+        map.SetX(location.LandblockX);
+        map.SetY(location.LandblockY);
         map.SetOffsetX(width / 2);
         map.SetOffsetY(height / 2);
         map.SetScale(1.5f);

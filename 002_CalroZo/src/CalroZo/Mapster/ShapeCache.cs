@@ -320,9 +320,9 @@ internal sealed class ShapeCache
 			var indices = new List<int>(physics.Triangles.Count * 3);
 			foreach (Triangle tri in physics.Triangles)
 			{
-				indices.Add((int)tri.a1);
-				indices.Add((int)tri.a2);
-				indices.Add((int)tri.a3);
+				indices.Add(tri.a1);
+				indices.Add(tri.a2);
+				indices.Add(tri.a3);
 			}
 
 			HullTriangle[] triangles = HullBuilder.BuildTriangles(physics.Vertices, indices, this.ResolutionScale, out Vector3[] hullVertices, out int[] hullTriangles);
@@ -488,9 +488,9 @@ internal sealed class ShapeCache
 					// using index 10 is dropped.
 					if (tri.a1 < vertexCount && tri.a2 < vertexCount && tri.a3 < vertexCount)
 					{
-						indices.Add(baseVertex + (int)tri.a1);
-						indices.Add(baseVertex + (int)tri.a2);
-						indices.Add(baseVertex + (int)tri.a3);
+						indices.Add(baseVertex + tri.a1);
+						indices.Add(baseVertex + tri.a2);
+						indices.Add(baseVertex + tri.a3);
 					}
 				}
 			}
