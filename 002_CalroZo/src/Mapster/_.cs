@@ -291,7 +291,7 @@ internal sealed class WorldShapeMesh
 	/// </summary>
 	public WorldDrawVertex[] Vertices = new WorldDrawVertex[256];
 	public int[] Indices = new int[384];
-	private static readonly WorldShapeMesh.CornerSample[] RoundedCorners = BuildCorners(3);
+	private static readonly WorldShapeMesh.CornerSample[] RoundedCorners = BuildCorners(CornerSegments);
 	private static readonly WorldShapeMesh.CornerSample[] SharpCorners = BuildCorners(0);
 	/// <summary>
 	/// One outline sample: the unit arc offset (CosX, SinY) plus the quadrant signs that choose
@@ -398,7 +398,7 @@ internal sealed class WorldTextMesh
 		// The baseline sits 0.375 × size below origin. Example: size 32 gives baseline -12, and a
 		// glyph with Top -40 and Bottom 4 at scale 0.5 spans from y = -12 + 20 = 8 down to y = -12
 		// - 2 = -14.
-		float baseline = (0f - size) * 0.375f;
+		float baseline = (0f - size) * BaselineFactor;
 		for (int i = 0; i < text.Length; i++)
 		{
 			FontGlyph glyph = glyphs[i];

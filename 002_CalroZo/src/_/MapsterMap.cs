@@ -1883,7 +1883,7 @@ internal partial class MapController : IDisposable
         {
             // The path being recorded is appended last with a fixed color and the flag set to
             // true. It needs at least two points to form a line.
-            lines.Add(new PathSegment(pathRecorder.Points, pathRecorder.PointCount, 16728284u, true));
+            lines.Add(new PathSegment(pathRecorder.Points, pathRecorder.PointCount, MapSettings.DefaultPathColor, true));
         }
 
         return lines;
@@ -2215,7 +2215,7 @@ internal partial class MapController : IDisposable
         {
             // The path being recorded uses the same fixed color as BuildPathLines, converted by
             // PathStore.ToVector.
-            lines.Add(new PathLine(pathRecorder.Points, pathRecorder.PointCount, PathStore.ToVector(16728284u)));
+            lines.Add(new PathLine(pathRecorder.Points, pathRecorder.PointCount, PathStore.ToVector(MapSettings.DefaultPathColor)));
         }
 
         status = lines.Count != 0 ? PathsStatus.Shown : PathsStatus.Empty;

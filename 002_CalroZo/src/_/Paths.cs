@@ -149,7 +149,7 @@ internal sealed class PathStore
 		{
 			if (folder != null)
 			{
-				return Path.Combine(folder, "config.json");
+				return Path.Combine(folder, ConfigFileName);
 			}
 
 			return null;

@@ -262,7 +262,7 @@ namespace 챑
             {
                 // Even k are tips and odd k are notches, 36 degrees apart starting straight up; k
                 // = 0 gives (0, 0, 0.45), the top tip.
-                float angle = MathF.PI / 2 + k * MathF.PI / 5f;
+                float angle = MathF.PI / 2 + k * MathF.PI / StarPoints;
                 float radius = k % 2 == 0 ? StarOuterRadius : StarInnerRadius;
                 outline[k] = new Vector3(radius * MathF.Cos(angle), 0, radius * MathF.Sin(angle));
             }
@@ -819,9 +819,9 @@ namespace 챑
             // Full opacity up to 72, then linear down to 0 at 120, matching MaxDistance.
             if (distance <= 72f)
                 return 1f;
-            if (distance >= 120f)
+            if (distance >= MaxDistance)
                 return 0f;
-            return 1f - (distance - 72f) / (120f - 72f);
+            return 1f - (distance - 72f) / (MaxDistance - 72f);
         }
 
         private void EnsureVertexCapacity(int required)

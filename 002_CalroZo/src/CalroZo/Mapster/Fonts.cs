@@ -39,7 +39,7 @@ internal sealed class Fonts
 		this.textureAttempted = true;
 		try
 		{
-			var data = Assembly.GetExecutingAssembly().GetResourceBytes("CalroZo.Mapster.images.worldfont.png");
+			var data = Assembly.GetExecutingAssembly().GetResourceBytes(WorldFont.TextureResourceName);
 			if (data == null || data.Length == 0)
 			{
 				this.TextureFailure = "Embedded resource CalroZo.Mapster.images.worldfont.png is missing.";

@@ -116,7 +116,7 @@ internal partial class MapController
             {
                 var points = new Vector3[recorded];
                 Array.Copy(pathRecorder.Points, points, recorded);
-                batches.Add(new RenderBatch(points, PathStore.ToVector(16728284u), BreaksOf(points, recorded)));
+                batches.Add(new RenderBatch(points, PathStore.ToVector(MapSettings.DefaultPathColor), BreaksOf(points, recorded)));
             }
             skip = batches.Count > 0 ? PathSkip.None : pathRecorder.IsRecording ? PathSkip.TooFewPoints : PathSkip.NoPath;
         }

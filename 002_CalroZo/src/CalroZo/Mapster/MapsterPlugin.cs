@@ -1203,7 +1203,7 @@ public class MapsterPlugin : IPlugin, IDisposable
                 {
                     // The fade length in this tooltip is fixed text of 30 seconds.
                     ImGui.SetTooltip("How long a stretch of trail stays before it starts to go.\n" +
-                        $"Older trail fades out over the next {30f:0} seconds and is removed.");
+                        $"Older trail fades out over the next {TrailRunStore.FadeLength:0} seconds and is removed.");
                 }
             }
 
