@@ -12,17 +12,17 @@ internal static class IEntityExtensions
 {
 	private static readonly log4net.ILog Log = log4net.LogManager.GetLogger("Trove-IEntityExtensions");
 
-	public static bool HasFlag30(this IEntity entity)
+	public static bool IsInVault(this IEntity entity)
 	{
 		return entity.InstanceProperties.GetBitFieldProperty(1991u)?.HasEnumFlag(30u) ?? false;
 	}
 
-	public static bool HasFlag32(this IPropertyCollection properties)
+	public static bool IsInInventory(this IPropertyCollection properties)
 	{
 		return properties.GetBitFieldProperty(1991u)?.HasEnumFlag(32u) ?? false;
 	}
 
-	public static bool IsFlaggedOrMarked(this IPropertyCollection properties)
+	public static bool IsEquipped(this IPropertyCollection properties)
 	{
 		// True if flag 31 is set or either byte property equals exactly 1.
 		if (!(properties.GetBitFieldProperty(1991u)?.HasEnumFlag(31u) ?? false) && properties.GetBytePropertyValue(268456407u) != 1)

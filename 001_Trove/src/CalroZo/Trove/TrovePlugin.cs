@@ -1778,8 +1778,8 @@ namespace CalroZo.Trove
             _pendingExaminations.TryRemove(itemId, out _);
             _examinationRequestedUtc.TryRemove(itemId, out _);
             var attempts = _examinationAttempts.AddOrUpdate(itemId, 1, (_, count) => count + 1);
-            var inInventory = properties == null ? (bool?)null : properties.HasFlag32();
-            var equipped = properties == null ? (bool?)null : properties.IsFlaggedOrMarked();
+            var inInventory = properties == null ? (bool?)null : properties.IsInInventory();
+            var equipped = properties == null ? (bool?)null : properties.IsEquipped();
             Log($"Examination callback received for 0x{itemId:X16}; attempts={attempts}, propertiesOwner={FormatId(properties?.OwnerId)}, propertiesInventory={inInventory}, propertiesEquipped={equipped}.");
             EnqueueWork(WorkRequest.Create(itemId, properties));
             return Task.CompletedTask;
@@ -2579,7 +2579,7 @@ namespace CalroZo.Trove
             if (ownerId == 0 && equipperId == 0)
                 return false;
 
-            return entity.InstanceProperties.HasFlag32() || entity.InstanceProperties.IsFlaggedOrMarked();
+            return entity.InstanceProperties.IsInInventory() || entity.InstanceProperties.IsEquipped();
         }
 
         private bool QueueEntityExamination(IEntity entity, TroveCharacterInventoryCache cache)
@@ -2676,8 +2676,8 @@ namespace CalroZo.Trove
             var itemIcon = properties?.GetInt32PropertyValue(ItemIconPropertyId);
             var dataId = properties?.GetInt32PropertyValue(DataIdPropertyId);
             var weenieType = properties?.GetEnumProperty(WeenieTypePropertyId);
-            var isInventory = properties == null ? (bool?)null : properties.HasFlag32();
-            var isEquipped = properties == null ? (bool?)null : properties.IsFlaggedOrMarked();
+            var isInventory = properties == null ? (bool?)null : properties.IsInInventory();
+            var isEquipped = properties == null ? (bool?)null : properties.IsEquipped();
 
             return $"entity id=0x{entity.InstanceId:X16}, name='{entity.Name}', state={entity.EntityState}, owner={FormatId(entity.OwnerId)}, weenie=0x{entity.WeenieId:X8}, dataId={FormatId(dataId)}, weenieType={weenieType?.EnumString ?? FormatNullable(weenieType?.UInt32Value)}, containerSlotRaw={FormatNullable(containerSlot?.RawValue)}, isInventory={isInventory}, isEquipped={isEquipped}, equipper={FormatId(equipperId)}, itemIcon={FormatId(itemIcon)}";
         }

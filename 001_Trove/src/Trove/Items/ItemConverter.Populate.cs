@@ -57,7 +57,7 @@ namespace Trove.Items
             // Where the item is comes from the container-slot flags: worn, in the vault, or carried.
             if (!contained && properties.GetBitFieldProperty(1991U) != null)
             {
-                item.Container = properties.IsFlaggedOrMarked() ? Container.Equipped : GetContainer(properties, null);
+                item.Container = properties.IsEquipped() ? Container.Equipped : GetContainer(properties, null);
                 if (item.Container == Container.Inventory)
                     SetInventoryPosition(item, properties);
             }
