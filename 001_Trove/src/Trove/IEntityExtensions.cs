@@ -14,18 +14,18 @@ internal static class IEntityExtensions
 
 	public static bool IsInVault(this IEntity entity)
 	{
-		return entity.InstanceProperties.GetBitFieldProperty(1991u)?.HasEnumFlag(30u) ?? false;
+		return entity.InstanceProperties.GetBitFieldProperty(1991u)?.HasEnumFlag((uint)ContainerSlot.Bank) ?? false;
 	}
 
 	public static bool IsInInventory(this IPropertyCollection properties)
 	{
-		return properties.GetBitFieldProperty(1991u)?.HasEnumFlag(32u) ?? false;
+		return properties.GetBitFieldProperty(1991u)?.HasEnumFlag((uint)ContainerSlot.Backpack) ?? false;
 	}
 
 	public static bool IsEquipped(this IPropertyCollection properties)
 	{
-		// True if flag 31 is set or either byte property equals exactly 1.
-		if (!(properties.GetBitFieldProperty(1991u)?.HasEnumFlag(31u) ?? false) && properties.GetBytePropertyValue(268456407u) != 1)
+		// True if the Equipment flag is set or either byte property equals exactly 1.
+		if (!(properties.GetBitFieldProperty(1991u)?.HasEnumFlag((uint)ContainerSlot.Equipment) ?? false) && properties.GetBytePropertyValue(268456407u) != 1)
 		{
 			return properties.GetBytePropertyValue(268442161u) == 1;
 		}

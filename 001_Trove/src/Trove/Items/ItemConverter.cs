@@ -662,7 +662,7 @@ namespace Trove.Items
                 return Container.BossBank;
             if (bankType.GetValueOrDefault() == BankType.Account)
                 return Container.SharedBank;
-            return (properties.GetBitFieldProperty(1991U)?.HasEnumFlag(30U) ?? false) ? Container.Vault : Container.Inventory;
+            return (properties.GetBitFieldProperty(1991U)?.HasEnumFlag((uint)ContainerSlot.Bank) ?? false) ? Container.Vault : Container.Inventory;
         }
 
         private static string GetBagName(
