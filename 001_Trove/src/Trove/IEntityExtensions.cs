@@ -65,12 +65,12 @@ internal static class IEntityExtensions
 				IArrayProperty itemProperties = (IArrayProperty)property;
 				try
 				{
-					Item item = global::Trove.Items.ItemConverter.FromContainedEntity(entity, (IPropertyCollection)itemProperties, gameData, owner, bankType, tab);
+					Item item = global::Trove.Items.ItemConverter.FromContainedEntity(entity, itemProperties, gameData, owner, bankType, tab);
 					list.Add(item);
 				}
 				catch (Exception value)
 				{
-					Log.Warn((object)"Error getting bag items", value);
+					Log.Warn("Error getting bag items", value);
 				}
 			}
 		}

@@ -28,7 +28,7 @@ namespace Trove.Items
             if (item == null || properties == null)
                 return;
 
-            IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
+            IPropertyMaster propertyMaster = provider.PropertyMaster;
             if (!string.IsNullOrWhiteSpace(sourceName))
                 item.CharacterName = sourceName;
 

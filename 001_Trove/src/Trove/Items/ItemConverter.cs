@@ -27,7 +27,7 @@ namespace Trove.Items
             string sourceName,
             Item existing = null)
         {
-            EnsureSetMaster((IGameDataProvider)provider);
+            EnsureSetMaster(provider);
             Item item;
             if (existing != null)
                 item = existing;
@@ -41,7 +41,7 @@ namespace Trove.Items
                 bool hasDetails = detailed != null && detailed.Any();
                 if (hasDetails)
                 {
-                    IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
+                    IPropertyMaster propertyMaster = provider.PropertyMaster;
                     // Instance and detailed properties are merged first, and then the combined
                     // collection is merged with that result. Detailed data is only folded in when
                     // it actually holds properties, so an empty detailed collection leaves the
@@ -55,14 +55,14 @@ namespace Trove.Items
             // The entity's own name is only a fallback for when the property data yields no name.
             if (item.Name == null)
                 item.Name = entity.Name;
-            ulong? ownerId = ((ISimpleEntity)entity)?.OwnerId;
+            ulong? ownerId = entity?.OwnerId;
             // A missing or zero owner id leaves any owner already on a reused item in place.
             if (ownerId.GetValueOrDefault() != 0UL)
-                item.OwnerId = ((ISimpleEntity)entity).OwnerId.GetValueOrDefault();
-            item.ItemId = ((ISimpleEntity)entity).InstanceId;
+                item.OwnerId = entity.OwnerId.GetValueOrDefault();
+            item.ItemId = entity.InstanceId;
             // A weenie id found in the properties wins over the entity's own.
             if (!item.WeenieId.HasValue)
-                item.WeenieId = ((ISimpleEntity)entity)?.WeenieId;
+                item.WeenieId = entity?.WeenieId;
             SetIconLayers(item, IconLayerReader.Read(properties));
             return item;
         }
@@ -92,7 +92,7 @@ namespace Trove.Items
             BankType? bankType,
             ItemTab tab)
         {
-            EnsureSetMaster((IGameDataProvider)provider);
+            EnsureSetMaster(provider);
             Item item = new Item()
             {
                 Effects = new List<TroveItemEffect>()
@@ -104,7 +104,7 @@ namespace Trove.Items
             item.WeenieId = weenieId.HasValue ? new uint?((uint)weenieId.Value) : new uint?();
             if (item.WeenieId.HasValue)
             {
-                IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
+                IPropertyMaster propertyMaster = provider.PropertyMaster;
                 // The weenie id is OR-ed into a fixed high range to form the property collection
                 // id of its template.
                 IPropertyCollection weenieProperties = propertyMaster.GetPropertyCollection(item.WeenieId.Value | 150994944U);
@@ -122,7 +122,7 @@ namespace Trove.Items
                     item.Description = weenieProperties.GetStringInfoProperty(268435471U)?.Text;
                 // The bank item's own properties are merged with the template's, so template
                 // values fill in what the instance lacks.
-                properties = UtilityHelper.MergeProperties(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
+                properties = UtilityHelper.MergeProperties(properties, weenieProperties, provider.PropertyMaster);
             }
             // Runs after the merge, so template-only properties take part in population.
             PopulateItem(item, properties, provider, sourceName, false, true);
@@ -150,9 +150,9 @@ namespace Trove.Items
             Item item = new Item()
             {
                 Effects = new List<TroveItemEffect>(),
-                ItemId = ((ISimpleEntity)entity).InstanceId
+                ItemId = entity.InstanceId
             };
-            IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
+            IPropertyMaster propertyMaster = provider.PropertyMaster;
             IStringInfoProperty nameProperty = properties.GetStringInfoProperty(268457711U);
             // Name and description are resolved with the instance properties as context. The
             // weenie template only fills them when they come back blank.
@@ -178,13 +178,13 @@ namespace Trove.Items
                 }
                 if (string.IsNullOrWhiteSpace(item.Description))
                     item.Description = weenieProperties.GetStringInfoProperty(268435471U)?.Text;
-                properties = UtilityHelper.MergeProperties(properties, weenieProperties, ((IGameDataProvider)provider).PropertyMaster);
+                properties = UtilityHelper.MergeProperties(properties, weenieProperties, provider.PropertyMaster);
             }
-            item.OwnerId = ((ISimpleEntity)entity).OwnerId.GetValueOrDefault();
+            item.OwnerId = entity.OwnerId.GetValueOrDefault();
             // The container is decided from the entity's instance properties, not from the merged
             // set.
             item.Container = GetContainer(entity.InstanceProperties, bankType);
-            item.BagName = GetBagName(entity, (IPropertyCollection)null, ((IGameDataProvider)provider).PropertyMaster);
+            item.BagName = GetBagName(entity, null, provider.PropertyMaster);
             SetInventoryPosition(item, entity.InstanceProperties);
             // Runs last and is the only caller passing true for the first flag, after position and
             // container are set.
@@ -215,7 +215,7 @@ namespace Trove.Items
             item.IconLayers = iconLayers;
             // Explicit layers supersede any icon source, so the source is cleared to leave layers
             // as the one icon description. An empty or null list changes nothing.
-            item.IconSource = (string)null;
+            item.IconSource = null;
         }
 
         private static void ApplySetBonus(Item item, IPropertyCollection properties, uint propertyId, bool isFirst)
@@ -240,7 +240,7 @@ namespace Trove.Items
         {
             // An enum-typed property takes priority. The Int32 form is used only when there is no
             // enum and its value is positive, so zero or a negative id means no set.
-            uint? enumValue = ((IUInt32Property)properties.GetEnumProperty(propertyId))?.UInt32Value;
+            uint? enumValue = properties.GetEnumProperty(propertyId)?.UInt32Value;
             int? int32Value = properties.GetInt32PropertyValue(propertyId);
             uint? setId;
             if (!enumValue.HasValue)
@@ -254,8 +254,8 @@ namespace Trove.Items
                 setId = enumValue;
             if (!setId.HasValue || setId.GetValueOrDefault() <= 0U)
             {
-                name = (string)null;
-                buffs = (List<string>)null;
+                name = null;
+                buffs = null;
                 return false;
             }
             // The indexer is read directly, so a set id missing from the table depends on how Sets
@@ -293,7 +293,7 @@ namespace Trove.Items
             // Each field is overwritten on every call, so a value absent this time clears one set
             // by an earlier pass.
             item.PhysicalDetails.MaterialId = materialId.HasValue ? new uint?((uint)materialId.Value) : new uint?();
-            item.PhysicalDetails.MaterialName = !materialId.HasValue ? null : ((IGameDataProvider)provider).PropertyMaster.GetPropertyCollection((uint)materialId.Value)?.Name;
+            item.PhysicalDetails.MaterialName = !materialId.HasValue ? null : provider.PropertyMaster.GetPropertyCollection((uint)materialId.Value)?.Name;
             item.PhysicalDetails.CurrentDurability = currentDurability.HasValue ? new uint?((uint)currentDurability.Value) : new uint?();
             item.PhysicalDetails.MaximumDurability = maximumDurability.HasValue ? new uint?((uint)maximumDurability.Value) : new uint?();
             item.PhysicalDetails.Hardness = hardness;
@@ -377,7 +377,7 @@ namespace Trove.Items
             // Any one of count, sides or constant is enough to produce an entry. The missing parts
             // stay null.
             if (!dieCount.HasValue && !dieSides.HasValue && !bonusConstant.HasValue)
-                return (ItemDamageDice)null;
+                return null;
             return new ItemDamageDice()
             {
                 DieCount = dieCount,
@@ -464,7 +464,7 @@ namespace Trove.Items
         private static string CleanName(string name)
         {
             if (string.IsNullOrWhiteSpace(name))
-                return (string)null;
+                return null;
             // Strips {{...}} placeholders and then [...] tags, and collapses whitespace left
             // behind. For example, "Bag [x]  of {{y}} Holding" becomes "Bag of Holding".
             name = Regex.Replace(name, "\\{\\{[^}]+\\}\\}", "");
@@ -493,7 +493,7 @@ namespace Trove.Items
             // quantity is above 1. With no quantity the default of 1 keeps the prefix unless it
             // matches. For example, "1,200 Arrows" with quantity 1200 becomes "Arrows", and "3
             // Rings" with quantity 5 becomes "Rings".
-            if (match.Groups[1].Value.Replace(",", "") == (quantity.HasValue ? quantity.GetValueOrDefault().ToString() : (string)null) || quantity.GetValueOrDefault(1U) > 1U)
+            if (match.Groups[1].Value.Replace(",", "") == (quantity.HasValue ? quantity.GetValueOrDefault().ToString() : null) || quantity.GetValueOrDefault(1U) > 1U)
                 return text.Substring(match.Length);
             return text;
         }
@@ -512,7 +512,7 @@ namespace Trove.Items
                 .Select(entry => CreateSlot(entry, slotEffects, provider))
                 .ToList();
             if (slots == null || slots.Count <= 0)
-                return (List<Slot>)null;
+                return null;
             return slots;
         }
 
@@ -530,7 +530,7 @@ namespace Trove.Items
             {
                 int? effectId = slotEffect.GetInt32PropertyValue(268478416U);
                 // Value is read without a check, so an effect entry lacking this property throws.
-                IPropertyCollection effectProperties = ((IGameDataProvider)provider).PropertyMaster.GetPropertyCollection((uint)effectId.Value);
+                IPropertyCollection effectProperties = provider.PropertyMaster.GetPropertyCollection((uint)effectId.Value);
                 string effectName = effectProperties?.Name;
                 string effectDescription = effectProperties?.GetStringInfoProperty(268435471U)?.Text;
                 // An effect without a name is dropped, and the slot is kept with a null effect.
@@ -549,18 +549,18 @@ namespace Trove.Items
         {
             IStringInfoProperty stringInfoProperty = slot.GetStringInfoProperty(268478421U);
             if (stringInfoProperty == null)
-                return (string)null;
+                return null;
             if (!string.IsNullOrWhiteSpace(stringInfoProperty.Text))
                 return stringInfoProperty.Text;
             // Resolving the text can fail. Any failure becomes null, and the slot is then skipped
             // by GetSlots.
             try
             {
-                return stringInfoProperty.GetText(((IGameDataProvider)provider).PropertyMaster, new uint?(), (IPropertyCollection)null);
+                return stringInfoProperty.GetText(provider.PropertyMaster, new uint?(), null);
             }
             catch (Exception)
             {
-                return (string)null;
+                return null;
             }
         }
 
@@ -586,7 +586,7 @@ namespace Trove.Items
         {
             // Value is read without a check, so an effect entry without an id throws.
             int effectId = effect.GetInt32PropertyValue(268442990U).Value;
-            IPropertyMaster propertyMaster = ((IGameDataProvider)provider).PropertyMaster;
+            IPropertyMaster propertyMaster = provider.PropertyMaster;
             // Text stored on the entry wins. The effect definition's name and description are the
             // fallback.
             string name = effect.GetStringInfoProperty(268478642U)?.Text ?? propertyMaster.GetPropertyCollection((uint)effectId)?.Name;
@@ -612,7 +612,7 @@ namespace Trove.Items
             uint collectionId,
             DdoProperty property)
         {
-            return GetStringInfo(((IGameDataProvider)provider).PropertyMaster, new uint?(collectionId), (uint)property);
+            return GetStringInfo(provider.PropertyMaster, new uint?(collectionId), (uint)property);
         }
 
         private static IStringInfoProperty GetStringInfo(
@@ -622,7 +622,7 @@ namespace Trove.Items
         {
             // A missing or zero collection id returns null without a lookup.
             if (!collectionId.HasValue || collectionId.GetValueOrDefault() == 0U)
-                return (IStringInfoProperty)null;
+                return null;
             return propertyMaster.GetPropertyCollection(collectionId.Value)?.GetStringInfoProperty(propertyId);
         }
 
@@ -673,16 +673,16 @@ namespace Trove.Items
             string name;
             // A non-blank entity name is used as is. Otherwise the name property is resolved, and
             // its raw value is used when resolution gives null.
-            if (!string.IsNullOrWhiteSpace(entity != null ? entity.Name : (string)null))
+            if (!string.IsNullOrWhiteSpace(entity != null ? entity.Name : null))
             {
                 name = entity.Name;
             }
             else
             {
                 IStringInfoProperty nameProperty = global::Trove.IEntityExtensions.GetPropertyWithFallback(entity, 268441770U, properties) as IStringInfoProperty;
-                name = nameProperty?.GetText(propertyMaster, ((ISimpleEntity)entity)?.WeenieId, entity?.InstanceProperties);
+                name = nameProperty?.GetText(propertyMaster, entity?.WeenieId, entity?.InstanceProperties);
                 if (name == null)
-                    name = (string)((IProperty)nameProperty)?.Value;
+                    name = (string)nameProperty?.Value;
             }
             // Both paths are cleaned, so markup is removed even from entity names.
             name = CleanName(name);
@@ -691,7 +691,7 @@ namespace Trove.Items
 
         public static void SetTabPosition(Item item, ItemTab tab, uint row)
         {
-            item.TabIId = tab != null ? tab.Iid.ToString() : (string)null;
+            item.TabIId = tab != null ? tab.Iid.ToString() : null;
             // A negative tab index, or no tab at all, leaves Tab null.
             item.Tab = tab == null || tab.TabIndex < 0 ? new uint?() : new uint?((uint)tab.TabIndex);
             item.TabName = tab?.Name;
