@@ -116,7 +116,7 @@ public sealed class AugmentGraph
                 if (r.IsDBNull(0)) continue;
                 var ty = r.GetString(0);
                 // A null slot column adds the colour with an empty slot set.
-                var slotField = r.IsDBNull(1) ? (string)null : r.GetString(1);
+                var slotField = r.IsDBNull(1) ? null : r.GetString(1);
                 if (!hostSlots.TryGetValue(ty, out var set))
                 {
                     // Slot sets need no comparer because they hold enum values.

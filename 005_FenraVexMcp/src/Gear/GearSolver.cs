@@ -399,7 +399,7 @@ public static class GearSolver
             // The placement's own gem list is cleared and refilled on every call, so scoring a
             // placement also rewrites which gems it reports; Clone copies this list so a stored
             // incumbent keeps the gems chosen when it was scored.
-            var socketed = (List<long>)p.Gems;
+            var socketed = p.Gems;
             socketed.Clear();
             foreach (var color in held.AugmentColors)
             {
