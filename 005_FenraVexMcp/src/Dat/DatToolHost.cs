@@ -68,16 +68,14 @@ internal sealed class DatToolHost
 
         foreach (var tool in engine.Tools)
         {
-            // Each lambda captures its own tool definition for InvokeAsync.
-            var t = tool;
             var fn = new DatToolFunction(
-                name: t.Name,
-                description: t.Description,
-                schema: BuildSchema(t),
-                invoke: args => InvokeAsync(t, args));
+                name: tool.Name,
+                description: tool.Description,
+                schema: BuildSchema(tool),
+                invoke: args => InvokeAsync(tool, args));
 
             // Later DAT tools with a duplicate name overwrite earlier ones here.
-            outDict[t.Name] = McpServerTool.Create(
+            outDict[tool.Name] = McpServerTool.Create(
                 fn,
                 new McpServerToolCreateOptions
                 {

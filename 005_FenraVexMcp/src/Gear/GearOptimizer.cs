@@ -61,9 +61,7 @@ public static class GearOptimizer
         var deadline = DateTime.UtcNow.AddMilliseconds(budget);
         var result = GearSolver.SolveBasket(cands, req.Priorities, weights, deadline,
                                              aug, out var optimal, out var gap);
-        var final_ = ResultBuilder.Build
+        return ResultBuilder.Build
             (cands, req.Priorities, result, standaloneMax, weights, aug, optimal, gap);
-
-        return final_;
     }
 }
