@@ -392,11 +392,11 @@ namespace DH.PluginPatcher
 
                 foreach (var file in data)
                 {
-                    var vast = File.ReadAllText(file);
+                    var json = File.ReadAllText(file);
                     PluginMetadata metadata;
                     try
                     {
-                        metadata = JsonConvert.DeserializeObject<PluginMetadata>(vast);
+                        metadata = JsonConvert.DeserializeObject<PluginMetadata>(json);
                     }
                     catch (JsonException ex)
                     {
