@@ -26,9 +26,9 @@ public class ItemTabJsonConverter : JsonConverter
             // Parse throws on a non-numeric id or index, and a string with fewer than two colons
             // fails here too.
             var id = ulong.Parse(tabStr.Substring(i));
-            var x = int.Parse(tabStr.Substring(j, i - j - 1));
-            var n = tabStr.Substring(0, j - 1);
-            return new ItemTab(id, n, x);
+            var tabIndex = int.Parse(tabStr.Substring(j, i - j - 1));
+            var name = tabStr.Substring(0, j - 1);
+            return new ItemTab(id, name, tabIndex);
         }
 
         // Any non-string token deserializes to null.
