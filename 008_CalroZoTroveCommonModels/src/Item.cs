@@ -47,8 +47,7 @@ public class Item : IComparable<Item>
             // Flat slot from 1-based tab, row and column, assuming 20 slots per tab in rows of 5;
             // tab 2, row 3, column 4 gives 20 + 10 + 3 = 33. Any of the three being 0 wraps around
             // when cast to uint.
-            int n = 20 * (int)(Tab - 1) + 5 * (int)(Row - 1) + (int)(Column - 1);
-            return (uint)n;
+            return (uint)(20 * (int)(Tab - 1) + 5 * (int)(Row - 1) + (int)(Column - 1));
         }
         // The setter ignores its value, so Index is always derived from Tab, Row and Column.
         set { }
@@ -115,7 +114,7 @@ public class Item : IComparable<Item>
     public uint? Durability
     {
         // uint.MaxValue is treated as "no durability" and is not serialized.
-        get { return _durability == uint.MaxValue ? (uint?)null : _durability; }
+        get { return _durability == uint.MaxValue ? null : _durability; }
         set { _durability = value; }
     }
     [JsonConverter(typeof(StringEnumConverter))]
