@@ -171,7 +171,7 @@ namespace CalroZo.Trove.Common.Models
                     // WeenieType. Any other entry must equal the item type exactly.
                     if (
                         !(
-                            request.ItemType.Contains("<Unknown>")
+                            request.ItemType.Contains(IngameItemSearchRequest.UnknownItemType)
                             &&
                             (
                                 string.IsNullOrWhiteSpace(i.ItemType)

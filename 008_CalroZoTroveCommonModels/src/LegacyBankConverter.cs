@@ -23,7 +23,7 @@ public static class LegacyBankConverter {
     /// </summary>
     public static void ConvertIfLegacy(TroveAccountCache cache, string content) {
         // Version >= 2 is already normalized.
-        if (cache == null || cache.SchemaVersion >= 2)
+        if (cache == null || cache.SchemaVersion >= TroveCache.CurrentSchemaVersion)
             return;
 
         // Rereads the raw file in its legacy shape, because the normalized cache type has no Tabs
@@ -49,7 +49,7 @@ public static class LegacyBankConverter {
     /// </summary>
     public static void ConvertIfLegacy(TroveCharacterBankCache cache, string content) {
         // Version >= 2 is already normalized.
-        if (cache == null || cache.SchemaVersion >= 2)
+        if (cache == null || cache.SchemaVersion >= TroveCache.CurrentSchemaVersion)
             return;
 
         var legacyFile = JsonConvert.DeserializeObject<LegacyBankFile>(content);
