@@ -59,7 +59,7 @@ public static class Props
             {
                 "OwnerId" => owner,
                 "PropertyId" => id,
-                "Properties" => list ?? values.Select(pair => (IProperty)Property<IProperty>(pair.Key, pair.Value)).ToList(),
+                "Properties" => list ?? values.Select(pair => Property<IProperty>(pair.Key, pair.Value)).ToList(),
                 "GetInt32PropertyValue" => value as int?,
                 "GetUInt32PropertyValue" => value is int i ? (uint?)i : null,
                 "GetBytePropertyValue" => value is byte b ? b : null,
@@ -148,7 +148,7 @@ public sealed class FakeWorld
             "GetEntityAsync" => Task.FromResult(Entities.GetValueOrDefault((ulong)args![0]!)),
             "GetCurrentCharacterAsync" => Task.FromResult<IEntity?>(null),
             "GetAllCharactersAsync" => Task.FromResult<IReadOnlyList<ICharacter>>(new List<ICharacter>()),
-            "GetInventoryOptionsAsync" => Task.FromResult(Fake.Of<IInventoryOptions>((m, _) => Fake.Name(m) == "MaxInventorySlots" ? 40u : (object?)null)),
+            "GetInventoryOptionsAsync" => Task.FromResult(Fake.Of<IInventoryOptions>((m, _) => Fake.Name(m) == "MaxInventorySlots" ? 40u : null)),
             "PropertyMaster" => master,
             "ClientFolder" => "/games/client",
             "GetSelectedObjectId" => Selected,
