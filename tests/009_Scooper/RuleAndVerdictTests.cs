@@ -126,9 +126,9 @@ public class RuleAndVerdictTests
         Assert.True(SkipReasons.IsAtThreshold(true, free, 2, false));
         Assert.False(SkipReasons.IsAtThreshold(true, free, 2, true));
         Assert.False(SkipReasons.IsAtThreshold(true, SkipReasons.Difference(40, 37), 2, false));
-        Assert.True(InventoryHeadroom.HasHeadroom(5, 100, 0, 0, 10f));
-        Assert.False(InventoryHeadroom.HasHeadroom(50, 100, 0, 0, 10f));
-        Assert.True(InventoryHeadroom.HasHeadroom(60, 100, 1, 2, 10f));
+        Assert.True(SpellPointThreshold.IsLow(5, 100, 0, 0, 10f));
+        Assert.False(SpellPointThreshold.IsLow(50, 100, 0, 0, 10f));
+        Assert.True(SpellPointThreshold.IsLow(60, 100, 1, 2, 10f));
     }
 
     private static PendingPickup Pending(PickupDestination destination) =>

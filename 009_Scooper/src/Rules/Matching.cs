@@ -51,7 +51,7 @@ internal static class Matching
     /// Check whether all conditions on a rule are met.
     /// </summary>
     internal static bool ConditionsSatisfied(IEntity c, IEntity f, Rule rule, CombineCycleState cycleState,
-        GateContext gate, bool chestOpen, float lowSpThreshold = 10f)
+        GateContext gate, bool chestOpen, float lowSpThreshold = SpellPointThreshold.DefaultPercent)
     {
         // The gate is checked first; if it refuses, no other condition is evaluated.
         if (!GateCheck.IsGateAllowed(rule, gate))
@@ -118,7 +118,7 @@ internal static class Matching
     /// <paramref name="evaluationOutput"/> as each check resolves.
     /// </summary>
     internal static bool ConditionsSatisfied(IEntity c, IEntity f, Rule rule, CombineCycleState cycleState,
-        GateContext gate, bool chestOpen, System.Text.StringBuilder evaluationOutput, float lowSpThreshold = 10f)
+        GateContext gate, bool chestOpen, System.Text.StringBuilder evaluationOutput, float lowSpThreshold = SpellPointThreshold.DefaultPercent)
     {
         bool fromGround = f.OwnerId == null || f.OwnerId == 0;
         // DescribeGateAllowance returns both the text and the outcome. The text is appended even
@@ -219,7 +219,7 @@ internal static class Matching
             // count + restore count + 3). Example: 2 items and 1 restore give 5 × 6 = 30.
             evaluationOutput.AppendLine(cycleState?.SpellPointRestoreCount > 0
                 ? $"      FAIL: Condition_OnlyWhenLowMana (reaper {cycleState.SpellPointRestoreCount}: missing less than the {5 * (cycleState.SpellPointItemCount + cycleState.SpellPointRestoreCount + 3)} SP a soul restores)"
-                : $"      FAIL: Condition_OnlyWhenLowMana (spell points not below {InventoryHeadroom.ClampPercent(lowSpThreshold):0.#}% of max)");
+                : $"      FAIL: Condition_OnlyWhenLowMana (spell points not below {SpellPointThreshold.ClampPercent(lowSpThreshold):0.#}% of max)");
             return false;
         }
         return true;
@@ -525,15 +525,15 @@ internal static class Matching
     }
 
     /// <summary>Check whether the entity's spell points are below the threshold.</summary>
-    internal static bool IsEntitySpellpointsLow(IEntity c, CombineCycleState? cycleState, float threshold = 10f)
+    internal static bool IsEntitySpellpointsLow(IEntity c, CombineCycleState? cycleState, float threshold = SpellPointThreshold.DefaultPercent)
     {
         // A null entity is never low, so a low-mana condition then always fails.
         if (c == null)
             return false;
 
-        // The decision belongs to InventoryHeadroom.HasHeadroom. Missing cycle state is passed as zero
+        // The decision belongs to SpellPointThreshold.IsLow. Missing cycle state is passed as zero
         // restores and zero items.
-        return InventoryHeadroom.HasHeadroom(c.SpellPoints_Current, c.SpellPoints_Max,
+        return SpellPointThreshold.IsLow(c.SpellPoints_Current, c.SpellPoints_Max,
             cycleState?.SpellPointRestoreCount ?? 0, cycleState?.SpellPointItemCount ?? 0, threshold);
     }
 
