@@ -25,7 +25,7 @@ namespace Scooper.Engine {
         }
 
         internal static long Difference(uint total, uint used) {
-            return (long)total - (long)used;
+            return (long)total - used;
         }
     }
 }
