@@ -82,14 +82,14 @@ namespace FenraVex.App
     /// </summary>
     public sealed class PluginUpdater : IPluginUpdater
     {
-        private readonly 쪾 catalog;
+        private readonly IPluginCatalog catalog;
         private readonly PluginUpdateChecker checker;
-        private readonly 쪳 fileSystem;
-        private readonly 쫫 downloader;
-        private readonly 쪣 installer;
+        private readonly IPluginFiles fileSystem;
+        private readonly IDownloader downloader;
+        private readonly IPluginInstaller installer;
         private readonly string stateDirectory;
 
-        public PluginUpdater(쪾 catalog, PluginUpdateChecker checker, 쪳 fileSystem, 쫫 downloader, 쪣 installer, string stateDirectory)
+        public PluginUpdater(IPluginCatalog catalog, PluginUpdateChecker checker, IPluginFiles fileSystem, IDownloader downloader, IPluginInstaller installer, string stateDirectory)
         {
             this.catalog = catalog;
             this.checker = checker;
@@ -102,14 +102,14 @@ namespace FenraVex.App
         public IReadOnlyList<PluginUpdate> CheckForUpdates()
         {
             List<PluginUpdate> updates = new List<PluginUpdate>();
-            foreach (쫷 plugin in catalog.쪭())
+            foreach (LoadedPlugin plugin in catalog.Scan())
             {
                 if (!plugin.HasMetadata())
                 {
                     continue;
                 }
-                PluginMetadata metadata = JsonConvert.DeserializeObject<PluginMetadata>(fileSystem.쫶(Path.Combine(plugin.쬏(), a.aq.쬏쪡())));
-                string statePath = Path.Combine(stateDirectory, Path.GetFileName(plugin.쬏()) + ".json");
+                PluginMetadata metadata = JsonConvert.DeserializeObject<PluginMetadata>(fileSystem.ReadAllText(Path.Combine(plugin.GetFolder(), a.aq.쬏쪡())));
+                string statePath = Path.Combine(stateDirectory, Path.GetFileName(plugin.GetFolder()) + ".json");
                 PluginState state = File.Exists(statePath) ? JsonConvert.DeserializeObject<PluginState>(File.ReadAllText(statePath)) ?? new PluginState() : new PluginState();
                 PluginUpdateCheckResult result = checker.Check(plugin, metadata, state);
                 Directory.CreateDirectory(stateDirectory);
@@ -124,7 +124,7 @@ namespace FenraVex.App
 
         public PluginUpdateResult ApplyUpdate(PluginUpdate update)
         {
-            byte[] package = downloader.쫶(update.Result.DownloadUrl);
+            byte[] package = downloader.Download(update.Result.DownloadUrl);
             if (package == null)
             {
                 return new PluginUpdateResult(false, "The update could not be downloaded.");
@@ -134,8 +134,8 @@ namespace FenraVex.App
             {
                 return new PluginUpdateResult(false, "The downloaded update does not match its published checksum.");
             }
-            쪹 result = installer.쪭(package);
-            return result == 쪹.Installed
+            PluginInstallResult result = installer.Install(package);
+            return result == PluginInstallResult.Installed
                 ? new PluginUpdateResult(true, "Updated to " + update.GetNewVersion() + ".")
                 : new PluginUpdateResult(false, "The update was not installed: " + result + ".");
         }
@@ -172,8 +172,8 @@ namespace FenraVex.App
 
     public interface IPluginRemover
     {
-        PluginRemovalPreview Preview(쫷 plugin);
-        PluginRemovalResult Remove(쫷 plugin);
+        PluginRemovalPreview Preview(LoadedPlugin plugin);
+        PluginRemovalResult Remove(LoadedPlugin plugin);
     }
 
     /// <summary>
@@ -183,16 +183,16 @@ namespace FenraVex.App
     public sealed class PluginRemover : IPluginRemover
     {
         private const string GameProcessName = "dndclient";
-        private readonly 쫲 processes;
+        private readonly IProcessLocator processes;
 
-        public PluginRemover(쫲 processes)
+        public PluginRemover(IProcessLocator processes)
         {
             this.processes = processes;
         }
 
-        public PluginRemovalPreview Preview(쫷 plugin)
+        public PluginRemovalPreview Preview(LoadedPlugin plugin)
         {
-            string folder = plugin.쬏();
+            string folder = plugin.GetFolder();
             string name = Path.GetFileName(folder);
             List<string> files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories)
                 .Select(f => Path.GetRelativePath(folder, f).Replace('\\', '/')).ToList();
@@ -211,19 +211,19 @@ namespace FenraVex.App
             return new PluginRemovalPreview(GameRunning(), shipped != null, files.Count, extras);
         }
 
-        public PluginRemovalResult Remove(쫷 plugin)
+        public PluginRemovalResult Remove(LoadedPlugin plugin)
         {
             if (GameRunning())
             {
                 return PluginRemovalResult.ClientRunning;
             }
-            if (!Directory.Exists(plugin.쬏()))
+            if (!Directory.Exists(plugin.GetFolder()))
             {
                 return PluginRemovalResult.AlreadyGone;
             }
             try
             {
-                Directory.Delete(plugin.쬏(), true);
+                Directory.Delete(plugin.GetFolder(), true);
                 return PluginRemovalResult.Removed;
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
@@ -232,7 +232,7 @@ namespace FenraVex.App
             }
         }
 
-        private bool GameRunning() => processes.쪭(GameProcessName).Count > 0;
+        private bool GameRunning() => processes.GetProcessesByName(GameProcessName).Count > 0;
     }
 
     public sealed class PluginEnableEntry

@@ -84,12 +84,12 @@ namespace FenraVex.App
         void Run();
     }
 
-    public interface IPreferencesStore : 쪭.쪩
+    public interface IPreferencesStore : 쪭.ISettingsService
     {
         AppPreferences Load();
         void Save(AppPreferences preferences);
 
-        AppPreferences 쪭.쪩.쪭() => Load();
+        AppPreferences 쪭.ISettingsService.GetPreferences() => Load();
     }
 
     public interface ILicenseStatusProvider

@@ -77,14 +77,14 @@ public class RuleTests
     public void Installer_refuses_malformed_and_unissued_packages()
     {
         using AppWorld world = new AppWorld();
-        쪣 installer = world.Get<쪣>();
+        IPluginInstaller installer = world.Get<IPluginInstaller>();
 
-        Assert.Equal(쪹.InvalidBundle, installer.쪭(new byte[] { 1, 2, 3 }));
-        Assert.Equal(쪹.InvalidBundle, installer.쪭(AppWorld.Zip()));
-        Assert.Equal(쪹.NotAuthorized, installer.쪭(AppWorld.Zip(("Scooper/Scooper.dll", "library"))));
-        Assert.Equal(쪹.NotAuthorized, installer.쪭(AppWorld.Zip(("Scooper/Scooper.entitlement", "{}"), ("Scooper/Scooper.entitlement.sig", "x"))));
-        Assert.Equal(쪹.NoInstallationPath, new FenraVex.App.Services.Plugins.SecurePluginUpdater(null, new PluginFileSystem(), new ZipPackageWriter(),
-            FenraVex.Common.Trust.IssuerKeys.All, null).쪭(AppWorld.Zip(("a/a.dll", "x"))));
+        Assert.Equal(PluginInstallResult.InvalidBundle, installer.Install(new byte[] { 1, 2, 3 }));
+        Assert.Equal(PluginInstallResult.InvalidBundle, installer.Install(AppWorld.Zip()));
+        Assert.Equal(PluginInstallResult.NotAuthorized, installer.Install(AppWorld.Zip(("Scooper/Scooper.dll", "library"))));
+        Assert.Equal(PluginInstallResult.NotAuthorized, installer.Install(AppWorld.Zip(("Scooper/Scooper.entitlement", "{}"), ("Scooper/Scooper.entitlement.sig", "x"))));
+        Assert.Equal(PluginInstallResult.NoInstallationPath, new FenraVex.App.Services.Plugins.SecurePluginUpdater(null, new PluginFileSystem(), new ZipPackageWriter(),
+            FenraVex.Common.Trust.IssuerKeys.All, null).Install(AppWorld.Zip(("a/a.dll", "x"))));
         Assert.Empty(Directory.GetFileSystemEntries(world.Plugins));
     }
 
@@ -195,10 +195,10 @@ public class RuleTests
         string ddo = world.MakeDdo();
         world.Get<TurbineInstallLocator>().AddInstallPath(ddo);
 
-        쫩 report = await world.Get<쫪>().쪭();
+        StartupReport report = await world.Get<IStartupChecker>().RunAsync();
 
-        Assert.Equal(1, report.쬏());
+        Assert.Equal(1, report.InstallAttempts());
         Assert.True(File.Exists(Path.Combine(ddo, "FenraVex", "dndpl.dll")));
-        Assert.False(report.쫃());
+        Assert.False(report.NoInstallDirectories());
     }
 }

@@ -12,11 +12,11 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MainWindowViewModel : ObservableObject
 {
-    private readonly 쪭.쫪 _startupChecker;
+    private readonly 쪭.IStartupChecker _startupChecker;
 
     public MainWindowViewModel(
         IEnumerable<SectionViewModel> sections,
-        쪭.쫪 startupChecker)
+        쪭.IStartupChecker startupChecker)
     {
         _startupChecker = startupChecker;
         Sections = new ObservableCollection<SectionViewModel>(sections);
@@ -39,13 +39,13 @@ public sealed partial class MainWindowViewModel : ObservableObject
     [RelayCommand]
     private async Task RefreshStartupStatus()
     {
-        var outcome = await _startupChecker.쪭().ConfigureAwait(false);
-        NotificationMessage = outcome.쫤();
+        var outcome = await _startupChecker.RunAsync().ConfigureAwait(false);
+        NotificationMessage = outcome.Summary();
         // The message is always stored, but the notification is shown only when the outcome asks
         // for it.
-        HasNotification = outcome.쫜();
+        HasNotification = outcome.NeedsAttention();
 
-        if (outcome.쬏() > 0)
+        if (outcome.InstallAttempts() > 0)
         {
             var installation = Sections.OfType<InstallationSectionViewModel>().FirstOrDefault();
             if (installation is not null)

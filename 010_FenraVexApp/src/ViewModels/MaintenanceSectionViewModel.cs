@@ -12,7 +12,7 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 {
-    private readonly 쪭.쫜 _updateService;
+    private readonly 쪭.IUpdateService _updateService;
     private readonly ILogExporter _logBundleService;
     private readonly IPreferencesStore _preferences;
     private readonly IClipboardService _clipboard;
@@ -24,7 +24,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     private bool _loading;
 
     public MaintenanceSectionViewModel(
-        쪭.쫜 updateService,
+        쪭.IUpdateService updateService,
         ILogExporter logBundleService,
         IPreferencesStore preferences,
         ILicenseStatusProvider machineIdentity,
@@ -61,9 +61,9 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 
     public override string Title => "Maintenance";
 
-    public string CurrentVersion => _updateService.쪭();
+    public string CurrentVersion => _updateService.CurrentVersion();
 
-    public bool IsUpdateSupported => _updateService.쫶();
+    public bool IsUpdateSupported => _updateService.CanCheckForUpdates();
 
     public IReadOnlyList<UpdateChannelOption> Channels { get; }
 
@@ -125,20 +125,20 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     [RelayCommand]
     private async Task CheckForUpdates()
     {
-        if (!_updateService.쫶())
+        if (!_updateService.CanCheckForUpdates())
         {
             UpdateStatus = "Updates not available in this build.";
             return;
         }
 
         UpdateStatus = "Checking for updates…";
-        var status = await _updateService.쫑().ConfigureAwait(false);
+        var status = await _updateService.CheckForUpdatesAsync().ConfigureAwait(false);
 
         switch (status)
         {
-            case 쪭.쬏.쪭: UpdateStatus = "Update available."; break;
-            case 쪭.쬏.쫶: UpdateStatus = "Up to date."; break;
-            case 쪭.쬏.쫑: UpdateStatus = "Updates not available in this build."; break;
+            case 쪭.UpdateCheckResult.쪭: UpdateStatus = "Update available."; break;
+            case 쪭.UpdateCheckResult.쫶: UpdateStatus = "Up to date."; break;
+            case 쪭.UpdateCheckResult.쫑: UpdateStatus = "Updates not available in this build."; break;
             // Any result other than the three named ones is reported as the service being
             // unreachable, noting that the installed version is unaffected.
             default:
@@ -153,7 +153,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         UpdateStatus = "Applying update…";
         // No status is set after Apply returns, so the in-progress text stays until something else
         // replaces it.
-        await _updateService.쪠().ConfigureAwait(false);
+        await _updateService.DownloadAndApplyAsync().ConfigureAwait(false);
     }
 
     [RelayCommand]
@@ -171,7 +171,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         // stored "WIN" selects the option whose id is "win".
         if (string.IsNullOrEmpty(id))
         {
-            id = _updateService.쬏();
+            id = _updateService.Channel();
         }
 
         foreach (var option in Channels)
@@ -198,7 +198,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
         // Choosing the default channel stores null rather than its id, so the preference keeps
         // following whatever DefaultChannel the service reports; FindChannel maps null back to
         // that channel on the next load.
-        preferences.UpdateChannel = string.Equals(value.Id, _updateService.쬏(), StringComparison.OrdinalIgnoreCase)
+        preferences.UpdateChannel = string.Equals(value.Id, _updateService.Channel(), StringComparison.OrdinalIgnoreCase)
             ? null
             : value.Id;
         _preferences.Save(preferences);

@@ -16,7 +16,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using FenraVex.Common.Plugins;
 using FenraVex.App.Updates;
-using PluginInstallResult = 쪭.쪹;
+using PluginInstallResult = 쪭.PluginInstallResult;
 
 namespace FenraVex.App.ViewModels
 {
@@ -45,8 +45,8 @@ namespace FenraVex.App.ViewModels
         /// Injected collaborators that are never replaced. This class only calls them and turns
         /// their results into text.
         /// </summary>
-        private readonly 쪭.쪾 _catalog;
-        private readonly 쪭.쪣 _installer;
+        private readonly 쪭.IPluginCatalog _catalog;
+        private readonly 쪭.IPluginInstaller _installer;
         private readonly IPluginUpdater _updater;
         private readonly IPluginRemover _remover;
         private readonly IPluginFileSystem _fs;
@@ -91,8 +91,8 @@ namespace FenraVex.App.ViewModels
         public ObservableCollection<AvailableUpdateViewModel> AvailableUpdates { get; } = new ObservableCollection<AvailableUpdateViewModel>();
 
         public PluginsSectionViewModel(
-            쪭.쪾 catalog,
-            쪭.쪣 installer,
+            쪭.IPluginCatalog catalog,
+            쪭.IPluginInstaller installer,
             IPluginUpdater updater,
             IPluginRemover remover,
             IPluginFileSystem fs,
@@ -115,7 +115,7 @@ namespace FenraVex.App.ViewModels
         private void Refresh()
         {
             Plugins.Clear();
-            foreach (쪭.쫷 plugin in _catalog.쪭())
+            foreach (쪭.LoadedPlugin plugin in _catalog.Scan())
             {
                 // Each row gets the three removal commands, so its buttons invoke RequestRemove,
                 // ConfirmRemove and CancelRemove with the row itself.
@@ -505,7 +505,7 @@ namespace FenraVex.App.ViewModels
             {
                 // Authorization outcomes come back as result values and are mapped below;
                 // exceptions are shown with their message.
-                result = _installer.쪭(bytes);
+                result = _installer.Install(bytes);
             }
             catch (Exception e)
             {

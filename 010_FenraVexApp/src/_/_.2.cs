@@ -7,7 +7,7 @@ namespace 쪭;
 /// Mutable result of one readiness check; the errors list is created once and callers add to it in
 /// place.
 /// </summary>
-public sealed class 쫩
+public sealed class StartupReport
 {
 	private readonly List<string> errors;
 
@@ -36,67 +36,67 @@ public sealed class 쫩
 	private bool updateCheckFailed;
 
 	[SpecialName]
-	public bool 쪭()
+	public bool UpdateAvailable()
 	{
 		return updateAvailable;
 	}
 
 	[SpecialName]
-	public void 쪭(bool value)
+	public void SetUpdateAvailable(bool value)
 	{
 		updateAvailable = value;
 	}
 
 	[SpecialName]
-	public bool 쫶()
+	public bool PluginInstallNeeded()
 	{
 		return pluginInstallNeeded;
 	}
 
 	[SpecialName]
-	public void 쫶(bool value)
+	public void SetPluginInstallNeeded(bool value)
 	{
 		pluginInstallNeeded = value;
 	}
 
 	[SpecialName]
-	public int 쬏()
+	public int InstallAttempts()
 	{
 		return installAttempts;
 	}
 
 	[SpecialName]
-	public void 쪭(int value)
+	public void SetInstallAttempts(int value)
 	{
 		installAttempts = value;
 	}
 
 	[SpecialName]
-	public List<string> 쫑()
+	public List<string> Errors()
 	{
 		return errors;
 	}
 
 	[SpecialName]
-	public bool 쪠()
+	public bool DndplVersionMismatch()
 	{
 		return dndplVersionMismatch;
 	}
 
 	[SpecialName]
-	public void 쬏(bool value)
+	public void SetDndplVersionMismatch(bool value)
 	{
 		dndplVersionMismatch = value;
 	}
 
 	[SpecialName]
-	public string 쫐()
+	public string RevocationWarning()
 	{
 		return revocationWarning;
 	}
 
 	[SpecialName]
-	public void 쪭(string value)
+	public void SetRevocationWarning(string value)
 	{
 		revocationWarning = value;
 	}
@@ -105,91 +105,91 @@ public sealed class 쫩
 	/// A warning counts as present whenever it is non-null, so an empty string still counts.
 	/// </summary>
 	[SpecialName]
-	public bool 쫈()
+	public bool HasRevocationWarning()
 	{
-		return 쫐() != null;
+		return RevocationWarning() != null;
 	}
 
 	[SpecialName]
-	public bool 쫃()
+	public bool NoInstallDirectories()
 	{
 		return noInstallDirectories;
 	}
 
 	[SpecialName]
-	public void 쫑(bool value)
+	public void SetNoInstallDirectories(bool value)
 	{
 		noInstallDirectories = value;
 	}
 
 	[SpecialName]
-	public bool 쪤()
+	public bool GameRunning()
 	{
 		return gameRunning;
 	}
 
 	[SpecialName]
-	public void 쪠(bool value)
+	public void SetGameRunning(bool value)
 	{
 		gameRunning = value;
 	}
 
 	[SpecialName]
-	public string 쫤()
+	public string Summary()
 	{
 		return summary;
 	}
 
 	[SpecialName]
-	public void 쫶(string value)
+	public void SetSummary(string value)
 	{
 		summary = value;
 	}
 
 	[SpecialName]
-	public bool 쬘()
+	public bool EnvironmentProblem()
 	{
 		return environmentProblem;
 	}
 
 	[SpecialName]
-	public void 쫐(bool value)
+	public void SetEnvironmentProblem(bool value)
 	{
 		environmentProblem = value;
 	}
 
 	[SpecialName]
-	public string 쬊()
+	public string EnvironmentMessage()
 	{
 		return environmentMessage;
 	}
 
 	[SpecialName]
-	public void 쬏(string value)
+	public void SetEnvironmentMessage(string value)
 	{
 		environmentMessage = value;
 	}
 
 	[SpecialName]
-	public bool 쫮()
+	public bool EnvironmentBlocking()
 	{
 		return environmentBlocking;
 	}
 
 	[SpecialName]
-	public void 쫈(bool value)
+	public void SetEnvironmentBlocking(bool value)
 	{
 		environmentBlocking = value;
 	}
 
 	[SpecialName]
-	public bool 쫝()
+	public bool UpdateCheckFailed()
 	{
 		return updateCheckFailed;
 	}
 
 	[SpecialName]
-	public void 쫃(bool value)
+	public void SetUpdateCheckFailed(bool value)
 	{
 		updateCheckFailed = value;
 	}
@@ -198,11 +198,11 @@ public sealed class 쫩
 	/// Pending work means an app update is available or a plugin install is still needed.
 	/// </summary>
 	[SpecialName]
-	public bool 쪱()
+	public bool HasPendingWork()
 	{
-		if (!쪭())
+		if (!UpdateAvailable())
 		{
-			return 쫶();
+			return PluginInstallNeeded();
 		}
 		return true;
 	}
@@ -212,11 +212,11 @@ public sealed class 쫩
 	/// update check, a version mismatch, a revocation warning or no install directories.
 	/// </summary>
 	[SpecialName]
-	public bool 쫜()
+	public bool NeedsAttention()
 	{
-		if (!쪱() && !쫮() && !쫝() && !쪠() && !쫈())
+		if (!HasPendingWork() && !EnvironmentBlocking() && !UpdateCheckFailed() && !DndplVersionMismatch() && !HasRevocationWarning())
 		{
-			return 쫃();
+			return NoInstallDirectories();
 		}
 		return true;
 	}
@@ -226,16 +226,16 @@ public sealed class 쫩
 	/// reported here.
 	/// </summary>
 	[SpecialName]
-	public bool 쪯()
+	public bool PendingWhileGameRunning()
 	{
-		if (쪤())
+		if (GameRunning())
 		{
-			return 쪱();
+			return HasPendingWork();
 		}
 		return false;
 	}
 
-	public 쫩()
+	public StartupReport()
 	{
 		errors = new List<string>();
 		// Starts empty rather than null so readers can concatenate it without checking.

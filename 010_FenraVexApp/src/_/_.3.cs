@@ -11,24 +11,24 @@ namespace 쪭;
 /// Checks for, downloads and applies app updates. Instances that are not installed, or that run on
 /// the debug channel, never check online.
 /// </summary>
-public sealed class 쬖 : 쫜
+public sealed class UpdateService : IUpdateService
 {
 	private const string DownloadsUrl = "https://downloads.example/app/";
 
 	private static readonly ILog Log = LogManager.GetLogger(aq.쬏쪮());
 
-	private readonly 쪩 settingsService;
+	private readonly ISettingsService settingsService;
 
 	private UpdateInfo pendingUpdate;
 
-	public const string hz = "debug";
+	public const string DebugChannel = "debug";
 
-	public 쬖(쪩 settingsService)
+	public UpdateService(ISettingsService settingsService)
 	{
 		this.settingsService = settingsService;
 	}
 
-	public string 쪭()
+	public string CurrentVersion()
 	{
 		UpdateManager updateManager = CreateUpdateManager();
 		// Falls back to the assembly version when not installed, and to a fixed string when that
@@ -45,7 +45,7 @@ public sealed class 쬖 : 쫜
 		return version.ToString();
 	}
 
-	public bool 쫶()
+	public bool CanCheckForUpdates()
 	{
 		if (!new UpdateManager(aq.쬏쫱(), null, null).IsInstalled)
 		{
@@ -54,7 +54,7 @@ public sealed class 쬖 : 쫜
 		return !IsDebugChannel(CurrentChannel());
 	}
 
-	public string 쬏()
+	public string Channel()
 	{
 		if (!new UpdateManager(aq.쬏쫱(), null, null).IsInstalled)
 		{
@@ -63,16 +63,16 @@ public sealed class 쬖 : 쫜
 		return CurrentChannel();
 	}
 
-	public async Task<쬏> 쫑()
+	public async Task<UpdateCheckResult> CheckForUpdatesAsync()
 	{
 		UpdateManager updateManager = CreateUpdateManager();
 		if (!updateManager.IsInstalled)
 		{
-			return global::쪭.쬏.쫑;
+			return global::쪭.UpdateCheckResult.쫑;
 		}
 		if (IsDebugChannel(CurrentChannel()))
 		{
-			return global::쪭.쬏.쫑;
+			return global::쪭.UpdateCheckResult.쫑;
 		}
 		try
 		{
@@ -81,19 +81,19 @@ public sealed class 쬖 : 쫜
 			pendingUpdate = await updateManager.CheckForUpdatesAsync().ConfigureAwait(continueOnCapturedContext: false);
 			if (pendingUpdate == null)
 			{
-				return global::쪭.쬏.쫶;
+				return global::쪭.UpdateCheckResult.쫶;
 			}
-			return global::쪭.쬏.쪭;
+			return global::쪭.UpdateCheckResult.쪭;
 		}
 		catch (Exception ex)
 		{
 			pendingUpdate = null;
 			Log.Warn(aq.쫑쫈() + ex.Message);
-			return global::쪭.쬏.쬏;
+			return global::쪭.UpdateCheckResult.쬏;
 		}
 	}
 
-	public async Task 쪠()
+	public async Task DownloadAndApplyAsync()
 	{
 		if (pendingUpdate == null)
 		{
@@ -119,7 +119,7 @@ public sealed class 쬖 : 쫜
 
 	private UpdateManager CreateUpdateManager()
 	{
-		string text = settingsService.쪭().UpdateChannel;
+		string text = settingsService.GetPreferences().UpdateChannel;
 		if (string.IsNullOrEmpty(text))
 		{
 			text = null;

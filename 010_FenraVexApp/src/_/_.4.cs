@@ -14,27 +14,27 @@ namespace 쪭;
 // The startup check's collaborators (_.cs) and the update service (_.3.cs).
 
 /// <summary>The startup readiness check.</summary>
-public interface 쫪
+public interface IStartupChecker
 {
-	Task<쫩> 쪭();
+	Task<StartupReport> RunAsync();
 }
 
 /// <summary>The app update service: version, can check, channel, check, apply.</summary>
-public interface 쫜
+public interface IUpdateService
 {
-	string 쪭();
+	string CurrentVersion();
 
-	bool 쫶();
+	bool CanCheckForUpdates();
 
-	string 쬏();
+	string Channel();
 
-	Task<쬏> 쫑();
+	Task<UpdateCheckResult> CheckForUpdatesAsync();
 
-	Task 쪠();
+	Task DownloadAndApplyAsync();
 }
 
 /// <summary>Result of an update check: available, none, failed, not supported.</summary>
-public enum 쬏
+public enum UpdateCheckResult
 {
 	쪭,
 	쫶,
@@ -43,33 +43,33 @@ public enum 쬏
 }
 
 /// <summary>The app's settings.</summary>
-public interface 쪩
+public interface ISettingsService
 {
-	AppPreferences 쪭();
+	AppPreferences GetPreferences();
 }
 
 /// <summary>The known game installations.</summary>
-public interface 쬐
+public interface IInstallDirectories
 {
-	IReadOnlyList<쬅> 쪭();
+	IReadOnlyList<IInstallDirectory> GetDirectories();
 }
 
 /// <summary>One game installation; 쪭 is its folder.</summary>
-public interface 쬅
+public interface IInstallDirectory
 {
-	string 쪭();
+	string GetPath();
 }
 
 /// <summary>The companion library in an installation: its state, and installing it.</summary>
-public interface 쫀
+public interface ICompanionInstaller
 {
-	쪯 쪭(쬅 directory);
+	CompanionStatus GetStatus(IInstallDirectory directory);
 
-	void 쬏(쬅 directory);
+	void Install(IInstallDirectory directory);
 }
 
 /// <summary>Companion state: fine, needs installing, version the host refuses.</summary>
-public enum 쪯
+public enum CompanionStatus
 {
 	쪭,
 	쫶,
@@ -77,24 +77,24 @@ public enum 쪯
 }
 
 /// <summary>Finds running processes by name.</summary>
-public interface 쫲
+public interface IProcessLocator
 {
-	IReadOnlyList<Process> 쪭(string name);
+	IReadOnlyList<Process> GetProcessesByName(string name);
 }
 
-public sealed class ProcessLocator : 쫲
+public sealed class ProcessLocator : IProcessLocator
 {
-	public IReadOnlyList<Process> 쪭(string name) => Process.GetProcessesByName(name);
+	public IReadOnlyList<Process> GetProcessesByName(string name) => Process.GetProcessesByName(name);
 }
 
 /// <summary>Refreshes and probes the revocation list before trust decisions.</summary>
-public interface 쬑
+public interface IRevocationProbe
 {
-	쫺 쪭();
+	ProbeOutcome Probe();
 }
 
 /// <summary>Probe outcome: 쪭 and 쫶 are fine; 쫑 blocks every plugin; the rest are problems.</summary>
-public enum 쫺
+public enum ProbeOutcome
 {
 	쪭,
 	쫶,
@@ -109,7 +109,7 @@ public enum 쫺
 /// The probe this machine can run: the revocation list is reloaded from its files; an unusable
 /// list refuses every plugin, so it blocks.
 /// </summary>
-public sealed class RevocationProbe : 쬑
+public sealed class RevocationProbe : IRevocationProbe
 {
 	private readonly RevocationStore store;
 
@@ -118,79 +118,79 @@ public sealed class RevocationProbe : 쬑
 		this.store = store;
 	}
 
-	public 쫺 쪭()
+	public ProbeOutcome Probe()
 	{
 		store.Reload();
-		return store.IsUsable ? 쫺.쫶 : 쫺.쫑;
+		return store.IsUsable ? ProbeOutcome.쫶 : ProbeOutcome.쫑;
 	}
 }
 
 /// <summary>The published revocation feed.</summary>
-public interface 쪤
+public interface IRevocationFeed
 {
-	쫃 쫶();
+	IRevocationFeedResult Fetch();
 
 	string 쪭();
 }
 
 /// <summary>A revocation feed result: fetched, verified, problem, warning for the user.</summary>
-public interface 쫃
+public interface IRevocationFeedResult
 {
-	bool 쪭();
+	bool Fetched();
 
-	bool 쬏();
+	bool Verified();
 
-	string 쫶();
+	string Problem();
 
-	string 쫑();
+	string UserWarning();
 }
 
 // The plugin pipeline (Services/Plugins/____.cs).
 
 /// <summary>The installed plugins.</summary>
-public interface 쪾
+public interface IPluginCatalog
 {
-	IReadOnlyList<쫷> 쪭();
+	IReadOnlyList<LoadedPlugin> Scan();
 }
 
 /// <summary>The plugin file system.</summary>
-public interface 쪳
+public interface IPluginFiles
 {
-	bool 쫃(string directory);
+	bool DirectoryExists(string directory);
 
-	IReadOnlyList<string> 쪤(string directory);
+	IReadOnlyList<string> GetDirectories(string directory);
 
-	bool 쪭(string path);
+	bool FileExists(string path);
 
-	string 쫶(string path);
+	string ReadAllText(string path);
 
-	IReadOnlyList<string> 쫤(string directory);
+	IReadOnlyList<string> GetFiles(string directory);
 
-	byte[] 쫑(string path);
+	byte[] ReadAllBytes(string path);
 
-	void 쬏(string directory);
+	void CreateDirectory(string directory);
 
-	void 쪠(string path);
+	void MarkExecutable(string path);
 }
 
-public sealed class PluginFileSystem : 쪳
+public sealed class PluginFileSystem : IPluginFiles
 {
-	public bool 쫃(string directory) => Directory.Exists(directory);
+	public bool DirectoryExists(string directory) => Directory.Exists(directory);
 
-	public IReadOnlyList<string> 쪤(string directory) => Directory.GetDirectories(directory);
+	public IReadOnlyList<string> GetDirectories(string directory) => Directory.GetDirectories(directory);
 
-	public bool 쪭(string path) => File.Exists(path);
+	public bool FileExists(string path) => File.Exists(path);
 
-	public string 쫶(string path) => File.ReadAllText(path);
+	public string ReadAllText(string path) => File.ReadAllText(path);
 
-	public IReadOnlyList<string> 쫤(string directory) => Directory.GetFiles(directory);
+	public IReadOnlyList<string> GetFiles(string directory) => Directory.GetFiles(directory);
 
-	public byte[] 쫑(string path) => File.ReadAllBytes(path);
+	public byte[] ReadAllBytes(string path) => File.ReadAllBytes(path);
 
-	public void 쬏(string directory) => Directory.CreateDirectory(directory);
+	public void CreateDirectory(string directory) => Directory.CreateDirectory(directory);
 
 	/// <summary>Marks an extracted helper program as runnable (the Windows path needs nothing).</summary>
-	public void 쪠(string path)
+	public void MarkExecutable(string path)
 	{
 		if (!OperatingSystem.IsWindows())
 		{
@@ -202,7 +202,7 @@ public sealed class PluginFileSystem : 쪳
 /// <summary>
 /// One installed plugin, as the scanner finds it and the Plugins rows show it (the rows' LoadedPlugin).
 /// </summary>
-public sealed class 쫷
+public sealed class LoadedPlugin
 {
 	private string name;
 	private string version;
@@ -224,32 +224,32 @@ public sealed class 쫷
 	private bool authorized;
 	private string refusalReason;
 
-	public void 쪭(string value) => name = value;
-	public void 쫶(string value) => version = value;
-	public void 쬏(string value) => folder = value;
-	public string 쬏() => folder;
-	public void 쪭(bool value) => hasMetadata = value;
-	public void 쫑(string value) => authorName = value;
-	public void 쪠(string value) => authorId = value;
-	public void 쫐(string value) => tier = value;
-	public void 쫈(string value) => displayName = value;
-	public void 쫃(string value) => description = value;
-	public void 쪤(string value) => pluginId = value;
-	public string 쪤() => pluginId;
-	public void 쫤(string value) => standaloneApp = value;
-	public void 쪭(byte[] value) => icon = value;
-	public void 쬘(string value) => entryFile = value;
-	public void 쬊(string value) => entryPath = value;
-	public void 쫮(string value) => standaloneArguments = value;
-	public void 쫶(bool value) => entryExists = value;
-	public void 쫝(string value) => assemblyVersion = value;
+	public void SetName(string value) => name = value;
+	public void SetVersion(string value) => version = value;
+	public void SetFolder(string value) => folder = value;
+	public string GetFolder() => folder;
+	public void SetHasMetadata(bool value) => hasMetadata = value;
+	public void SetAuthorName(string value) => authorName = value;
+	public void SetAuthorId(string value) => authorId = value;
+	public void SetTier(string value) => tier = value;
+	public void SetDisplayName(string value) => displayName = value;
+	public void SetDescription(string value) => description = value;
+	public void SetPluginId(string value) => pluginId = value;
+	public string GetPluginId() => pluginId;
+	public void SetStandaloneApp(string value) => standaloneApp = value;
+	public void SetIcon(byte[] value) => icon = value;
+	public void SetEntryFile(string value) => entryFile = value;
+	public void SetEntryPath(string value) => entryPath = value;
+	public void SetStandaloneArguments(string value) => standaloneArguments = value;
+	public void SetEntryExists(bool value) => entryExists = value;
+	public void SetAssemblyVersion(string value) => assemblyVersion = value;
 
 	/// <summary>The plugin's entry library, named by its package signature; null without one.</summary>
-	public string 쫝() => entryPath;
-	public string 쪯() => entryPath;
-	public void 쬏(bool value) => authorized = value;
-	public bool 쫀() => authorized;
-	public void 쪱(string value) => refusalReason = value;
+	public string GetEntryPath() => entryPath;
+	public string GetDllPath() => entryPath;
+	public void SetAuthorized(bool value) => authorized = value;
+	public bool Authorized() => authorized;
+	public void SetLoadRefusalReason(string value) => refusalReason = value;
 
 	public string GetName() => name;
 	public string GetDisplayName() => displayName;
@@ -271,7 +271,7 @@ public sealed class 쫷
 }
 
 /// <summary>A plugin's package-signature envelope: what its author declared for the package.</summary>
-public sealed class 쫏
+public sealed class PackageEnvelope
 {
 	public string DisplayName { get; set; }
 	public string Description { get; set; }
@@ -284,25 +284,25 @@ public sealed class 쫏
 
 	private string source;
 
-	public string 쫶() => DisplayName;
-	public string 쪭() => Description;
-	public string 쫃() => PluginId;
-	public string 쪤() => StandaloneApp;
-	public byte[] 쫑() => Icon;
-	public string 쪠() => EntryFile;
-	public string 쫐() => StandaloneArguments;
-	public string 쫈() => AssemblyVersion;
-	public void 쫐(string path) => source = path;
+	public string GetDisplayName() => DisplayName;
+	public string GetDescription() => Description;
+	public string GetPluginId() => PluginId;
+	public string GetStandaloneApp() => StandaloneApp;
+	public byte[] GetIcon() => Icon;
+	public string GetEntryFile() => EntryFile;
+	public string GetStandaloneArguments() => StandaloneArguments;
+	public string GetAssemblyVersion() => AssemblyVersion;
+	public void SetSource(string path) => source = path;
 }
 
 /// <summary>Reads an envelope; null when the bytes are not one.</summary>
-public static class 쬋
+public static class PackageEnvelopeReader
 {
-	public static 쫏 쪭(byte[] bytes)
+	public static PackageEnvelope Read(byte[] bytes)
 	{
 		try
 		{
-			쫏 envelope = JsonConvert.DeserializeObject<쫏>(System.Text.Encoding.UTF8.GetString(bytes));
+			PackageEnvelope envelope = JsonConvert.DeserializeObject<PackageEnvelope>(System.Text.Encoding.UTF8.GetString(bytes));
 			return envelope == null || string.IsNullOrWhiteSpace(envelope.EntryFile) ? null : envelope;
 		}
 		catch (JsonException)
@@ -316,40 +316,40 @@ public static class 쬋
 /// The entitlement a plugin folder holds (&lt;F&gt;/&lt;F&gt;.entitlement with its .sig, and the
 /// author key &lt;F&gt;.pem), verified against the issuer keys.
 /// </summary>
-public static class 쫍
+public static class FolderEntitlement
 {
-	public static 쬔 쪭(쪳 fileSystem, 쫷 plugin, IReadOnlyList<string> issuerKeys)
+	public static FolderEntitlementResult Verify(IPluginFiles fileSystem, LoadedPlugin plugin, IReadOnlyList<string> issuerKeys)
 	{
-		string folder = plugin.쬏();
+		string folder = plugin.GetFolder();
 		string name = Path.GetFileName(folder.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
 		string entitlementPath = Path.Combine(folder, name + EntitlementResolver.Extension);
-		if (!fileSystem.쪭(entitlementPath))
+		if (!fileSystem.FileExists(entitlementPath))
 		{
-			return new 쬔(null, null, true, "This plugin has no entitlement.");
+			return new FolderEntitlementResult(null, null, true, "This plugin has no entitlement.");
 		}
-		if (!fileSystem.쪭(entitlementPath + ".sig"))
+		if (!fileSystem.FileExists(entitlementPath + ".sig"))
 		{
-			return new 쬔(null, null, false, "This plugin's entitlement is not signed.");
+			return new FolderEntitlementResult(null, null, false, "This plugin's entitlement is not signed.");
 		}
-		EntitlementResult result = new EntitlementVerifier(issuerKeys).Verify(fileSystem.쫑(entitlementPath), fileSystem.쫑(entitlementPath + ".sig"));
+		EntitlementResult result = new EntitlementVerifier(issuerKeys).Verify(fileSystem.ReadAllBytes(entitlementPath), fileSystem.ReadAllBytes(entitlementPath + ".sig"));
 		if (!result.IsValid)
 		{
-			return new 쬔(null, null, false, result.FailureReason);
+			return new FolderEntitlementResult(null, null, false, result.FailureReason);
 		}
 		string pemPath = Path.Combine(folder, name + ".pem");
-		return new 쬔(result.Entitlement, fileSystem.쪭(pemPath) ? fileSystem.쫶(pemPath) : null, false, null);
+		return new FolderEntitlementResult(result.Entitlement, fileSystem.FileExists(pemPath) ? fileSystem.ReadAllText(pemPath) : null, false, null);
 	}
 }
 
 /// <summary>A plugin folder's verified entitlement: valid, the entitlement, absent, message, author key.</summary>
-public sealed class 쬔
+public sealed class FolderEntitlementResult
 {
 	private readonly Entitlement entitlement;
 	private readonly string authorPem;
 	private readonly bool absent;
 	private readonly string message;
 
-	public 쬔(Entitlement entitlement, string authorPem, bool absent, string message)
+	public FolderEntitlementResult(Entitlement entitlement, string authorPem, bool absent, string message)
 	{
 		this.entitlement = entitlement;
 		this.authorPem = authorPem;
@@ -357,24 +357,24 @@ public sealed class 쬔
 		this.message = message;
 	}
 
-	public bool 쪭() => entitlement != null;
-	public Entitlement 쫑() => entitlement;
-	public bool 쬏() => absent;
-	public string 쫶() => message;
-	public string 쪠() => authorPem;
+	public bool IsValid() => entitlement != null;
+	public Entitlement GetEntitlement() => entitlement;
+	public bool IsAbsent() => absent;
+	public string GetMessage() => message;
+	public string GetAuthorPem() => authorPem;
 }
 
 /// <summary>Fetches a URL's bytes; null when it cannot be had.</summary>
-public interface 쫫
+public interface IDownloader
 {
-	byte[] 쫶(string url);
+	byte[] Download(string url);
 }
 
-public sealed class HttpDownloader : 쫫
+public sealed class HttpDownloader : IDownloader
 {
 	private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
-	public byte[] 쫶(string url)
+	public byte[] Download(string url)
 	{
 		try
 		{
@@ -389,9 +389,9 @@ public sealed class HttpDownloader : 쫫
 }
 
 /// <summary>Whether the target version is newer than the current one.</summary>
-public static class 쪡
+public static class VersionCheck
 {
-	public static bool 쪭(string target, string current)
+	public static bool IsNewer(string target, string current)
 	{
 		if (!Version.TryParse(target, out Version t))
 		{
@@ -402,13 +402,13 @@ public static class 쪡
 }
 
 /// <summary>Installs a plugin package.</summary>
-public interface 쪣
+public interface IPluginInstaller
 {
-	쪹 쪭(byte[] package);
+	PluginInstallResult Install(byte[] package);
 }
 
 /// <summary>Install outcome; each value also stands under the name the Plugins section uses.</summary>
-public enum 쪹
+public enum PluginInstallResult
 {
 	쪭 = 0, Installed = 0,
 	쬏 = 1, NoInstallationPath = 1,
@@ -422,16 +422,16 @@ public enum 쪹
 }
 
 /// <summary>Lists and extracts a zip package.</summary>
-public interface 쫦
+public interface IPackageWriter
 {
-	IReadOnlyList<string> 쪭(byte[] package);
+	IReadOnlyList<string> ListEntries(byte[] package);
 
-	void 쪭(byte[] package, string directory, bool overwrite);
+	void Extract(byte[] package, string directory, bool overwrite);
 }
 
-public sealed class ZipPackageWriter : 쫦
+public sealed class ZipPackageWriter : IPackageWriter
 {
-	public IReadOnlyList<string> 쪭(byte[] package)
+	public IReadOnlyList<string> ListEntries(byte[] package)
 	{
 		using ZipArchive zip = new ZipArchive(new MemoryStream(package), ZipArchiveMode.Read);
 		List<string> names = new List<string>();
@@ -446,7 +446,7 @@ public sealed class ZipPackageWriter : 쫦
 	/// Extracts into the directory; the package's top folder, when it is the directory's own name,
 	/// is not repeated. An entry that would land outside the directory refuses the whole package.
 	/// </summary>
-	public void 쪭(byte[] package, string directory, bool overwrite)
+	public void Extract(byte[] package, string directory, bool overwrite)
 	{
 		string root = Path.GetFullPath(directory) + Path.DirectorySeparatorChar;
 		string top = Path.GetFileName(directory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)) + "/";
@@ -498,11 +498,11 @@ public sealed class ZipPackageWriter : 쫦
 /// The package's signature: its top folder &lt;F&gt; holds &lt;F&gt;.entitlement and its .sig, which
 /// must verify against the issuer keys.
 /// </summary>
-public static class 쫻
+public static class PackageSignature
 {
-	public static 쪬 쪭(쫦 writer, byte[] package, IReadOnlyList<string> issuerKeys)
+	public static PackageSignatureResult Read(IPackageWriter writer, byte[] package, IReadOnlyList<string> issuerKeys)
 	{
-		foreach (string name in writer.쪭(package))
+		foreach (string name in writer.ListEntries(package))
 		{
 			string[] parts = name.Replace('\\', '/').Split('/');
 			if (parts.Length != 2 || parts[1] != parts[0] + EntitlementResolver.Extension)
@@ -512,42 +512,42 @@ public static class 쫻
 			byte[] signature = ZipPackageWriter.Read(package, name + ".sig");
 			if (signature == null)
 			{
-				return new 쪬(null, null, parts[0]);
+				return new PackageSignatureResult(null, null, parts[0]);
 			}
 			EntitlementResult result = new EntitlementVerifier(issuerKeys).Verify(ZipPackageWriter.Read(package, name), signature);
-			return result.IsValid ? new 쪬(result.Entitlement, result.VerifyingKeyFingerprint, parts[0]) : new 쪬(null, null, parts[0]);
+			return result.IsValid ? new PackageSignatureResult(result.Entitlement, result.VerifyingKeyFingerprint, parts[0]) : new PackageSignatureResult(null, null, parts[0]);
 		}
-		return new 쪬(null, null, null);
+		return new PackageSignatureResult(null, null, null);
 	}
 }
 
 /// <summary>A package's signature: valid, the entitlement, the issuer key fingerprint, its folder name.</summary>
-public sealed class 쪬
+public sealed class PackageSignatureResult
 {
 	private readonly Entitlement entitlement;
 	private readonly string issuerFingerprint;
 	private readonly string folderName;
 
-	public 쪬(Entitlement entitlement, string issuerFingerprint, string folderName)
+	public PackageSignatureResult(Entitlement entitlement, string issuerFingerprint, string folderName)
 	{
 		this.entitlement = entitlement;
 		this.issuerFingerprint = issuerFingerprint;
 		this.folderName = folderName;
 	}
 
-	public bool 쪭() => entitlement != null;
-	public Entitlement 쬏() => entitlement;
-	public string 쪠() => issuerFingerprint;
-	public string 쫑() => folderName;
+	public bool IsValid() => entitlement != null;
+	public Entitlement GetEntitlement() => entitlement;
+	public string GetIssuerFingerprint() => issuerFingerprint;
+	public string GetFolderName() => folderName;
 }
 
 /// <summary>
 /// Checks the package against its author-signed bundle manifest (&lt;F&gt;.manifest, .manifest.sig,
 /// key &lt;F&gt;.pem whose fingerprint the entitlement names): every file listed, every hash equal.
 /// </summary>
-public static class 쫹
+public static class PackageManifestCheck
 {
-	public static 쪨 쪭(쫦 writer, byte[] package, Entitlement entitlement, string folderName)
+	public static ManifestCheckResult Check(IPackageWriter writer, byte[] package, Entitlement entitlement, string folderName)
 	{
 		string prefix = folderName + "/";
 		byte[] manifestBytes = ZipPackageWriter.Read(package, prefix + folderName + ".manifest");
@@ -555,17 +555,17 @@ public static class 쫹
 		byte[] pem = ZipPackageWriter.Read(package, prefix + folderName + ".pem");
 		if (manifestBytes == null || signature == null || pem == null)
 		{
-			return new 쪨(쬒.쫶, false);
+			return new ManifestCheckResult(ManifestCheckStatus.쫶, false);
 		}
 		string authorPem = System.Text.Encoding.UTF8.GetString(pem);
 		if (!string.Equals(PublicKeyFingerprint.FromPem(authorPem), entitlement.AuthorKeyFingerprint, StringComparison.OrdinalIgnoreCase))
 		{
-			return new 쪨(쬒.쬏, false);
+			return new ManifestCheckResult(ManifestCheckStatus.쬏, false);
 		}
 		BundleManifestResult verified = new BundleManifestVerifier(authorPem).Verify(manifestBytes, signature);
 		if (!verified.IsValid)
 		{
-			return new 쪨(쬒.쬏, false);
+			return new ManifestCheckResult(ManifestCheckStatus.쬏, false);
 		}
 		HashSet<string> trustFiles = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
 		{
@@ -577,12 +577,12 @@ public static class 쫹
 		{
 			listed[BundleManifestReader.NormalizePath(entry.Path)] = entry.Sha256;
 		}
-		foreach (string name in writer.쪭(package))
+		foreach (string name in writer.ListEntries(package))
 		{
 			string relative = name.Replace('\\', '/');
 			if (!relative.StartsWith(prefix, StringComparison.OrdinalIgnoreCase) || relative.EndsWith('/'))
 			{
-				return new 쪨(쬒.쬏, false);
+				return new ManifestCheckResult(ManifestCheckStatus.쬏, false);
 			}
 			relative = relative.Substring(prefix.Length);
 			if (trustFiles.Contains(relative))
@@ -592,31 +592,31 @@ public static class 쫹
 			if (!listed.TryGetValue(BundleManifestReader.NormalizePath(relative), out string hash)
 				|| !string.Equals(hash, BundleManifestReader.Sha256Hex(ZipPackageWriter.Read(package, name)), StringComparison.OrdinalIgnoreCase))
 			{
-				return new 쪨(쬒.쬏, false);
+				return new ManifestCheckResult(ManifestCheckStatus.쬏, false);
 			}
 		}
-		return new 쪨(쬒.쪭, true);
+		return new ManifestCheckResult(ManifestCheckStatus.쪭, true);
 	}
 }
 
 /// <summary>The manifest check: its status and whether the contents match.</summary>
-public sealed class 쪨
+public sealed class ManifestCheckResult
 {
-	private readonly 쬒 status;
+	private readonly ManifestCheckStatus status;
 	private readonly bool matches;
 
-	public 쪨(쬒 status, bool matches)
+	public ManifestCheckResult(ManifestCheckStatus status, bool matches)
 	{
 		this.status = status;
 		this.matches = matches;
 	}
 
-	public 쬒 쪭() => status;
-	public bool 쫑() => matches;
+	public ManifestCheckStatus GetStatus() => status;
+	public bool ContentsMatch() => matches;
 }
 
 /// <summary>Manifest check status: checked, package malformed, contents differ.</summary>
-public enum 쬒
+public enum ManifestCheckStatus
 {
 	쪭,
 	쫶,

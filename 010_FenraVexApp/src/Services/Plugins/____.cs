@@ -10,24 +10,24 @@ namespace FenraVex.App.Services.Plugins
 /// <summary>
 /// 插件扫描：枚举插件目录，读取各插件清单、签名信息与包级签名，并评估信任。
 /// </summary>
-public sealed class PluginScanner : 쪾
+public sealed class PluginScanner : IPluginCatalog
 {
     private readonly string _pluginsRoot;
-    private readonly 쪳 _fileSystem;
+    private readonly IPluginFiles _fileSystem;
     private readonly System.Collections.Generic.IReadOnlyList<string> _trustedKeys;
     private readonly System.Func<FenraVex.Common.Trust.IPluginTrustGate> _trustGateFactory;
-    public PluginScanner(string 源目录, 쪳 文件系统)
+    public PluginScanner(string 源目录, IPluginFiles 文件系统)
         : this(源目录, 文件系统, FenraVex.Common.Trust.IssuerKeys.All)
     {
     }
 
-    public PluginScanner(string 源目录, 쪳 文件系统,
+    public PluginScanner(string 源目录, IPluginFiles 文件系统,
         System.Collections.Generic.IReadOnlyList<string> 可信密钥)
         : this(源目录, 文件系统, 可信密钥, null)
     {
     }
 
-    public PluginScanner(string 源目录, 쪳 文件系统,
+    public PluginScanner(string 源目录, IPluginFiles 文件系统,
         System.Collections.Generic.IReadOnlyList<string> 可信密钥,
         System.Func<FenraVex.Common.Trust.IPluginTrustGate> 门禁工厂)
     {
@@ -37,37 +37,37 @@ public sealed class PluginScanner : 쪾
         _trustGateFactory = 门禁工厂;
     }
 
-    public System.Collections.Generic.IReadOnlyList<쫷> 쪭()
+    public System.Collections.Generic.IReadOnlyList<LoadedPlugin> Scan()
     {
         string plg目录 = _pluginsRoot;
         if (plg目录 == null)
         {
-            return new System.Collections.Generic.List<쫷>();
+            return new System.Collections.Generic.List<LoadedPlugin>();
         }
-        if (!_fileSystem.쫃(plg目录))
+        if (!_fileSystem.DirectoryExists(plg目录))
         {
-            return new System.Collections.Generic.List<쫷>();
+            return new System.Collections.Generic.List<LoadedPlugin>();
         }
 
-        System.Collections.Generic.IReadOnlyList<string> 插件目录 = _fileSystem.쪤(plg目录);
-        System.Collections.Generic.List<쫷> 插件列表 = new System.Collections.Generic.List<쫷>();
+        System.Collections.Generic.IReadOnlyList<string> 插件目录 = _fileSystem.GetDirectories(plg目录);
+        System.Collections.Generic.List<LoadedPlugin> 插件列表 = new System.Collections.Generic.List<LoadedPlugin>();
         foreach (string 路径 in 插件目录)
         {
             string 清单路径 = System.IO.Path.Combine(路径, a.aq.쬏쪡());
-            if (!_fileSystem.쪭(清单路径))
+            if (!_fileSystem.FileExists(清单路径))
             {
-                쫷 无清单 = new 쫷();
-                无清单.쪭(System.IO.Path.GetFileName(路径));
-                无清单.쫶(null);
-                无清单.쬏(路径);
-                无清单.쪭(false);
+                LoadedPlugin 无清单 = new LoadedPlugin();
+                无清单.SetName(System.IO.Path.GetFileName(路径));
+                无清单.SetVersion(null);
+                无清单.SetFolder(路径);
+                无清单.SetHasMetadata(false);
                 插件列表.Add(无清单);
                 continue;
             }
             FenraVex.App.Services.Plugins.PluginMetadata 清单;
             try
             {
-                清单 = Newtonsoft.Json.JsonConvert.DeserializeObject<FenraVex.App.Services.Plugins.PluginMetadata>(_fileSystem.쫶(清单路径));
+                清单 = Newtonsoft.Json.JsonConvert.DeserializeObject<FenraVex.App.Services.Plugins.PluginMetadata>(_fileSystem.ReadAllText(清单路径));
             }
             catch (Newtonsoft.Json.JsonException)
             {
@@ -75,38 +75,38 @@ public sealed class PluginScanner : 쪾
             }
             if (清单 == null)
             {
-                쫷 坏清单 = new 쫷();
-                坏清单.쪭(System.IO.Path.GetFileName(路径));
-                坏清单.쫶(null);
-                坏清单.쬏(路径);
-                坏清单.쪭(false);
+                LoadedPlugin 坏清单 = new LoadedPlugin();
+                坏清单.SetName(System.IO.Path.GetFileName(路径));
+                坏清单.SetVersion(null);
+                坏清单.SetFolder(路径);
+                坏清单.SetHasMetadata(false);
                 插件列表.Add(坏清单);
                 continue;
             }
-            쫷 条目 = new 쫷();
-            条目.쪭(清单.PluginName);
-            条目.쫶(清单.CurrentVersion);
-            条目.쬏(路径);
-            条目.쪭(true);
+            LoadedPlugin 条目 = new LoadedPlugin();
+            条目.SetName(清单.PluginName);
+            条目.SetVersion(清单.CurrentVersion);
+            条目.SetFolder(路径);
+            条目.SetHasMetadata(true);
             插件列表.Add(条目);
         }
 
         // Author fields are filled in a separate pass after every directory has an entry, so
         // entries with no manifest are also signature-checked with the same trusted keys.
-        foreach (쫷 插件 in 插件列表)
+        foreach (LoadedPlugin 插件 in 插件列表)
         {
-            쬔 主签 = 쫍.쪭(_fileSystem, 插件, _trustedKeys);
-            if (主签.쪭())
+            FolderEntitlementResult 主签 = FolderEntitlement.Verify(_fileSystem, 插件, _trustedKeys);
+            if (主签.IsValid())
             {
-                插件.쫑(主签.쫑().AuthorName);
-                插件.쪠(主签.쫑().AuthorId);
-                插件.쫐(主签.쫑().Tier);
+                插件.SetAuthorName(主签.GetEntitlement().AuthorName);
+                插件.SetAuthorId(主签.GetEntitlement().AuthorId);
+                插件.SetTier(主签.GetEntitlement().Tier);
             }
         }
 
         // The package-level signature is applied after the per-plugin signature, so where both
         // supply overlapping fields the package values are written last.
-        foreach (쫷 插件 in 插件列表)
+        foreach (LoadedPlugin 插件 in 插件列表)
         {
             this.ApplyPackageSignature(插件);
         }
@@ -117,38 +117,38 @@ public sealed class PluginScanner : 쪾
         return 插件列表;
     }
 
-    private void ApplyPackageSignature(쫷 插件)
+    private void ApplyPackageSignature(LoadedPlugin 插件)
     {
-        쫏 包级签名 = this.ReadPackageSignature(插件.쬏());
+        PackageEnvelope 包级签名 = this.ReadPackageSignature(插件.GetFolder());
         if (包级签名 == null)
         {
             return;
         }
-        插件.쫈(包级签名.쫶());
-        插件.쫃(包级签名.쪭());
-        插件.쪤(包级签名.쫃());
-        插件.쫤(包级签名.쪤());
-        插件.쪭(包级签名.쫑());
+        插件.SetDisplayName(包级签名.GetDisplayName());
+        插件.SetDescription(包级签名.GetDescription());
+        插件.SetPluginId(包级签名.GetPluginId());
+        插件.SetStandaloneApp(包级签名.GetStandaloneApp());
+        插件.SetIcon(包级签名.GetIcon());
         // A blank name in the envelope leaves the signed-file fields unset; otherwise the path is
         // resolved under the plugin directory and whether it exists is recorded.
-        if (!System.String.IsNullOrWhiteSpace(包级签名.쪠()))
+        if (!System.String.IsNullOrWhiteSpace(包级签名.GetEntryFile()))
         {
-            插件.쬘(包级签名.쪠());
-            插件.쬊(System.IO.Path.Combine(插件.쬏(), 包级签名.쪠()));
-            插件.쫮(包级签名.쫐());
-            插件.쫶(_fileSystem.쪭(插件.쫝()));
-            插件.쫝(包级签名.쫈());
+            插件.SetEntryFile(包级签名.GetEntryFile());
+            插件.SetEntryPath(System.IO.Path.Combine(插件.GetFolder(), 包级签名.GetEntryFile()));
+            插件.SetStandaloneArguments(包级签名.GetStandaloneArguments());
+            插件.SetEntryExists(_fileSystem.FileExists(插件.GetEntryPath()));
+            插件.SetAssemblyVersion(包级签名.GetAssemblyVersion());
         }
     }
 
-    private void EvaluateTrust(System.Collections.Generic.IReadOnlyList<쫷> 插件列表)
+    private void EvaluateTrust(System.Collections.Generic.IReadOnlyList<LoadedPlugin> 插件列表)
     {
         // The gate is created lazily once and reused for every entry, so the factory runs only if
         // at least one plugin carries a package signature.
         FenraVex.Common.Trust.IPluginTrustGate 门禁 = null;
-        foreach (쫷 插件 in 插件列表)
+        foreach (LoadedPlugin 插件 in 插件列表)
         {
-            if (插件.쫝() == null)
+            if (插件.GetEntryPath() == null)
             {
                 continue;
             }
@@ -156,7 +156,7 @@ public sealed class PluginScanner : 쪾
             // allowed flag is not touched.
             if (_trustGateFactory == null)
             {
-                插件.쪱(a.aq.쬏쬜());
+                插件.SetLoadRefusalReason(a.aq.쬏쬜());
                 continue;
             }
             try
@@ -165,30 +165,30 @@ public sealed class PluginScanner : 쪾
                 {
                     门禁 = _trustGateFactory();
                 }
-                FenraVex.Common.Trust.PluginTrustVerdict 判决 = 门禁.Evaluate(插件.쪯(), 插件.쪤());
+                FenraVex.Common.Trust.PluginTrustVerdict 判决 = 门禁.Evaluate(插件.GetDllPath(), 插件.GetPluginId());
                 // A null verdict counts as not allowed, and the reason then falls back to a fixed
                 // message.
-                插件.쬏(判决 != null && 判决.Allowed);
-                if (!插件.쫀())
+                插件.SetAuthorized(判决 != null && 判决.Allowed);
+                if (!插件.Authorized())
                 {
-                    插件.쪱(判决?.Reason ?? a.aq.쬏쫯());
+                    插件.SetLoadRefusalReason(判决?.Reason ?? a.aq.쬏쫯());
                 }
             }
             catch (System.Exception 异常)
             {
-                插件.쬏(false);
-                插件.쪱(a.aq.쬏쫊() + 异常.Message);
+                插件.SetAuthorized(false);
+                插件.SetLoadRefusalReason(a.aq.쬏쫊() + 异常.Message);
             }
         }
     }
 
     /// <summary>读取目录下带包级签名信封的签名文件；与目录同名的签名文件优先。</summary>
-    private 쫏 ReadPackageSignature(string 插件目录)
+    private PackageEnvelope ReadPackageSignature(string 插件目录)
     {
         System.Collections.Generic.IReadOnlyList<string> 文件;
         try
         {
-            文件 = _fileSystem.쫤(插件目录);
+            文件 = _fileSystem.GetFiles(插件目录);
         }
         catch (System.IO.IOException)
         {
@@ -229,7 +229,7 @@ public sealed class PluginScanner : 쪾
             byte[] 文件字节;
             try
             {
-                文件字节 = _fileSystem.쫑(候选路径);
+                文件字节 = _fileSystem.ReadAllBytes(候选路径);
             }
             catch (System.IO.IOException)
             {
@@ -239,10 +239,10 @@ public sealed class PluginScanner : 쪾
             {
                 continue;
             }
-            쫏 包体 = 쬋.쪭(文件字节);
+            PackageEnvelope 包体 = PackageEnvelopeReader.Read(文件字节);
             if (包体 != null)
             {
-                包体.쫐(候选路径);
+                包体.SetSource(候选路径);
                 return 包体;
             }
         }
@@ -255,17 +255,17 @@ public sealed class PluginScanner : 쪾
 /// </summary>
 public sealed class PluginUpdateChecker
 {
-    private readonly 쫫 _downloader;
-    private readonly 쪳 _fileSystem;
+    private readonly IDownloader _downloader;
+    private readonly IPluginFiles _fileSystem;
     private readonly System.Collections.Generic.IReadOnlyList<string> _trustedKeys;
-    public PluginUpdateChecker(쫫 下载器, 쪳 文件系统, System.Collections.Generic.IReadOnlyList<string> 可信密钥)
+    public PluginUpdateChecker(IDownloader 下载器, IPluginFiles 文件系统, System.Collections.Generic.IReadOnlyList<string> 可信密钥)
     {
         _downloader = 下载器;
         _fileSystem = 文件系统;
         _trustedKeys = 可信密钥;
     }
 
-    public PluginUpdateCheckResult Check(쫷 插件, FenraVex.App.Services.Plugins.PluginMetadata 远端清单, FenraVex.App.Services.Plugins.PluginState 本地状态)
+    public PluginUpdateCheckResult Check(LoadedPlugin 插件, FenraVex.App.Services.Plugins.PluginMetadata 远端清单, FenraVex.App.Services.Plugins.PluginState 本地状态)
     {
         if (远端清单 == null || System.String.IsNullOrEmpty(远端清单.UpdateSource))
         {
@@ -274,25 +274,25 @@ public sealed class PluginUpdateChecker
 
         // The feed signature is checked against the key taken from the installed plugin's own
         // signature, so a plugin without a valid local signature never consults its feed.
-        쬔 签名信息 = 쫍.쪭(_fileSystem, 插件, _trustedKeys);
-        if (!签名信息.쪭())
+        FolderEntitlementResult 签名信息 = FolderEntitlement.Verify(_fileSystem, 插件, _trustedKeys);
+        if (!签名信息.IsValid())
         {
-            return 签名信息.쬏() ? PluginUpdateCheckResult.NoUpdate(签名信息.쫶()) : PluginUpdateCheckResult.Untrusted(签名信息.쫶());
+            return 签名信息.IsAbsent() ? PluginUpdateCheckResult.NoUpdate(签名信息.GetMessage()) : PluginUpdateCheckResult.Untrusted(签名信息.GetMessage());
         }
 
-        byte[] 清单字节 = _downloader.쫶(远端清单.UpdateSource);
+        byte[] 清单字节 = _downloader.Download(远端清单.UpdateSource);
         if (清单字节 == null || 清单字节.Length == 0)
         {
             return PluginUpdateCheckResult.NoUpdate(a.aq.쫶쪡());
         }
         // The detached signature is fetched from the feed URL with a fixed suffix appended; a
         // missing signature is reported as untrusted rather than as no update.
-        byte[] 清单签名 = _downloader.쫶(远端清单.UpdateSource + a.aq.쫶쫻());
+        byte[] 清单签名 = _downloader.Download(远端清单.UpdateSource + a.aq.쫶쫻());
         if (清单签名 == null || 清单签名.Length == 0)
         {
             return PluginUpdateCheckResult.Untrusted(a.aq.쫶쬑());
         }
-        if (!FenraVex.Common.Trust.DetachedSignature.Verify(清单字节, 清单签名, 签名信息.쪠()))
+        if (!FenraVex.Common.Trust.DetachedSignature.Verify(清单字节, 清单签名, 签名信息.GetAuthorPem()))
         {
             return PluginUpdateCheckResult.Untrusted(a.aq.쫶쫺());
         }
@@ -303,7 +303,7 @@ public sealed class PluginUpdateChecker
             return PluginUpdateCheckResult.NoUpdate(a.aq.쫶쬌());
         }
 
-        string 签名插件名 = 签名信息.쫑().PluginName;
+        string 签名插件名 = 签名信息.GetEntitlement().PluginName;
         if (System.String.IsNullOrEmpty(签名插件名))
         {
             return PluginUpdateCheckResult.Untrusted(清单.CurrentVersion, a.aq.쫶쬈());
@@ -329,7 +329,7 @@ public sealed class PluginUpdateChecker
         }
 
         string 目标版本 = 清单.CurrentVersion;
-        if (!쪡.쪭(目标版本, 远端清单.CurrentVersion))
+        if (!VersionCheck.IsNewer(目标版本, 远端清单.CurrentVersion))
         {
             return PluginUpdateCheckResult.NoUpdate(a.aq.쫶쬜());
         }
@@ -448,14 +448,14 @@ public sealed class PluginUpdateCheckResult
 /// <summary>
 /// 完整插件包的安全安装：校验签名、撤销状态、包内容与作者一致性后写入插件目录。
 /// </summary>
-public sealed class SecurePluginUpdater : 쪣
+public sealed class SecurePluginUpdater : IPluginInstaller
 {
     private readonly string _pluginsRoot;
-    private readonly 쪳 _fileSystem;
-    private readonly 쫦 _packageWriter;
+    private readonly IPluginFiles _fileSystem;
+    private readonly IPackageWriter _packageWriter;
     private readonly System.Collections.Generic.IReadOnlyList<string> _trustedKeys;
     private readonly FenraVex.Common.Trust.RevocationStore _revocationStore;
-    private readonly 쬑 _revocationSource;
+    private readonly IRevocationProbe _revocationSource;
     private void SyncRevocations()
     {
         if (_revocationSource == null)
@@ -464,8 +464,8 @@ public sealed class SecurePluginUpdater : 쪣
         }
         try
         {
-            쫺 同步结果 = _revocationSource.쪭();
-            if (同步结果 != 쫺.쪭 && 同步结果 != 쫺.쫶)
+            ProbeOutcome 同步结果 = _revocationSource.Probe();
+            if (同步结果 != ProbeOutcome.쪭 && 同步结果 != ProbeOutcome.쫶)
             {
                 Log.Warn($"{a.aq.쬏쫁()}{同步结果}");
             }
@@ -478,7 +478,7 @@ public sealed class SecurePluginUpdater : 쪣
     }
 
     private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(a.aq.쬏쫦());
-    public SecurePluginUpdater(string 插件目录, 쪳 文件系统, 쫦 外签器, System.Collections.Generic.IReadOnlyList<string> 可信密钥, FenraVex.Common.Trust.RevocationStore 撤销库, 쬑 撤销源 = null)
+    public SecurePluginUpdater(string 插件目录, IPluginFiles 文件系统, IPackageWriter 外签器, System.Collections.Generic.IReadOnlyList<string> 可信密钥, FenraVex.Common.Trust.RevocationStore 撤销库, IRevocationProbe 撤销源 = null)
     {
         _pluginsRoot = 插件目录;
         _fileSystem = 文件系统;
@@ -488,11 +488,11 @@ public sealed class SecurePluginUpdater : 쪣
         _revocationSource = 撤销源;
     }
 
-    public 쪹 쪭(byte[] 更新包字节)
+    public PluginInstallResult Install(byte[] 更新包字节)
     {
         if (_pluginsRoot == null)
         {
-            return 쪹.쬏;
+            return PluginInstallResult.쬏;
         }
 
         // Revocations are synced before validation; a failed sync only logs a warning, and the
@@ -501,89 +501,89 @@ public sealed class SecurePluginUpdater : 쪣
         string 备份名;
         try
         {
-            쪹 验证 = this.Validate(更新包字节, out 备份名);
-            if (验证 != 쪹.쪭)
+            PluginInstallResult 验证 = this.Validate(更新包字节, out 备份名);
+            if (验证 != PluginInstallResult.쪭)
             {
                 return 验证;
             }
         }
         catch (System.Exception 异常) when (IsPackageFormatError(异常))
         {
-            return 쪹.쫶;
+            return PluginInstallResult.쫶;
         }
 
         try
         {
             string 备份目录 = System.IO.Path.Combine(_pluginsRoot, 备份名);
-            _fileSystem.쬏(备份目录);
-            _packageWriter.쪭(更新包字节, 备份目录, true);
-            return 쪹.쪭;
+            _fileSystem.CreateDirectory(备份目录);
+            _packageWriter.Extract(更新包字节, 备份目录, true);
+            return PluginInstallResult.쪭;
         }
         catch (System.InvalidOperationException)
         {
-            return 쪹.쫶;
+            return PluginInstallResult.쫶;
         }
         catch (System.Exception 异常) when (IsDiskError(异常))
         {
             // 磁盘级 IO / 权限异常。
-            return 쪹.쫈;
+            return PluginInstallResult.쫈;
         }
     }
 
-    private 쪹 Validate(byte[] 更新包字节, out string 备份名)
+    private PluginInstallResult Validate(byte[] 更新包字节, out string 备份名)
     {
         备份名 = null;
-        System.Collections.Generic.IReadOnlyList<string> 包内文件 = _packageWriter.쪭(更新包字节);
+        System.Collections.Generic.IReadOnlyList<string> 包内文件 = _packageWriter.ListEntries(更新包字节);
         if (包内文件 == null || 包内文件.Count == 0)
         {
-            return 쪹.쫶;
+            return PluginInstallResult.쫶;
         }
 
-        쪬 包签名 = 쫻.쪭(_packageWriter, 更新包字节, _trustedKeys);
-        if (!包签名.쪭())
+        PackageSignatureResult 包签名 = PackageSignature.Read(_packageWriter, 更新包字节, _trustedKeys);
+        if (!包签名.IsValid())
         {
-            return 쪹.쫑;
+            return PluginInstallResult.쫑;
         }
 
         // A missing or unusable revocation store rejects the install: the revocation check must be
         // able to run.
         if (_revocationStore == null || !_revocationStore.IsUsable)
         {
-            return 쪹.쫃;
+            return PluginInstallResult.쫃;
         }
 
-        if (_revocationStore.Check(包签名.쬏().Serial, 包签名.쬏().AuthorId, 包签名.쪠(), 包签名.쬏().PluginId).IsRevoked)
+        if (_revocationStore.Check(包签名.GetEntitlement().Serial, 包签名.GetEntitlement().AuthorId, 包签名.GetIssuerFingerprint(), 包签名.GetEntitlement().PluginId).IsRevoked)
         {
-            return 쪹.쫐;
+            return PluginInstallResult.쫐;
         }
 
-        쪨 划定 = 쫹.쪭(_packageWriter, 更新包字节, 包签名.쬏(), 包签名.쫑());
-        if (划定.쪭() == 쬒.쫶)
+        ManifestCheckResult 划定 = PackageManifestCheck.Check(_packageWriter, 更新包字节, 包签名.GetEntitlement(), 包签名.GetFolderName());
+        if (划定.GetStatus() == ManifestCheckStatus.쫶)
         {
-            return 쪹.쫶;
+            return PluginInstallResult.쫶;
         }
-        if (!划定.쫑())
+        if (!划定.ContentsMatch())
         {
-            return 쪹.쪠;
+            return PluginInstallResult.쪠;
         }
 
         // 已安装的同名插件必须与新包作者一致。
-        string 完整路径 = System.IO.Path.Combine(_pluginsRoot, 包签名.쫑());
-        if (_fileSystem.쫃(完整路径))
+        string 完整路径 = System.IO.Path.Combine(_pluginsRoot, 包签名.GetFolderName());
+        if (_fileSystem.DirectoryExists(完整路径))
         {
-            쫷 已安装 = new 쫷();
-            已安装.쬏(完整路径);
-            쬔 本地签名 = 쫍.쪭(_fileSystem, 已安装, _trustedKeys);
-            if (本地签名.쪭() && !System.String.Equals(本地签名.쫑().AuthorId, 包签名.쬏().AuthorId, System.StringComparison.OrdinalIgnoreCase))
+            LoadedPlugin 已安装 = new LoadedPlugin();
+            已安装.SetFolder(完整路径);
+            FolderEntitlementResult 本地签名 = FolderEntitlement.Verify(_fileSystem, 已安装, _trustedKeys);
+            if (本地签名.IsValid() && !System.String.Equals(本地签名.GetEntitlement().AuthorId, 包签名.GetEntitlement().AuthorId, System.StringComparison.OrdinalIgnoreCase))
             {
-                return 쪹.쪤;
+                return PluginInstallResult.쪤;
             }
         }
 
         // The install directory name is set only after every check passes; the writer call uses it
         // only when validation returns success.
-        备份名 = 包签名.쫑();
-        return 쪹.쪭;
+        备份名 = 包签名.GetFolderName();
+        return PluginInstallResult.쪭;
     }
 
     private static bool IsPackageFormatError(System.Exception 异常)
@@ -605,10 +605,10 @@ public sealed class SecurePluginUpdater : 쪣
 /// </summary>
 public sealed class PluginPackageExtractor
 {
-    private readonly 쪳 _fileSystem;
-    private readonly 쫦 _packageWriter;
+    private readonly IPluginFiles _fileSystem;
+    private readonly IPackageWriter _packageWriter;
     private readonly string _pluginsRoot;
-    public PluginPackageExtractor(쪳 文件系统, 쫦 外签器, string 插件目录)
+    public PluginPackageExtractor(IPluginFiles 文件系统, IPackageWriter 外签器, string 插件目录)
     {
         _fileSystem = 文件系统;
         _packageWriter = 外签器;
@@ -635,7 +635,7 @@ public sealed class PluginPackageExtractor
         // for "Foo".
         string 前缀 = System.IO.Path.GetFullPath(根) + System.IO.Path.DirectorySeparatorChar;
 
-        _packageWriter.쪭(包字节, 根, true);
+        _packageWriter.Extract(包字节, 根, true);
 
         System.Collections.Generic.List<string> 辅助入口 = new System.Collections.Generic.List<string>();
         if (入口列表 == null)
@@ -669,9 +669,9 @@ public sealed class PluginPackageExtractor
             catch (System.Exception) { continue; }
             // Only files that resolve inside the plugin's own directory and exist after extraction
             // are processed, so "../" entries are ignored.
-            if (候选绝对.StartsWith(前缀, System.StringComparison.OrdinalIgnoreCase) && _fileSystem.쪭(候选绝对))
+            if (候选绝对.StartsWith(前缀, System.StringComparison.OrdinalIgnoreCase) && _fileSystem.FileExists(候选绝对))
             {
-                _fileSystem.쪠(候选绝对);
+                _fileSystem.MarkExecutable(候选绝对);
                 辅助入口.Add(候选绝对);
             }
         }
