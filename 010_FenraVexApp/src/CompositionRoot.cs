@@ -26,18 +26,18 @@ public static class CompositionRoot
         // The preferences store gets its own PhysicalFileSystem rather than the registered
         // IFileSystem, so substituting IFileSystem does not redirect preference reads and writes.
         n.AddSingleton<IPreferencesStore>(_ => new JsonPreferencesStore(new PhysicalFileSystem(), AppPaths.PreferencesFile()));
-        n.AddSingleton<쪭.ISettingsService>(p => p.GetRequiredService<IPreferencesStore>());
+        n.AddSingleton<ISettingsService>(p => p.GetRequiredService<IPreferencesStore>());
         n.AddSingleton<IAppFileSystem, PhysicalFileSystem>();
         n.AddSingleton<IPluginFileSystem, PhysicalFileSystem>();
         n.AddSingleton<DesktopServices>();
         n.AddSingleton<IAppFolderPicker>(p => p.GetRequiredService<DesktopServices>());
         n.AddSingleton<IPluginFilePicker>(p => p.GetRequiredService<DesktopServices>());
         n.AddSingleton<IClipboardService>(p => p.GetRequiredService<DesktopServices>());
-        n.AddSingleton<쪭.IProcessLocator, 쪭.ProcessLocator>();
+        n.AddSingleton<IProcessLocator, ProcessLocator>();
         // Registered under its concrete type, which is how the installer, catalog and startup
         // check all resolve it, so they share one loaded revocation store.
         n.AddSingleton(_ => CompositionRoot.LoadRevocationStore());
-        n.AddSingleton<쪭.IRevocationProbe>(p => new 쪭.RevocationProbe(p.GetRequiredService<RevocationStore>()));
+        n.AddSingleton<IRevocationProbe>(p => new RevocationProbe(p.GetRequiredService<RevocationStore>()));
 
         // Installation: where the game loads FenraVex, and the companion DLL per DDO install.
         n.AddSingleton(_ => new ComhostService(Environment.GetEnvironmentVariable("FENRAVEX_HOST") ?? AppContext.BaseDirectory));
@@ -47,26 +47,26 @@ public static class CompositionRoot
         {
             System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), "Standing Stone Games", "Dungeons and Dragons Online")
         }));
-        n.AddSingleton<쪭.IInstallDirectories>(p => p.GetRequiredService<TurbineInstallLocator>());
+        n.AddSingleton<IInstallDirectories>(p => p.GetRequiredService<TurbineInstallLocator>());
         n.AddSingleton<ICompanionPayload, CompanionPayload>();
         n.AddSingleton<TurbineDndplDeployService>();
-        n.AddSingleton<쪭.ICompanionInstaller>(p => p.GetRequiredService<TurbineDndplDeployService>());
+        n.AddSingleton<ICompanionInstaller>(p => p.GetRequiredService<TurbineDndplDeployService>());
         n.AddSingleton<InGameSectionViewModel>();
         n.AddSingleton<CompanionDllSectionViewModel>();
         n.AddSingleton<InstallationSectionViewModel>();
 
         // Plugins: the scanner lists the plugins folder and asks a fresh trust gate per scan, so
         // each gate's clock is DateTime.UtcNow at that moment.
-        n.AddSingleton<쪭.IPluginFiles, 쪭.PluginFileSystem>();
-        n.AddSingleton<쪭.IPackageWriter, 쪭.ZipPackageWriter>();
-        n.AddSingleton<쪭.IDownloader, 쪭.HttpDownloader>();
-        n.AddSingleton<쪭.IPluginCatalog>(p => new PluginScanner(AppPaths.PluginsDirectory(), p.GetRequiredService<쪭.IPluginFiles>(), IssuerKeys.All,
+        n.AddSingleton<IPluginFiles, PluginFileSystem>();
+        n.AddSingleton<IPackageWriter, ZipPackageWriter>();
+        n.AddSingleton<IDownloader, HttpDownloader>();
+        n.AddSingleton<IPluginCatalog>(p => new PluginScanner(AppPaths.PluginsDirectory(), p.GetRequiredService<IPluginFiles>(), IssuerKeys.All,
             () => new PluginTrustGate(AppPaths.TrustDirectory(), IssuerKeys.All, MachineIdentity.Current(), DateTime.UtcNow, p.GetRequiredService<RevocationStore>())));
-        n.AddSingleton<쪭.IPluginInstaller>(p => new SecurePluginUpdater(AppPaths.PluginsDirectory(), p.GetRequiredService<쪭.IPluginFiles>(), p.GetRequiredService<쪭.IPackageWriter>(), IssuerKeys.All,
-            p.GetRequiredService<RevocationStore>(), p.GetRequiredService<쪭.IRevocationProbe>()));
-        n.AddSingleton<IPluginUpdater>(p => new PluginUpdater(p.GetRequiredService<쪭.IPluginCatalog>(),
-            new PluginUpdateChecker(p.GetRequiredService<쪭.IDownloader>(), p.GetRequiredService<쪭.IPluginFiles>(), IssuerKeys.All), p.GetRequiredService<쪭.IPluginFiles>(),
-            p.GetRequiredService<쪭.IDownloader>(), p.GetRequiredService<쪭.IPluginInstaller>(), System.IO.Path.Combine(AppPaths.AppDataDirectory(), "plugin-state")));
+        n.AddSingleton<IPluginInstaller>(p => new SecurePluginUpdater(AppPaths.PluginsDirectory(), p.GetRequiredService<IPluginFiles>(), p.GetRequiredService<IPackageWriter>(), IssuerKeys.All,
+            p.GetRequiredService<RevocationStore>(), p.GetRequiredService<IRevocationProbe>()));
+        n.AddSingleton<IPluginUpdater>(p => new PluginUpdater(p.GetRequiredService<IPluginCatalog>(),
+            new PluginUpdateChecker(p.GetRequiredService<IDownloader>(), p.GetRequiredService<IPluginFiles>(), IssuerKeys.All), p.GetRequiredService<IPluginFiles>(),
+            p.GetRequiredService<IDownloader>(), p.GetRequiredService<IPluginInstaller>(), System.IO.Path.Combine(AppPaths.AppDataDirectory(), "plugin-state")));
         n.AddSingleton<IPluginRemover, PluginRemover>();
         n.AddSingleton<PluginsSectionViewModel>();
 
@@ -83,15 +83,15 @@ public static class CompositionRoot
         n.AddSingleton<SettingsSectionViewModel>();
 
         // Maintenance: app updates, the log bundle, the machine entitlement.
-        n.AddSingleton<쪭.IUpdateService, 쪭.UpdateService>();
+        n.AddSingleton<IUpdateService, UpdateService>();
         n.AddSingleton<ILogExporter>(_ => new LogExporter(new PhysicalFileSystem(), new ZipLogArchiveWriter(),
             System.IO.Path.Combine(AppPaths.AppDataDirectory(), LogExporter.LogsDirectoryName), AppPaths.AppDataDirectory()));
         n.AddSingleton<ILicenseStatusProvider>(_ => new LicenseStatusProvider(AppPaths.TrustDirectory(), IssuerKeys.All));
         n.AddSingleton<MaintenanceSectionViewModel>();
 
         // The startup readiness check behind the main window's notice.
-        n.AddSingleton<쪭.IStartupChecker>(p => new 쪭.StartupChecker(p.GetRequiredService<쪭.IUpdateService>(), p.GetRequiredService<쪭.ISettingsService>(), p.GetRequiredService<쪭.IInstallDirectories>(),
-            p.GetRequiredService<쪭.ICompanionInstaller>(), p.GetRequiredService<쪭.IProcessLocator>(), p.GetRequiredService<쪭.IRevocationProbe>(), p.GetRequiredService<RevocationStore>()));
+        n.AddSingleton<IStartupChecker>(p => new StartupChecker(p.GetRequiredService<IUpdateService>(), p.GetRequiredService<ISettingsService>(), p.GetRequiredService<IInstallDirectories>(),
+            p.GetRequiredService<ICompanionInstaller>(), p.GetRequiredService<IProcessLocator>(), p.GetRequiredService<IRevocationProbe>(), p.GetRequiredService<RevocationStore>()));
         // Each section is also exposed as SectionViewModel by forwarding to its concrete
         // singleton, so both lookups return the same instance. The order of these lines is the
         // order in which the sections are enumerated.

@@ -11,7 +11,7 @@ using FenraVex.Common;
 
 namespace FenraVex.App
 {
-    public sealed class TurbineInstall : 쪭.IInstallDirectory
+    public sealed class TurbineInstall : IInstallDirectory
     {
         public TurbineInstall(string installPath, string source)
         {
@@ -30,7 +30,7 @@ namespace FenraVex.App
     /// The DDO installations: the default install folder when it holds the client, and the paths the
     /// user added, kept one per line in a file.
     /// </summary>
-    public class TurbineInstallLocator : 쪭.IInstallDirectories
+    public class TurbineInstallLocator : IInstallDirectories
     {
         private readonly string listFile;
         private readonly IReadOnlyList<string> defaultRoots;
@@ -81,7 +81,7 @@ namespace FenraVex.App
             }
         }
 
-        IReadOnlyList<쪭.IInstallDirectory> 쪭.IInstallDirectories.GetDirectories() => GetInstalls();
+        IReadOnlyList<IInstallDirectory> IInstallDirectories.GetDirectories() => GetInstalls();
 
         private List<string> Saved() =>
             File.Exists(listFile) ? File.ReadAllLines(listFile).Where(l => l.Trim().Length > 0).ToList() : new List<string>();
@@ -104,7 +104,7 @@ namespace FenraVex.App
     /// The companion dndpl.dll of one installation, at &lt;install&gt;\FenraVex\dndpl.dll: its state
     /// against the embedded copy, and writing or removing it through CompanionPackage.
     /// </summary>
-    public class TurbineDndplDeployService : 쪭.ICompanionInstaller
+    public class TurbineDndplDeployService : ICompanionInstaller
     {
         private readonly ICompanionPayload payload;
 
@@ -180,14 +180,14 @@ namespace FenraVex.App
         [System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode, SetLastError = true)]
         private static extern bool MoveFileEx(string existingFileName, string newFileName, int flags);
 
-        쪭.CompanionStatus 쪭.ICompanionInstaller.GetStatus(쪭.IInstallDirectory directory) => GetStatus((TurbineInstall)directory) switch
+        CompanionStatus ICompanionInstaller.GetStatus(IInstallDirectory directory) => GetStatus((TurbineInstall)directory) switch
         {
-            TurbineDndplDeployStatus.NotInstalled or TurbineDndplDeployStatus.UpdateAvailable => 쪭.CompanionStatus.쫶,
-            TurbineDndplDeployStatus.Unsupported => 쪭.CompanionStatus.쪠,
-            _ => 쪭.CompanionStatus.쪭
+            TurbineDndplDeployStatus.NotInstalled or TurbineDndplDeployStatus.UpdateAvailable => CompanionStatus.쫶,
+            TurbineDndplDeployStatus.Unsupported => CompanionStatus.쪠,
+            _ => CompanionStatus.쪭
         };
 
-        void 쪭.ICompanionInstaller.Install(쪭.IInstallDirectory directory) => Write((TurbineInstall)directory);
+        void ICompanionInstaller.Install(IInstallDirectory directory) => Write((TurbineInstall)directory);
     }
 
     public sealed class ComhostStatus

@@ -12,7 +12,6 @@ using FenraVex.App.Updates;
 using FenraVex.Common.Trust;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using 쪭;
 
 namespace FenraVex.App.Services.Plugins
 {

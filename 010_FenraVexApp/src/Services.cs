@@ -84,12 +84,12 @@ namespace FenraVex.App
         void Run();
     }
 
-    public interface IPreferencesStore : 쪭.ISettingsService
+    public interface IPreferencesStore : ISettingsService
     {
         AppPreferences Load();
         void Save(AppPreferences preferences);
 
-        AppPreferences 쪭.ISettingsService.GetPreferences() => Load();
+        AppPreferences ISettingsService.GetPreferences() => Load();
     }
 
     public interface ILicenseStatusProvider

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using FenraVex.App.ViewModels;
-using 쪭;
 
 namespace FenraVex.App.Tests;
 

@@ -12,11 +12,11 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MainWindowViewModel : ObservableObject
 {
-    private readonly 쪭.IStartupChecker _startupChecker;
+    private readonly IStartupChecker _startupChecker;
 
     public MainWindowViewModel(
         IEnumerable<SectionViewModel> sections,
-        쪭.IStartupChecker startupChecker)
+        IStartupChecker startupChecker)
     {
         _startupChecker = startupChecker;
         Sections = new ObservableCollection<SectionViewModel>(sections);

@@ -12,7 +12,7 @@ namespace FenraVex.App.ViewModels;
 
 public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 {
-    private readonly 쪭.IUpdateService _updateService;
+    private readonly IUpdateService _updateService;
     private readonly ILogExporter _logBundleService;
     private readonly IPreferencesStore _preferences;
     private readonly IClipboardService _clipboard;
@@ -24,7 +24,7 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
     private bool _loading;
 
     public MaintenanceSectionViewModel(
-        쪭.IUpdateService updateService,
+        IUpdateService updateService,
         ILogExporter logBundleService,
         IPreferencesStore preferences,
         ILicenseStatusProvider machineIdentity,
@@ -136,9 +136,9 @@ public sealed partial class MaintenanceSectionViewModel : SectionViewModel
 
         switch (status)
         {
-            case 쪭.UpdateCheckResult.쪭: UpdateStatus = "Update available."; break;
-            case 쪭.UpdateCheckResult.쫶: UpdateStatus = "Up to date."; break;
-            case 쪭.UpdateCheckResult.쫑: UpdateStatus = "Updates not available in this build."; break;
+            case UpdateCheckResult.쪭: UpdateStatus = "Update available."; break;
+            case UpdateCheckResult.쫶: UpdateStatus = "Up to date."; break;
+            case UpdateCheckResult.쫑: UpdateStatus = "Updates not available in this build."; break;
             // Any result other than the three named ones is reported as the service being
             // unreachable, noting that the installed version is unaffected.
             default:

@@ -25,7 +25,7 @@ public sealed partial class PluginRowViewModel : ObservableObject
 {
     [ObservableProperty] private bool _isConfirmingRemoval;
 
-    public 쪭.LoadedPlugin Plugin { get; }
+    public LoadedPlugin Plugin { get; }
 
     public string Name { get; }
 
@@ -91,7 +91,7 @@ public sealed partial class PluginRowViewModel : ObservableObject
     /// <summary>
     /// With this constructor the row gets no removal commands, so all three stay null.
     /// </summary>
-    public PluginRowViewModel(쪭.LoadedPlugin plugin)
+    public PluginRowViewModel(LoadedPlugin plugin)
         : this(plugin, null, null, null)
     {
     }
@@ -102,7 +102,7 @@ public sealed partial class PluginRowViewModel : ObservableObject
 
     [ObservableProperty] private string _launchResult = string.Empty;
 
-    public PluginRowViewModel(쪭.LoadedPlugin plugin, ICommand? removeCommand, ICommand? confirmRemoveCommand, ICommand? cancelRemoveCommand)
+    public PluginRowViewModel(LoadedPlugin plugin, ICommand? removeCommand, ICommand? confirmRemoveCommand, ICommand? cancelRemoveCommand)
     {
         Plugin = plugin;
         // A display name that is null, empty or whitespace falls back to the plain name.

@@ -16,7 +16,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using FenraVex.Common.Plugins;
 using FenraVex.App.Updates;
-using PluginInstallResult = 쪭.PluginInstallResult;
 
 namespace FenraVex.App.ViewModels
 {
@@ -45,8 +44,8 @@ namespace FenraVex.App.ViewModels
         /// Injected collaborators that are never replaced. This class only calls them and turns
         /// their results into text.
         /// </summary>
-        private readonly 쪭.IPluginCatalog _catalog;
-        private readonly 쪭.IPluginInstaller _installer;
+        private readonly IPluginCatalog _catalog;
+        private readonly IPluginInstaller _installer;
         private readonly IPluginUpdater _updater;
         private readonly IPluginRemover _remover;
         private readonly IPluginFileSystem _fs;
@@ -91,8 +90,8 @@ namespace FenraVex.App.ViewModels
         public ObservableCollection<AvailableUpdateViewModel> AvailableUpdates { get; } = new ObservableCollection<AvailableUpdateViewModel>();
 
         public PluginsSectionViewModel(
-            쪭.IPluginCatalog catalog,
-            쪭.IPluginInstaller installer,
+            IPluginCatalog catalog,
+            IPluginInstaller installer,
             IPluginUpdater updater,
             IPluginRemover remover,
             IPluginFileSystem fs,
@@ -115,7 +114,7 @@ namespace FenraVex.App.ViewModels
         private void Refresh()
         {
             Plugins.Clear();
-            foreach (쪭.LoadedPlugin plugin in _catalog.Scan())
+            foreach (LoadedPlugin plugin in _catalog.Scan())
             {
                 // Each row gets the three removal commands, so its buttons invoke RequestRemove,
                 // ConfirmRemove and CancelRemove with the row itself.

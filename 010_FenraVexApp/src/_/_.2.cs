@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace 쪭;
+namespace FenraVex.App;
 
 /// <summary>
 /// Mutable result of one readiness check; the errors list is created once and callers add to it in

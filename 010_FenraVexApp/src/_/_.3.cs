@@ -5,7 +5,7 @@ using Velopack.Locators;
 using a;
 using log4net;
 
-namespace 쪭;
+namespace FenraVex.App;
 
 /// <summary>
 /// Checks for, downloads and applies app updates. Instances that are not installed, or that run on
@@ -68,11 +68,11 @@ public sealed class UpdateService : IUpdateService
 		UpdateManager updateManager = CreateUpdateManager();
 		if (!updateManager.IsInstalled)
 		{
-			return global::쪭.UpdateCheckResult.쫑;
+			return UpdateCheckResult.쫑;
 		}
 		if (IsDebugChannel(CurrentChannel()))
 		{
-			return global::쪭.UpdateCheckResult.쫑;
+			return UpdateCheckResult.쫑;
 		}
 		try
 		{
@@ -81,15 +81,15 @@ public sealed class UpdateService : IUpdateService
 			pendingUpdate = await updateManager.CheckForUpdatesAsync().ConfigureAwait(continueOnCapturedContext: false);
 			if (pendingUpdate == null)
 			{
-				return global::쪭.UpdateCheckResult.쫶;
+				return UpdateCheckResult.쫶;
 			}
-			return global::쪭.UpdateCheckResult.쪭;
+			return UpdateCheckResult.쪭;
 		}
 		catch (Exception ex)
 		{
 			pendingUpdate = null;
 			Log.Warn(aq.쫑쫈() + ex.Message);
-			return global::쪭.UpdateCheckResult.쬏;
+			return UpdateCheckResult.쬏;
 		}
 	}
 

@@ -9,7 +9,7 @@ using FenraVex.App.Configuration;
 using FenraVex.Common.Trust;
 using Newtonsoft.Json;
 
-namespace 쪭;
+namespace FenraVex.App;
 
 // The startup check's collaborators (_.cs) and the update service (_.3.cs).
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
-using 쪭;
 
 namespace FenraVex.App.Services.Plugins
 {
