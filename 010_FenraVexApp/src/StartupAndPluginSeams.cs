@@ -11,7 +11,7 @@ using Newtonsoft.Json;
 
 namespace FenraVex.App;
 
-// The startup check's collaborators (_.cs) and the update service (_.3.cs).
+// The startup check's collaborators (StartupChecker.cs) and the update service (UpdateService.cs).
 
 /// <summary>The startup readiness check.</summary>
 public interface IStartupChecker
@@ -145,7 +145,7 @@ public interface IRevocationFeedResult
 	string UserWarning();
 }
 
-// The plugin pipeline (Services/Plugins/____.cs).
+// The plugin pipeline (Services/Plugins/PluginPipeline.cs).
 
 /// <summary>The installed plugins.</summary>
 public interface IPluginCatalog
