@@ -42,11 +42,11 @@ public static class PluginAssemblyMetadataReader
     private const string AssemblyDescriptionAttribute = "System.Reflection.AssemblyDescriptionAttribute";
     private const string AssemblyInformationalVersionAttribute = "System.Reflection.AssemblyInformationalVersionAttribute";
 
-    public static PluginAssemblyMetadata Read(byte[] e)
+    public static PluginAssemblyMetadata Read(byte[] assemblyBytes)
     {
         // A null or empty image yields null rather than an exception, the same as every other
         // failed read below.
-        if (e == null || e.Length == 0)
+        if (assemblyBytes == null || assemblyBytes.Length == 0)
         {
             return null;
         }
@@ -55,34 +55,34 @@ public static class PluginAssemblyMetadataReader
         // assembly, so no plugin code runs here.
         try
         {
-            using System.IO.MemoryStream value = new System.IO.MemoryStream(e, writable: false);
-            using System.Reflection.PortableExecutable.PEReader value2 = new System.Reflection.PortableExecutable.PEReader(value);
+            using System.IO.MemoryStream stream = new System.IO.MemoryStream(assemblyBytes, writable: false);
+            using System.Reflection.PortableExecutable.PEReader peReader = new System.Reflection.PortableExecutable.PEReader(stream);
             // A native image without CLI metadata cannot hold plugin attributes, so it is reported
             // as no plugin.
-            if (!value2.HasMetadata)
+            if (!peReader.HasMetadata)
             {
                 return null;
             }
 
-            System.Reflection.Metadata.MetadataReader value3 = value2.GetMetadataReader();
+            System.Reflection.Metadata.MetadataReader reader = peReader.GetMetadataReader();
             // Description, version and icon are read only after a plugin type is found; an
             // assembly without one yields null, not partial data.
-            PluginAssemblyMetadata value4 = FindPluginType(value3);
-            if (value4 == null)
+            PluginAssemblyMetadata metadata = FindPluginType(reader);
+            if (metadata == null)
             {
                 return null;
             }
 
-            value4.Description = GetAssemblyAttributeValue(value3, AppStrings.DescriptionAttributeName());
-            value4.Version = GetVersion(value3);
+            metadata.Description = GetAssemblyAttributeValue(reader, AppStrings.DescriptionAttributeName());
+            metadata.Version = GetVersion(reader);
             // The icon resource is looked up only when the attribute named one, so IconData stays
             // null otherwise.
-            if (!string.IsNullOrWhiteSpace(value4.IconResourceName))
+            if (!string.IsNullOrWhiteSpace(metadata.IconResourceName))
             {
-                value4.IconData = ReadResource(value2, value3, value4.IconResourceName);
+                metadata.IconData = ReadResource(peReader, reader, metadata.IconResourceName);
             }
 
-            return value4;
+            return metadata;
         }
         catch (System.BadImageFormatException)
         {
@@ -98,74 +98,74 @@ public static class PluginAssemblyMetadataReader
         }
     }
 
-    private static PluginAssemblyMetadata FindPluginType(System.Reflection.Metadata.MetadataReader e)
+    private static PluginAssemblyMetadata FindPluginType(System.Reflection.Metadata.MetadataReader reader)
     {
         // The first type that carries the id attribute wins; later plugin types in the same
         // assembly are ignored.
-        foreach (System.Reflection.Metadata.TypeDefinitionHandle typeDefinition in e.TypeDefinitions)
+        foreach (System.Reflection.Metadata.TypeDefinitionHandle typeDefinition in reader.TypeDefinitions)
         {
-            System.Reflection.Metadata.TypeDefinition definition = e.GetTypeDefinition(typeDefinition);
-            PluginAssemblyMetadata value = null;
-            string text = null;
-            string text2 = null;
-            string text3 = null;
-            string value2 = null;
+            System.Reflection.Metadata.TypeDefinition definition = reader.GetTypeDefinition(typeDefinition);
+            PluginAssemblyMetadata metadata = null;
+            string pluginName = null;
+            string iconResourceName = null;
+            string standaloneApp = null;
+            string standaloneAppArgument = null;
             foreach (System.Reflection.Metadata.CustomAttributeHandle customAttribute in definition.GetCustomAttributes())
             {
-                System.Reflection.Metadata.CustomAttribute attribute = e.GetCustomAttribute(customAttribute);
-                string text4 = GetAttributeTypeName(e, attribute);
+                System.Reflection.Metadata.CustomAttribute attribute = reader.GetCustomAttribute(customAttribute);
+                string attributeTypeName = GetAttributeTypeName(reader, attribute);
                 // Only the id attribute creates the result, so name, icon and standalone-app
                 // attributes on a type without an id are dropped.
-                if (text4 == AppStrings.PluginIdAttributeName())
+                if (attributeTypeName == AppStrings.PluginIdAttributeName())
                 {
-                    value = new PluginAssemblyMetadata
+                    metadata = new PluginAssemblyMetadata
                     {
                         PluginId = GetFirstArgument(attribute)
                     };
                 }
-                else if (text4 == AppStrings.PluginNameAttributeName())
+                else if (attributeTypeName == AppStrings.PluginNameAttributeName())
                 {
-                    text = GetFirstArgument(attribute);
+                    pluginName = GetFirstArgument(attribute);
                 }
-                else if (text4 == AppStrings.PluginIconAttributeName())
+                else if (attributeTypeName == AppStrings.PluginIconAttributeName())
                 {
-                    text2 = GetFirstArgument(attribute);
+                    iconResourceName = GetFirstArgument(attribute);
                 }
-                else if (text4 == AppStrings.StandaloneAppAttributeName())
+                else if (attributeTypeName == AppStrings.StandaloneAppAttributeName())
                 {
-                    text3 = GetFirstArgument(attribute);
-                    value2 = GetNamedArgument(attribute, AppStrings.StandaloneAppArgumentName());
+                    standaloneApp = GetFirstArgument(attribute);
+                    standaloneAppArgument = GetNamedArgument(attribute, AppStrings.StandaloneAppArgumentName());
                 }
             }
 
             // Collected values are copied only once the loop ends, so attribute order on the type
             // does not matter.
-            if (value != null)
+            if (metadata != null)
             {
-                value.PluginName = text;
-                value.IconResourceName = text2;
-                value.StandaloneApp = text3;
-                value.StandaloneAppArgument = value2;
-                return value;
+                metadata.PluginName = pluginName;
+                metadata.IconResourceName = iconResourceName;
+                metadata.StandaloneApp = standaloneApp;
+                metadata.StandaloneAppArgument = standaloneAppArgument;
+                return metadata;
             }
         }
 
         return null;
     }
 
-    private static string GetAssemblyAttributeValue(System.Reflection.Metadata.MetadataReader e, string target)
+    private static string GetAssemblyAttributeValue(System.Reflection.Metadata.MetadataReader reader, string target)
     {
         // A module without an assembly definition has no assembly-level attributes, so null is
         // returned.
-        if (!e.IsAssembly)
+        if (!reader.IsAssembly)
         {
             return null;
         }
 
-        foreach (System.Reflection.Metadata.CustomAttributeHandle customAttribute in e.GetAssemblyDefinition().GetCustomAttributes())
+        foreach (System.Reflection.Metadata.CustomAttributeHandle customAttribute in reader.GetAssemblyDefinition().GetCustomAttributes())
         {
-            System.Reflection.Metadata.CustomAttribute attribute = e.GetCustomAttribute(customAttribute);
-            if (GetAttributeTypeName(e, attribute) == target)
+            System.Reflection.Metadata.CustomAttribute attribute = reader.GetCustomAttribute(customAttribute);
+            if (GetAttributeTypeName(reader, attribute) == target)
             {
                 // The first matching attribute wins, and a non-string first argument comes back as
                 // null.
@@ -176,28 +176,28 @@ public static class PluginAssemblyMetadataReader
         return null;
     }
 
-    private static string GetVersion(System.Reflection.Metadata.MetadataReader e)
+    private static string GetVersion(System.Reflection.Metadata.MetadataReader reader)
     {
-        string text = GetAssemblyAttributeValue(e, AppStrings.InformationalVersionAttributeName());
-        if (!string.IsNullOrWhiteSpace(text))
+        string informationalVersion = GetAssemblyAttributeValue(reader, AppStrings.InformationalVersionAttributeName());
+        if (!string.IsNullOrWhiteSpace(informationalVersion))
         {
             // Build metadata after '+' is cut off, for example "1.2.3+abc" becomes "1.2.3". A '+'
             // at index 0 returns the whole text, so the result is never empty.
-            int num = text.IndexOf('+');
-            if (num <= 0)
+            int plusIndex = informationalVersion.IndexOf('+');
+            if (plusIndex <= 0)
             {
-                return text;
+                return informationalVersion;
             }
 
-            return text.Substring(0, num);
+            return informationalVersion.Substring(0, plusIndex);
         }
 
-        if (!e.IsAssembly)
+        if (!reader.IsAssembly)
         {
             return null;
         }
 
-        System.Version version = e.GetAssemblyDefinition().Version;
+        System.Version version = reader.GetAssemblyDefinition().Version;
         if (version == null || version == new System.Version(0, 0, 0, 0))
         {
             return null;
@@ -226,24 +226,24 @@ public static class PluginAssemblyMetadataReader
                 System.Reflection.PortableExecutable.PEMemoryBlock sectionData = peReader.GetSectionData(corHeader.ResourcesDirectory.RelativeVirtualAddress);
                 // The usable length is capped at whichever is smaller, the section data or the
                 // directory size, so reads never run past either.
-                int num = System.Math.Min(sectionData.Length, corHeader.ResourcesDirectory.Size);
+                int usableLength = System.Math.Min(sectionData.Length, corHeader.ResourcesDirectory.Size);
                 // Each resource starts with a 4-byte length prefix, so the offset must leave at
-                // least 4 bytes; with num 100, offset 97 is rejected.
-                if (resource.Offset < 0 || resource.Offset > num - 4)
+                // least 4 bytes; with usableLength 100, offset 97 is rejected.
+                if (resource.Offset < 0 || resource.Offset > usableLength - 4)
                 {
                     return null;
                 }
 
-                System.Reflection.Metadata.BlobReader blobReader = sectionData.GetReader((int)resource.Offset, num - (int)resource.Offset);
-                int num2 = blobReader.ReadInt32();
+                System.Reflection.Metadata.BlobReader blobReader = sectionData.GetReader((int)resource.Offset, usableLength - (int)resource.Offset);
+                int resourceLength = blobReader.ReadInt32();
                 // The declared length is checked against the bytes left, so a bad prefix gives
                 // null instead of reading past the end.
-                if (num2 < 0 || num2 > blobReader.RemainingBytes)
+                if (resourceLength < 0 || resourceLength > blobReader.RemainingBytes)
                 {
                     return null;
                 }
 
-                return blobReader.ReadBytes(num2);
+                return blobReader.ReadBytes(resourceLength);
             }
         }
 
