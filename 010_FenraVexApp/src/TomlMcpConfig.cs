@@ -123,10 +123,9 @@ public static class TomlMcpConfig
         }
 
         bool needsEscaping = false;
-        string text = value;
-        for (int index = 0; index < text.Length; index++)
+        for (int index = 0; index < value.Length; index++)
         {
-            char c = text[index];
+            char c = value[index];
             if (c == '\'' || c < ' ' || c == '\u007f')
             {
                 needsEscaping = true;
@@ -140,11 +139,10 @@ public static class TomlMcpConfig
         }
 
         System.Text.StringBuilder builder = new System.Text.StringBuilder(a.aq.쫶쫔());
-        text = value;
         int position = 0;
-        for (; position < text.Length; position++)
+        for (; position < value.Length; position++)
         {
-            char c = text[position];
+            char c = value[position];
             if (c == '\\')
             {
                 builder.Append(a.aq.쫶쫰());
@@ -490,10 +488,9 @@ public static class TomlMcpConfig
     /// </summary>
     private static string FormatKey(string key)
     {
-        string text = key;
-        for (int index = 0; index < text.Length; index++)
+        for (int index = 0; index < key.Length; index++)
         {
-            char c = text[index];
+            char c = key[index];
             if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || c == '_' || c == '-')
             {
                 continue;
