@@ -119,18 +119,18 @@ public sealed class UpdateService : IUpdateService
 
 	private UpdateManager CreateUpdateManager()
 	{
-		string text = settingsService.GetPreferences().UpdateChannel;
-		if (string.IsNullOrEmpty(text))
+		string channel = settingsService.GetPreferences().UpdateChannel;
+		if (string.IsNullOrEmpty(channel))
 		{
-			text = null;
+			channel = null;
 		}
 		UpdateManager updateManager = new UpdateManager(aq.쬏쫱(), null, null);
 		// Downgrades are allowed only when switching to a different channel from the installed
 		// one, since the other channel's latest release may have a lower version.
-		bool allowVersionDowngrade = text != null && updateManager.IsInstalled && !string.Equals(text, CurrentChannel(), StringComparison.OrdinalIgnoreCase);
+		bool allowVersionDowngrade = channel != null && updateManager.IsInstalled && !string.Equals(channel, CurrentChannel(), StringComparison.OrdinalIgnoreCase);
 		UpdateOptions options = new UpdateOptions
 		{
-			ExplicitChannel = text,
+			ExplicitChannel = channel,
 			AllowVersionDowngrade = allowVersionDowngrade
 		};
 		return new UpdateManager(aq.쬏쫱(), options, null);
