@@ -85,14 +85,14 @@ internal static class ItemHoverRenderer
          using var style = new HoverStyle();
          int width = Width;
          int contentBottom = DrawContent(item, graphics, new Rectangle(0, 0, width, 0), style, false);
-         // The 52 plus IconGap matches the bottom margin reserved for the footer. When a single
+         // FooterHeight plus IconGap matches the bottom margin reserved for the footer. When a single
          // column would be taller than maxHeight, the content is laid out again in two columns.
-         if (contentBottom + 52 + IconGap > maxHeight)
+         if (contentBottom + ItemHoverFrameRenderer.FooterHeight + IconGap > maxHeight)
          {
             width = TwoColumnWidth;
             contentBottom = DrawContent(item, graphics, new Rectangle(0, 0, width, 0), style, true);
          }
-         int height = contentBottom + 52 + IconGap;
+         int height = contentBottom + ItemHoverFrameRenderer.FooterHeight + IconGap;
          return new Size(
             width,
             Math.Max(height, ItemHoverFrameRenderer.MinimumHeight(ItemHoverFrameRenderer.StyleFor(item))));
@@ -108,7 +108,7 @@ internal static class ItemHoverRenderer
       using var font = new Font(HoverFont.Family, 9.0f);
       using var effectTitleFont = new Font(HoverFont.Family, 9.0f, FontStyle.Bold);
       int contentHeight = MeasureLegacyHover(item, graphics, font, effectTitleFont)
-         + LegacyContentInset - 6 + 52 + IconGap;
+         + LegacyContentInset - 6 + ItemHoverFrameRenderer.FooterHeight + IconGap;
       return new Size(
          Width,
          Math.Max(contentHeight, ItemHoverFrameRenderer.MinimumHeight(ItemHoverFrameRenderer.StyleFor(item))));
@@ -1311,7 +1311,7 @@ internal static class ItemHoverRenderer
       string description = line[(separator + 1)..].TrimStart();
       float titleWidth = graphics.MeasureString(title, titleFont).Width;
       graphics.DrawString(title, titleFont, titleBrush, x, y);
-      if (titleWidth + graphics.MeasureString(description, font).Width <= 391)
+      if (titleWidth + graphics.MeasureString(description, font).Width <= LegacyContentWidth)
       {
          graphics.DrawString(" " + description, font, descriptionBrush, x + titleWidth, y);
          return Math.Max(font.Height, titleFont.Height);
