@@ -19,7 +19,7 @@ class ProgressBarEx : ProgressBar
         Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
 
         // Work out percentage of completness
-        double scaleFactor = (((double)Value - (double)Minimum) / ((double)Maximum - (double)Minimum));
+        double scaleFactor = ((double)Value - Minimum) / ((double)Maximum - Minimum);
         rec.Width = (int)(rec.Width * scaleFactor - 4);
         rec.Height = rec.Height - 4;
 

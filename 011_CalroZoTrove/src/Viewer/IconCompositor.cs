@@ -152,7 +152,7 @@ namespace CalroZo.Trove.Viewer
 					}
 					// Example: B=40, G=200, R=90 becomes 200 in all three channels, which lightens
 					// the icon rather than averaging it.
-					var grey = (Byte) System.Math.Max(System.Math.Max(pixels[index], pixels[index + 1]), pixels[index + 2]);
+					var grey = System.Math.Max(System.Math.Max(pixels[index], pixels[index + 1]), pixels[index + 2]);
 					pixels[index] = grey;
 					pixels[index + 1] = grey;
 					pixels[index + 2] = grey;

@@ -345,8 +345,7 @@ internal static class ItemHoverRenderer
       {
          return item.ItemSubType;
       }
-      string weaponType = ItemDisplayNames.WeaponType(item.ItemSubType);
-      return weaponType;
+      return ItemDisplayNames.WeaponType(item.ItemSubType);
    }
 
    private static string? BuildSentienceText(Item item)

@@ -858,7 +858,7 @@ public partial class TroveForm : System.Windows.Forms.Form
                             // value of 0 would make the index wrap as an unsigned number, so slot
                             // values start at 1.
                             var containerValue = (ContainerSlot)(uint)(Math.Pow(2, index));
-                            request.SearchLocations = (ContainerSlot)(uint)(request.SearchLocations.Value | containerValue);
+                            request.SearchLocations = request.SearchLocations.Value | containerValue;
                         }
                         break;
 
@@ -962,8 +962,7 @@ public partial class TroveForm : System.Windows.Forms.Form
             catch (Exception ex)
             {
                 _log.Error("Error during search", ex);
-                var failText = $"Error during search! Try again or visit our discord for support.";
-                SetStatus($"{Environment.NewLine}{failText}");
+                SetStatus($"{Environment.NewLine}Error during search! Try again or visit our discord for support.");
                 // A failed search gives back an empty single page, so the list is cleared and
                 // paging buttons are disabled rather than left showing old results.
                 response = new()
