@@ -14,8 +14,8 @@ class ProgressBarEx : ProgressBar
     protected override void OnPaint(PaintEventArgs e)
     {
         // Use Background and Foreground colors
-        using SolidBrush brush = new SolidBrush(this.BackColor);
-        e.Graphics.FillRectangle(brush, 0, 0, this.Width, this.Height);
+        using SolidBrush backBrush = new SolidBrush(this.BackColor);
+        e.Graphics.FillRectangle(backBrush, 0, 0, this.Width, this.Height);
         Rectangle rec = new Rectangle(0, 0, this.Width, this.Height);
 
         // Work out percentage of completness
@@ -24,7 +24,7 @@ class ProgressBarEx : ProgressBar
         rec.Height = rec.Height - 4;
 
         // Draw colour of progress section using UI foreground color
-        using SolidBrush brush2 = new SolidBrush(this.ForeColor);
-        e.Graphics.FillRectangle(brush2, 2, 2, rec.Width, rec.Height);
+        using SolidBrush foreBrush = new SolidBrush(this.ForeColor);
+        e.Graphics.FillRectangle(foreBrush, 2, 2, rec.Width, rec.Height);
     }
 }

@@ -139,14 +139,14 @@ namespace CalroZo.Trove.Viewer
                   // "[5 Items; Empty:3]" gives "[17 Items; Empty:11]".
                   foreach (TreeNode n in characterOrGuildNode.Nodes)
                   {
-                     int countedCount = n.Text.LastIndexOf("[") + 1;
-                     int itemDisplayIdx = n.Text.LastIndexOf(ItemDisplaySeparator);
-                     int countedEmpty = n.Text.LastIndexOf("]");
+                     int countStart = n.Text.LastIndexOf("[") + 1;
+                     int separatorIndex = n.Text.LastIndexOf(ItemDisplaySeparator);
+                     int emptyEnd = n.Text.LastIndexOf("]");
 
                      // Reads the count between the last "[" and the separator; a name that itself
                      // contains the separator or brackets would break this parse.
-                     totalCount += int.Parse(n.Text.Substring(countedCount, itemDisplayIdx - countedCount));
-                     totalEmpty += int.Parse(n.Text.Substring(itemDisplayIdx + ItemDisplaySeparator.Length, countedEmpty - (itemDisplayIdx + ItemDisplaySeparator.Length)));
+                     totalCount += int.Parse(n.Text.Substring(countStart, separatorIndex - countStart));
+                     totalEmpty += int.Parse(n.Text.Substring(separatorIndex + ItemDisplaySeparator.Length, emptyEnd - (separatorIndex + ItemDisplaySeparator.Length)));
                   }
 
                   characterOrGuildNode.Text = $"{name} [{totalCount}{ItemDisplaySeparator}{totalEmpty}]";
@@ -169,12 +169,12 @@ namespace CalroZo.Trove.Viewer
                int subtotalEmpty = 0;
                foreach (TreeNode n in subscriptionNode.Nodes)
                {
-                  int countedCount = n.Text.LastIndexOf("[") + 1;
-                  int itemDisplayIdx = n.Text.LastIndexOf(ItemDisplaySeparator);
-                  int countedEmpty = n.Text.LastIndexOf("]");
+                  int countStart = n.Text.LastIndexOf("[") + 1;
+                  int separatorIndex = n.Text.LastIndexOf(ItemDisplaySeparator);
+                  int emptyEnd = n.Text.LastIndexOf("]");
 
-                  subtotalCount += int.Parse(n.Text.Substring(countedCount, itemDisplayIdx - countedCount));
-                  subtotalEmpty += int.Parse(n.Text.Substring(itemDisplayIdx + ItemDisplaySeparator.Length, countedEmpty - (itemDisplayIdx + ItemDisplaySeparator.Length)));
+                  subtotalCount += int.Parse(n.Text.Substring(countStart, separatorIndex - countStart));
+                  subtotalEmpty += int.Parse(n.Text.Substring(separatorIndex + ItemDisplaySeparator.Length, emptyEnd - (separatorIndex + ItemDisplaySeparator.Length)));
                }
 
                subscriptionNode.Text = $"{name} [{subtotalCount}{ItemDisplaySeparator}{subtotalEmpty}]";

@@ -845,12 +845,12 @@ public partial class TroveForm : System.Windows.Forms.Form
                         break;
 
                     case FilterType.ContainerSlot:
-                        var data = (ContainerSlot[])filterItem.Value;
+                        var containerSlots = (ContainerSlot[])filterItem.Value;
                         // The mask starts at zero only once a container filter appears, so with no
                         // container filter SearchLocations stays null.
                         if (!request.SearchLocations.HasValue)
                             request.SearchLocations = (ContainerSlot)0;
-                        foreach (var containerSlot in data)
+                        foreach (var containerSlot in containerSlots)
                         {
                             var index = (uint)containerSlot - 1;
                             // Each selected slot value n sets bit n-1 of the location mask; slot 3
@@ -1112,13 +1112,13 @@ public partial class TroveForm : System.Windows.Forms.Form
 
     private void tbStatusStrip_MouseEnter(object sender, EventArgs e)
     {
-        int widthHeight = 200;
-        int widthWidth = 150;
+        int heightChange = 200;
+        int widthChange = 150;
 
         // Enter grows the box upward by 200 and right by 150 and Leave undoes exactly that, so the
         // two handlers must keep the same amounts.
-        tbStatusStrip.Top -= widthHeight;
-        tbStatusStrip.Size = new System.Drawing.Size(tbStatusStrip.Size.Width + widthWidth, tbStatusStrip.Size.Height + widthHeight);
+        tbStatusStrip.Top -= heightChange;
+        tbStatusStrip.Size = new System.Drawing.Size(tbStatusStrip.Size.Width + widthChange, tbStatusStrip.Size.Height + heightChange);
         tbStatusStrip.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
         tbStatusStrip.SelectionStart = tbStatusStrip.TextLength;
         tbStatusStrip.ScrollToCaret();
@@ -1126,11 +1126,11 @@ public partial class TroveForm : System.Windows.Forms.Form
 
     private void tbStatusStrip_MouseLeave(object sender, EventArgs e)
     {
-        int widthHeight = -200;
-        int widthWidth = -150;
+        int heightChange = -200;
+        int widthChange = -150;
 
-        tbStatusStrip.Top -= widthHeight;
-        tbStatusStrip.Size = new System.Drawing.Size(tbStatusStrip.Size.Width + widthWidth, tbStatusStrip.Size.Height + widthHeight);
+        tbStatusStrip.Top -= heightChange;
+        tbStatusStrip.Size = new System.Drawing.Size(tbStatusStrip.Size.Width + widthChange, tbStatusStrip.Size.Height + heightChange);
         tbStatusStrip.ScrollBars = System.Windows.Forms.ScrollBars.None;
         tbStatusStrip.SelectionStart = tbStatusStrip.TextLength;
         tbStatusStrip.ScrollToCaret();
