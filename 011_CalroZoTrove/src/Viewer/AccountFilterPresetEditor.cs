@@ -19,7 +19,7 @@ internal class AccountFilterPresetEditor : Form
     private bool _hasUnsavedChanges;
     private bool _savedChanges;
     private bool _discardChanges;
-    private bool _showingAllAccountsMessage;
+    private bool _showingReadOnlyMessage;
     private ContextMenuStrip? _accountMenu;
 
     public AccountFilterPresetEditor(CacheManager cacheManager, string server)
@@ -447,12 +447,12 @@ internal class AccountFilterPresetEditor : Form
         // MessageBox.Show pumps messages while it is open, so more BeforeCheck events can arrive
         // during it. This flag keeps those from opening a stack of dialogs. Each of those checks
         // is still cancelled above.
-        if (this._showingAllAccountsMessage)
+        if (this._showingReadOnlyMessage)
         {
             return;
         }
 
-        this._showingAllAccountsMessage = true;
+        this._showingReadOnlyMessage = true;
         string why = preset.IsAllAccounts
             ? "All accounts always includes every account and cannot be edited."
             : $"{preset.Name} picks its accounts automatically from recent activity and cannot be edited."
@@ -463,7 +463,7 @@ internal class AccountFilterPresetEditor : Form
             preset.Name,
             MessageBoxButtons.OK,
             MessageBoxIcon.Information);
-        this._showingAllAccountsMessage = false;
+        this._showingReadOnlyMessage = false;
     }
 
     private void AccountTree_AfterCheck(object? sender, TreeViewEventArgs e)

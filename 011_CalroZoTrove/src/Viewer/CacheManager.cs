@@ -21,7 +21,7 @@ namespace CalroZo.Trove.Viewer
         private static readonly string[] _cacheFilePatterns = { "account.json", "*inventory*.json", "*bank*.json" };
 
         // Dictionary<SubscriptionKeyHash, Dictionary<CharacterId, Dictionary<CacheType, TroveCache>>>
-        private Dictionary<string, Dictionary<ulong, Dictionary<TroveCache.CacheType, TroveCache>>> _allItems { get; set; }
+        private Dictionary<string, Dictionary<ulong, Dictionary<TroveCache.CacheType, TroveCache>>> _cachesBySubscription { get; set; }
 
         // Watches the cache root (server / account hash / files) for changes so
         // newly captured data shows up without restarting the viewer. Change events
@@ -161,7 +161,7 @@ namespace CalroZo.Trove.Viewer
             {
                 // Nothing is reconciled until a server has been loaded, because there is no folder
                 // to compare against yet.
-                if (_allItems == null || _loadedServer == null)
+                if (_cachesBySubscription == null || _loadedServer == null)
                 {
                     return false;
                 }
@@ -256,13 +256,13 @@ namespace CalroZo.Trove.Viewer
             {
                 // The lock was released while loading, so another batch may have added this file
                 // meanwhile; the duplicate is disposed instead of replacing the first.
-                if (_allItems == null || AllLoadedCaches().Any(cache => string.Equals(cache.SourceFile, file, StringComparison.OrdinalIgnoreCase)))
+                if (_cachesBySubscription == null || AllLoadedCaches().Any(cache => string.Equals(cache.SourceFile, file, StringComparison.OrdinalIgnoreCase)))
                 {
                     loaded.Dispose();
                     return false;
                 }
 
-                var byCharacter = GetOrAdd(GetOrAdd(_allItems, subscriptionKeyHash), TroveCache.GetCharacterId(loaded));
+                var byCharacter = GetOrAdd(GetOrAdd(_cachesBySubscription, subscriptionKeyHash), TroveCache.GetCharacterId(loaded));
                 // The older cache in the same character and type slot is disposed before being
                 // replaced, so only one cache per slot stays open.
                 if (byCharacter.TryGetValue(loaded.Type(), out var previous))
@@ -284,11 +284,11 @@ namespace CalroZo.Trove.Viewer
         {
             lock (_cacheLock)
             {
-                if (_allItems == null)
+                if (_cachesBySubscription == null)
                 {
                     return false;
                 }
-                foreach (var byCharacter in _allItems.Values)
+                foreach (var byCharacter in _cachesBySubscription.Values)
                 {
                     foreach (var byType in byCharacter.Values)
                     {
@@ -318,7 +318,7 @@ namespace CalroZo.Trove.Viewer
         /// not null.
         /// </summary>
         private IEnumerable<TroveCache> AllLoadedCaches()
-            => _allItems.Values.SelectMany(byCharacter => byCharacter.Values).SelectMany(byType => byType.Values).Where(cache => cache != null);
+            => _cachesBySubscription.Values.SelectMany(byCharacter => byCharacter.Values).SelectMany(byType => byType.Values).Where(cache => cache != null);
 
         /// <summary>
         /// Returns the existing value for the key, or creates, stores and returns a new empty one.
@@ -345,18 +345,18 @@ namespace CalroZo.Trove.Viewer
                     return loadedCaches;
                 }
 
-                if (_allItems == null)
+                if (_cachesBySubscription == null)
                 {
                     // The first call with a server name loads it and fixes the loaded server;
                     // later calls return that server's caches whatever name they pass, until
                     // SwitchToServer.
-                    _allItems = TroveCache.LoadForServer(_cacheRootPath, server);
+                    _cachesBySubscription = TroveCache.LoadForServer(_cacheRootPath, server);
                     _loadedServer = server;
                 }
 
                 if (excludeFromSearch == null)
                 {
-                    foreach (var byCharacter in _allItems.Values)
+                    foreach (var byCharacter in _cachesBySubscription.Values)
                     {
                         foreach (var byType in byCharacter.Values)
                         {
@@ -370,9 +370,9 @@ namespace CalroZo.Trove.Viewer
                 else
                 {
                     loadedCaches.AddRange(
-                        _allItems.Select(kvp => kvp.Value)
-                            .SelectMany(kvp => kvp.Values)
-                            .SelectMany(kvp => kvp.Values)
+                        _cachesBySubscription.Select(kvp => kvp.Value)
+                            .SelectMany(byCharacter => byCharacter.Values)
+                            .SelectMany(byType => byType.Values)
                             .Where(tc => !excludeFromSearch.Contains(tc.FullNodePath())));
                 }
             }
@@ -494,9 +494,9 @@ namespace CalroZo.Trove.Viewer
 
         private void LoadAllCaches(string path, string server)
         {
-            if (_allItems == null)
-                _allItems = new Dictionary<string, Dictionary<ulong, Dictionary<TroveCache.CacheType, TroveCache>>>();
-            _allItems = TroveCache.LoadForServer(path, server);
+            if (_cachesBySubscription == null)
+                _cachesBySubscription = new Dictionary<string, Dictionary<ulong, Dictionary<TroveCache.CacheType, TroveCache>>>();
+            _cachesBySubscription = TroveCache.LoadForServer(path, server);
         }
 
         /// <summary>
@@ -649,9 +649,9 @@ namespace CalroZo.Trove.Viewer
             {
                 _log.Info($"Switching to server: {serverName}");
                 // Dispose current caches to release memory
-                if (_allItems != null)
+                if (_cachesBySubscription != null)
                 {
-                    foreach (var byCharacter in _allItems.Values)
+                    foreach (var byCharacter in _cachesBySubscription.Values)
                     {
                         foreach (var byType in byCharacter.Values)
                         {
@@ -668,11 +668,11 @@ namespace CalroZo.Trove.Viewer
                             }
                         }
                     }
-                    _allItems.Clear();
+                    _cachesBySubscription.Clear();
                 }
 
                 // Reload caches for new server
-                _allItems = TroveCache.LoadForServer(path, serverName);
+                _cachesBySubscription = TroveCache.LoadForServer(path, serverName);
                 // The loaded server is updated under the same lock as the dictionary so
                 // reconciliation always pairs the right folder with the loaded caches.
                 _loadedServer = serverName;
