@@ -74,8 +74,8 @@ namespace CalroZo.Trove.Viewer
                // Exclusion entries are backslash-joined node Name paths from NamePath, e.g.
                // "hash\charKey", so node Names must stay stable across loads.
                subscriptionNode.Checked = !(excludedFromSearching?.Contains(NamePath(subscriptionNode)) ?? false);
-               int UnCheckedNodes = 0;
-               int CheckedNodes = 0;
+               int uncheckedCount = 0;
+               int checkedCount = 0;
 
                cachesBySubscription.OrderBy(tc => tc.DisplayText()).ToList().ForEach(tc =>
                {
@@ -91,9 +91,9 @@ namespace CalroZo.Trove.Viewer
                   characterOrGuildNode.Checked = !(excludedFromSearching?.Contains(NamePath(characterOrGuildNode)) ?? characterOrGuildNode.Parent.Checked);
 
                   if (characterOrGuildNode.Checked)
-                     CheckedNodes++;
+                     checkedCount++;
                   else
-                     UnCheckedNodes++;
+                     uncheckedCount++;
 
                   TreeNode? characterInventoryOrBankNode = null;
 
@@ -115,9 +115,9 @@ namespace CalroZo.Trove.Viewer
                      characterInventoryOrBankNode.Checked = !(excludedFromSearching?.Contains(NamePath(characterOrGuildNode)) ?? characterOrGuildNode.Parent.Checked);
 
                      if (characterOrGuildNode.Checked)
-                        CheckedNodes++;
+                        checkedCount++;
                      else
-                        UnCheckedNodes++;
+                        uncheckedCount++;
                   }
 
                   // A cache that is neither inventory nor bank gets its counts on the parent node
@@ -154,10 +154,10 @@ namespace CalroZo.Trove.Viewer
 
                // Only accounts with mixed check states open up, so partial exclusions stay
                // visible.
-               if (CheckedNodes > 0 && UnCheckedNodes > 0)
+               if (checkedCount > 0 && uncheckedCount > 0)
                   subscriptionNode.Expand();
 
-               if (UnCheckedNodes != 0)
+               if (uncheckedCount != 0)
                   allChecked = false;
 
                // Same suffix removal and summing one level up, over character and guild node
