@@ -97,13 +97,13 @@ namespace CalroZo.Trove.Viewer
 
                   TreeNode? characterInventoryOrBankNode = null;
 
-                  if (tc is TroveCharacterInventoryCache characterInventoryCache)
+                  if (tc is TroveCharacterInventoryCache)
                   {
                      // Node text has the form "Inventory [12 Items; Empty:8]"; the totals below
                      // parse this text back, so the format must stay as is.
                      characterInventoryOrBankNode = characterOrGuildNode.Nodes.Add("Inventory", $"Inventory [{tc.Count()}{ItemDisplaySeparator}{tc.MaxCapacity.GetValueOrDefault() - tc.UsedCapacity.GetValueOrDefault()}]");
                   }
-                  else if (tc is TroveCharacterBankCache characterBankCache)
+                  else if (tc is TroveCharacterBankCache)
                   {
                      characterInventoryOrBankNode = characterOrGuildNode.Nodes.Add("Bank", $"Bank [{tc.Count()}{ItemDisplaySeparator}{tc.MaxCapacity.GetValueOrDefault() - tc.UsedCapacity.GetValueOrDefault()}]");
                   }
