@@ -221,7 +221,7 @@ namespace CalroZo.Trove.Viewer
                   FileName = troveFolder,
                   UseShellExecute = true,
                   Verb = "open"
-               });
+               })?.Dispose();
             }
             else
             {
@@ -281,7 +281,7 @@ namespace CalroZo.Trove.Viewer
                FileName = onWindows ? "explorer.exe" : System.IO.Path.GetDirectoryName(written[0]),
                Arguments = onWindows ? $"/select,\"{written[0]}\"" : string.Empty,
                UseShellExecute = true
-            });
+            })?.Dispose();
          }
       }
 
