@@ -36,9 +36,9 @@ namespace 콍
 
         #endregion
 
-        private readonly global::콧.켖<TEnum> factory;
+        private readonly global::콧.DatPropertyMaster<TEnum> factory;
 
-        public WStateParser(global::콧.켖<TEnum> factory)
+        public WStateParser(global::콧.DatPropertyMaster<TEnum> factory)
         {
             this.factory = factory ?? throw new ArgumentNullException(f.bs.콠켓());
         }

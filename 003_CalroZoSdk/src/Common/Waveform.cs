@@ -47,7 +47,7 @@ public class Waveform : IWaveFormProperty
 /// <summary>A wave form read as a material's external property.</summary>
 internal class WaveForm : Waveform
 {
-    internal void ReadExternalProperty<T>(BinaryReader reader, 콧.켖<T> master, IPropertyCollection collection) where T : Enum => Read(reader);
+    internal void ReadExternalProperty<T>(BinaryReader reader, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) where T : Enum => Read(reader);
 }
 
 /// <summary>Three wave forms: x, y and z.</summary>

@@ -78,24 +78,24 @@ internal class WaveFormProperty : global::콍.켳, IWaveFormProperty
 		return null;
 	}
 
-	public override void Read<T>(BinaryReader br, global::콧.켖<T> readerList, Properties.IPropertyCollection collection)
+	public override void Read<T>(BinaryReader br, global::콧.DatPropertyMaster<T> readerList, Properties.IPropertyCollection collection)
 	{
 		PropertyId = br.ReadUInt32();
 		PropertyName = readerList.GetSafePropertyName(PropertyId);
 		ReadValue(br, readerList, collection);
 	}
 
-	public override void Read<T>(nint src, nuint size, global::콧.켖<T> readerList, Properties.IPropertyCollection collection)
+	public override void Read<T>(nint src, nuint size, global::콧.DatPropertyMaster<T> readerList, Properties.IPropertyCollection collection)
 	{
 		base.Read(src, size, readerList, collection);
 	}
 
-	public override void ReadValue<T>(nint src, nuint size, global::콧.켖<T> readerList, Properties.IPropertyCollection collection)
+	public override void ReadValue<T>(nint src, nuint size, global::콧.DatPropertyMaster<T> readerList, Properties.IPropertyCollection collection)
 	{
 		base.ReadValue(src, size, readerList, collection);
 	}
 
-	public override void ReadValue<T>(BinaryReader br, global::콧.켖<T> readerList, Properties.IPropertyCollection collection)
+	public override void ReadValue<T>(BinaryReader br, global::콧.DatPropertyMaster<T> readerList, Properties.IPropertyCollection collection)
 	{
 		// Field order matters: type, then base, then the optional blocks, so a change here shifts
 		// every later read in the stream.

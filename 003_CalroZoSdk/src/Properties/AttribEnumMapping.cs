@@ -97,7 +97,7 @@ namespace 콍
             });
         }
 
-        public 켳 Read(TEnum ommittedType, System.IO.BinaryReader reader, global::콧.켖<TEnum> propertyMaster)
+        public 켳 Read(TEnum ommittedType, System.IO.BinaryReader reader, global::콧.DatPropertyMaster<TEnum> propertyMaster)
         {
             // Throws if the value has no bound type, since CreateInstance rejects a null type; the
             // bound type needs a public parameterless constructor.

@@ -150,7 +150,7 @@ internal class BitFieldProperty : global::콍.켳, IUInt32Property, IProperty, I
 	/// <summary>
 	/// 콧 has to run before the EnumType lookup, because 콧 is what stores propertyMaster.
 	/// </summary>
-	public override void 콍<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+	public override void 콍<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		PropertyId = reader.ReadUInt32();
 		PropertyName = master.GetSafePropertyName(PropertyId);
@@ -158,7 +158,7 @@ internal class BitFieldProperty : global::콍.켳, IUInt32Property, IProperty, I
 		EnumType = propertyMaster.GetEnumType(PropertyId)?.Name;
 	}
 
-	public override void 콍<T>(IntPtr handle, UIntPtr address, 켖<T> master, IPropertyCollection collection)
+	public override void 콍<T>(IntPtr handle, UIntPtr address, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		propertyMaster = master;
 		// The address argument is the value itself, cut to its low 32 bits; nothing is read
@@ -166,7 +166,7 @@ internal class BitFieldProperty : global::콍.켳, IUInt32Property, IProperty, I
 		UInt32Value = (uint)address;
 	}
 
-	public override void 콧<T>(IntPtr handle, UIntPtr address, 켖<T> master, IPropertyCollection collection)
+	public override void 콧<T>(IntPtr handle, UIntPtr address, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		propertyMaster = master;
 		UInt32Value = (uint)address;
@@ -176,7 +176,7 @@ internal class BitFieldProperty : global::콍.켳, IUInt32Property, IProperty, I
 	/// Reads only the four-byte body; the id precedes it only when the 콍 overload is the entry
 	/// point.
 	/// </summary>
-	public override void 콧<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+	public override void 콧<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		this.propertyMaster = master;
 		this.UInt32Value = reader.ReadUInt32();

@@ -9,14 +9,14 @@ namespace 콧 {
   /// entity descriptions. Both caches are static, so they are shared by every instance with the
   /// same T1.
   /// </summary>
-  internal class 켖<T1> : global::콍.콭, AcViewer.NamingKeys<T1>, CalroZo.Sdk.Properties.IPropertyMaster, IDisposable where T1: System.Enum {
+  internal class DatPropertyMaster<T1> : global::콍.콭, AcViewer.NamingKeys<T1>, CalroZo.Sdk.Properties.IPropertyMaster, IDisposable where T1: System.Enum {
     
     /// <summary>
     /// Same id that LoadPropertyDefinitions passes as a literal. Keep the two in step.
     /// </summary>
     private const uint PropertyDefinitionFileId = ((uint)(872415232));
 
-    private Dictionary<uint, global::콍.켓<T1>> definitions;
+    private Dictionary<uint, global::콍.PropertyDefinition<T1>> definitions;
 
     private int maxNameLength;
 
@@ -40,9 +40,9 @@ namespace 콧 {
     
     private readonly log4net.ILog log;
     
-    public 켖(CalroZo.Sdk.Dat.IDatFile datFile) {
+    public DatPropertyMaster(CalroZo.Sdk.Dat.IDatFile datFile) {
       this.log = log4net.LogManager.GetLogger("콋콁콌.콍");
-      this.definitions = new Dictionary<uint, global::콍.켓<T1>>();
+      this.definitions = new Dictionary<uint, global::콍.PropertyDefinition<T1>>();
       System.Console.WriteLine("콨콌켂콅켠켚, 콋콁콌콍");
       this.datFile = datFile;
       // Only the first ".dat" is meaningful here, but Replace removes every occurrence in the
@@ -59,9 +59,9 @@ namespace 콧 {
       this.LoadPropertyDefinitions();
     }
     
-    public 켖(string path) {
+    public DatPropertyMaster(string path) {
       this.log = log4net.LogManager.GetLogger("콋콁콌.콍");
-      this.definitions = new Dictionary<uint, global::콍.켓<T1>>();
+      this.definitions = new Dictionary<uint, global::콍.PropertyDefinition<T1>>();
       System.Console.WriteLine("콨켂켌켅插켏켂켚");
       if ((File.Exists(path) == false)) {
         throw new ArgumentException("No such file.");
@@ -89,7 +89,7 @@ namespace 콧 {
       }
     }
     
-    public Dictionary<uint, global::콍.켓<T1>> 콠() {
+    public Dictionary<uint, global::콍.PropertyDefinition<T1>> 콠() {
       return this.definitions;
     }
     
@@ -113,7 +113,7 @@ namespace 콧 {
         short nameLength = reader.ReadByte();
         byte[] nameBytes = reader.ReadBytes(nameLength);
         string name = System.Text.Encoding.ASCII.GetString(nameBytes);
-        global::콍.켓<T1> definition = new global::콍.켓<T1>();
+        global::콍.PropertyDefinition<T1> definition = new global::콍.PropertyDefinition<T1>();
         definition.PropertyId = propertyId;
         definition.Name = name;
         // Dictionary.Add throws on a duplicate id, which aborts construction.
@@ -444,7 +444,7 @@ namespace 콧 {
     {
       System.Console.WriteLine("Getting the heck outta Dodge...");
       datFile = null;
-      definitions = new Dictionary<uint, global::콍.켓<T1>>();
+      definitions = new Dictionary<uint, global::콍.PropertyDefinition<T1>>();
       lock (collectionLock)
       {
         collectionCache.Clear();

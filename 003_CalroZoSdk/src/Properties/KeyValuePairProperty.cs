@@ -84,13 +84,13 @@ internal class KeyValuePairProperty : global::콍.켳, IArrayProperty, IProperty
 	/// Reads this value's own id and name, then hands the child list to 콧, so the stream must carry
 	/// the id just before the count.
 	/// </summary>
-	public override void 콍<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+	public override void 콍<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		this.PropertyId = reader.ReadUInt32(); this.PropertyName = master.GetSafePropertyName(this.PropertyId);
 		콧(reader, master, collection);
 	}
 
-	public override void 콍<T>(IntPtr handle, UIntPtr address, 켖<T> master, IPropertyCollection collection)
+	public override void 콍<T>(IntPtr handle, UIntPtr address, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		base.콍(handle, address, master, collection);
 		// The mask keeps bit 31, bits 8 to 27 and any higher bits, so 0x800000FF and 0xF0000010
@@ -144,7 +144,7 @@ internal class KeyValuePairProperty : global::콍.켳, IArrayProperty, IProperty
 	/// Same walk as the other overload, but through the 켄 layout, where 콧 is the table address and
 	/// 켌 the pair count, and children fill through their own 콧.
 	/// </summary>
-	public override void 콧<T>(IntPtr handle, UIntPtr address, 켖<T> master, IPropertyCollection collection)
+	public override void 콧<T>(IntPtr handle, UIntPtr address, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		base.콧(handle, address, master, collection);
 		if ((address.ToUInt64() & 0x8FFFFF00) == 0x80000000 || address.ToUInt64() < 0x400000) // If its not IN the client memory, then we stop here
@@ -184,7 +184,7 @@ internal class KeyValuePairProperty : global::콍.켳, IArrayProperty, IProperty
 	/// uncreatable type id leaves its body unread, so the next iteration reads its type id from
 	/// inside that body.
 	/// </summary>
-	public override void 콧<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+	public override void 콧<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
 	{
 		// Gets number of properties
 		var numPairs = reader.ReadUInt32();
@@ -256,7 +256,7 @@ internal class KeyValuePairProperty : global::콍.켳, IArrayProperty, IProperty
 		properties.FirstOrDefault(p => p.PropertyId == propertyId && p is 켆) as 켆;
 
 	public IUInt32Property GetPropertyIdProperty(uint propertyId) =>
-		(켩)properties.FirstOrDefault(p => p.PropertyId == propertyId && p is 켩);
+		(PropertyIdProperty)properties.FirstOrDefault(p => p.PropertyId == propertyId && p is PropertyIdProperty);
 
 	public IEnumProperty GetEnumProperty(uint propertyId) =>
 		(IEnumProperty)properties.FirstOrDefault(p => p.PropertyId == propertyId && p is global::켌.켔);

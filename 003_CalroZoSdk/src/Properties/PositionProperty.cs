@@ -80,7 +80,7 @@ namespace 콧
             return copy;
         }
 
-        public override void Read<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+        public override void Read<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
         {
             this.PropertyId = reader.ReadUInt32();
             this.PropertyName = master.GetSafePropertyName(this.PropertyId);
@@ -90,7 +90,7 @@ namespace 콧
         public override void Read<T>(
             IntPtr address,
             UIntPtr size,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
         {
             base.Read(address, size, master, collection);
@@ -99,7 +99,7 @@ namespace 콧
         public override void ReadValue<T>(
             IntPtr address,
             UIntPtr size,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
         {
             base.ReadValue(address, size, master, collection);
@@ -107,7 +107,7 @@ namespace 콧
 
         public override void ReadValue<T>(
             BinaryReader reader,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
         {
             ReadPosition(reader);

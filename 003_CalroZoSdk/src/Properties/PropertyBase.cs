@@ -33,7 +33,7 @@ namespace 콍
         /// </typeparam>
         public abstract void Read<T>(
             BinaryReader reader,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
             where T : Enum;
 
@@ -49,7 +49,7 @@ namespace 콍
         public virtual void Read<T>(
             IntPtr address,
             UIntPtr size,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
             where T : Enum
         {
@@ -67,7 +67,7 @@ namespace 콍
         public virtual void ReadValue<T>(
             IntPtr address,
             UIntPtr size,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
             where T : Enum
         {
@@ -84,7 +84,7 @@ namespace 콍
         /// </param>
         public abstract void ReadValue<T>(
             BinaryReader reader,
-            켖<T> master,
+            DatPropertyMaster<T> master,
             IPropertyCollection collection)
             where T : Enum;
 

@@ -21,7 +21,7 @@ namespace 콍
         string name;
 
         public PropertyCollection(
-            켖<T> master,
+            DatPropertyMaster<T> master,
             Dictionary<uint, IProperty> source)
         {
             propertyMaster = master;
@@ -29,7 +29,7 @@ namespace 콍
         }
 
         public PropertyCollection(
-            켖<T> master,
+            DatPropertyMaster<T> master,
             List<IProperty> source)
         {
             propertyMaster = master;
@@ -50,7 +50,7 @@ namespace 콍
         }
 
         public PropertyCollection(
-            켖<T> master,
+            DatPropertyMaster<T> master,
             uint fileId)
         {
             DatFileId = fileId;
@@ -68,7 +68,7 @@ namespace 콍
         }
 
         internal PropertyCollection(
-            켖<T> master,
+            DatPropertyMaster<T> master,
             BinaryReader reader)
         {
             propertyMaster = master;
@@ -167,10 +167,10 @@ namespace 콍
             }
 
             if (typeof(T).Equals(typeof(DdoPropertyTypes)))
-                Name = NameGenerator.GetName((켖<DdoPropertyTypes>)(object)propertyMaster, this, null);
+                Name = NameGenerator.GetName((DatPropertyMaster<DdoPropertyTypes>)(object)propertyMaster, this, null);
         }
 
-        켖<T> propertyMaster;
+        DatPropertyMaster<T> propertyMaster;
 
         public int? GetInt32PropertyValue(uint propertyId)
         {

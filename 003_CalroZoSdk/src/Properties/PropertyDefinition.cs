@@ -7,7 +7,7 @@ namespace 콍 {
   /// One property definition: its id, name, data type, five uint fields, up to three optional
   /// default values, a value map, a value list and a resolved enum type.
   /// </summary>
-  internal class 켓<T1> :CalroZo.Sdk.Properties.IPropertyDefinition where T1 : System.Enum {
+  internal class PropertyDefinition<T1> :CalroZo.Sdk.Properties.IPropertyDefinition where T1 : System.Enum {
     
     private uint propertyId;
     
@@ -190,7 +190,7 @@ namespace 콍 {
     /// Fields must be read in exactly this order. Any exception is logged and the stream is moved
     /// to its end, so the caller reads no further record from an unknown position.
     /// </summary>
-    public void 콍(BinaryReader reader, global::콧.켖<T1> master) {
+    public void 콍(BinaryReader reader, global::콧.DatPropertyMaster<T1> master) {
       try {
         this.콍(reader.BaseStream.Position);
         // Skips the leading uint. The id is already known from the caller.
@@ -254,7 +254,7 @@ namespace 콍 {
       }
     }
     
-    public 켓() {
+    public PropertyDefinition() {
       this.valueMap = new System.Collections.Generic.Dictionary<uint, uint>();
       this.valueList = new System.Collections.Generic.List<uint>();
       this.propertyFactory = new 켔<T1>();

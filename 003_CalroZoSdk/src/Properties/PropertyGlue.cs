@@ -1,7 +1,7 @@
 /*
  * The property-model names the readers use for classes that stand here under readable names:
  * 콍.켳 is the property base (PropertyBase) under its second member naming, 콍.콒 the property
- * collection, 콍.켔 the type binding, 콍.콭 the property service contract of 콧.켖, the 콀/콩
+ * collection, 콍.켔 the type binding, 콍.콭 the property service contract of 콧.DatPropertyMaster, the 콀/콩
  * and GameEnumStringMapper/PropertyInterface attributes the type-binding attributes, and 콍.켑
  * the in-process memory reader of the client-memory path.
  */
@@ -28,20 +28,20 @@ namespace 콍
 
         internal virtual void 콍(object value) => SetValue(value);
 
-        public override void Read<T>(BinaryReader reader, 콧.켖<T> master, IPropertyCollection collection) => 콍<T>(reader, master, collection);
+        public override void Read<T>(BinaryReader reader, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) => 콍<T>(reader, master, collection);
 
-        public virtual void 콍<T>(BinaryReader reader, 콧.켖<T> master, IPropertyCollection collection) where T : Enum => Read<T>(reader, master, collection);
+        public virtual void 콍<T>(BinaryReader reader, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) where T : Enum => Read<T>(reader, master, collection);
 
-        public override void ReadValue<T>(BinaryReader reader, 콧.켖<T> master, IPropertyCollection collection) => 콧<T>(reader, master, collection);
+        public override void ReadValue<T>(BinaryReader reader, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) => 콧<T>(reader, master, collection);
 
-        public virtual void 콧<T>(BinaryReader reader, 콧.켖<T> master, IPropertyCollection collection) where T : Enum => ReadValue<T>(reader, master, collection);
+        public virtual void 콧<T>(BinaryReader reader, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) where T : Enum => ReadValue<T>(reader, master, collection);
 
-        public virtual void 콍<T>(IntPtr address, UIntPtr size, 콧.켖<T> master, IPropertyCollection collection) where T : Enum => Read<T>(address, size, master, collection);
+        public virtual void 콍<T>(IntPtr address, UIntPtr size, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) where T : Enum => Read<T>(address, size, master, collection);
 
-        public virtual void 콧<T>(IntPtr address, UIntPtr size, 콧.켖<T> master, IPropertyCollection collection) where T : Enum => ReadValue<T>(address, size, master, collection);
+        public virtual void 콧<T>(IntPtr address, UIntPtr size, 콧.DatPropertyMaster<T> master, IPropertyCollection collection) where T : Enum => ReadValue<T>(address, size, master, collection);
     }
 
-    /// <summary>The property service contract of 콧.켖, as the factory and the record readers see it.</summary>
+    /// <summary>The property service contract of 콧.DatPropertyMaster, as the factory and the record readers see it.</summary>
     internal interface 콭 : IPropertyMaster, PropertyMaster, GameMasterPropertyMaster, DatObjectMaster, ResolverFactory
     {
         CalroZo.Sdk.Dat.IDatFile 콍();
@@ -57,13 +57,13 @@ namespace 콍
 
     internal class 콒<T1> : PropertyCollection<T1> where T1 : Enum
     {
-        private readonly 콧.켖<T1> master;
+        private readonly 콧.DatPropertyMaster<T1> master;
 
-        public 콒(콧.켖<T1> master, uint fileId) : base(master, fileId) => this.master = master;
+        public 콒(콧.DatPropertyMaster<T1> master, uint fileId) : base(master, fileId) => this.master = master;
 
-        public 콒(콧.켖<T1> master, Dictionary<uint, IProperty> source) : base(master, source) => this.master = master;
+        public 콒(콧.DatPropertyMaster<T1> master, Dictionary<uint, IProperty> source) : base(master, source) => this.master = master;
 
-        public 콒(콧.켖<T1> master, BinaryReader reader) : base(master, reader) => this.master = master;
+        public 콒(콧.DatPropertyMaster<T1> master, BinaryReader reader) : base(master, reader) => this.master = master;
 
         /// <summary>A copy holding the same properties.</summary>
         public 콒<T1> 콠() => new 콒<T1>(master, Properties?.ToDictionary(p => p.PropertyId, p => p));
@@ -73,7 +73,7 @@ namespace 콍
     {
         public static Type 콧(T1 value) => GetBoundType(value);
 
-        public 켳 콍(T1 dataType, BinaryReader reader, 콧.켖<T1> master) => Read(dataType, reader, master);
+        public 켳 콍(T1 dataType, BinaryReader reader, 콧.DatPropertyMaster<T1> master) => Read(dataType, reader, master);
     }
 
     internal partial class BoundTypeAttribute
@@ -224,7 +224,7 @@ namespace CalroZo.Sdk.Internal
 
 namespace CalroZo.Sdk.Properties
 {
-    /// <summary>The property service as the record readers name it; 콧.켖 is the one implementation.</summary>
+    /// <summary>The property service as the record readers name it; 콧.DatPropertyMaster is the one implementation.</summary>
     internal interface PropertyMaster : IPropertyMaster
     {
         IPropertyCollection LoadProperties(BinaryReader reader) => ((콍.콭)this).콠(reader);
@@ -259,7 +259,7 @@ namespace CalroZo.Sdk.Properties
 namespace CalroZo.Sdk.Ddo
 {
     /// <summary>The property service of DDO, as WorldLibrary tells it apart by its type enum.</summary>
-    internal class DdoPropertyMaster<T> : 콧.켖<T> where T : Enum
+    internal class DdoPropertyMaster<T> : 콧.DatPropertyMaster<T> where T : Enum
     {
         public DdoPropertyMaster(string path) : base(path)
         {

@@ -6,7 +6,7 @@ namespace 콧 {
   /// A 32-bit property shown as eight hex digits in both Value and JSON output. ReferencedObject
   /// adds the safe name for the id the value points to.
   /// </summary>
-  internal class 켩 : global::콍.켳, CalroZo.Sdk.Properties.IUInt32Property, CalroZo.Sdk.Properties.IProperty {
+  internal class PropertyIdProperty : global::콍.켳, CalroZo.Sdk.Properties.IUInt32Property, CalroZo.Sdk.Properties.IProperty {
     
     private CalroZo.Sdk.Properties.IPropertyMaster master;
     
@@ -16,10 +16,10 @@ namespace 콧 {
 
     private uint? uint32Value;
     
-    public 켩() {
+    public PropertyIdProperty() {
     }
 
-    public 켩(uint propertyId, byte[] raw)
+    public PropertyIdProperty(uint propertyId, byte[] raw)
       : base(propertyId, raw)
     {
       // A null raw array reads as 0.
@@ -85,7 +85,7 @@ namespace 콧 {
 
     public override CalroZo.Sdk.Properties.IProperty Clone() {
       // Copies the resolution state too, so the clone does not resolve the reference again.
-      global::콧.켩 copy = new global::콧.켩(this.PropertyId, this.Raw);
+      global::콧.PropertyIdProperty copy = new global::콧.PropertyIdProperty(this.PropertyId, this.Raw);
       copy.PropertyName = this.PropertyName;
       copy.UInt32Value = this.UInt32Value;
       copy.master = this.master;
@@ -98,7 +98,7 @@ namespace 콧 {
       return $"[{PropertyId:X8}] {PropertyName}: {Value}";
     }
     
-    public override void 콍<TEnum>(System.IO.BinaryReader reader, 켖<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection) {
+    public override void 콍<TEnum>(System.IO.BinaryReader reader, DatPropertyMaster<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection) {
       this.master = propertyMaster;
       // This overload reads the property id from the stream first, then the value. The 콧 overload
       // expects the id to be consumed already.
@@ -107,21 +107,21 @@ namespace 콧 {
       this.콧<TEnum>(reader, propertyMaster, collection);
     }
 
-    public override void 콍<TEnum>(nint address, nuint rawValue, 켖<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
+    public override void 콍<TEnum>(nint address, nuint rawValue, DatPropertyMaster<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
     {
       this.master = propertyMaster;
       base.콍<TEnum>(address, rawValue, propertyMaster, collection);
       this.UInt32Value = ((uint)(rawValue));
     }
 
-    public override void 콧<TEnum>(nint address, nuint rawValue, 켖<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
+    public override void 콧<TEnum>(nint address, nuint rawValue, DatPropertyMaster<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
     {
       this.master = propertyMaster;
       base.콧<TEnum>(address, rawValue, propertyMaster, collection);
       this.UInt32Value = ((uint)(rawValue));
     }
 
-    public override void 콧<TEnum>(System.IO.BinaryReader reader, 켖<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
+    public override void 콧<TEnum>(System.IO.BinaryReader reader, DatPropertyMaster<TEnum> propertyMaster, CalroZo.Sdk.Properties.IPropertyCollection collection)
     {
       this.master = propertyMaster;
       this.UInt32Value = reader.ReadUInt32();

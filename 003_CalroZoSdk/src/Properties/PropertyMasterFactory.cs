@@ -19,7 +19,7 @@ namespace CalroZo.Sdk.Properties
         /// Returns null when neither game's marker file is found or when TEnum does not match the
         /// game whose marker file exists.
         /// </summary>
-        internal static 콧.켖<TEnum> GetPropertyMaster<TEnum>(string installationFolder) where TEnum : System.Enum
+        internal static 콧.DatPropertyMaster<TEnum> GetPropertyMaster<TEnum>(string installationFolder) where TEnum : System.Enum
         {
             if (System.IO.
                 File.
@@ -34,7 +34,7 @@ namespace CalroZo.Sdk.Properties
             {
                 // The cast succeeds because the DDO branch is only taken when TEnum is
                 // DdoPropertyTypes.
-                return GetPropertyMaster(GameId.DDO, installationFolder) as 콧.켖<TEnum>;
+                return GetPropertyMaster(GameId.DDO, installationFolder) as 콧.DatPropertyMaster<TEnum>;
             }
 
             if (System.IO.
@@ -48,7 +48,7 @@ namespace CalroZo.Sdk.Properties
                    ))
                && typeof(TEnum) == typeof(콍.콐))
             {
-                return GetPropertyMaster(GameId.LOTRO, installationFolder) as 콧.켖<TEnum>;
+                return GetPropertyMaster(GameId.LOTRO, installationFolder) as 콧.DatPropertyMaster<TEnum>;
             }
             return null;
         }
@@ -90,7 +90,7 @@ namespace CalroZo.Sdk.Properties
                 }
                 else if (lotroPropertyMaster == null && game == GameId.LOTRO)
                 {
-                    lotroPropertyMaster = new 콧.켖<콍.콐>(datlastLoaded);
+                    lotroPropertyMaster = new 콧.DatPropertyMaster<콍.콐>(datlastLoaded);
                 }
 
                 // Reads happen under the same lock as creation and Dispose.
@@ -156,7 +156,7 @@ namespace CalroZo.Sdk.Properties
                 case GameId.DDO:
                     return new CalroZo.Sdk.Ddo.DdoPropertyMaster<CalroZo.Sdk.Ddo.DdoPropertyTypes>(gameLogic);
                 case GameId.LOTRO:
-                    return new 콧.켖<콍.콐>(gameLogic);
+                    return new 콧.DatPropertyMaster<콍.콐>(gameLogic);
                 default:
                     throw new System.ArgumentOutOfRangeException(f.bs.켮(), f.bs.콱());
             }

@@ -28,14 +28,14 @@ namespace 콧
             value = hasValue ? (TValue)Convert.ChangeType(newValue, typeof(TValue)) : default;
         }
 
-        public override void 콍<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+        public override void 콍<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
         {
             PropertyId = reader.ReadUInt32();
             PropertyName = master.GetSafePropertyName(PropertyId);
             콧(reader, master, collection);
         }
 
-        public override void 콧<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+        public override void 콧<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
         {
             value = ReadFrom(reader);
             hasValue = true;
@@ -172,14 +172,14 @@ namespace 콧
             Text = master?.GetString(Key.Value, Table.Value);
         }
 
-        public override void 콍<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection)
+        public override void 콍<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection)
         {
             PropertyId = reader.ReadUInt32();
             PropertyName = master.GetSafePropertyName(PropertyId);
             콧(reader, master, collection);
         }
 
-        public override void 콧<T>(BinaryReader reader, 켖<T> master, IPropertyCollection collection) => 콍(reader, master);
+        public override void 콧<T>(BinaryReader reader, DatPropertyMaster<T> master, IPropertyCollection collection) => 콍(reader, master);
 
         public override IProperty Clone() => (IProperty)MemberwiseClone();
 
@@ -205,7 +205,7 @@ namespace 켌
             }
         }
 
-        public override void 콧<T>(BinaryReader reader, 콧.켖<T> propertyMaster, IPropertyCollection collection)
+        public override void 콧<T>(BinaryReader reader, 콧.DatPropertyMaster<T> propertyMaster, IPropertyCollection collection)
         {
             master = propertyMaster;
             base.콧(reader, propertyMaster, collection);
@@ -233,7 +233,7 @@ namespace CalroZo.Sdk.Ddo
         internal class Bitfield64Mapper : 콧.콾 { }
         internal class ArrayMapper : 콧.콒 { }
         internal class StructMapper : 콧.KeyValuePairProperty { }
-        internal class PropertyIdMapper : 콧.켩 { }
+        internal class PropertyIdMapper : 콧.PropertyIdProperty { }
         internal class ArbitraryBitfieldMapper : 콧.콾 { }
     }
 
