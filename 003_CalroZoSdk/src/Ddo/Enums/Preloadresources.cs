@@ -29,21 +29,21 @@ public enum Preloadresources : uint
     [System.ComponentModel.Description("Av_Halfling_Female_Setup")]
     Av_Halfling_Female_Setup = 67110569, // 0x040006A9
     [System.ComponentModel.Description("Av_Gnome_Male_Setup")]
-    Av_Gnome_Male_Setup = 67118799, // 0x04002A8F
+    Av_Gnome_Male_Setup = 67118799, // 0x040026CF
     [System.ComponentModel.Description("Av_Gnome_Female_Setup")]
-    Av_Gnome_Female_Setup = 67118800, // 0x04002A90
+    Av_Gnome_Female_Setup = 67118800, // 0x040026D0
     /// <summary>
-    /// These four UI layout ids are 0x220000A3 and then 0x220000A5 to 0x220000A7; 0x220000A4 has no
+    /// These four UI layout ids are 0x22000023 and then 0x22000025 to 0x22000027; 0x22000024 has no
     /// member.
     /// </summary>
     [System.ComponentModel.Description("Text_UILayout")]
-    Text_UILayout = 570425379, // 0x220000A3
+    Text_UILayout = 570425379, // 0x22000023
     [System.ComponentModel.Description("Box_UILayout")]
-    Box_UILayout = 570425381, // 0x220000A5
+    Box_UILayout = 570425381, // 0x22000025
     [System.ComponentModel.Description("Button_UILayout")]
-    Button_UILayout = 570425382, // 0x220000A6
+    Button_UILayout = 570425382, // 0x22000026
     [System.ComponentModel.Description("Scrollbar_UILayout")]
-    Scrollbar_UILayout = 570425383, // 0x220000A7
+    Scrollbar_UILayout = 570425383, // 0x22000027
     [System.ComponentModel.Description("Av_Hum_Male_Face_Compositor")]
     Av_Hum_Male_Face_Compositor = 855638017, // 0x33000001
     [System.ComponentModel.Description("Av_Dwarf_Male_Face_Compositor")]
