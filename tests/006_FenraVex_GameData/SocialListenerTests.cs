@@ -30,7 +30,7 @@ public class SocialListenerTests
             lock (seen) if (seen.Count >= 2) break;
             Thread.Sleep(5);
         }
-        global::줅.좼.죗(plugin);
+        global::줅.EventHub.죗(plugin);
         lock (seen)
         {
             Assert.Contains("joined 81 Arden", seen);
@@ -43,7 +43,7 @@ public class SocialListenerTests
     [CalroZo.Sdk.PluginId("6f1e2d3c-0000-4000-8000-00000000a5a5")]
     internal sealed class SocialSubscriber : CalroZo.Sdk.IPlugin
     {
-        public SocialSubscriber() => Events = global::줅.좼.줅(this);
+        public SocialSubscriber() => Events = global::줅.EventHub.줅(this);
 
         public IDdoEventProvider Events { get; }
         public byte[] ToolbarImage => null;

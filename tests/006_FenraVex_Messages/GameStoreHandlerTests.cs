@@ -32,7 +32,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, Dispatch(new global::중(), new byte[] { 1, 9 }));
 
             Subscriber.WaitFor(() => actions.Count == 1 && ends == 1, actions);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(new List<byte?> { 3 }, actions);
         }
 
@@ -48,7 +48,7 @@ namespace FenraVex.Messages.Tests
 
             Assert.Equal(0x7000000000000042ul, global::줅.DialogScreenState.GetCurrent().SourceId);
             Subscriber.WaitFor(() => seen.Count == 1, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(0x7000000000000042ul, seen[0].SourceId);
             Assert.Empty(seen[0].Options);
         }
@@ -63,7 +63,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, Dispatch(new global::죫(), new Body().UIntValue(7).Bytes()));
 
             Subscriber.WaitFor(() => seen.Count == 1, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Empty(seen[0]);
         }
 
@@ -77,7 +77,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, Dispatch(new global::죦(), new Body().Null().Bytes()));
 
             Subscriber.WaitFor(() => seen.Count == 1, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Null(seen[0].FullMessage);
         }
 
@@ -92,7 +92,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, Dispatch(new global::좷.줇(), body));
 
             Subscriber.WaitFor(() => seen.Count == 1, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             IBankDataMessage data = seen[0];
             Assert.Equal(CalroZo.Sdk.Ddo.Enums.BankType.CraftingStorage, data.BankType);
             Assert.Equal((400, 5, 3, 0), (data.Capacity, data.TabPages, data.CurrentTabPage, data.ItemsInTab));
@@ -114,7 +114,7 @@ namespace FenraVex.Messages.Tests
 
             Assert.Empty(global::줅.EnhancementTreeStore.GetTertiaryTrees());
             Subscriber.WaitFor(() => all == 1 && updated.Count == 1, updated);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(0x70000042u, updated[0]);
         }
     }
@@ -123,7 +123,7 @@ namespace FenraVex.Messages.Tests
     [CalroZo.Sdk.PluginId("6f1e2d3c-0000-4000-8000-00000000e7e8")]
     internal sealed class StoreSubscriber : CalroZo.Sdk.IPlugin
     {
-        public StoreSubscriber() => Events = global::줅.좼.줅(this);
+        public StoreSubscriber() => Events = global::줅.EventHub.줅(this);
 
         public IDdoEventProvider Events { get; }
         public byte[] ToolbarImage => null;

@@ -29,7 +29,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal((ushort)5, slot.MetamagicsOn);
             Assert.Equal((ushort)3, slot.MetamagicsOff);
             Subscriber.WaitFor(() => seen.Exists(args => args.Bar == 4 && args.Slot == 7), seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
         }
 
         [Fact]
@@ -44,7 +44,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, handlers.Dispatch(new SelectionChanged { SelectionId = 0x42 }));
 
             Subscriber.WaitFor(() => seen.Count > 0, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(new List<ulong> { 0x42 }, seen);
         }
     }
@@ -53,7 +53,7 @@ namespace FenraVex.Messages.Tests
     [CalroZo.Sdk.PluginId("6f1e2d3c-0000-4000-8000-00000000e7e7")]
     internal sealed class Subscriber : CalroZo.Sdk.IPlugin
     {
-        public Subscriber() => Events = global::줅.좼.줅(this);
+        public Subscriber() => Events = global::줅.EventHub.줅(this);
 
         public IDdoEventProvider Events { get; }
         public byte[] ToolbarImage => null;

@@ -30,7 +30,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, GameMessageDispatcher.Shared.Handlers.Dispatch(record));
 
             Subscriber.WaitFor(() => seen.Exists(d => d.VariantDid == 0x70001111u && d.ClassDid == 0x70002222u), seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
         }
         [Fact]
         public void EffectRecords_RaiseOnEffectSuppressAndOnEffectAblativeUse()
@@ -49,7 +49,7 @@ namespace FenraVex.Messages.Tests
             // The id is cast to int, so an id above int.MaxValue arrives negative.
             Subscriber.WaitFor(() => removed.Contains(unchecked((int)0x80000007)), removed);
             Subscriber.WaitFor(() => absorbed.Exists(a => a.EffectId == 5 && a.DamageAmount == 40), absorbed);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(1, GameMessageDispatcher.Shared.Handlers.Dispatch(record));
 
             Subscriber.WaitFor(() => seen.Contains(0x1234u), seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
         }
 
         [Fact]
@@ -76,7 +76,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
 
             Subscriber.WaitFor(() => seen.Count > 0, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             IBankDataMessage data = seen[0];
             Assert.Equal((80, 12, 3, 1, (BankType)2, 40), (data.Capacity, data.ItemsInTab, data.TabPages, data.CurrentTabPage, data.BankType, data.TotalItems));
             Assert.Empty(data.Items);
@@ -92,7 +92,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
 
             Subscriber.WaitFor(() => seen.Count > 0, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(4, seen[0].TabCount);
             Assert.Equal((BankType)1, seen[0].BankType);
             IBankTab main = Assert.Single(seen[0].Tabs);
@@ -112,7 +112,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(new Body().U32(9).U32(4).U64(0x5003).U64(0x1234).Message(2394, 11)));
 
             Subscriber.WaitFor(() => seen.Count >= 3, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             IBankOperationMessage move = seen.Single(o => o.Kind == BankOperationKind.MoveItem);
             Assert.Equal((0x5001ul, (BankType)1, (BankType)2, 0x77ul), (move.ItemIid, move.SourceBankType, move.DestinationBankType, move.DestinationTabIid));
             IBankOperationMessage deposit = seen.Single(o => o.Kind == BankOperationKind.Deposit);
@@ -131,7 +131,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
 
             Subscriber.WaitFor(() => seen.Count > 0, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(((BankType)2, 0xC0FFEEul), (seen[0].BankType, seen[0].CharacterId));
         }
 
@@ -145,7 +145,7 @@ namespace FenraVex.Messages.Tests
             Assert.Equal(DispatchResult.Handled, GameMessageDispatcher.Shared.Deliver(message));
 
             Subscriber.WaitFor(() => seen.Count > 0, seen);
-            global::줅.좼.죗(plugin);
+            global::줅.EventHub.죗(plugin);
             Assert.Equal(((AuctionType)1, 7u, 2u), (seen[0].AuctionHouseType, seen[0].PagesTotal, seen[0].CurrentPage));
             Assert.Empty(seen[0].AuctionItems);
         }

@@ -10,7 +10,7 @@ namespace 죗
         public void Handle(줌 message)
         {
             EnhancementTreeStore.ReplaceTertiaryTrees(InventoryBridgeProtocol.ParseAll(message.줅()));
-            좼.줅();
+            EventHub.줅();
         }
 
         [죧]
@@ -24,7 +24,7 @@ namespace 죗
                 EnhancementTreeStore.SetTertiaryTree(message.죮(), from);
             }
 
-            좼.줅(message.죮());
+            EventHub.줅(message.죮());
         }
     }
 }

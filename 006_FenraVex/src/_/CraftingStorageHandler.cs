@@ -50,6 +50,6 @@ internal sealed class CraftingStorageHandler
             index++;
         }
         stash.SetItemsInTab(index);
-        좼.죗((IBankDataMessage)stash);
+        EventHub.죗((IBankDataMessage)stash);
     }
 }

@@ -13,9 +13,9 @@ namespace 죗
             // When this check holds, the other branch is skipped, so the byte value is never read.
             if (message.줅())
             {
-                좼.죛(); return;
+                EventHub.죛(); return;
             }
-            좼.줅((byte?)message.죗());
+            EventHub.줅((byte?)message.죗());
         }
         [죧]
         public void Handle(좴 message)
@@ -23,7 +23,7 @@ namespace 죗
             // The same screen object goes to both calls that follow.
             FenraVex.Game.DialogScreen screen = FenraVex.Game.DialogScreen.FromDto(message);
             DialogScreenState.SetCurrent(screen);
-            좼.줅((IDialogScreen)screen);
+            EventHub.줅((IDialogScreen)screen);
         }
     }
 }

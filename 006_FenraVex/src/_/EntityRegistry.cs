@@ -142,7 +142,7 @@ internal static unsafe class 죋
     public static void 죁(ulong id)
     {
         죑(id)?.SetEntityState(EntityState.Construction);
-        좼.죛(id);
+        EventHub.죛(id);
     }
 
     /// <summary>An object was removed (opcode 108): its entity is marked removed and no longer tracked.</summary>
@@ -166,7 +166,7 @@ internal static unsafe class 죋
     private static void Updated(ulong id)
     {
         죗(id);
-        좼.죁(id);
+        EventHub.죁(id);
     }
 
     private static void Remove(ulong id)

@@ -18,7 +18,7 @@ namespace 죗 {
                 global::줅.좛.죗(examination.죮());
                 global::죛.좼? tracker = global::줅.죋.죗(examination.죮());
                 tracker?.줅(collection);
-                global::줅.좼.줅(examination.죮(), collection);
+                global::줅.EventHub.줅(examination.죮(), collection);
                 global::줅.죋.줐(examination.죮());
                 return;
             }
@@ -46,7 +46,7 @@ namespace 죗 {
                     return;
                 }
                 global::줅.VitalsStore.Set(questReport);
-                global::줅.좼.줅(questReport);
+                global::줅.EventHub.줅(questReport);
                 return;
             }
 
@@ -55,7 +55,7 @@ namespace 죗 {
                 if (areaReport == null) {
                     return;
                 }
-                global::줅.좼.줅(areaReport);
+                global::줅.EventHub.줅(areaReport);
             }
         }
     }

@@ -481,7 +481,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268437517u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.HitPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.HitPoints;
             }
             return int32PropertyValue;
         }
@@ -494,7 +494,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268437518u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.MaxHitPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.MaxHitPoints;
             }
             return int32PropertyValue;
         }
@@ -509,7 +509,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268441939u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.SpellPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.SpellPoints;
             }
             return int32PropertyValue;
         }
@@ -522,7 +522,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268441940u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.MaxSpellPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.MaxSpellPoints;
             }
             return int32PropertyValue;
         }
@@ -537,7 +537,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268450556u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.KiPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.KiPoints;
             }
             return int32PropertyValue;
         }
@@ -550,7 +550,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             int? int32PropertyValue = _instanceProperties.GetInt32PropertyValue(268450561u);
             if (!int32PropertyValue.HasValue)
             {
-                return global::줅.죤.죗(Id)?.MaxKiPoints;
+                return global::줅.PartyMemberStore.죗(Id)?.MaxKiPoints;
             }
             return int32PropertyValue;
         }

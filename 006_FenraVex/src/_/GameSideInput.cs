@@ -239,9 +239,9 @@ namespace 줅
                 return;
             HotKeyEventArgs args = HotKeyEventArgs.FromKeys((int)wParam, control, shift, alt, false, !down, down);
             if (down)
-                좼.줅(args);
+                EventHub.줅(args);
             else
-                좼.죗(args);
+                EventHub.죗(args);
         }
     }
 }

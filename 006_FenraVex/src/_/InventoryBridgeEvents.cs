@@ -14,7 +14,7 @@ namespace 죗 {
             effect.SetEffectDid(payload.EffectId);
             effect.SetPropertyCollection(payload.Parameters);
             global::줅.ActiveEffectStore.Add(effect);
-            global::줅.좼.줅(effect);
+            global::줅.EventHub.줅(effect);
         }
 
         [EventTarget]
@@ -23,20 +23,20 @@ namespace 죗 {
             // The removal id is cast from uint to int, so ids above int.MaxValue become negative,
             // matching the cast on the add side.
             global::줅.ActiveEffectStore.Remove((int)effectId);
-            global::줅.좼.줅((int)effectId);
+            global::줅.EventHub.줅((int)effectId);
         }
 
         [EventTarget]
         public void OnAblativeUse(global::죌.줇 message) {
             Booty.AblativeUse ablativeUse = new Booty.AblativeUse { EffectId = (int)message.줅(), DamageAmount = (int)message.죗() };
-            global::줅.좼.줅(ablativeUse);
+            global::줅.EventHub.줅(ablativeUse);
         }
 
         [EventTarget]
         public void OnEffectDialog(global::죌.죚 message) {
             EffectPayload payload = ReadPayload(message.줅());
             Booty.EffectDialog dialog = new Booty.EffectDialog { EffectDid = payload.EffectId, DecalEffect = payload.Parameters };
-            global::줅.좼.줅(dialog);
+            global::줅.EventHub.줅(dialog);
         }
 
         private static EffectPayload ReadPayload(object? payload) {
@@ -62,7 +62,7 @@ namespace 죗 {
             // A full list replaces the store, and the notification follows the store update so
             // listeners read the new state.
             global::줅.EnhancementTreeStore.ReplacePrimaryTrees(InventoryBridgeProtocol.ParseAll(message.줅()));
-            global::줅.좼.죗();
+            global::줅.EventHub.죗();
         }
 
         [EventTarget]
@@ -72,13 +72,13 @@ namespace 죗 {
                 // The change notification fires even when the item fails to parse.
                 global::줅.EnhancementTreeStore.SetPrimaryTree(message.죮(), item);
             }
-            global::줅.좼.죗(message.죮());
+            global::줅.EventHub.죗(message.죮());
         }
 
         [EventTarget]
         public void OnSecondaryList(global::죌.줘 message) {
             global::줅.EnhancementTreeStore.ReplaceSecondaryTrees(InventoryBridgeProtocol.ParseAll(message.줅()));
-            global::줅.좼.죮();
+            global::줅.EventHub.죮();
         }
 
         [EventTarget]
@@ -87,7 +87,7 @@ namespace 죗 {
             if (item != null) {
                 global::줅.EnhancementTreeStore.SetSecondaryTree(message.죮(), item);
             }
-            global::줅.좼.죛(message.죮());
+            global::줅.EventHub.죛(message.죮());
         }
     }
 }

@@ -298,11 +298,11 @@ namespace 죮
         {
             // Passes the context's Frame value, cast to ulong, to 죚 before reading; 죗 then returns 죚's
             // list, not a copy.
-            global::줅.죚.줅((ulong)ctx.Frame);
+            global::줅.SocialEntityTracker.줅((ulong)ctx.Frame);
         }
         protected override IReadOnlyList<IDdoSocialEntity> 죗()
         {
-            return global::줅.죚.줅();
+            return global::줅.SocialEntityTracker.줅();
         }
     }
 

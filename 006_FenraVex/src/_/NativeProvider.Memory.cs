@@ -42,7 +42,7 @@ internal partial class NativeProvider : IDdoClientMemory
 
     string IDdoClientMemory.ReadServerName() => 죸.줅();
 
-    IPropertyCollection IDdoClientMemory.ReadServerProperties() => 좟.줅();
+    IPropertyCollection IDdoClientMemory.ReadServerProperties() => VolumeReader.줅();
 
     string IDdoClientMemory.ReadSubscriptionKey() => 죸.죗();
 

@@ -293,7 +293,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public void InitializePlugin(IPlugin plugin, string pluginFolder)
     {
-        IDdoEventProvider events = 좼.줅(plugin);
+        IDdoEventProvider events = EventHub.줅(plugin);
         plugin.Initialize(this, events, pluginFolder);
     }
 
@@ -313,7 +313,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     {
         global::죭.ChatCommandRegistry.UnregisterByOwner(global::줅.죺.줅(plugin));
         global::죭.ChatDispatcher.DropPendingFor(global::줅.죺.줅(plugin));
-        좼.죗(plugin);
+        EventHub.죗(plugin);
     }
 
     /// <summary>
@@ -456,7 +456,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public void OnFrame()
     {
-        좣.줅();
+        CharacterChangeWatcher.줅();
         global::줅.죑.죮();
         global::죮.죱.죮();
         죯.죮();
@@ -476,7 +476,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             return;
         }
         lastSelectedObjectId = selectedId;
-        좼.죅(selectedId);
+        EventHub.죅(selectedId);
     }
 
     /// <summary>
@@ -500,14 +500,14 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         }
         // 좡.줅 compares the action with the current trade-window state from 줓, and the action is
         // discarded on mismatch, as the log states.
-        if (!좡.줅(action, global::죮.줓.죭().줅()))
+        if (!TradeActionBuilder.줅(action, global::죮.줓.죭().줅()))
         {
             log.Debug($"{action.줅} dropped: the trade window opened or closed since it was queued.");
             return 0ul;
         }
         // TradeAccept gets a second check against the current offer for this character, so an
         // accept queued before the offer changed is dropped.
-        if (action.줅 == IpcAction.TradeAccept && !좡.줅(action, FenraVex.Ddo.Services.DdoState.Trade.Snapshot?.Version ?? 0))
+        if (action.줅 == IpcAction.TradeAccept && !TradeActionBuilder.줅(action, FenraVex.Ddo.Services.DdoState.Trade.Snapshot?.Version ?? 0))
         {
             log.Debug($"AcceptTrade version={action.죭} dropped: the offer changed.");
             return 0ul;
@@ -566,7 +566,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
                     return;
                 }
                 global::죮.죏 properties = new global::죮.죏("Script Properties", script->dlp);
-                좼.줅(new ScriptEventArgs(script->dlm, script->죮, script->dlo, (ulong)entityId, properties));
+                EventHub.줅(new ScriptEventArgs(script->dlm, script->죮, script->dlo, (ulong)entityId, properties));
                 return;
             case 94:
             case 95:
@@ -576,7 +576,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
                 return;
             case 108:
                 죋.좷((ulong)entityId);
-                좼.죭((ulong)entityId);
+                EventHub.죭((ulong)entityId);
                 return;
             case 115:
                 죋.죭((ulong)entityId);
@@ -625,8 +625,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public void OnInputAction(uint action, uint state, long data)
     {
-        좼.줅(action, (ulong)data);
-        좼.줅(action, (InputState)state, (ulong)data);
+        EventHub.줅(action, (ulong)data);
+        EventHub.줅(action, (InputState)state, (ulong)data);
     }
 
     public void OnUseObject(long objectId)
@@ -1018,7 +1018,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             log.Debug($"Loot reassignment of 0x{itemId:X16} refused: guild xp (or weenie not loaded) is not reassignable.");
             return false;
         }
-        if (!죱.줅(item, new uint[] { 268449038u, 268449037u }))
+        if (!TaskHelpers.줅(item, new uint[] { 268449038u, 268449037u }))
         {
             log.Debug($"Loot reassignment of 0x{itemId:X16} refused: its properties could not be re-read in time.");
             return false;
@@ -1105,7 +1105,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         byte? equipType = item.GetByteProperty(268442108u)?.ByteValue;
         if (equipType == 1)
         {
-            if (!죱.줅(item, new uint[] { 1991u }))
+            if (!TaskHelpers.줅(item, new uint[] { 1991u }))
             {
                 log.Debug($"Item 0x{itemId:X16}: Container_Slot could not be re-read in time; not invoking.");
                 return 0u;
@@ -1145,7 +1145,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        if (!죱.줅(item, new uint[] { 268435494u }))
+        if (!TaskHelpers.줅(item, new uint[] { 268435494u }))
         {
             log.Debug($"MoveItem item=0x{itemId:X16} refused: its stack size could not be re-read in time.");
             return false;
@@ -1236,7 +1236,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return null;
         }
-        if (!죱.줅(container, new uint[] { 268449078u }))
+        if (!TaskHelpers.줅(container, new uint[] { 268449078u }))
         {
             return null;
         }
@@ -1378,7 +1378,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     private static bool TryReadLock(IEntity item, string operation, out bool locked)
     {
         locked = false;
-        if (!죱.줅(item, new uint[] { 268447729u }))
+        if (!TaskHelpers.줅(item, new uint[] { 268447729u }))
         {
             log.Debug($"{operation} item=0x{item.InstanceId:X16} refused: its lock could not be re-read in time.");
             return false;
@@ -1405,7 +1405,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     private static bool TryReadSellState(IEntity item, out QuavadorDungeoneeringHelper.ItemMoveability sellState)
     {
         sellState = default;
-        if (!죱.줅(item, new uint[] { 268447729u, 1991u }))
+        if (!TaskHelpers.줅(item, new uint[] { 268447729u, 1991u }))
         {
             log.Debug($"SetItemMarkedToSell item=0x{item.InstanceId:X16} refused: its lock and slot could not be re-read in time.");
             return false;
@@ -1475,7 +1475,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public IReadOnlyList<ISpellbook> GetSpellbooks()
     {
-        return 좧.줅();
+        return SpellbookStore.줅();
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ namespace 죗
                 for (int i = 0; i < container.awj().Count; i++)
                     if (container.awj()[i] is 죮.PropertyCollection petProperties)
                         list.Add(new FenraVex.Game.Pet(container.줅()[i], petProperties));
-            좼.줅(list);
+            EventHub.줅(list);
         }
     }
 }

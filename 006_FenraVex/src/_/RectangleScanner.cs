@@ -129,7 +129,7 @@ internal static class Services
     {
         try
         {
-            return global::줅.죤.죗()?.FirstOrDefault(member => member.Id == id)?.Name;
+            return global::줅.PartyMemberStore.죗()?.FirstOrDefault(member => member.Id == id)?.Name;
         }
         catch (Exception)
         {
@@ -488,13 +488,13 @@ internal static class CompassTargetReader
     public static TargetState? ReadState(ulong primaryId, ulong secondaryId)
     {
         global::죛.GameEntity primary = global::줅.죋.죗(primaryId);
-        if (primary is null || !global::줅.죱.줅(primary, TrackedProperties))
+        if (primary is null || !global::줅.TaskHelpers.줅(primary, TrackedProperties))
         {
             return null;
         }
 
         global::죛.GameEntity secondary = global::줅.죋.죗(secondaryId);
-        if (secondary is not null && !global::줅.죱.줅(secondary, TrackedProperties))
+        if (secondary is not null && !global::줅.TaskHelpers.줅(secondary, TrackedProperties))
         {
             secondary = null;
         }
@@ -515,7 +515,7 @@ internal static class CompassTargetReader
     {
         global::죛.GameEntity entity = global::줅.죋.죗(id);
         var property = 268_442_089u;
-        return entity is null || !global::줅.죱.줅(entity, [property]) ? -1 : entity.GetInt32Property(property)?.Int32Value ?? 0;
+        return entity is null || !global::줅.TaskHelpers.줅(entity, [property]) ? -1 : entity.GetInt32Property(property)?.Int32Value ?? 0;
     }
 
     /// <summary>

@@ -22,7 +22,7 @@ internal sealed class ResurrectionPromptHandler
         // This literal has the same value as FirstOptionId.
         confirmation.SetRawSpell(GetOptionText(prompt, 77244804u));
         confirmation.SetRawCaster(GetOptionText(prompt, ResurrectionPromptHandler.SecondOptionId));
-        좼.줅((IConfirmResurrectionMessage)confirmation);
+        EventHub.줅((IConfirmResurrectionMessage)confirmation);
     }
 
     private static string GetOptionText(죮.죶 prompt, uint id)

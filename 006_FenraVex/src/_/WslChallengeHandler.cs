@@ -28,6 +28,6 @@ internal sealed class WslChallengeHandler
                 }
             }
 
-        global::줅.좼.줅((IAddAlert)alert);
+        global::줅.EventHub.줅((IAddAlert)alert);
     }
 }

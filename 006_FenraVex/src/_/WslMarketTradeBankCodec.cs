@@ -32,11 +32,11 @@ internal sealed class WslAuctionHandler
             if (item is global::FenraVex.Common.AuctionItem auctionItem)
                 auctionItem.AdjustTimeLeft(now);
 
-        global::줅.좼.줅((IAuctionListMessage)list);
+        global::줅.EventHub.줅((IAuctionListMessage)list);
     }
 
     [global::줅.죧]
-    public void Handle(global::FenraVex.Messages.Message1885_37 message) => global::줅.좼.줅((IAuctionSearch)new global::FenraVex.Common.AuctionSearch(message.First, message.SearchProperties));
+    public void Handle(global::FenraVex.Messages.Message1885_37 message) => global::줅.EventHub.줅((IAuctionSearch)new global::FenraVex.Common.AuctionSearch(message.First, message.SearchProperties));
 }
 
 [global::줅.죧]
@@ -76,7 +76,7 @@ internal sealed class WslBankHandler
             index++;
         }
 
-        global::줅.좼.줅((IBankDataMessage)data);
+        global::줅.EventHub.줅((IBankDataMessage)data);
     }
 
     [global::줅.죧]
@@ -103,7 +103,7 @@ internal sealed class WslBankHandler
             data.AddTab(tab);
         }
 
-        global::줅.좼.줅((IBankTabDataMessage)data);
+        global::줅.EventHub.줅((IBankTabDataMessage)data);
     }
 
     [global::줅.죧]
@@ -113,7 +113,7 @@ internal sealed class WslBankHandler
         search.SetCriteria(message.GetField1());
         search.SetBankType((BankType)(int)message.GetField2());
         search.SetCharacterId(message.GetField3());
-        global::줅.좼.줅((IBankSearchMessage)search);
+        global::줅.EventHub.줅((IBankSearchMessage)search);
     }
 
     [global::줅.죧]
@@ -123,7 +123,7 @@ internal sealed class WslBankHandler
         search.SetCriteria(message.GetField1());
         search.SetBankType((BankType)(int)message.GetField2());
         search.SetCharacterId(message.GetField3());
-        global::줅.좼.줅((IBankSearchMessage)search);
+        global::줅.EventHub.줅((IBankSearchMessage)search);
     }
 
     [global::줅.죧]
@@ -135,7 +135,7 @@ internal sealed class WslBankHandler
         operation.SetSourceBankType((BankType)(int)message.Value2);
         operation.SetDestinationBankType((BankType)(int)message.Value1);
         operation.SetDestinationTabIid(message.LongValue1);
-        global::줅.좼.줅((IBankOperationMessage)operation);
+        global::줅.EventHub.줅((IBankOperationMessage)operation);
     }
 
     [global::줅.죧]
@@ -149,7 +149,7 @@ internal sealed class WslBankHandler
         operation.SetSourceBankType(default(BankType));
         operation.SetDestinationBankType((BankType)(int)message.Value);
         operation.SetDestinationTabIid(message.LongValue1);
-        global::줅.좼.줅((IBankOperationMessage)operation);
+        global::줅.EventHub.줅((IBankOperationMessage)operation);
     }
 
     [global::줅.죧]
@@ -161,7 +161,7 @@ internal sealed class WslBankHandler
         operation.SetSourceBankType((BankType)(int)message.GetField2());
         operation.SetDestinationBankType(default(BankType));
         operation.SetCharacterId(message.GetField4());
-        global::줅.좼.줅((IBankOperationMessage)operation);
+        global::줅.EventHub.줅((IBankOperationMessage)operation);
     }
 }
 

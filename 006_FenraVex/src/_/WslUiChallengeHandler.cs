@@ -13,7 +13,7 @@ internal sealed class WslUiChallengeHandler
     {
         var levelup = new global::죛.LevelupData();
         levelup.SetProperties(message.줅());
-        global::줅.좼.줅((ILevelupData)levelup);
+        global::줅.EventHub.줅((ILevelupData)levelup);
     }
 
     [global::줅.죧]
@@ -22,6 +22,6 @@ internal sealed class WslUiChallengeHandler
         var dialog = new global::죛.OpenAdvancementDialog();
         dialog.SetVariantDid(message.줅());
         dialog.SetClassDid(message.죗());
-        global::줅.좼.줅((IOpenAdvancementDialog)dialog);
+        global::줅.EventHub.줅((IOpenAdvancementDialog)dialog);
     }
 }

@@ -69,7 +69,7 @@ namespace FenraVex.Core
         /// <summary>Hands the plugin the game data and its event provider from the event hub, whose worker runs the provider's jobs.</summary>
         public void InitializePlugin(IPlugin plugin, string installPath)
         {
-            plugin.Initialize(GameData, 줅.좼.줅(plugin), installPath);
+            plugin.Initialize(GameData, 줅.EventHub.줅(plugin), installPath);
         }
 
         public void Initialize_Plugin(IPlugin plugin, string installPath) => InitializePlugin(plugin, installPath);
@@ -80,7 +80,7 @@ namespace FenraVex.Core
             Guid owner = plugin.GetPluginId();
             ChatCommandRegistry.UnregisterByOwner(owner);
             ChatDispatcher.DropPendingFor(owner);
-            줅.좼.죗(plugin);
+            줅.EventHub.죗(plugin);
         }
 
         /// <summary>A chat line the user typed (UTF-16, NUL-terminated); true when a registered command took it.</summary>

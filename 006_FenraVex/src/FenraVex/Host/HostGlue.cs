@@ -142,7 +142,7 @@ namespace FenraVex.Interaction
     {
         public static void Fill(List<EventStats> stats)
         {
-            줅.좼.줅(stats);
+            줅.EventHub.줅(stats);
         }
     }
 }

@@ -139,7 +139,7 @@ namespace FenraVex.State
         public static void Publish(string areaName)
         {
             AreaName = areaName;
-            global::줅.좼.죛(areaName);
+            global::줅.EventHub.죛(areaName);
         }
 
         public static void Publish(PortalInfo portal) => Portal = portal;
@@ -164,7 +164,7 @@ namespace FenraVex.State
         public static void PublishSelectionId(ulong id)
         {
             SelectionId = id;
-            global::줅.좼.죅(id);
+            global::줅.EventHub.죅(id);
         }
 
         public static void PublishStart() => InSession = true;
@@ -172,7 +172,7 @@ namespace FenraVex.State
         public static void PublishEnd()
         {
             InSession = false;
-            global::줅.좼.죭();
+            global::줅.EventHub.죭();
         }
 
         internal static void Reset()
@@ -235,7 +235,7 @@ namespace FenraVex.State
         public static void Publish(FenraVex.Packets.ShortcutUpdate slot)
         {
             slots[slot.RawIndex] = slot;
-            global::줅.좼.줅(new HotbarChangeArgs(slot.RawIndex / 10, slot.RawIndex % 10));
+            global::줅.EventHub.줅(new HotbarChangeArgs(slot.RawIndex / 10, slot.RawIndex % 10));
         }
 
         internal static void Clear() => slots.Clear();

@@ -127,7 +127,7 @@ namespace FenraVex.Shortcuts
                 {
                     _log.Info($"Hotbar usage (0-based) - (bar {barIndex}, slot {slotIndexNums}).");
                     Console.WriteLine(JsonConvert.SerializeObject(quickBarItem, Newtonsoft.Json.Formatting.Indented));
-                    global::줅.좼.줅(quickBarItem);
+                    global::줅.EventHub.줅(quickBarItem);
                 }
             }
 

@@ -12,87 +12,87 @@ namespace FenraVex.Shortcuts
         /// </summary>
         public void OnPartyInviteResult(string name, PartyInviteResult result)
         {
-            global::줅.좼.줅(name, result);
+            global::줅.EventHub.줅(name, result);
         }
 
         public void OnPartyMemberJoined(ulong id, string name)
         {
-            global::줅.좼.죗(id, name);
+            global::줅.EventHub.죗(id, name);
         }
 
         public void OnPartyMemberLeft(ulong id, string name)
         {
-            global::줅.좼.죮(id, name);
+            global::줅.EventHub.죮(id, name);
         }
 
         public void OnPartyMemberOnlineChanged(ulong id, bool online)
         {
-            global::줅.좼.줅(id, online);
+            global::줅.EventHub.줅(id, online);
         }
 
         public void OnPartyLeaderChanged(ulong id)
         {
-            global::줅.좼.줐(id);
+            global::줅.EventHub.줐(id);
         }
 
         public void OnPartyTypeChanged(PartyType type)
         {
-            global::줅.좼.줅(type);
+            global::줅.EventHub.줅(type);
         }
 
         public void OnRaidTeamChanged(ulong id, RaidTeam team)
         {
-            global::줅.좼.줅(id, team);
+            global::줅.EventHub.줅(id, team);
         }
 
         public void OnPartyDisbanded()
         {
-            global::줅.좼.죁();
+            global::줅.EventHub.죁();
         }
 
         public void OnGuildMemberUpdated(IDdoGuildMember member)
         {
-            global::줅.좼.줅(member);
+            global::줅.EventHub.줅(member);
         }
 
         public void OnGuildRosterChanged(IDdoGuildMember member, GuildRosterChange change)
         {
-            global::줅.좼.줅(member, change);
+            global::줅.EventHub.줅(member, change);
         }
 
         public void OnGuildRosterCleared()
         {
-            global::줅.좼.줐();
+            global::줅.EventHub.줐();
         }
 
         public void OnFriendAdded(ulong id, string name)
         {
-            global::줅.좼.죛(id, name);
+            global::줅.EventHub.죛(id, name);
         }
 
         public void OnFriendRemoved(ulong id)
         {
-            global::줅.좼.좷(id);
+            global::줅.EventHub.좷(id);
         }
 
         public void OnFriendsCleared()
         {
-            global::줅.좼.좷();
+            global::줅.EventHub.좷();
         }
 
         public void OnFriendOnline(ulong id, string name)
         {
-            global::줅.좼.죭(id, name);
+            global::줅.EventHub.죭(id, name);
         }
 
         public void OnGuildLevelChanged(int level)
         {
-            global::줅.좼.죗(level);
+            global::줅.EventHub.죗(level);
         }
 
         public void OnFriendOffline(ulong id)
         {
-            global::줅.좼.좿(id);
+            global::줅.EventHub.좿(id);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace FenraVex.Shortcuts
         /// </summary>
         public void OnPlayerLeft(ulong id)
         {
-            global::줅.좼.죌(id);
+            global::줅.EventHub.죌(id);
         }
     }
 }

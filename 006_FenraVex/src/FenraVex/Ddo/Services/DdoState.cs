@@ -79,7 +79,7 @@ internal sealed class SocialState
 
         _inviterId = inviterId;
         if (inviterId != 0)
-            global::줅.좼.줅(inviterId, DdoClient.Memory?.FindEntity(inviterId)?.Name ?? string.Empty);
+            global::줅.EventHub.줅(inviterId, DdoClient.Memory?.FindEntity(inviterId)?.Name ?? string.Empty);
     }
 }
 

@@ -151,7 +151,7 @@ internal sealed class TradeProvider : ITradeProvider
         // there and waited for.
         if (global::죮.DispatcherHost.IsDispatcherThread)
             read();
-        else if (!global::줅.죱.줅(global::죮.DispatcherHost.Invoke(read), global::줅.죱.UpdateTimeout))
+        else if (!global::줅.TaskHelpers.줅(global::죮.DispatcherHost.Invoke(read), global::줅.TaskHelpers.UpdateTimeout))
             return 0;
 
         return slot;

@@ -7,7 +7,7 @@ namespace 줅
 	/// <summary>
 	/// Forwards hotkeys to the client's main window as key messages.
 	/// </summary>
-	internal class 죹
+	internal class HotkeyForwarder
 	{
 		private const int InvalidValue = -1;
 

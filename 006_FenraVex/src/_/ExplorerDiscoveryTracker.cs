@@ -10,7 +10,7 @@ namespace 줅
 	/// <summary>
 	/// Detects newly completed explorer entries and reports them as discoveries.
 	/// </summary>
-	internal class 좭
+	internal class ExplorerDiscoveryTracker
 	{
 		private static object _syncRoot = new object();
 
@@ -82,7 +82,7 @@ namespace 줅
 											discovery.SetQuestDid(snapshot.죗());
 											discovery.SetTriggerPropertyId(entry.줅());
 											discovery.SetLocation(location);
-											좼.줅((IExplorerDiscovery)discovery);
+											EventHub.줅((IExplorerDiscovery)discovery);
 										}
 									}
 								}

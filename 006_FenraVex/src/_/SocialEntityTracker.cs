@@ -8,7 +8,7 @@ namespace 줅
 	/// <summary>
 	/// Tracks the social entities read from the client's memory.
 	/// </summary>
-	internal static class 죚
+	internal static class SocialEntityTracker
 	{
 		private static object _syncRoot = new object();
 

@@ -6,7 +6,7 @@ namespace 줅
 	/// <summary>
 	/// Provides utility methods for handling tasks and asynchronous operations.
 	/// </summary>
-	internal static class 죱
+	internal static class TaskHelpers
 	{
 		/// <summary>
 		/// The time to wait for a property update to complete.

@@ -17,7 +17,7 @@ namespace 줅
     /// each provider's sub-object to turn the update into items and hands each item back to that
     /// provider. After leaving the lock it wakes the worker thread, which drains the providers.
     /// </summary>
-    internal static class 좼
+    internal static class EventHub
     {
         private static Thread eventThread;
         private static bool running;
@@ -27,27 +27,27 @@ namespace 줅
         /// Registered providers, at most one per plugin instance (see the registration method).
         /// Guarded by syncRoot for every read and write, including the worker's snapshot copy.
         /// </summary>
-        private static List<좦> providers;
+        private static List<DdoEventProvider> providers;
         private static readonly ILog Log;
         /// <summary>
         /// Reused only by the worker thread so each pass copies the provider list without a new
         /// allocation. The worker iterates this copy outside the lock, so registrations made during
         /// a pass take effect on the next pass.
         /// </summary>
-        private static readonly List<좦> snapshot;
+        private static readonly List<DdoEventProvider> snapshot;
         /// <summary>
         /// The type initializer starts the worker thread, so the first touch of any member of this
         /// class spins it up. Every field the worker reads must be assigned before
         /// eventThread.Start below.
         /// </summary>
-        static 좼()
+        static EventHub()
         {
             eventThread = null;
             running = true;
             syncRoot = new object();
-            providers = new List<좦>();
+            providers = new List<DdoEventProvider>();
             Log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-            snapshot = new List<좦>();
+            snapshot = new List<DdoEventProvider>();
             // Created signalled, so the worker's first wait returns at once and it makes a pass
             // without waiting for an event. AutoReset means one Set releases one wait, and several
             // Sets before a wait collapse into one wake-up.
@@ -72,7 +72,7 @@ namespace 줅
         private static void OnShutdown(object sender, EventArgs e)
         {
             running = false;
-            providers = new List<좦>();
+            providers = new List<DdoEventProvider>();
             eventThread.Join();
         }
 
@@ -1449,13 +1449,13 @@ namespace 줅
         {
             lock (syncRoot)
             {
-                좦 existing = providers.FirstOrDefault(provider => provider.죗() == plugin);
+                DdoEventProvider existing = providers.FirstOrDefault(provider => provider.죗() == plugin);
                 if (existing != null)
                     return existing;
                 // A provider registered here is not in the worker's current snapshot. It first
                 // receives worker attention on the next pass, but entry points already queue items
                 // to it from this moment.
-                좦 created = new 좦(plugin);
+                DdoEventProvider created = new DdoEventProvider(plugin);
                 providers.Add(created);
                 return created;
             }
@@ -1471,7 +1471,7 @@ namespace 줅
         {
             lock (syncRoot)
             {
-                좦 existing = providers.FirstOrDefault(provider => 죺.줅(provider.죗()) == 죺.줅(plugin));
+                DdoEventProvider existing = providers.FirstOrDefault(provider => 죺.줅(provider.죗()) == 죺.줅(plugin));
                 if (existing != null)
                     return providers.Remove(existing);
             }
@@ -1488,7 +1488,7 @@ namespace 줅
             list.Clear();
             lock (syncRoot)
             {
-                foreach (좦 provider in providers)
+                foreach (DdoEventProvider provider in providers)
                     list.Add(provider.죗죅());
             }
         }

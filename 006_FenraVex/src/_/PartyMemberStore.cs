@@ -7,7 +7,7 @@ namespace 줅
 	/// <summary>
 	/// Tracks the entities read from the client's memory in a thread-safe list.
 	/// </summary>
-	internal static class 죤
+	internal static class PartyMemberStore
 	{
 		private static object _syncRoot = new object();
 		private static List<global::죛.PartyMember> _entities = new List<global::죛.PartyMember>();

@@ -6,7 +6,7 @@ namespace 줅
 	/// <summary>
 	/// Reads the volume properties from the client's memory.
 	/// </summary>
-	internal class 좟
+	internal class VolumeReader
 	{
 		/// <summary>
 		/// Reads the volume properties.

@@ -3,7 +3,7 @@ namespace 줅
 	/// <summary>
 	/// Resets the tracked state when the active character changes.
 	/// </summary>
-	internal static class 좣
+	internal static class CharacterChangeWatcher
 	{
 		private static ulong _currentCharacterId;
 
@@ -17,19 +17,19 @@ namespace 줅
 			{
 				VitalsStore.Clear();
 				죩.죂();
-				좧.죮();
+				SpellbookStore.죮();
 				if (_currentCharacterId != 0)
 				{
 					global::죮.줓.죁();
 				}
 				if (_currentCharacterId != 0)
 				{
-					좼.죭();
+					EventHub.죭();
 				}
 				if (characterId != 0)
 				{
-					좭.줅();
-					좼.죮(characterId);
+					ExplorerDiscoveryTracker.줅();
+					EventHub.죮(characterId);
 				}
 				_currentCharacterId = characterId;
 			}

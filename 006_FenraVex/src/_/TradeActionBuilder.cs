@@ -5,7 +5,7 @@ namespace 줅
 	/// <summary>
 	/// Builds the trade actions after checking the trade state.
 	/// </summary>
-	internal static class 좡
+	internal static class TradeActionBuilder
 	{
 		internal const uint OfferableItemState = 4096u;
 

@@ -13,7 +13,7 @@ namespace 줅
     /// first-in, first-out job queue with at most MaxConcurrentJobs tracked tasks. All job state is
     /// guarded by jobLock.
     /// </summary>
-    internal class 좦 : IDdoEventProvider
+    internal class DdoEventProvider : IDdoEventProvider
     {
         /// <summary>
         /// Jobs waiting to start, in arrival order. This field is not readonly because
@@ -27,7 +27,7 @@ namespace 줅
         private readonly Dictionary<int, 죽> runningJobs = new Dictionary<int, 죽>();
         private readonly object jobLock = new object();
 
-        public 좦(IPlugin plugin)
+        public DdoEventProvider(IPlugin plugin)
         {
             // The plugin has to be set before any registrar is built, because each CreateEvent
             // call and the chat command registrar read it through 죗().
@@ -186,7 +186,7 @@ namespace 줅
             // allocated per job. ExecuteSynchronously runs the removal on the completing thread
             // where possible. The continuation also runs for faulted or cancelled tasks, so the
             // slot is freed no matter how the job ends.
-            task.ContinueWith((t, state) => ((좦)state).OnJobCompleted(t.Id), this, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously, System.Threading.Tasks.TaskScheduler.Default);
+            task.ContinueWith((t, state) => ((DdoEventProvider)state).OnJobCompleted(t.Id), this, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously, System.Threading.Tasks.TaskScheduler.Default);
             return true;
         }
 

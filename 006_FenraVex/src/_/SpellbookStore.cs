@@ -7,7 +7,7 @@ namespace 줅
 	/// <summary>
 	/// Keeps the spellbooks of the characters.
 	/// </summary>
-	internal static class 좧
+	internal static class SpellbookStore
 	{
 		private static bool _isLoaded;
 
