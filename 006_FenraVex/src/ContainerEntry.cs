@@ -2,12 +2,12 @@
  * One entry of a container's contents as NativeProvider.GetContainerContents lists it: the item's
  * data id and how many the container holds.
  */
-internal readonly struct 줊
+internal readonly struct ContainerEntry
 {
     private readonly uint _did;
     private readonly uint _quantity;
 
-    public 줊(uint did, uint quantity)
+    public ContainerEntry(uint did, uint quantity)
     {
         _did = did;
         _quantity = quantity;

@@ -3,8 +3,8 @@
  * entity's own description pointer: the weenie record it points to and its property table (the
  * two fields GameEntity reads; no file shows their offsets).
  */
-internal unsafe struct 좭
+internal unsafe struct DescriptionRecord
 {
     public global::죛.죫* dku;
-    public global::죛.줂 줅;
+    public global::죛.HashTableHeader 줅;
 }

@@ -33,7 +33,7 @@ public sealed class TroveThroughHostTests : IDisposable
     public TroveThroughHostTests()
     {
         GameFolderStub.GameFolder.Write(Path.Combine(_folder, "game"));
-        global::죮.좢.줅(PropertyMasterFactory.GetPropertyMaster(Path.Combine(_folder, "game")));
+        global::죮.PropertyMasterHolder.줅(PropertyMasterFactory.GetPropertyMaster(Path.Combine(_folder, "game")));
         _memory.Objects[Me] = Thing(Me, "Aerin Vale");
         _memory.Objects[Ring] = Thing(Ring, "Ring of Feather Falling", ClientMemoryFile.Property(1991u, "BitField", 0x40000000));
         _memory.Objects[Rubies] = Thing(Rubies, "Ruby", ClientMemoryFile.Property(1991u, "BitField", 0x80000003), ClientMemoryFile.Property(268449080u, "Int32", 12));

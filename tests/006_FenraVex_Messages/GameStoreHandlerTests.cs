@@ -107,7 +107,7 @@ namespace FenraVex.Messages.Tests
             var plugin = new StoreSubscriber();
             plugin.Events.OnDestinyTreeUpdated.AddHandler(key => { lock (updated) updated.Add(key); return Task.CompletedTask; });
             plugin.Events.OnAllDestinyTreesUpdated.AddHandler(() => { lock (updated) all++; return Task.CompletedTask; });
-            global::줅.EnhancementTreeStore.SetTertiaryTree(0x70000001u, new global::죮.죺 { Did = 0x70000001u });
+            global::줅.EnhancementTreeStore.SetTertiaryTree(0x70000001u, new global::죮.EnhancementTreeItem { Did = 0x70000001u });
 
             Assert.Equal(1, Dispatch(new global::줌(), new Body().Null().Bytes()));
             Assert.Equal(1, Dispatch(new global::줎(), new Body().Null().U32(0x70000042).Bytes()));

@@ -116,11 +116,11 @@ internal static class IpcValidation {
         return maximum != 0 && resolved <= maximum;
     }
 
-    internal static uint FindValue(IReadOnlyList<줊> entries, uint key) {
+    internal static uint FindValue(IReadOnlyList<ContainerEntry> entries, uint key) {
         if (entries == null) {
             return 0;
         }
-        foreach (줊 value in entries) {
+        foreach (ContainerEntry value in entries) {
             if (value.줅() == key) {
                 return value.죗();
             }

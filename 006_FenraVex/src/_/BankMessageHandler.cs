@@ -18,7 +18,7 @@ namespace 죗
         {
             // When the lookup returns null, only the storage update is skipped. The notification
             // below always runs.
-            죮.죺 from = InventoryBridgeProtocol.Parse(message.죗());
+            죮.EnhancementTreeItem from = InventoryBridgeProtocol.Parse(message.죗());
             if (from != null)
             {
                 EnhancementTreeStore.SetTertiaryTree(message.죮(), from);

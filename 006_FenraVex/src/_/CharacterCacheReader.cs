@@ -15,16 +15,16 @@ internal class CharacterCacheReader
     public static unsafe List<ICharacter> ReadCharacters()
     {
         // A missing source or a null pointer yields an empty list rather than an error.
-        if (죩.죮() == null || 죩.죮().줈 == UIntPtr.Zero)
+        if (ClientHub.죮() == null || ClientHub.죮().줈 == UIntPtr.Zero)
             return new List<ICharacter>();
 
-        nint heapAddress = 죑.죛((nint)죩.죮().줈);
+        nint heapAddress = ClientMemory.죛((nint)ClientHub.죮().줈);
         // The whole heap structure must be readable before it is dereferenced.
-        if (heapAddress == nint.Zero || !죑.줅(heapAddress, sizeof(Native.줊)))
+        if (heapAddress == nint.Zero || !ClientMemory.줅(heapAddress, sizeof(Native.줊)))
             return new List<ICharacter>();
 
         Native.줊* heap = (Native.줊*)heapAddress;
-        if (heap->dhe == null || !죑.줅((nint)heap->dhe, sizeof(Native.좥)))
+        if (heap->dhe == null || !ClientMemory.줅((nint)heap->dhe, sizeof(Native.좥)))
             return new List<ICharacter>();
 
         var table = heap->dhe->줅;
@@ -36,19 +36,19 @@ internal class CharacterCacheReader
         // dereferenced.
         for (nint bucket = table.dhw; bucket < end; bucket += 8)
         {
-            if (!죑.줅(bucket, sizeof(Native.죘*)))
+            if (!ClientMemory.줅(bucket, sizeof(Native.죘*)))
                 continue;
 
             for (Native.죘* hash = *(Native.죘**)bucket; hash != null; hash = hash->dhb)
             {
                 // An unreadable node ends its chain, because its next pointer cannot be read.
-                if (!죑.줅((nint)hash, sizeof(Native.죘)))
+                if (!ClientMemory.줅((nint)hash, sizeof(Native.죘)))
                     break;
 
                 Native.죃* item = hash->dhc;
                 // A node without a readable item is skipped, but the chain continues to its next
                 // node.
-                if (item == null || !죑.줅((nint)item, sizeof(Native.죃)))
+                if (item == null || !ClientMemory.줅((nint)item, sizeof(Native.죃)))
                     continue;
 
                 Native.Character character = new Native.Character
@@ -57,7 +57,7 @@ internal class CharacterCacheReader
                     Index = item->dhf,
                 };
 
-                character.SetProperties(new 죮.죏("Build Data", item->죗));
+                character.SetProperties(new 죮.NativePropertyCollection("Build Data", item->죗));
                 character.SetName(FirstKnownStringProperty(character.Properties));
                 
                 characters.Add(character);

@@ -12,15 +12,15 @@ namespace 줅
 		/// </summary>
 		public static void 줅()
 		{
-			ulong characterId = 죩.죺();
+			ulong characterId = ClientHub.죺();
 			if (characterId != _currentCharacterId)
 			{
 				VitalsStore.Clear();
-				죩.죂();
+				ClientHub.죂();
 				SpellbookStore.죮();
 				if (_currentCharacterId != 0)
 				{
-					global::죮.줓.죁();
+					global::죮.GameStateHub.죁();
 				}
 				if (_currentCharacterId != 0)
 				{

@@ -1,6 +1,6 @@
 /*
- * The client addresses the game-data code reads through (죪), built from the signature scan
- * (SignatureScanner, 좽.줅). Of the names the readers use, only 줐() (the one address the scan
+ * The client addresses the game-data code reads through (ClientAddressSet), built from the signature scan
+ * (SignatureScanner, ClientAddressScanner.줅). Of the names the readers use, only 줐() (the one address the scan
  * keeps behind a method, GetAddress8) has a counterpart in ClientAddresses; which scanned address
  * each other name is, no file holds, so those stay zero and their readers find no data.
  */
@@ -8,22 +8,22 @@ using System.Diagnostics;
 
 namespace 줅
 {
-    internal static class 좽
+    internal static class ClientAddressScanner
     {
         /// <summary>
         /// The addresses scanned from the client's executable; null when the process folder holds no client
         /// executable (the host runs in another program, as under the game-client stand-in, whose memory is
         /// handed in instead), so the readers find no data.
         /// </summary>
-        internal static 죪 줅(string executablePath, Process process) =>
-            File.Exists(executablePath) ? new 죪(SignatureScanner.Scan(executablePath, process)) : null;
+        internal static ClientAddressSet 줅(string executablePath, Process process) =>
+            File.Exists(executablePath) ? new ClientAddressSet(SignatureScanner.Scan(executablePath, process)) : null;
     }
 
-    internal sealed class 죪
+    internal sealed class ClientAddressSet
     {
         private readonly ClientAddresses scanned;
 
-        public 죪(ClientAddresses scanned)
+        public ClientAddressSet(ClientAddresses scanned)
         {
             this.scanned = scanned;
         }

@@ -8,14 +8,14 @@ using FenraVex.Ddo.Game;
 
 namespace 줅;
 
-internal static class 죩
+internal static class ClientHub
 {
-    private static volatile 죪 addresses;
+    private static volatile ClientAddressSet addresses;
 
-    public static 죪 죮() => addresses;
+    public static ClientAddressSet 죮() => addresses;
 
     /// <summary>Sets the address set the readers use, once the signature scan has made it.</summary>
-    public static void 줅(죪 scanned) => addresses = scanned;
+    public static void 줅(ClientAddressSet scanned) => addresses = scanned;
 
     /// <summary>The current character's id; zero while there is none or the client cannot be read.</summary>
     public static ulong 죺() => DdoClient.CurrentCharacterId;

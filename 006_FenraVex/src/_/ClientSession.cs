@@ -8,7 +8,7 @@ using CalroZo.Sdk.Properties;
 
 namespace 줅
 {
-    internal static class 죸
+    internal static class ClientSession
     {
         /// <summary>The subscription key of the session; null when it cannot be read.</summary>
         internal static string 죗() => null;

@@ -8,11 +8,11 @@ namespace 죮;
 /// Refreshes an array property from a live memory array of entries, reusing the handler already
 /// bound to each entry's address.
 /// </summary>
-internal unsafe class DataPropertyArbit: global::줐.줎<global::줐.DataPropertyArray>
+internal unsafe class DataPropertyArbit: global::줐.PropertyHandler<global::줐.DataPropertyArray>
 {
 	const int MAX_ENTRIES = 65536;
 
-	List<죴> _arbits = new();
+	List<IPropertyHandler> _arbits = new();
 
 	readonly Object _gate = new();
 
@@ -35,7 +35,7 @@ internal unsafe class DataPropertyArbit: global::줐.줎<global::줐.DataPropert
 
 		lock (this._gate)
 		{
-			var arbits = new List<죴>(array.dgy); ;
+			var arbits = new List<IPropertyHandler>(array.dgy); ;
 
 			for (int i = 0; i < array.dgy; i++)
 			{
@@ -46,7 +46,7 @@ internal unsafe class DataPropertyArbit: global::줐.줎<global::줐.DataPropert
 
 				// The entry's value sits 8 bytes after the start of the entry.
 				var valuePtr = (global::죭.죞*)((IntPtr)ptr + 8);
-				죴 arbit = null;
+				IPropertyHandler arbit = null;
 
 				// Linear match on value address lets one handler carry its state across refreshes;
 				// handlers whose address vanished are dropped when the list is replaced.

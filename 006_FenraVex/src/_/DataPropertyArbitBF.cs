@@ -88,7 +88,7 @@ internal class DataPropertyArbitBF : IBitFieldProperty, 죮.중 {
 	}
 	uint propertyId;
 
-	public String PropertyName { get => 죮.좢.줅(this.PropertyId); }
+	public String PropertyName { get => 죮.PropertyMasterHolder.줅(this.PropertyId); }
 
 	public UInt32 RawUInt32 { get => 0; }
 

@@ -49,7 +49,7 @@ internal class DataPropertyArray : IArrayProperty, 죮.중
 
 	public UInt32 PropertyId { get; set; }
 
-	public String PropertyName { get => 죮.좢.줅(this.PropertyId); }
+	public String PropertyName { get => 죮.PropertyMasterHolder.줅(this.PropertyId); }
 
 	public Byte[] Raw => null;
 

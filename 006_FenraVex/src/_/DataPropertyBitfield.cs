@@ -113,7 +113,7 @@ internal class DataPropertyBitfield : IBitFieldProperty, 죮.죫, 죮.중
 	}
 	UInt32 propertyId;
 
-	public String PropertyName { get => 죮.좢.줅(this.PropertyId); }
+	public String PropertyName { get => 죮.PropertyMasterHolder.줅(this.PropertyId); }
 
 
 	public UInt32 RawUInt32 { get => (UInt32)this.bitfield.GetValueOrDefault(); }

@@ -104,7 +104,7 @@ internal class DataPropertyBitfield64 : IBitFieldProperty, 죮.좰, 죮.중
 	}
 	UInt32 propertyId;
 
-	public String PropertyName { get => 죮.좢.줅(this.PropertyId); }
+	public String PropertyName { get => 죮.PropertyMasterHolder.줅(this.PropertyId); }
 
 
 	/// <summary>

@@ -51,7 +51,7 @@ internal class DataPropertyByte : IByteProperty, 죮.죫, 죮.중
 	/// <summary>
 	/// Returns Property Name
 	/// </summary>
-	public String PropertyName { get => 죮.좢.줅(this.PropertyId); }
+	public String PropertyName { get => 죮.PropertyMasterHolder.줅(this.PropertyId); }
 
 
 	/// <summary>

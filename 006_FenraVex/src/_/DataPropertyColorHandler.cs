@@ -1,6 +1,6 @@
 namespace 죮;
 
-internal unsafe class DataPropertyColorHandler : global::줐.줎<global::줐.DataPropertyColor>
+internal unsafe class DataPropertyColorHandler : global::줐.PropertyHandler<global::줐.DataPropertyColor>
 {
 	public DataPropertyColorHandler(global::죭.죵* property, global::죭.죞* coreProperty)
 		: base(property, coreProperty)

@@ -6,7 +6,7 @@ namespace 줐;
 /// Generic handler that passes the live value at the core pointer to the property's update on each
 /// refresh.
 /// </summary>
-internal unsafe class DataPropertyValueHandler<T> : 줎<T>, 죮.죴 where T : IProperty, 죮.죫, 죮.중, new()
+internal unsafe class DataPropertyValueHandler<T> : PropertyHandler<T>, 죮.IPropertyHandler where T : IProperty, 죮.죫, 죮.중, new()
 {
 	public DataPropertyValueHandler(죭.죵* property, 죭.죞* coreProperty)
 		: base(property, coreProperty)

@@ -4,7 +4,7 @@
  */
 namespace 죮
 {
-    internal sealed class 죺 : FenraVex.Model.EnhancementTree
+    internal sealed class EnhancementTreeItem : FenraVex.Model.EnhancementTree
     {
     }
 }

@@ -10,21 +10,21 @@ internal static class EnhancementTreeStore
 {
 	private static object primaryLock = new object();
 
-	private static Dictionary<uint, global::죮.죺> primaryTrees = new Dictionary<uint, global::죮.죺>();
+	private static Dictionary<uint, global::죮.EnhancementTreeItem> primaryTrees = new Dictionary<uint, global::죮.EnhancementTreeItem>();
 
 	private static object secondaryLock = new object();
 
-	private static Dictionary<uint, global::죮.죺> secondaryTrees = new Dictionary<uint, global::죮.죺>();
+	private static Dictionary<uint, global::죮.EnhancementTreeItem> secondaryTrees = new Dictionary<uint, global::죮.EnhancementTreeItem>();
 
 	private static object tertiaryLock = new object();
 
-	private static Dictionary<uint, global::죮.죺> tertiaryTrees = new Dictionary<uint, global::죮.죺>();
+	private static Dictionary<uint, global::죮.EnhancementTreeItem> tertiaryTrees = new Dictionary<uint, global::죮.EnhancementTreeItem>();
 
 	public static List<IEnhancementTree> GetPrimaryTrees()
 	{
 		lock (primaryLock)
 		{
-			return primaryTrees.Values.Select((Func<global::죮.죺, IEnhancementTree>)((global::죮.죺 tree) => tree)).ToList();
+			return primaryTrees.Values.Select((Func<global::죮.EnhancementTreeItem, IEnhancementTree>)((global::죮.EnhancementTreeItem tree) => tree)).ToList();
 		}
 	}
 
@@ -32,7 +32,7 @@ internal static class EnhancementTreeStore
 	{
 		lock (primaryLock)
 		{
-			return primaryTrees.Values.FirstOrDefault((global::죮.죺 tree) => tree.Did == did);
+			return primaryTrees.Values.FirstOrDefault((global::죮.EnhancementTreeItem tree) => tree.Did == did);
 		}
 	}
 
@@ -40,7 +40,7 @@ internal static class EnhancementTreeStore
 	{
 		lock (secondaryLock)
 		{
-			return secondaryTrees.Values.Select((Func<global::죮.죺, IEnhancementTree>)((global::죮.죺 tree) => tree)).ToList();
+			return secondaryTrees.Values.Select((Func<global::죮.EnhancementTreeItem, IEnhancementTree>)((global::죮.EnhancementTreeItem tree) => tree)).ToList();
 		}
 	}
 
@@ -48,7 +48,7 @@ internal static class EnhancementTreeStore
 	{
 		lock (secondaryLock)
 		{
-			return secondaryTrees.Values.FirstOrDefault((global::죮.죺 tree) => tree.Did == did);
+			return secondaryTrees.Values.FirstOrDefault((global::죮.EnhancementTreeItem tree) => tree.Did == did);
 		}
 	}
 
@@ -56,7 +56,7 @@ internal static class EnhancementTreeStore
 	{
 		lock (tertiaryLock)
 		{
-			return tertiaryTrees.Values.Select((Func<global::죮.죺, IEnhancementTree>)((global::죮.죺 tree) => tree)).ToList();
+			return tertiaryTrees.Values.Select((Func<global::죮.EnhancementTreeItem, IEnhancementTree>)((global::죮.EnhancementTreeItem tree) => tree)).ToList();
 		}
 	}
 
@@ -64,11 +64,11 @@ internal static class EnhancementTreeStore
 	{
 		lock (tertiaryLock)
 		{
-			return tertiaryTrees.Values.FirstOrDefault((global::죮.죺 tree) => tree.Did == did);
+			return tertiaryTrees.Values.FirstOrDefault((global::죮.EnhancementTreeItem tree) => tree.Did == did);
 		}
 	}
 
-	public static void SetPrimaryTree(uint key, global::죮.죺 tree)
+	public static void SetPrimaryTree(uint key, global::죮.EnhancementTreeItem tree)
 	{
 		lock (primaryLock)
 		{
@@ -76,7 +76,7 @@ internal static class EnhancementTreeStore
 		}
 	}
 
-	public static void SetSecondaryTree(uint key, global::죮.죺 tree)
+	public static void SetSecondaryTree(uint key, global::죮.EnhancementTreeItem tree)
 	{
 		lock (secondaryLock)
 		{
@@ -84,7 +84,7 @@ internal static class EnhancementTreeStore
 		}
 	}
 
-	public static void SetTertiaryTree(uint key, global::죮.죺 tree)
+	public static void SetTertiaryTree(uint key, global::죮.EnhancementTreeItem tree)
 	{
 		lock (tertiaryLock)
 		{
@@ -92,7 +92,7 @@ internal static class EnhancementTreeStore
 		}
 	}
 
-	public static void ReplacePrimaryTrees(Dictionary<uint, global::죮.죺> trees)
+	public static void ReplacePrimaryTrees(Dictionary<uint, global::죮.EnhancementTreeItem> trees)
 	{
 		lock (primaryLock)
 		{
@@ -100,7 +100,7 @@ internal static class EnhancementTreeStore
 		}
 	}
 
-	public static void ReplaceSecondaryTrees(Dictionary<uint, global::죮.죺> trees)
+	public static void ReplaceSecondaryTrees(Dictionary<uint, global::죮.EnhancementTreeItem> trees)
 	{
 		lock (secondaryLock)
 		{
@@ -108,7 +108,7 @@ internal static class EnhancementTreeStore
 		}
 	}
 
-	public static void ReplaceTertiaryTrees(Dictionary<uint, global::죮.죺> trees)
+	public static void ReplaceTertiaryTrees(Dictionary<uint, global::죮.EnhancementTreeItem> trees)
 	{
 		lock (tertiaryLock)
 		{

@@ -13,7 +13,7 @@ namespace 죛
         public ulong dhr;
         public 죹* 줅;
         public 죤* dhp;
-        public 좭* dhq;
+        public DescriptionRecord* dhq;
     }
 
     /// <summary>The object an entity is linked to (its owner): that object's id.</summary>
@@ -41,7 +41,7 @@ namespace 죛
     [StructLayout(LayoutKind.Sequential)]
     internal struct 좥
     {
-        public 줂 줅;
+        public HashTableHeader 줅;
     }
 
     /// <summary>A node of the character cache's hash table: the character id, the next node, the cached item.</summary>
@@ -58,6 +58,6 @@ namespace 죛
     internal struct 죃
     {
         public uint dhf;
-        public 줂 죗;
+        public HashTableHeader 죗;
     }
 }

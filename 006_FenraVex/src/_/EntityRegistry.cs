@@ -12,10 +12,10 @@ using 죛;
 
 namespace 줅;
 
-internal static unsafe class 죋
+internal static unsafe class EntityRegistry
 {
     /// <summary>The clock the entities' update throttles and the targeted entity request read.</summary>
-    public static readonly global::죮.좣 aiy = new global::줐.StopwatchClock();
+    public static readonly global::죮.IFrameClock aiy = new global::줐.StopwatchClock();
 
     /// <summary>The least time between two full property updates of one entity.</summary>
     public static readonly TimeSpan aiz = TimeSpan.FromSeconds(1);
@@ -37,11 +37,11 @@ internal static unsafe class 죋
             return null;
         byte[] bytes = BitConverter.GetBytes(id);
         uint hash = BitConverter.ToUInt32(bytes, 0) + BitConverter.ToUInt32(bytes, 4);
-        nint node = global::줅.죑.죛(table.dhv + (nint)(hash % table.dhx) * 8);
-        for (long steps = 0; steps <= table.dhy && global::줅.죑.줅(node, 24); steps++)
+        nint node = global::줅.ClientMemory.죛(table.dhv + (nint)(hash % table.dhx) * 8);
+        for (long steps = 0; steps <= table.dhy && global::줅.ClientMemory.줅(node, 24); steps++)
         {
             if (*(ulong*)node == id)
-                return (좪*)global::줅.죑.죛(global::줅.죑.죛(node + 16));
+                return (좪*)global::줅.ClientMemory.죛(global::줅.ClientMemory.죛(node + 16));
             node = *(nint*)(node + 8);
         }
         return null;
@@ -178,18 +178,18 @@ internal static unsafe class 죋
         }
     }
 
-    private static bool TryGetTable(out global::죛.줂 table)
+    private static bool TryGetTable(out global::죛.HashTableHeader table)
     {
         table = default;
-        var addresses = 죩.죮();
+        var addresses = ClientHub.죮();
         if (addresses == null || addresses.좷 == UIntPtr.Zero)
             return false;
-        nint pointer = global::줅.죑.죛((nint)addresses.좷);
-        pointer = global::줅.죑.죛(pointer + 64);
-        pointer = global::줅.죑.죛(pointer + 256);
-        if (pointer == 0 || !global::줅.죑.줅(pointer + 696, sizeof(global::죛.줂)))
+        nint pointer = global::줅.ClientMemory.죛((nint)addresses.좷);
+        pointer = global::줅.ClientMemory.죛(pointer + 64);
+        pointer = global::줅.ClientMemory.죛(pointer + 256);
+        if (pointer == 0 || !global::줅.ClientMemory.줅(pointer + 696, sizeof(global::죛.HashTableHeader)))
             return false;
-        table = *(global::죛.줂*)(pointer + 696);
+        table = *(global::죛.HashTableHeader*)(pointer + 696);
         return true;
     }
 
@@ -200,11 +200,11 @@ internal static unsafe class 죋
             return result;
         for (uint bucket = 0; bucket < table.dhx; bucket++)
         {
-            nint node = global::줅.죑.죛(table.dhv + (nint)bucket * 8);
-            for (long steps = 0; steps <= table.dhy && global::줅.죑.줅(node, 24); steps++)
+            nint node = global::줅.ClientMemory.죛(table.dhv + (nint)bucket * 8);
+            for (long steps = 0; steps <= table.dhy && global::줅.ClientMemory.줅(node, 24); steps++)
             {
                 ulong id = *(ulong*)node;
-                nint pointer = global::줅.죑.죛(global::줅.죑.죛(node + 16));
+                nint pointer = global::줅.ClientMemory.죛(global::줅.ClientMemory.죛(node + 16));
                 if (id != 0 && pointer != 0)
                     result.Add((id, pointer));
                 node = *(nint*)(node + 8);

@@ -16,10 +16,10 @@ namespace 죗 {
                 // The owner must be set before the tracker and listeners receive the collection.
                 collection.OwnerId = examination.죮();
                 global::줅.좛.죗(examination.죮());
-                global::죛.좼? tracker = global::줅.죋.죗(examination.죮());
+                global::죛.좼? tracker = global::줅.EntityRegistry.죗(examination.죮());
                 tracker?.줅(collection);
                 global::줅.EventHub.줅(examination.죮(), collection);
-                global::줅.죋.줐(examination.죮());
+                global::줅.EntityRegistry.줐(examination.죮());
                 return;
             }
 

@@ -33,13 +33,13 @@ namespace 줅
 		/// <param name="snapshot">The current snapshot.</param>
 		public unsafe static void 줅(global::죛.좸 snapshot)
 		{
-			if (죩.죮() == null || 죩.죮().죰 == UIntPtr.Zero)
+			if (ClientHub.죮() == null || ClientHub.죮().죰 == UIntPtr.Zero)
 			{
 				return;
 			}
-			ulong characterId = (ulong)(*(long*)(void*)죩.죮().죰);
+			ulong characterId = (ulong)(*(long*)(void*)ClientHub.죮().죰);
 			if (characterId == 0) return;
-			global::죛.GameEntity character = 죋.줅(characterId);
+			global::죛.GameEntity character = EntityRegistry.줅(characterId);
 			if (character == null) return;
 			ILocation location = character.Location;
 			lock (_syncRoot)
@@ -49,7 +49,7 @@ namespace 줅
 					_snapshots.Add(snapshot.죗(), snapshot);
 					return;
 				}
-				IPropertyCollection propertyCollection = global::죮.좢.줅().GetPropertyCollection(snapshot.죗());
+				IPropertyCollection propertyCollection = global::죮.PropertyMasterHolder.줅().GetPropertyCollection(snapshot.죗());
 				if (propertyCollection != null)
 				{
 					IArrayProperty arrayProperty = propertyCollection.GetArrayProperty(268448026u);
@@ -68,7 +68,7 @@ namespace 줅
 								int? int32PropertyValue = arrayProperty3.GetInt32PropertyValue(268440094u);
 								if (int32PropertyValue.HasValue)
 								{
-									IPropertyCollection propertyCollection2 = global::죮.좢.줅().GetPropertyCollection((uint)int32PropertyValue.Value);
+									IPropertyCollection propertyCollection2 = global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)int32PropertyValue.Value);
 									if (propertyCollection2 != null)
 									{
 										uint? uInt32Value = ((IUInt32Property)propertyCollection2.GetEnumProperty(287u))?.UInt32Value;

@@ -1,10 +1,10 @@
 /*
- * The game-thread dispatcher (RectangleScanner.cs: Dispatcher, DispatcherHost) under the short
- * names the entity and provider code call it by (죮.죱), and its Invoke form for work with a result.
+ * The game-thread dispatcher (RectangleScanner.cs: Dispatcher, DispatcherHost) under the
+ * names the entity and provider code call it by (죮.FrameDispatch), and its Invoke form for work with a result.
  */
 namespace 죮
 {
-    internal static class 죱
+    internal static class FrameDispatch
     {
         /// <summary>The dispatcher the frame scheduler is built around.</summary>
         internal static Dispatcher 줅() => DispatcherHost.Instance;

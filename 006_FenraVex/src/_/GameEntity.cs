@@ -35,7 +35,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// <summary>
     /// Values read for this object; each update passes an update counter along with the data.
     /// </summary>
-    private readonly global::죮.죏 _instanceProperties;
+    private readonly global::죮.NativePropertyCollection _instanceProperties;
 
     /// <summary>
     /// Copy made by the last valid Refresh; _hasPhysics says whether it is current, and the physics
@@ -74,7 +74,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
 
     private const int MaxMissedRefreshes = 300;
 
-    private readonly global::죮.좡 _updateThrottle;
+    private readonly global::죮.UpdateThrottle _updateThrottle;
 
     /// <summary>
     /// Raised only when UpdateInstanceProperties reads a description, so UpdateIfNeverUpdated keeps
@@ -83,7 +83,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// </summary>
     private ulong _updateCount;
 
-    private readonly global::죮.좣 _mapper;
+    private readonly global::죮.IFrameClock _mapper;
 
     /// <summary>
     /// Interlocked.Increment gives each instance a distinct number from 1 upward, even when
@@ -146,14 +146,14 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// Uses the default mapper 죋.aiy; the internal overload accepts another mapper.
     /// </summary>
     public GameEntity(IntPtr instancePtr, ulong instanceId)
-        : this(instancePtr, instanceId, global::줅.죋.aiy)
+        : this(instancePtr, instanceId, global::줅.EntityRegistry.aiy)
     {
     }
 
-    internal unsafe GameEntity(IntPtr instancePtr, ulong instanceId, global::죮.좣 mapper)
+    internal unsafe GameEntity(IntPtr instancePtr, ulong instanceId, global::죮.IFrameClock mapper)
     {
-        _instanceProperties = new global::죮.죏("Instance Properties");
-        _updateThrottle = new global::죮.좡(global::줅.죋.aiz);
+        _instanceProperties = new global::죮.NativePropertyCollection("Instance Properties");
+        _updateThrottle = new global::죮.UpdateThrottle(global::줅.EntityRegistry.aiz);
         _instanceNumber = Interlocked.Increment(ref s_instanceCounter);
         _created = DateTime.UtcNow;
         _detailedProperties = new global::죮.PropertyCollection("Details");
@@ -181,13 +181,13 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// </summary>
     private unsafe bool RefreshPointer()
     {
-        좪* entry = global::줅.죋.죵(Id);
+        좪* entry = global::줅.EntityRegistry.죵(Id);
         if ((nuint)(nint)entry == 0)
         {
             return false;
         }
         _instance = entry;
-        return global::줅.죑.줅((nint)entry, (long)sizeof(좪));
+        return global::줅.ClientMemory.줅((nint)entry, (long)sizeof(좪));
     }
 
     /// <summary>
@@ -206,7 +206,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             return null;
         }
         죹* physics = (*_instance).줅;
-        if ((nuint)(nint)physics == 0 || !global::줅.죑.줅((nint)physics, (long)sizeof(죹)))
+        if ((nuint)(nint)physics == 0 || !global::줅.ClientMemory.줅((nint)physics, (long)sizeof(죹)))
         {
             return null;
         }
@@ -220,7 +220,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         {
             // Both pointer properties return IntPtr.Zero whenever 죱.죗() is false, before touching
             // memory.
-            if (!global::죮.죱.죗())
+            if (!global::죮.FrameDispatch.죗())
             {
                 return IntPtr.Zero;
             }
@@ -233,7 +233,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     {
         get
         {
-            if (!global::죮.죱.죗())
+            if (!global::죮.FrameDispatch.죗())
             {
                 return IntPtr.Zero;
             }
@@ -261,7 +261,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             if (flag2)
             {
                 죹* physics = (*_instance).줅;
-                if ((nuint)(nint)physics != 0 && global::줅.죑.줅((nint)physics, (long)sizeof(죹)))
+                if ((nuint)(nint)physics != 0 && global::줅.ClientMemory.줅((nint)physics, (long)sizeof(죹)))
                 {
                     // The struct is copied by value, so later getters see the values from this
                     // moment until the next Refresh.
@@ -272,10 +272,10 @@ internal partial class GameEntity : IEntity, ISimpleEntity
                 {
                     _hasPhysics = false;
                 }
-                _linkedId = ((((nuint)(nint)(*_instance).dhp != 0 && global::줅.죑.줅((nint)(*_instance).dhp, (long)sizeof(죤))) ? new ulong?((*(*_instance).dhp).줅) : ((ulong?)null)));
+                _linkedId = ((((nuint)(nint)(*_instance).dhp != 0 && global::줅.ClientMemory.줅((nint)(*_instance).dhp, (long)sizeof(죤))) ? new ulong?((*(*_instance).dhp).줅) : ((ulong?)null)));
                 // Only the entity whose Id equals 죩.죺() gets its vital ids refreshed here, with
                 // the current _updateCount passed unchanged.
-                if (Id == global::줅.죩.죺() && 줅(out var properties))
+                if (Id == global::줅.ClientHub.죺() && 줅(out var properties))
                 {
                     _instanceProperties.줅(properties, VitalPropertyIds, _updateCount);
                 }
@@ -314,13 +314,13 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         {
             return null;
         }
-        좭* description = (*_instance).dhq;
-        if ((nuint)(nint)description == 0 || !global::줅.죑.줅((nint)description, (long)sizeof(좭)))
+        DescriptionRecord* description = (*_instance).dhq;
+        if ((nuint)(nint)description == 0 || !global::줅.ClientMemory.줅((nint)description, (long)sizeof(DescriptionRecord)))
         {
             return null;
         }
         죫* weenie = (*description).dku;
-        if ((nuint)(nint)weenie == 0 || !global::줅.죑.줅((nint)weenie, (long)sizeof(죫)))
+        if ((nuint)(nint)weenie == 0 || !global::줅.ClientMemory.줅((nint)weenie, (long)sizeof(죫)))
         {
             return null;
         }
@@ -343,12 +343,12 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// </summary>
     public Task UpdateAsync()
     {
-        if (global::죮.죱.죗())
+        if (global::죮.FrameDispatch.죗())
         {
             this.ThrottledUpdate();
             return Task.CompletedTask;
         }
-        return global::죮.죱.줅((Action)delegate
+        return global::죮.FrameDispatch.줅((Action)delegate
         {
             this.ThrottledUpdate();
         });
@@ -369,12 +369,12 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         {
             return Task.CompletedTask;
         }
-        if (global::죮.죱.죗())
+        if (global::죮.FrameDispatch.죗())
         {
             this.UpdateSelectedProperties(ids);
             return Task.CompletedTask;
         }
-        return global::죮.죱.줅((Action)delegate
+        return global::죮.FrameDispatch.줅((Action)delegate
         {
             this.UpdateSelectedProperties(ids);
         });
@@ -411,8 +411,8 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             {
                 return;
             }
-            좭* description = (*_instance).dhq;
-            if ((nuint)(nint)description != 0 && global::줅.죑.줅((nint)description, (long)sizeof(좭)))
+            DescriptionRecord* description = (*_instance).dhq;
+            if ((nuint)(nint)description != 0 && global::줅.ClientMemory.줅((nint)description, (long)sizeof(DescriptionRecord)))
             {
                 _instanceProperties.줅((*description).줅, ++_updateCount);
             }
@@ -602,7 +602,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
             {
                 if (WeenieId.HasValue)
                 {
-                    return global::죮.좢.줅().GetPropertyCollection(WeenieId.Value);
+                    return global::죮.PropertyMasterHolder.줅().GetPropertyCollection(WeenieId.Value);
                 }
             }
             catch

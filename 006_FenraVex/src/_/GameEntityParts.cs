@@ -12,11 +12,11 @@ internal partial class GameEntity
     public ulong? OwnerId => LinkedId;
 
     /// <summary>The description's property table; false when the description pointer is null or unreadable.</summary>
-    private unsafe bool 줅(out 줂 properties)
+    private unsafe bool 줅(out HashTableHeader properties)
     {
         properties = default;
-        좭* description = (*_instance).dhq;
-        if ((nint)description == 0 || !global::줅.죑.줅((nint)description, sizeof(좭)))
+        DescriptionRecord* description = (*_instance).dhq;
+        if ((nint)description == 0 || !global::줅.ClientMemory.줅((nint)description, sizeof(DescriptionRecord)))
             return false;
         properties = (*description).줅;
         return true;

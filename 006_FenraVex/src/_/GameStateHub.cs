@@ -5,7 +5,7 @@
  */
 namespace 죮;
 
-internal static class 줓
+internal static class GameStateHub
 {
     private static readonly TradeWindow trade = new();
 

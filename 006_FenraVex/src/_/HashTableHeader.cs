@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace 죛;
 
 [StructLayout(LayoutKind.Explicit, Size = 24)]
-internal struct 줂
+internal struct HashTableHeader
 {
     [FieldOffset(0)] public nint dhv;
     [FieldOffset(8)] public nint dhw;

@@ -67,7 +67,7 @@ namespace 죗 {
 
         [EventTarget]
         public void OnPrimaryItem(global::죌.좫 message) {
-            global::죮.죺? item = InventoryBridgeProtocol.Parse(message.죗());
+            global::죮.EnhancementTreeItem? item = InventoryBridgeProtocol.Parse(message.죗());
             if (item != null) {
                 // The change notification fires even when the item fails to parse.
                 global::줅.EnhancementTreeStore.SetPrimaryTree(message.죮(), item);
@@ -83,7 +83,7 @@ namespace 죗 {
 
         [EventTarget]
         public void OnSecondaryItem(global::죌.죬 message) {
-            global::죮.죺? item = InventoryBridgeProtocol.Parse(message.죗());
+            global::죮.EnhancementTreeItem? item = InventoryBridgeProtocol.Parse(message.죗());
             if (item != null) {
                 global::줅.EnhancementTreeStore.SetSecondaryTree(message.죮(), item);
             }

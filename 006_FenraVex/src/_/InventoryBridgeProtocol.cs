@@ -8,8 +8,8 @@ namespace 죗 {
         private const uint DidKey = 0xAF9CBE5;
         private const uint PropertiesKey = 0xEF0C061;
 
-        public static Dictionary<uint, global::죮.죺> ParseAll(object? payload) {
-            Dictionary<uint, global::죮.죺> items = [];
+        public static Dictionary<uint, global::죮.EnhancementTreeItem> ParseAll(object? payload) {
+            Dictionary<uint, global::죮.EnhancementTreeItem> items = [];
             죗? list = payload as 죗;
             if (list == null) {
                 return items;
@@ -18,7 +18,7 @@ namespace 죗 {
             // Later entries with the same Did overwrite earlier ones; entries that fail to parse
             // are dropped.
             foreach (object? entry in list.awj()) {
-                global::죮.죺? item = Parse(entry);
+                global::죮.EnhancementTreeItem? item = Parse(entry);
                 if (item != null) {
                     items[item.Did] = item;
                 }
@@ -27,14 +27,14 @@ namespace 죗 {
             return items;
         }
 
-        public static global::죮.죺? Parse(object? payload) {
+        public static global::죮.EnhancementTreeItem? Parse(object? payload) {
             global::줅.죕? message = payload as global::줅.죕;
             // Only messages of type MessageType are items; anything else gives null.
             if (message == null || message.줅() != MessageType) {
                 return null;
             }
 
-            global::죮.죺 item = new global::죮.죺();
+            global::죮.EnhancementTreeItem item = new global::죮.EnhancementTreeItem();
 
             if (message.줅(DidKey, out global::줅.줃 didValue)) {
                 item.Did = didValue.죭();
@@ -54,7 +54,7 @@ namespace 죗 {
             item.Properties = (message.줅(PropertiesKey, out global::줅.줃 propertiesValue) ? propertiesValue.죛() as IPropertyCollection : null)
                 ?? new global::죮.PropertyCollection(null, new List<IProperty>(), null);
 
-            IPropertyMaster? special = global::죮.좢.줅();
+            IPropertyMaster? special = global::죮.PropertyMasterHolder.줅();
             IPropertyCollection? collection = special?.GetPropertyCollection(item.Did);
             item.Name = collection?.GetStringInfoProperty(0x10005CF5)?.Text
                 ?? $"<0x{item.Did:X8}>";

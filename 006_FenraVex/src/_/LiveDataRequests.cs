@@ -192,14 +192,14 @@ namespace 죮
             {
                 // A missing entity passes through as null.
                 CalroZo.Sdk.IEntity cached = DdoClient.Memory?.ReadEntity(id);
-                죋.줅(cached as global::죛.GameEntity);
+                EntityRegistry.줅(cached as global::죛.GameEntity);
                 return cached;
             }
             // Otherwise waits on the base request for this id, then takes the entity as that read
             // left it (FindEntity), without reading the client again.
             await Enqueue(id);
             CalroZo.Sdk.IEntity entity = DdoClient.Memory?.FindEntity(id);
-            죋.줅(entity as global::죛.GameEntity);
+            EntityRegistry.줅(entity as global::죛.GameEntity);
             return entity;
         }
         protected override bool IsSatisfied(ulong id)
@@ -207,7 +207,7 @@ namespace 죮
             global::죛.GameEntity entity = DdoClient.Memory?.FindEntity(id) as global::죛.GameEntity;
             // Yields true only when the entity exists and its HasElapsed check against the value from
             // 죋.aiy.줅 fails; a missing entity always gives false.
-            return entity != null && !entity.HasElapsed(죋.aiy.줅);
+            return entity != null && !entity.HasElapsed(EntityRegistry.aiy.줅);
         }
         protected override void Process(ulong id, in FrameContext ctx)
         {
@@ -239,7 +239,7 @@ namespace 죮
         {
             // Replaces col with the current result of 죩.좦() on every refresh; GetAsync returns
             // that same object.
-            col = 죩.좦();
+            col = ClientHub.좦();
         }
         protected override CalroZo.Sdk.IMapInfo 죗()
         {
@@ -327,7 +327,7 @@ namespace 죮
         protected override void 줅(in FrameContext ctx)
         {
             // Reassigns coq from 죸.줅(false) on every refresh; 죗 returns it unchanged.
-            coq = 죸.줅(false);
+            coq = ClientSession.줅(false);
         }
         protected override CalroZo.Sdk.Properties.IPropertyCollection 죗()
         {
@@ -339,7 +339,7 @@ namespace 죮
     /// Node that copies a native position record, found through the node and owner pointers, into
     /// its managed PositionProperty.
     /// </summary>
-    internal class PositionPropertyNode : 줐.줎<global::줐.PositionProperty>
+    internal class PositionPropertyNode : 줐.PropertyHandler<global::줐.PositionProperty>
     {
         public unsafe PositionPropertyNode(global::죭.죵* node, global::죭.죞* owner) : base(node, owner)
         {
@@ -546,7 +546,7 @@ namespace 줐
             {
                 // The name comes from looking up PropertyId in 좢, so it changes when the id
                 // changes.
-                return 좢.줅(PropertyId);
+                return PropertyMasterHolder.줅(PropertyId);
             }
         }
         public byte[] Raw

@@ -5,7 +5,7 @@
 namespace 죌
 {
 	[global::줅.줒(933, 120, 11132174803519798438UL, false, global::줅.죷.죮)]
-	internal sealed class 좤 : global::줐.줁
+	internal sealed class Message933_120 : global::줐.줁
 	{
 		private object objectValue;
 		private ulong ulongValue;

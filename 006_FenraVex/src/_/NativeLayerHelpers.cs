@@ -30,7 +30,7 @@ namespace 죭
         public uint dsu;
         public uint dsw;
         public CalroZo.Sdk.Windows.RECT dsy;
-        public global::죛.줂 죮;
+        public global::죛.HashTableHeader 죮;
     }
 }
 

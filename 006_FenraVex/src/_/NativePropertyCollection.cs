@@ -1,5 +1,5 @@
 /*
- * A property collection read from a property hash table in client memory (죛.줂, walked like
+ * A property collection read from a property hash table in client memory (죛.HashTableHeader, walked like
  * PropertyCollectionReader walks its table): one live reader per node, created once through the
  * property factory and kept by node address. Each update passes an update counter on to the readers
  * it reaches; a full update drops the readers it no longer reached, an update of chosen ids refreshes
@@ -11,7 +11,7 @@ using FenraVex.Network.Native;
 
 namespace 죮;
 
-internal unsafe class 죏 : PropertyCollection
+internal unsafe class NativePropertyCollection : PropertyCollection
 {
     private const int MaxChainLength = 1024;
 
@@ -19,25 +19,25 @@ internal unsafe class 죏 : PropertyCollection
 
     private readonly object sync = new();
 
-    private Dictionary<nint, 죴> readers = new();
+    private Dictionary<nint, IPropertyHandler> readers = new();
 
-    public 죏(string name)
+    public NativePropertyCollection(string name)
         : base(name)
     {
     }
 
-    public 죏(string name, global::죛.줂 table)
+    public NativePropertyCollection(string name, global::죛.HashTableHeader table)
         : this(name)
     {
         줅(table, 0ul);
     }
 
     /// <summary>Reads every property of the table, and keeps only those it found.</summary>
-    public void 줅(global::죛.줂 table, ulong updateCount)
+    public void 줅(global::죛.HashTableHeader table, ulong updateCount)
     {
         lock (sync)
         {
-            var current = new Dictionary<nint, 죴>(readers.Count);
+            var current = new Dictionary<nint, IPropertyHandler>(readers.Count);
             Walk(table, null, (slot, reader) =>
             {
                 if (current.TryAdd(slot, reader))
@@ -49,7 +49,7 @@ internal unsafe class 죏 : PropertyCollection
     }
 
     /// <summary>Refreshes only the properties whose ids are given; the others keep their values.</summary>
-    public void 줅(global::죛.줂 table, uint[] propertyIds, ulong updateCount)
+    public void 줅(global::죛.HashTableHeader table, uint[] propertyIds, ulong updateCount)
     {
         var wanted = new HashSet<uint>(propertyIds);
         lock (sync)
@@ -74,7 +74,7 @@ internal unsafe class 죏 : PropertyCollection
     }
 
     /// <summary>Visits the reader of each node, or only of the nodes whose descriptor id is wanted.</summary>
-    private void Walk(global::죛.줂 table, HashSet<uint> wanted, Action<nint, 죴> visit)
+    private void Walk(global::죛.HashTableHeader table, HashSet<uint> wanted, Action<nint, IPropertyHandler> visit)
     {
         if (table.dhy == 0u || table.dhx > MaxBuckets)
             return;

@@ -52,7 +52,7 @@ namespace 죛
         public uint 줅;
         public uint dmh;
         public uint dmg;
-        public 줂 dmi;
+        public HashTableHeader dmi;
         public nint dmj;
     }
 

@@ -40,32 +40,32 @@ internal partial class NativeProvider : IDdoClientMemory
 
     double IDdoClientMemory.ReadServerTimestamp() => ReadServerTimestamp();
 
-    string IDdoClientMemory.ReadServerName() => 죸.줅();
+    string IDdoClientMemory.ReadServerName() => ClientSession.줅();
 
     IPropertyCollection IDdoClientMemory.ReadServerProperties() => VolumeReader.줅();
 
-    string IDdoClientMemory.ReadSubscriptionKey() => 죸.죗();
+    string IDdoClientMemory.ReadSubscriptionKey() => ClientSession.죗();
 
     CameraView IDdoClientMemory.ReadCameraView() => ReadCameraView();
 
-    IEntity IDdoClientMemory.ReadEntity(ulong id) => 죋.죗(id);
+    IEntity IDdoClientMemory.ReadEntity(ulong id) => EntityRegistry.죗(id);
 
-    IEntity IDdoClientMemory.FindEntity(ulong id) => 죋.줅(id);
+    IEntity IDdoClientMemory.FindEntity(ulong id) => EntityRegistry.줅(id);
 
-    void IDdoClientMemory.RefreshEntities(bool full) => 죋.줅(full);
+    void IDdoClientMemory.RefreshEntities(bool full) => EntityRegistry.줅(full);
 
-    IReadOnlyList<IEntity> IDdoClientMemory.Entities => 죋.죛();
+    IReadOnlyList<IEntity> IDdoClientMemory.Entities => EntityRegistry.죛();
 
     /// <summary>The object table's entities as the Ddo layer's headers: id, owner and instance properties.</summary>
     IReadOnlyList<NativeEntity> IDdoClientMemory.ReadEntityHeaders() =>
-        죋.죛().Select(entity => new NativeEntity { Id = entity.Id, OwnerId = entity.OwnerId ?? 0ul, Properties = entity.InstanceProperties }).ToList();
+        EntityRegistry.죛().Select(entity => new NativeEntity { Id = entity.Id, OwnerId = entity.OwnerId ?? 0ul, Properties = entity.InstanceProperties }).ToList();
 
-    ILocation IDdoClientMemory.ReadLocation() => 죋.줅(ReadCurrentCharacterId())?.Location;
+    ILocation IDdoClientMemory.ReadLocation() => EntityRegistry.줅(ReadCurrentCharacterId())?.Location;
 
     /// <summary>Into the character's entity (the object table's 죑); nothing is written when the table holds no character.</summary>
     void IDdoClientMemory.WriteHeading(System.Numerics.Quaternion heading)
     {
-        global::죛.GameEntity character = 죋.줅(ReadCurrentCharacterId());
+        global::죛.GameEntity character = EntityRegistry.줅(ReadCurrentCharacterId());
         if (character != null)
             character.Rotation = heading;
     }
@@ -73,7 +73,7 @@ internal partial class NativeProvider : IDdoClientMemory
     /// <summary>The slot is the item's Container_Slot, for an item its owner holds.</summary>
     uint IDdoClientMemory.FindItemSlot(ulong owner, ulong item)
     {
-        global::죛.GameEntity entity = 죋.죗(item);
+        global::죛.GameEntity entity = EntityRegistry.죗(item);
         return entity != null && entity.OwnerId == owner ? (uint)(entity.GetBitFieldProperty(1991u)?.RawValue ?? 0L) : 0u;
     }
 

@@ -158,7 +158,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// step finishes or when it fails, and the Read methods treat null as no data. It is held by 죩, so
     /// the readers in src/_ that go through 죩.죮() see the same set.
     /// </summary>
-    public static 죪 Addresses { get => 죩.죮(); private set => 죩.줅(value); }
+    public static ClientAddressSet Addresses { get => ClientHub.죮(); private set => ClientHub.줅(value); }
 
     public static FenraVexConfig Config => config;
 
@@ -243,10 +243,10 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             // The client folder is the parent of the process folder; GetFullPath resolves the
             // "..", so C:\Game\bin becomes C:\Game (and /game/bin becomes /game).
             clientFolder = Path.GetFullPath(Path.Combine(processFolder, ".."));
-            global::죮.좢.줅(PropertyMasterFactory.GetPropertyMaster(GameId.Ddo, clientFolder));
+            global::죮.PropertyMasterHolder.줅(PropertyMasterFactory.GetPropertyMaster(GameId.Ddo, clientFolder));
             // A null property master is turned into an exception, so the load stops here and the
             // catch below logs a message naming the folder.
-            if (global::죮.좢.줅() == null)
+            if (global::죮.PropertyMasterHolder.줅() == null)
             {
                 throw new InvalidOperationException("The property master did not load from " + clientFolder + "; FenraVex cannot run without it.");
             }
@@ -254,14 +254,14 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             {
                 global::죗.좿.죛();
             }
-            Addresses = 좽.줅(processFolder + "\\dndclient64.exe", process);
+            Addresses = ClientAddressScanner.줅(processFolder + "\\dndclient64.exe", process);
             죯.줅();
             // hooksInstalled turns true only after 죯.줅 returns. The catch therefore calls 죯.죗 for
             // failures up to that call and skips it for failures in the later steps.
             hooksInstalled = true;
             global::죭.DhChatCommands.Ensure();
             clientVersionInfo = FileVersionInfo.GetVersionInfo(process.MainModule.FileName);
-            gameWindowHandle = global::줅.죑.줅(process.Id, "Turbine Device Class");
+            gameWindowHandle = global::줅.ClientMemory.줅(process.Id, "Turbine Device Class");
             keymap = KeymapLoader.LoadKeymap(GameId.Ddo, true);
             imageExporter = ExporterFactory.GetImageExporter(clientFolder);
             // The config folder comes from this assembly's directory and is created before the
@@ -440,7 +440,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     private static void RegisterRequestHandlers()
     {
-        requestDispatcher = new global::죮.FrameScheduler(new global::줐.StopwatchClock(), global::죮.죱.줅());
+        requestDispatcher = new global::죮.FrameScheduler(new global::줐.StopwatchClock(), global::죮.FrameDispatch.줅());
         requestDispatcher.Register(new global::죑.좬());
         requestDispatcher.Register(new global::죑.좫());
         requestDispatcher.Register(new global::죑.죈());
@@ -457,8 +457,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     public void OnFrame()
     {
         CharacterChangeWatcher.줅();
-        global::줅.죑.죮();
-        global::죮.죱.죮();
+        global::줅.ClientMemory.죮();
+        global::죮.FrameDispatch.죮();
         죯.죮();
         requestDispatcher.Tick();
         DailyDiceQueue.CollectAnswers();
@@ -500,7 +500,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         }
         // 좡.줅 compares the action with the current trade-window state from 줓, and the action is
         // discarded on mismatch, as the log states.
-        if (!TradeActionBuilder.줅(action, global::죮.줓.죭().줅()))
+        if (!TradeActionBuilder.줅(action, global::죮.GameStateHub.죭().줅()))
         {
             log.Debug($"{action.줅} dropped: the trade window opened or closed since it was queued.");
             return 0ul;
@@ -565,27 +565,27 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
                 {
                     return;
                 }
-                global::죮.죏 properties = new global::죮.죏("Script Properties", script->dlp);
+                global::죮.NativePropertyCollection properties = new global::죮.NativePropertyCollection("Script Properties", script->dlp);
                 EventHub.줅(new ScriptEventArgs(script->dlm, script->죮, script->dlo, (ulong)entityId, properties));
                 return;
             case 94:
             case 95:
             case 96:
             case 97:
-                죋.죁((ulong)entityId);
+                EntityRegistry.죁((ulong)entityId);
                 return;
             case 108:
-                죋.좷((ulong)entityId);
+                EntityRegistry.좷((ulong)entityId);
                 EventHub.죭((ulong)entityId);
                 return;
             case 115:
-                죋.죭((ulong)entityId);
+                EntityRegistry.죭((ulong)entityId);
                 return;
             case 129:
-                죋.죮((ulong)entityId);
+                EntityRegistry.죮((ulong)entityId);
                 return;
             case 131:
-                죋.죛((ulong)entityId);
+                EntityRegistry.죛((ulong)entityId);
                 return;
             // Opcode 132 clears the active effects, the enhancement trees and 죻 in turn and uses no entity id.
             case 132:
@@ -1209,7 +1209,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        IReadOnlyList<줊> contents = GetContainerContents(containerId);
+        IReadOnlyList<ContainerEntry> contents = GetContainerContents(containerId);
         uint held = QuavadorDungeoneeringHelper.IpcValidation.FindValue(contents, did);
         if (!QuavadorDungeoneeringHelper.IpcValidation.TryResolve(quantity, held, out uint extractQuantity))
         {
@@ -1229,7 +1229,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Otherwise it returns one 줊 per entry that has both a did and a positive quantity: entries
     /// (did A, 3) and (did B, 0) yield only (A, 3).
     /// </summary>
-    internal static List<줊> GetContainerContents(ulong containerId)
+    internal static List<ContainerEntry> GetContainerContents(ulong containerId)
     {
         IEntity container = Memory?.ReadEntity(containerId);
         if (container == null)
@@ -1245,7 +1245,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return null;
         }
-        List<줊> entries = new List<줊>();
+        List<ContainerEntry> entries = new List<ContainerEntry>();
         foreach (IProperty property in contents.Properties)
         {
             IArrayProperty entry = property as IArrayProperty;
@@ -1253,7 +1253,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             int? quantity = entry?.GetInt32PropertyValue(268449080u);
             if (did.HasValue && quantity.HasValue && quantity.Value > 0)
             {
-                entries.Add(new 줊((uint)did.Value, (uint)quantity.Value));
+                entries.Add(new ContainerEntry((uint)did.Value, (uint)quantity.Value));
             }
         }
         return entries;
@@ -1489,14 +1489,14 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return IntPtr.Zero;
         }
-        nint pointer = global::줅.죑.죛((nint)root);
+        nint pointer = global::줅.ClientMemory.죛((nint)root);
         foreach (int offset in offsets)
         {
             if (pointer == IntPtr.Zero)
             {
                 return IntPtr.Zero;
             }
-            pointer = global::줅.죑.죛(pointer + offset);
+            pointer = global::줅.ClientMemory.죛(pointer + offset);
         }
         return pointer;
     }
@@ -1512,7 +1512,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             return null;
         }
         nint server = FollowPointerChain(Addresses.좮, 24, 296, 584);
-        if (server == IntPtr.Zero || !global::줅.죑.줅(server + 448, 4L))
+        if (server == IntPtr.Zero || !global::줅.ClientMemory.줅(server + 448, 4L))
         {
             return null;
         }
@@ -1525,7 +1525,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public Task<uint?> GetServerIdAsync()
     {
-        return global::죮.죱.줅<uint?>(() => ReadServerId());
+        return global::죮.FrameDispatch.줅<uint?>(() => ReadServerId());
     }
 
     public string ClientVersion => clientVersionInfo.FileVersion;
@@ -1534,7 +1534,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public IKeymap Keymap => keymap;
 
-    public IPropertyMaster PropertyMaster => global::죮.좢.줅();
+    public IPropertyMaster PropertyMaster => global::죮.PropertyMasterHolder.줅();
 
     public IImageExporter ImageExporter => imageExporter;
 
@@ -1562,7 +1562,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         get
         {
             nint camera = GetCameraPointer();
-            if (camera == IntPtr.Zero || !global::줅.죑.줅(camera + CameraPitchOffset, 4L))
+            if (camera == IntPtr.Zero || !global::줅.ClientMemory.줅(camera + CameraPitchOffset, 4L))
             {
                 return -15f;
             }
@@ -1571,7 +1571,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         set
         {
             nint camera = GetCameraPointer();
-            if (camera == IntPtr.Zero || !global::줅.죑.줅(camera + CameraPitchOffset, 4L))
+            if (camera == IntPtr.Zero || !global::줅.ClientMemory.줅(camera + CameraPitchOffset, 4L))
             {
                 return;
             }
@@ -1634,13 +1634,13 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return false;
         }
-        nint camera = global::줅.죑.죛((nint)Addresses.줐());
+        nint camera = global::줅.ClientMemory.죛((nint)Addresses.줐());
         if (camera == IntPtr.Zero)
         {
             return false;
         }
         nint matrix = camera + 64;
-        if (!global::줅.죑.줅(matrix, 64L))
+        if (!global::줅.ClientMemory.줅(matrix, 64L))
         {
             return false;
         }
@@ -1675,11 +1675,11 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return CameraView.Invalid;
         }
-        if (!global::줅.죑.줅(camera + CameraFovOffset, 4L)
-            || !global::줅.죑.줅(camera + CameraYawOffset, 4L)
-            || !global::줅.죑.줅(camera + CameraPitchOffset, 4L)
-            || !global::줅.죑.줅(camera + CameraTargetOffset, 12L)
-            || !global::줅.죑.줅(camera + CameraPositionOffset, 12L))
+        if (!global::줅.ClientMemory.줅(camera + CameraFovOffset, 4L)
+            || !global::줅.ClientMemory.줅(camera + CameraYawOffset, 4L)
+            || !global::줅.ClientMemory.줅(camera + CameraPitchOffset, 4L)
+            || !global::줅.ClientMemory.줅(camera + CameraTargetOffset, 12L)
+            || !global::줅.ClientMemory.줅(camera + CameraPositionOffset, 12L))
         {
             return CameraView.Invalid;
         }
@@ -1907,12 +1907,12 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<uint?> GetCurrentQuestDidAsync()
     {
-        return global::죮.죱.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentQuestDid);
+        return global::죮.FrameDispatch.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentQuestDid);
     }
 
     public Task<uint?> GetCurrentQuestObjectiveDidAsync()
     {
-        return global::죮.죱.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentChapterDid);
+        return global::죮.FrameDispatch.줅<uint?>(() => Memory?.ReadMapInfo()?.CurrentChapterDid);
     }
 
     public IEnhancementTree GetDestinyTree(uint treeId)
@@ -1979,7 +1979,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             if (gameWindowHandle == IntPtr.Zero)
             {
-                gameWindowHandle = global::줅.죑.줅(Environment.ProcessId, "Turbine Device Class");
+                gameWindowHandle = global::줅.ClientMemory.줅(Environment.ProcessId, "Turbine Device Class");
             }
             return gameWindowHandle;
         }
@@ -2141,7 +2141,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<uint?> GetInstanceQuestDidAsync()
     {
-        return global::죮.죱.줅<uint?>(() => ReadInstanceQuestDid());
+        return global::죮.FrameDispatch.줅<uint?>(() => ReadInstanceQuestDid());
     }
 
     public static unsafe uint? ReadInstanceQuestDid()
@@ -2153,7 +2153,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         // Follows the instance chain and reads four bytes at +152 when 죑.줅 accepts that range;
         // otherwise returns null.
         nint instance = FollowPointerChain(Addresses.죌, 64, 144);
-        if (instance == IntPtr.Zero || !global::줅.죑.줅(instance + 152, 4L))
+        if (instance == IntPtr.Zero || !global::줅.ClientMemory.줅(instance + 152, 4L))
         {
             return null;
         }
@@ -2162,7 +2162,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<IInventoryOptions> GetInventoryOptionsAsync()
     {
-        return global::죮.죱.줅<IInventoryOptions>(() => ReadInventoryOptions());
+        return global::죮.FrameDispatch.줅<IInventoryOptions>(() => ReadInventoryOptions());
     }
 
     /// <summary>
@@ -2186,7 +2186,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             return null;
         }
         nint inventory = FollowPointerChain(Addresses.죑, 80, 200);
-        if (inventory == IntPtr.Zero || !global::줅.죑.줅(inventory + 220, 4L))
+        if (inventory == IntPtr.Zero || !global::줅.ClientMemory.줅(inventory + 220, 4L))
         {
             return null;
         }
@@ -2214,7 +2214,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         try
         {
             nint mapInfo = FollowPointerChain(Addresses.좿, 64, 256);
-            if (mapInfo == IntPtr.Zero || !global::줅.죑.줅(mapInfo - 1, 1L))
+            if (mapInfo == IntPtr.Zero || !global::줅.ClientMemory.줅(mapInfo - 1, 1L))
             {
                 return null;
             }
@@ -2263,7 +2263,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             return 0ul;
         }
         nint selection = FollowPointerChain(Addresses.죛, 24, 528, 24);
-        if (selection == IntPtr.Zero || !global::줅.죑.줅(selection + 112, 8L))
+        if (selection == IntPtr.Zero || !global::줅.ClientMemory.줅(selection + 112, 8L))
         {
             return 0ul;
         }
@@ -2315,7 +2315,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<RECT?> GetUiElementLocationAsync(uint elementId)
     {
-        return global::죮.죱.줅<RECT?>(() => GetUiElementRect(elementId));
+        return global::죮.FrameDispatch.줅<RECT?>(() => GetUiElementRect(elementId));
     }
 
     /// <summary>
@@ -2334,22 +2334,22 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public Task<IProperty> GetUiWindowPropertyAsync(uint windowId, uint propertyId)
     {
-        return global::죮.죱.줅<IProperty>(() => GetWindowProperties(죓.죛(windowId), windowId)?.GetProperty(propertyId));
+        return global::죮.FrameDispatch.줅<IProperty>(() => GetWindowProperties(죓.죛(windowId), windowId)?.GetProperty(propertyId));
     }
 
     public Task<IPropertyCollection> GetUiWindowPropertiesAsync(uint windowId)
     {
-        return global::죮.죱.줅<IPropertyCollection>(() => GetWindowProperties(죓.죛(windowId), windowId));
+        return global::죮.FrameDispatch.줅<IPropertyCollection>(() => GetWindowProperties(죓.죛(windowId), windowId));
     }
 
     public Task<IProperty> GetUiControlPropertyAsync(uint windowId, uint controlId, uint propertyId)
     {
-        return global::죮.죱.줅<IProperty>(() => GetControlProperties(죓.죛(windowId), windowId, controlId)?.GetProperty(propertyId));
+        return global::죮.FrameDispatch.줅<IProperty>(() => GetControlProperties(죓.죛(windowId), windowId, controlId)?.GetProperty(propertyId));
     }
 
     public Task<IPropertyCollection> GetUiControlPropertiesAsync(uint windowId, uint controlId)
     {
-        return global::죮.죱.줅<IPropertyCollection>(() => GetControlProperties(죓.죛(windowId), windowId, controlId));
+        return global::죮.FrameDispatch.줅<IPropertyCollection>(() => GetControlProperties(죓.죛(windowId), windowId, controlId));
     }
 
     /// <summary>
@@ -2357,18 +2357,18 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// UIElementID name, or a hex fallback such as "0x00001234 Properties", filtered to scalar
     /// values.
     /// </summary>
-    internal static global::죮.죏 GetWindowProperties(global::죭.좙? window, uint windowId)
+    internal static global::죮.NativePropertyCollection GetWindowProperties(global::죭.좙? window, uint windowId)
     {
         if (!IsWindowOpen(window, windowId))
         {
             return null;
         }
-        return FilterScalarProperties(new global::죮.죏(GetElementName(windowId) + " Properties", window.Value.죮));
+        return FilterScalarProperties(new global::죮.NativePropertyCollection(GetElementName(windowId) + " Properties", window.Value.죮));
     }
 
     public Task<IReadOnlyList<IPropertyCollection>> GetUiElementsPropertiesAsync(uint windowId, uint elementId)
     {
-        return global::죮.죱.줅<IReadOnlyList<IPropertyCollection>>(() => GetElementsProperties(죓.죛(windowId), windowId, elementId));
+        return global::죮.FrameDispatch.줅<IReadOnlyList<IPropertyCollection>>(() => GetElementsProperties(죓.죛(windowId), windowId, elementId));
     }
 
     /// <summary>
@@ -2386,17 +2386,17 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         List<IPropertyCollection> collections = new List<IPropertyCollection>();
         foreach (좫 element in 죓.죗(window.Value, elementId))
         {
-            collections.Add(FilterScalarProperties(new global::죮.죏($"{prefix}[{collections.Count}] Properties", element.줅().죮)));
+            collections.Add(FilterScalarProperties(new global::죮.NativePropertyCollection($"{prefix}[{collections.Count}] Properties", element.줅().죮)));
         }
         return collections;
     }
 
     public Task<bool?> IsUiElementVisibleAsync(uint windowId, uint elementId)
     {
-        return global::죮.죱.줅<bool?>(() => IsElementVisible(죓.죛(windowId), windowId, elementId));
+        return global::죮.FrameDispatch.줅<bool?>(() => IsElementVisible(죓.죛(windowId), windowId, elementId));
     }
 
-    internal static global::죮.죏 GetControlProperties(global::죭.좙? window, uint windowId, uint controlId)
+    internal static global::죮.NativePropertyCollection GetControlProperties(global::죭.좙? window, uint windowId, uint controlId)
     {
         if (!IsWindowOpen(window, windowId))
         {
@@ -2407,7 +2407,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
         {
             return null;
         }
-        return FilterScalarProperties(new global::죮.죏(GetElementName(windowId) + "/" + GetElementName(controlId) + " Properties", control.Value.줅().죮));
+        return FilterScalarProperties(new global::죮.NativePropertyCollection(GetElementName(windowId) + "/" + GetElementName(controlId) + " Properties", control.Value.줅().죮));
     }
 
     /// <summary>
@@ -2442,7 +2442,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// Removes each non-scalar property from the collection itself and returns that same object, so
     /// only the kinds listed in IsScalarProperty remain.
     /// </summary>
-    internal static global::죮.죏 FilterScalarProperties(global::죮.죏 collection)
+    internal static global::죮.NativePropertyCollection FilterScalarProperties(global::죮.NativePropertyCollection collection)
     {
         foreach (IProperty property in collection.Properties)
         {
@@ -2484,7 +2484,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public IPropertyCollection GetWeenieProperties(uint weenieId)
     {
-        return global::죮.좢.줅().GetPropertyCollection(weenieId);
+        return global::죮.PropertyMasterHolder.줅().GetPropertyCollection(weenieId);
     }
 
     /// <summary>

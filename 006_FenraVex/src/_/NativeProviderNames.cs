@@ -13,9 +13,9 @@ namespace 죑
     /// requests. No other file names them or what each reads, so each takes its turn in the tick
     /// and reports that it did no work.
     /// </summary>
-    internal abstract class RequestFrameJob : global::죮.죚
+    internal abstract class RequestFrameJob : global::죮.IFrameJob
     {
-        bool global::죮.죚.죮(in global::죮.FrameContext ctx) => false;
+        bool global::죮.IFrameJob.죮(in global::죮.FrameContext ctx) => false;
     }
 
     internal sealed class 좬 : RequestFrameJob { }
@@ -43,7 +43,7 @@ namespace 죛
         public uint dlm;
         public uint 죮;
         public ulong dlo;
-        public 줂 dlp;
+        public HashTableHeader dlp;
     }
 
     /// <summary>The inventory's slots: those in use (죗) and the most it holds (줅).</summary>

@@ -67,7 +67,7 @@ namespace 줅
 		{
 			SetLastUpdate(updateId);
 			List<global::죛.PartyMember> entities;
-			if (죩.죮() == null || 죩.죮().죰 == UIntPtr.Zero || 죩.죮().줐() == UIntPtr.Zero)
+			if (ClientHub.죮() == null || ClientHub.죮().죰 == UIntPtr.Zero || ClientHub.죮().줐() == UIntPtr.Zero)
 			{
 				return;
 			}
@@ -75,7 +75,7 @@ namespace 줅
 			{
 				entities = _entities.ToList();
 			}
-			if (*(long*)(void*)죩.죮().죰 == 0L)
+			if (*(long*)(void*)ClientHub.죮().죰 == 0L)
 			{
 				lock (_syncRoot)
 				{
@@ -83,32 +83,32 @@ namespace 줅
 				}
 				return;
 			}
-			IntPtr pointer = 죑.죛((IntPtr)(void*)죩.죮().줐());
+			IntPtr pointer = ClientMemory.죛((IntPtr)(void*)ClientHub.죮().줐());
 			if (pointer == IntPtr.Zero)
 			{
 				return;
 			}
-			pointer = 죑.죛(pointer + 168);
+			pointer = ClientMemory.죛(pointer + 168);
 			if (pointer == IntPtr.Zero)
 			{
 				return;
 			}
-			pointer = 죑.죛(pointer + 264);
+			pointer = ClientMemory.죛(pointer + 264);
 			if (pointer == IntPtr.Zero)
 			{
 				return;
 			}
-			pointer = 죑.죛(pointer + 32);
+			pointer = ClientMemory.죛(pointer + 32);
 			if (pointer == IntPtr.Zero)
 			{
 				return;
 			}
-			pointer = 죑.죛(pointer + 24);
+			pointer = ClientMemory.죛(pointer + 24);
 			if (pointer == IntPtr.Zero)
 			{
 				return;
 			}
-			if (!죑.줅(pointer + 16, sizeof(IntPtr)) || !죑.줅(pointer + 28, 4))
+			if (!ClientMemory.줅(pointer + 16, sizeof(IntPtr)) || !ClientMemory.줅(pointer + 28, 4))
 			{
 				return;
 			}
@@ -120,8 +120,8 @@ namespace 줅
 			int count = *(int*)(void*)(pointer + 28);
 			for (int i = 0; i < count; i++)
 			{
-				pointer = 죑.죛(table + (IntPtr)i * (IntPtr)16);
-				if (!(pointer == IntPtr.Zero) && 죑.줅(pointer, sizeof(global::죭.죑)))
+				pointer = ClientMemory.죛(table + (IntPtr)i * (IntPtr)16);
+				if (!(pointer == IntPtr.Zero) && ClientMemory.줅(pointer, sizeof(global::죭.죑)))
 				{
 					global::죭.죑 entry = *(global::죭.죑*)(void*)pointer;
 					if (entry.dre != 0)
@@ -153,21 +153,21 @@ namespace 줅
 
 		private unsafe static IntPtr ResolveEntityPointer(ulong id)
 		{
-			if (죩.죮().좷 == UIntPtr.Zero)
+			if (ClientHub.죮().좷 == UIntPtr.Zero)
 			{
 				return IntPtr.Zero;
 			}
 			byte[] bytes = BitConverter.GetBytes(id);
 			uint hash = BitConverter.ToUInt32(bytes, 0);
 			hash += BitConverter.ToUInt32(bytes, 4);
-			IntPtr pointer = *(IntPtr*)(void*)죩.죮().좷;
-			pointer = 죑.죛(pointer + 64);
-			pointer = 죑.죛(pointer + 256);
-			if (!죑.줅(pointer + 696, 24))
+			IntPtr pointer = *(IntPtr*)(void*)ClientHub.죮().좷;
+			pointer = ClientMemory.죛(pointer + 64);
+			pointer = ClientMemory.죛(pointer + 256);
+			if (!ClientMemory.줅(pointer + 696, 24))
 			{
 				return IntPtr.Zero;
 			}
-			global::죛.줂 hashTable = *(global::죛.줂*)(void*)(pointer + 696);
+			global::죛.HashTableHeader hashTable = *(global::죛.HashTableHeader*)(void*)(pointer + 696);
 			uint entryCount = hashTable.dhy;
 			uint bucketCount = hashTable.dhx;
 			IntPtr buckets = hashTable.dhv;
@@ -176,14 +176,14 @@ namespace 줅
 				return IntPtr.Zero;
 			}
 			int bucket = (int)(hash % bucketCount);
-			pointer = 죑.죛(buckets + bucket * (IntPtr)8);
+			pointer = ClientMemory.죛(buckets + bucket * (IntPtr)8);
 			long steps = 0;
-			while (죑.줅(pointer, 24))
+			while (ClientMemory.줅(pointer, 24))
 			{
 				if (*(long*)(void*)(pointer + 0) == (long)id)
 				{
-					pointer = 죑.죛(pointer + 16);
-					return 죑.죛(pointer);
+					pointer = ClientMemory.죛(pointer + 16);
+					return ClientMemory.죛(pointer);
 				}
 				pointer = *(IntPtr*)(void*)(pointer + 8);
 				steps += 1;

@@ -400,7 +400,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
     public static CalroZo.Sdk.Properties.IProperty ReadProperty(System.IO.BinaryReader reader)
     {
         uint id = reader.ReadPackedPropertyID();
-        DdoPropertyTypes type = (DdoPropertyTypes)global::죮.좢.줅().GetPropertyDefinition(id).PropertyType;
+        DdoPropertyTypes type = (DdoPropertyTypes)global::죮.PropertyMasterHolder.줅().GetPropertyDefinition(id).PropertyType;
 
         switch (type)
         {
@@ -440,7 +440,7 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
                 return new global::줐.좰(reader, id);
             case DdoPropertyTypes.Int64:
                 // Int64 is built through a static method rather than a constructor.
-                return global::줐.줃.줅(reader, id);
+                return global::줐.StringInfoStreamReader.줅(reader, id);
             case DdoPropertyTypes.None:
             case DdoPropertyTypes.Iid:
             // Vector2 is suppressed here, while PropertyFactory.Create builds a node for the same

@@ -33,7 +33,7 @@ internal class PropertyFactory
     /// unknown types log the type and the drf value as eight hex digits, then return null, so
     /// callers must check the result.
     /// </summary>
-    public unsafe static 죴 Create(global::죭.죵* p, global::죭.죞* h)
+    public unsafe static IPropertyHandler Create(global::죭.죵* p, global::죭.죞* h)
     {
         switch (p->drg)
         {

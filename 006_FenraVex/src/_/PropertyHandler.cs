@@ -1,10 +1,10 @@
 /*
- * The live property readers under their short names: 죮.죴 is what every reader offers, 줐.줎<T>
+ * The live property readers under the names the handlers use: 죮.IPropertyHandler is what every reader offers, 줐.PropertyHandler<T>
  * the base of the typed handlers (FenraVex.Network.Properties.PropertyReader<T>).
  */
 namespace 죮
 {
-    internal unsafe interface 죴
+    internal unsafe interface IPropertyHandler
     {
         void 줅(ulong context);
 
@@ -18,9 +18,9 @@ namespace 죮
 
 namespace 줐
 {
-    internal abstract unsafe class 줎<T> : FenraVex.Network.Properties.PropertyReader<T> where T : CalroZo.Sdk.Properties.IProperty, new()
+    internal abstract unsafe class PropertyHandler<T> : FenraVex.Network.Properties.PropertyReader<T> where T : CalroZo.Sdk.Properties.IProperty, new()
     {
-        protected 줎(global::죭.죵* property, global::죭.죞* coreProperty)
+        protected PropertyHandler(global::죭.죵* property, global::죭.죞* coreProperty)
             : base(property, (FenraVex.Network.Native.NativePropertyKey*)coreProperty)
         {
         }

@@ -6,7 +6,7 @@ using CalroZo.Sdk.Properties;
 
 namespace 죮;
 
-internal static class 좢
+internal static class PropertyMasterHolder
 {
     private static volatile IPropertyMaster _master;
 

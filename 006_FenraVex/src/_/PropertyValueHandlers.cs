@@ -40,7 +40,7 @@ namespace 죮
 
         public uint PropertyId { get; set; }
 
-        public string PropertyName => 좢.줅(PropertyId);
+        public string PropertyName => PropertyMasterHolder.줅(PropertyId);
 
         public byte[] Raw => FloatValue == null ? Array.Empty<byte>() : BitConverter.GetBytes(FloatValue.Value);
 
@@ -64,7 +64,7 @@ namespace 죮
 
         public uint PropertyId { get; set; }
 
-        public string PropertyName => 좢.줅(PropertyId);
+        public string PropertyName => PropertyMasterHolder.줅(PropertyId);
 
         public byte[] Raw => Int64Value == null ? Array.Empty<byte>() : BitConverter.GetBytes(Int64Value.Value);
 
@@ -88,7 +88,7 @@ namespace 죮
 
         public uint PropertyId { get; set; }
 
-        public string PropertyName => 좢.줅(PropertyId);
+        public string PropertyName => PropertyMasterHolder.줅(PropertyId);
 
         public byte[] Raw => MemoryMarshal.AsBytes(Values.AsSpan()).ToArray();
 
@@ -107,7 +107,7 @@ namespace 죮
     /// Copies count values from the value's data, or with count -1 the entries of the array whose
     /// header is there. A failed read, or a count below zero or above 65536, keeps the last values.
     /// </summary>
-    internal abstract unsafe class NativeValuesHandler<T> : global::줐.줎<NativeValuesProperty<T>> where T : unmanaged
+    internal abstract unsafe class NativeValuesHandler<T> : global::줐.PropertyHandler<NativeValuesProperty<T>> where T : unmanaged
     {
         private const int MaxEntries = 65536;
 

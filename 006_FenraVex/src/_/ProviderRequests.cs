@@ -12,7 +12,7 @@ using CalroZo.Sdk.Properties;
 
 namespace 죮
 {
-    internal abstract class 줋<T> : 죚
+    internal abstract class 줋<T> : IFrameJob
     {
         private readonly FrameScheduler scheduler;
         private readonly TimeSpan interval;
@@ -50,7 +50,7 @@ namespace 죮
             }
         }
 
-        bool 죚.죮(in FrameContext ctx)
+        bool IFrameJob.죮(in FrameContext ctx)
         {
             List<TaskCompletionSource<T>> callers;
             lock (sync)

@@ -99,7 +99,7 @@ internal static class Services
     public static void Initialize(FenraVex.Shortcuts.ISocialListener? listener, Func<ulong>? playerId, Func<DateTime>? clock)
     {
         listener ??= new FenraVex.Shortcuts.SocialEventsListener();
-        playerId ??= () => global::줅.죩.죺();
+        playerId ??= () => global::줅.ClientHub.죺();
         clock ??= static () => DateTime.UtcNow;
         Func<ulong, string> nameLookup = static id => LookupName(id);
         // Events is read when the delegate runs, not when it is built, so messages reach whichever
@@ -487,13 +487,13 @@ internal static class CompassTargetReader
     /// </summary>
     public static TargetState? ReadState(ulong primaryId, ulong secondaryId)
     {
-        global::죛.GameEntity primary = global::줅.죋.죗(primaryId);
+        global::죛.GameEntity primary = global::줅.EntityRegistry.죗(primaryId);
         if (primary is null || !global::줅.TaskHelpers.줅(primary, TrackedProperties))
         {
             return null;
         }
 
-        global::죛.GameEntity secondary = global::줅.죋.죗(secondaryId);
+        global::죛.GameEntity secondary = global::줅.EntityRegistry.죗(secondaryId);
         if (secondary is not null && !global::줅.TaskHelpers.줅(secondary, TrackedProperties))
         {
             secondary = null;
@@ -513,7 +513,7 @@ internal static class CompassTargetReader
     /// </summary>
     public static int ReadStage(ulong id)
     {
-        global::죛.GameEntity entity = global::줅.죋.죗(id);
+        global::죛.GameEntity entity = global::줅.EntityRegistry.죗(id);
         var property = 268_442_089u;
         return entity is null || !global::줅.TaskHelpers.줅(entity, [property]) ? -1 : entity.GetInt32Property(property)?.Int32Value ?? 0;
     }
@@ -524,7 +524,7 @@ internal static class CompassTargetReader
     /// </summary>
     public static uint FindListType(ulong ownerId, ulong itemId)
     {
-        nint table = GetTable(global::줅.죋.죗(ownerId));
+        nint table = GetTable(global::줅.EntityRegistry.죗(ownerId));
         if (NodeTableReader.ReadIds(table, NodeTableReader.PrimaryType).Contains(itemId))
         {
             return NodeTableReader.PrimaryType;
@@ -576,19 +576,19 @@ internal static class CompassTargetReader
 /// </summary>
 internal sealed class FrameScheduler
 {
-    private readonly List<죚> handlers = [];
+    private readonly List<IFrameJob> handlers = [];
     private readonly FrameSignal signal = new();
     private readonly Dispatcher dispatcher;
-    private readonly 좣 clock;
+    private readonly IFrameClock clock;
     private long frame;
 
-    public FrameScheduler(좣 clock, Dispatcher dispatcher)
+    public FrameScheduler(IFrameClock clock, Dispatcher dispatcher)
     {
         this.clock = clock;
         this.dispatcher = dispatcher;
     }
 
-    public void Register(죚 handler)
+    public void Register(IFrameJob handler)
     {
         handlers.Add(handler);
     }
@@ -614,7 +614,7 @@ internal sealed class FrameScheduler
 
     internal FrameSignal Signal => signal;
 
-    internal 좣 Clock => clock;
+    internal IFrameClock Clock => clock;
 
     internal bool IsDispatcherThread => dispatcher.IsDispatcherThread;
 }

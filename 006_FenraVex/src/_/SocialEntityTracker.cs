@@ -20,7 +20,7 @@ namespace 줅
 		/// <param name="updateId">The identifier of this update.</param>
 		public unsafe static void 줅(ulong updateId)
 		{
-			if (죩.죮() == null || 죩.죮().죮 == UIntPtr.Zero)
+			if (ClientHub.죮() == null || ClientHub.죮().죮 == UIntPtr.Zero)
 			{
 				return;
 			}
@@ -29,21 +29,21 @@ namespace 줅
 			{
 				entities = new List<global::죛.죢>(_entities);
 			}
-			if (!죑.줅((IntPtr)(void*)죩.죮().죮, sizeof(global::죭.죟)))
+			if (!ClientMemory.줅((IntPtr)(void*)ClientHub.죮().죮, sizeof(global::죭.죟)))
 			{
 				return;
 			}
-			global::죭.죟 table = *(global::죭.죟*)(void*)죩.죮().죮;
+			global::죭.죟 table = *(global::죭.죟*)(void*)ClientHub.죮().죮;
 			if (table.dsd == 0 || table.dsd > 65536 || table.줅 == UIntPtr.Zero)
 			{
 				return;
 			}
 			for (int i = 0; i < table.dsd && table.줅 != UIntPtr.Zero; i++)
 			{
-				IntPtr node = 죑.죛((IntPtr)((long)(ulong)table.줅 + i * 8L));
+				IntPtr node = ClientMemory.죛((IntPtr)((long)(ulong)table.줅 + i * 8L));
 				while (node != IntPtr.Zero)
 				{
-					if (!죑.줅(node, sizeof(global::죭.죰)))
+					if (!ClientMemory.줅(node, sizeof(global::죭.죰)))
 					{
 						break;
 					}

@@ -37,7 +37,7 @@ namespace 줐
 
         public uint PropertyId { get; }
 
-        public string PropertyName => global::죮.좢.줅(PropertyId);
+        public string PropertyName => global::죮.PropertyMasterHolder.줅(PropertyId);
 
         public byte[] Raw => MemoryMarshal.AsBytes(Values.AsSpan()).ToArray();
 

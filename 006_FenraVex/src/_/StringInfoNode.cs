@@ -11,7 +11,7 @@ using CalroZo.Sdk.Ddo.Enums;
 
 namespace 죮;
 
-internal unsafe class StringInfoNode : global::줐.줎<global::줐.죳>
+internal unsafe class StringInfoNode : global::줐.PropertyHandler<global::줐.StringInfoView>
 {
     private const int ShortHeaderSize = 24;
     private const int MaxBuckets = 64;
@@ -138,7 +138,7 @@ internal unsafe class StringInfoNode : global::줐.줎<global::줐.죳>
                 staleKeys.Add(keyValuePair.Key);
         for (int i = 0; i < staleKeys.Count; ++i)
             children.Remove(staleKeys[i]);
-        List<global::줐.죳> childViews = new(children.Count);
+        List<global::줐.StringInfoView> childViews = new(children.Count);
         foreach (StringInfoNode child in children.Values)
             childViews.Add(child.줐());
         this.줐().줅(childViews);

@@ -9,7 +9,7 @@ using FenraVex.spells;
 
 namespace 줐
 {
-    internal static class 줃
+    internal static class StringInfoStreamReader
     {
         /// <summary>A string-info record rendered to its text.</summary>
         public static string 줅(BinaryReader reader) => StringInfoWslReader.Read(reader);

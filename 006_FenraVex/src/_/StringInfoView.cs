@@ -9,7 +9,7 @@ using CalroZo.Sdk;
 
 namespace 줐
 {
-    internal class 죳 : FenraVex.spells.StringInfoProperty
+    internal class StringInfoView : FenraVex.spells.StringInfoProperty
     {
         public ref global::죭.죞 csb => ref Variable.Slot;
 
@@ -34,6 +34,6 @@ namespace 줐
 
         public void 줅(IEntity owner) => Owner = owner;
 
-        public void 줅(List<죳> children) => CachedDepends = new List<FenraVex.spells.StringInfoProperty>(children);
+        public void 줅(List<StringInfoView> children) => CachedDepends = new List<FenraVex.spells.StringInfoProperty>(children);
     }
 }

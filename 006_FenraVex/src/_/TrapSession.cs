@@ -11,7 +11,7 @@ namespace 줐
     /// <summary>
     /// Elapsed time counts from when this clock was constructed.
     /// </summary>
-    internal sealed class StopwatchClock : 죮.좣
+    internal sealed class StopwatchClock : 죮.IFrameClock
     {
         private readonly Stopwatch stopwatch = Stopwatch.StartNew();
 
@@ -41,7 +41,7 @@ namespace 줐
     /// <summary>
     /// Pending items are held in a set, so an item enqueued twice before a tick is processed once.
     /// </summary>
-    internal abstract class BatchProcessor<T> : 죮.죚
+    internal abstract class BatchProcessor<T> : 죮.IFrameJob
     {
         private readonly object sync = new();
         private readonly 죮.FrameScheduler scheduler;
@@ -136,7 +136,7 @@ namespace 줐
             }
         }
 
-        bool 죮.죚.죮(in 죮.FrameContext ctx)
+        bool 죮.IFrameJob.죮(in 죮.FrameContext ctx)
         {
             return this.ProcessPending(in ctx);
         }

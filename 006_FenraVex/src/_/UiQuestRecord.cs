@@ -120,35 +120,35 @@ internal sealed class UiQuestRecord
             record.Field11 = reader.ReadByte();
         // All string fields go through the same reader, so their encoding is defined there.
         if ((mask & 32) != 0)
-            record.Field05 = global::줐.줃.줅(reader);
+            record.Field05 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 4294967296) != 0)
-            record.Field32 = global::줐.줃.줅(reader);
+            record.Field32 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 256) != 0)
-            record.Field08 = global::줐.줃.줅(reader);
+            record.Field08 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 17179869184) != 0)
-            record.Field34 = global::줐.줃.줅(reader);
+            record.Field34 = global::줐.StringInfoStreamReader.줅(reader);
         // Bits 13, 15, 35 and 36 cannot be skipped because their byte length is unknown; reading
         // stops with an exception rather than misaligning the remaining fields.
         if ((mask & 8192) != 0)
             throw new InvalidDataException("UIQuestRecord: bit 0xD ('SubObjA_bit0D') set but its native reader is not decoded");
         if ((mask & 16384) != 0)
-            record.Field14 = global::줐.줃.줅(reader);
+            record.Field14 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 32768) != 0)
             throw new InvalidDataException("UIQuestRecord: bit 0xF ('SubObjA_bit0F') set but its native reader is not decoded");
         if ((mask & 131072) != 0)
-            record.Field17 = global::줐.줃.줅(reader);
+            record.Field17 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 65536) != 0)
-            record.Field16 = global::줐.줃.줅(reader);
+            record.Field16 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 262144) != 0)
-            record.Field18 = global::줐.줃.줅(reader);
+            record.Field18 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 524288) != 0)
-            record.Field19 = global::줐.줃.줅(reader);
+            record.Field19 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 512) != 0)
-            record.Field09 = global::줐.줃.줅(reader);
+            record.Field09 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 64) != 0)
-            record.Field06 = global::줐.줃.줅(reader);
+            record.Field06 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 128) != 0)
-            record.Field07 = global::줐.줃.줅(reader);
+            record.Field07 = global::줐.StringInfoStreamReader.줅(reader);
         if ((mask & 34359738368) != 0)
             throw new InvalidDataException("UIQuestRecord: bit 0x23 ('SubObjA_bit23') set but its native reader is not decoded");
         if ((mask & 68719476736) != 0)

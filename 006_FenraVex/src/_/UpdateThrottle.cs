@@ -1,10 +1,10 @@
 /*
  * The gate that keeps an entity's full property update from running more often than its interval:
- * times are read from the frame clock (죮.좣), so the gate itself keeps no clock.
+ * times are read from the frame clock (죮.IFrameClock), so the gate itself keeps no clock.
  */
 namespace 죮;
 
-internal sealed class 좡
+internal sealed class UpdateThrottle
 {
     private readonly object sync = new();
 
@@ -12,7 +12,7 @@ internal sealed class 좡
 
     private TimeSpan? last;
 
-    public 좡(TimeSpan interval)
+    public UpdateThrottle(TimeSpan interval)
     {
         this.interval = interval;
     }

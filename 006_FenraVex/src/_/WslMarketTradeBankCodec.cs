@@ -27,7 +27,7 @@ internal sealed class WslAuctionHandler
         list.AuctionItems = items;
 
         // All items in one listing share a single timestamp.
-        var now = global::줅.죩.좨();
+        var now = global::줅.ClientHub.좨();
         foreach (var item in items)
             if (item is global::FenraVex.Common.AuctionItem auctionItem)
                 auctionItem.AdjustTimeLeft(now);
@@ -174,18 +174,18 @@ internal sealed class WslMarketDataHandler
         var data = global::죮.좬.줅(message.줅(), message.죗());
         // Null market data is dropped without being forwarded.
         if (data != null)
-            global::죮.줓.줅().줅(data);
+            global::죮.GameStateHub.줅().줅(data);
     }
 
     [global::줅.죧]
-    public void Handle(global::죌.죊 message) => global::죮.줓.죛().줅(message.줅());
+    public void Handle(global::죌.죊 message) => global::죮.GameStateHub.죛().줅(message.줅());
 
     [global::줅.죧]
-    public void Handle(global::죌.좤 message) => global::죮.줓.죛().줅(message.줅(), message.죗());
+    public void Handle(global::죌.Message933_120 message) => global::죮.GameStateHub.죛().줅(message.줅(), message.죗());
 
     [global::줅.죧]
-    public void Handle(global::죌.죯 message) => global::죮.줓.죛().줅(message.줅());
+    public void Handle(global::죌.죯 message) => global::죮.GameStateHub.죛().줅(message.줅());
 
     [global::줅.죧]
-    public void Handle(global::죌.죄 message) => global::죮.줓.죛().죗();
+    public void Handle(global::죌.죄 message) => global::죮.GameStateHub.죛().죗();
 }

@@ -110,7 +110,7 @@ internal static class WslTypedCodec
             case global::줅.줌.좝:
                 return ReadTyped(reader, global::줅.줎.좷(reader));
             case global::줅.줌.죤:
-                return global::줐.줃.죗(reader);
+                return global::줐.StringInfoStreamReader.죗(reader);
             case global::줅.줌.죳:
                 return ReadWideString(reader);
             case global::줅.줌.좠:

@@ -17,7 +17,7 @@ internal static class ClassDetailsLookup
       {
          return cached;
       }
-      CalroZo.Sdk.Properties.IPropertyMaster master = global::죮.좢.줅();
+      CalroZo.Sdk.Properties.IPropertyMaster master = global::죮.PropertyMasterHolder.줅();
       // With no master or no collection a null is returned and nothing is cached, so a later call
       // tries again.
       if (master == null)

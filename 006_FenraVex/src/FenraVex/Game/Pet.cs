@@ -26,7 +26,7 @@ namespace FenraVex.Game
             get
             {
                 if (_petTypeCollection == null)
-                    _petTypeCollection = global::죮.좢.줅().GetPropertyCollection(_petDid);
+                    _petTypeCollection = global::죮.PropertyMasterHolder.줅().GetPropertyCollection(_petDid);
                 return _petTypeCollection?.Name ?? "Unknown";
             }
         }
@@ -52,7 +52,7 @@ namespace FenraVex.Game
                         int num = 0;
                         if (!(int32.GetValueOrDefault() == num & int32.HasValue))
                         {
-                            var propertyCollection = global::죮.좢.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
+                            var propertyCollection = global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
                             if (propertyCollection != null)
                                 list.Add(propertyCollection.Name);
                         }
@@ -69,7 +69,7 @@ namespace FenraVex.Game
                         int num = 0;
                         if (!(int32.GetValueOrDefault() == num & int32.HasValue))
                         {
-                            var propertyCollection2 = global::죮.좢.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
+                            var propertyCollection2 = global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
                             if (propertyCollection2 != null)
                                 list.Add(propertyCollection2.Name);
                         }
@@ -102,7 +102,7 @@ namespace FenraVex.Game
                     int num = 0;
                     if (!(int32.GetValueOrDefault() == num & int32.HasValue))
                     {
-                        var propertyCollection = global::죮.좢.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
+                        var propertyCollection = global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)item.Int32Value!.Value);
                         if (propertyCollection != null)
                             list.Add(propertyCollection.Name);
                     }

@@ -1,6 +1,6 @@
 /*
  * A property block in client memory as PropertyCollectionReader walks it: the hash table header
- * (the same 24 bytes as 죛.줂), and its nodes (laid out as RectangleScanner's Node: id, next, then
+ * (the same 24 bytes as 죛.HashTableHeader), and its nodes (laid out as RectangleScanner's Node: id, next, then
  * the descriptor pointer, with the value slot 24 bytes in), and the collection property a reader
  * fills from it.
  */

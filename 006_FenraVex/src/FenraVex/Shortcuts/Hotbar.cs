@@ -36,7 +36,7 @@ namespace FenraVex.Shortcuts
                 {
                     IHotbarSlot[] slots = new IHotbarSlot[Bars * SlotsPerBar];
                     nint records = HotbarBridge.Pointer;
-                    if (records == IntPtr.Zero || !global::줅.죑.줅(records, (long)slots.Length * sizeof(global::죛.줘)))
+                    if (records == IntPtr.Zero || !global::줅.ClientMemory.줅(records, (long)slots.Length * sizeof(global::죛.줘)))
                         return slots;
                     global::죛.줘* record = (global::죛.줘*)records;
                     for (uint index = 0; index < slots.Length; index++)

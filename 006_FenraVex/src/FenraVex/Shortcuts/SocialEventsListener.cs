@@ -3,7 +3,7 @@ using CalroZo.Sdk.Ddo;
 
 namespace FenraVex.Shortcuts
 {
-    // Forwards the game's party and guild notifications to the event hub 줅.좼 (RecentActions).
+    // Forwards the game's party and guild notifications to the event hub 줅.EventHub (RecentActions).
     internal sealed class SocialEventsListener : ISocialListener
     {
         /// <summary>

@@ -18,7 +18,7 @@ namespace FenraVex.Common.AC.Enums
         internal static class PropertyId
         {
             /// <summary>The property master's name for the id, or the id in hex while none is loaded.</summary>
-            public static string GetName(uint propertyId) => global::죮.좢.줅(propertyId);
+            public static string GetName(uint propertyId) => global::죮.PropertyMasterHolder.줅(propertyId);
         }
     }
 }

@@ -1410,7 +1410,7 @@ namespace FenraVex.Native
         public unsafe GameCode17* Status;
 
         [FieldOffset(192)]
-        public unsafe 좭* Details;
+        public unsafe DescriptionRecord* Details;
 
         [FieldOffset(280)]
         public ulong Id;

@@ -21,7 +21,7 @@ internal class DoubleProperty : IDoubleProperty, INetworkProperty
     public byte[] Raw => this.DoubleValue == null ? Array.Empty<byte>() : BitConverter.GetBytes(this.DoubleValue!.Value);
     public uint PropertyId { get; set; }
 
-    public string PropertyName => global::죮.좢.줅(this.PropertyId);
+    public string PropertyName => global::죮.PropertyMasterHolder.줅(this.PropertyId);
     public uint RawUInt32 => 0;
 
     public object Value => this.DoubleValue!;

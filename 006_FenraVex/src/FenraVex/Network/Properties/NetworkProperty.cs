@@ -37,7 +37,7 @@ namespace FenraVex.Network.Properties
         public static IProperty Parse(BinaryReader reader)
         {
             uint propertyId = reader.ReadPackedUInt();
-            uint? type = global::죮.좢.줅()?.GetPropertyDefinition(propertyId)?.PropertyType;
+            uint? type = global::죮.PropertyMasterHolder.줅()?.GetPropertyDefinition(propertyId)?.PropertyType;
             return type switch
             {
                 EnumMapperType or DataFileType or PropertyIdType => new UInt32Property(reader, propertyId),

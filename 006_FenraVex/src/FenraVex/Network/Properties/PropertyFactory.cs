@@ -34,7 +34,7 @@ internal class UInt32Property : IUInt32Property, IEnumProperty, IKeyedProperty, 
 
     public uint PropertyId { get; set; }
 
-    public string PropertyName => global::죮.좢.줅(this.PropertyId);
+    public string PropertyName => global::죮.PropertyMasterHolder.줅(this.PropertyId);
     public uint RawUInt32 => this.UInt32Value.GetValueOrDefault();
 
     public byte[] Raw => this.UInt32Value == null ? Array.Empty<byte>() : BitConverter.GetBytes(this.UInt32Value!.Value);
@@ -44,13 +44,13 @@ internal class UInt32Property : IUInt32Property, IEnumProperty, IKeyedProperty, 
     public string Type => "UintProp";
 
     /// <summary>The enum type the property master binds to this id, or null.</summary>
-    public string EnumType => global::죮.좢.줅()?.GetEnumType(this.PropertyId)?.Name;
+    public string EnumType => global::죮.PropertyMasterHolder.줅()?.GetEnumType(this.PropertyId)?.Name;
 
     public string EnumString
     {
         get
         {
-            var type = global::죮.좢.줅()?.GetEnumType(this.PropertyId);
+            var type = global::죮.PropertyMasterHolder.줅()?.GetEnumType(this.PropertyId);
             return type == null || this.UInt32Value == null ? null : Enum.GetName(type, Enum.ToObject(type, this.UInt32Value.Value));
         }
     }
@@ -101,7 +101,7 @@ internal class ArrayProperty : IArrayProperty, INetworkProperty
 
     public IReadOnlyList<IProperty> Properties { get; set; }
 
-    public string PropertyName => global::죮.좢.줅(this.PropertyId);
+    public string PropertyName => global::죮.PropertyMasterHolder.줅(this.PropertyId);
     public byte[] Raw => Array.Empty<byte>();
 
     public uint RawUInt32 => 0;

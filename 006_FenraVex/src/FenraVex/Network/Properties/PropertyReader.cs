@@ -2,7 +2,7 @@
  * The live property readers: each one is bound to a property's descriptor and value slot in client
  * memory, and each refresh copies the current value into the managed property it hands out. The
  * refresh generation is kept, so a collection can tell the readers it reached from those it did not.
- * 죮.죴 and 줐.줎<T> (PropertyHandler.cs) are the same readers under their short names.
+ * 죮.IPropertyHandler and 줐.PropertyHandler<T> (PropertyHandler.cs) are the same readers under other names.
  */
 using System;
 using System.Reflection;
@@ -12,7 +12,7 @@ using FenraVex.Network.Native;
 
 namespace FenraVex.Network
 {
-    internal abstract unsafe class PropertyReaderBase : global::죮.죴
+    internal abstract unsafe class PropertyReaderBase : global::죮.IPropertyHandler
     {
         protected PropertyReaderBase(NativePropertyContainer* container, NativePropertyKey* key)
         {
@@ -60,13 +60,13 @@ namespace FenraVex.Network
             return true;
         }
 
-        void global::죮.죴.줅(ulong context) => Refresh(context);
+        void global::죮.IPropertyHandler.줅(ulong context) => Refresh(context);
 
-        ulong global::죮.죴.죮() => Context;
+        ulong global::죮.IPropertyHandler.죮() => Context;
 
-        global::죭.죞* global::죮.죴.죗() => (global::죭.죞*)Key;
+        global::죭.죞* global::죮.IPropertyHandler.죗() => (global::죭.죞*)Key;
 
-        IProperty global::죮.죴.죭() => ToProperty();
+        IProperty global::죮.IPropertyHandler.죭() => ToProperty();
     }
 }
 

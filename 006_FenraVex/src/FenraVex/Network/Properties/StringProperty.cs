@@ -26,7 +26,7 @@ internal class StringProperty : IStringProperty, INetworkProperty
     public string StringValue => Encoding.UTF8.GetString(this.Raw);
     public uint PropertyId { get; set; }
 
-    public string PropertyName => global::죮.좢.줅(this.PropertyId);
+    public string PropertyName => global::죮.PropertyMasterHolder.줅(this.PropertyId);
 
     public byte[] Raw { get; set; } = System.Array.Empty<byte>();
 

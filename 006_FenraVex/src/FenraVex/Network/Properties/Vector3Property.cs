@@ -40,7 +40,7 @@ internal class Vector3Property : IVectorProperty, INetworkProperty
 
     public uint PropertyId { get; set; }
 
-    public string PropertyName => global::죮.좢.줅(this.PropertyId);
+    public string PropertyName => global::죮.PropertyMasterHolder.줅(this.PropertyId);
     public byte[] Raw => new byte[0];
     public uint RawUInt32 => 0;
 

@@ -73,7 +73,7 @@ internal class ActiveEffect : IActiveEffect
         {
             if (label is not null) return label;
 
-            label = global::죮.좢.줅().GetPropertyCollection((uint)EffectDid)?.Name ?? "";
+            label = global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)EffectDid)?.Name ?? "";
 
             return label;
         }

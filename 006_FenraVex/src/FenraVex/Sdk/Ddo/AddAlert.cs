@@ -29,12 +29,12 @@ internal class AddAlert : IAddAlert
 
         if (this.RawDid != 0)
         {
-            properties = global::죮.좢.줅().GetPropertyCollection(this.RawDid);
+            properties = global::죮.PropertyMasterHolder.줅().GetPropertyCollection(this.RawDid);
         }
         else
         {
             var expireCollectionRef = properties?.GetInt32PropertyValue(0x100015CD);
-            fallback = expireCollectionRef is not null ? global::죮.좢.줅().GetPropertyCollection((uint)expireCollectionRef) : null;
+            fallback = expireCollectionRef is not null ? global::죮.PropertyMasterHolder.줅().GetPropertyCollection((uint)expireCollectionRef) : null;
         }
 
         return fallback ?? properties;

@@ -3,7 +3,7 @@
  */
 namespace 죮
 {
-    internal interface 좣
+    internal interface IFrameClock
     {
         TimeSpan 줅 { get; }
     }

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace 줅;
 
-internal static unsafe partial class 죑
+internal static unsafe partial class ClientMemory
 {
     /// <summary>The pointer stored at the address, or zero when the address is zero or not readable.</summary>
     public static nint 죛(nint address)
@@ -21,7 +21,7 @@ internal static unsafe partial class 죑
     public static bool 줅(nint address, long size) => FenraVex.Ddo.Interop.MemoryGuard.IsReadable(address, size);
 }
 
-internal static partial class 죑
+internal static partial class ClientMemory
 {
     private delegate bool EnumWindowsProc(nint window, nint state);
 

@@ -4,7 +4,7 @@
  */
 namespace 죮
 {
-    internal interface 죚
+    internal interface IFrameJob
     {
         bool 죮(in FrameContext ctx);
     }
