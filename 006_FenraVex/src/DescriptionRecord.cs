@@ -5,6 +5,6 @@
  */
 internal unsafe struct DescriptionRecord
 {
-    public global::죛.죫* dku;
+    public global::죛.WeenieRecord* dku;
     public global::죛.HashTableHeader 줅;
 }

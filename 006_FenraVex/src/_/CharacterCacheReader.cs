@@ -20,11 +20,11 @@ internal class CharacterCacheReader
 
         nint heapAddress = ClientMemory.죛((nint)ClientHub.죮().줈);
         // The whole heap structure must be readable before it is dereferenced.
-        if (heapAddress == nint.Zero || !ClientMemory.줅(heapAddress, sizeof(Native.줊)))
+        if (heapAddress == nint.Zero || !ClientMemory.줅(heapAddress, sizeof(Native.CharacterCache)))
             return new List<ICharacter>();
 
-        Native.줊* heap = (Native.줊*)heapAddress;
-        if (heap->dhe == null || !ClientMemory.줅((nint)heap->dhe, sizeof(Native.좥)))
+        Native.CharacterCache* heap = (Native.CharacterCache*)heapAddress;
+        if (heap->dhe == null || !ClientMemory.줅((nint)heap->dhe, sizeof(Native.CharacterCacheHolder)))
             return new List<ICharacter>();
 
         var table = heap->dhe->줅;
@@ -36,19 +36,19 @@ internal class CharacterCacheReader
         // dereferenced.
         for (nint bucket = table.dhw; bucket < end; bucket += 8)
         {
-            if (!ClientMemory.줅(bucket, sizeof(Native.죘*)))
+            if (!ClientMemory.줅(bucket, sizeof(Native.CharacterCacheNode*)))
                 continue;
 
-            for (Native.죘* hash = *(Native.죘**)bucket; hash != null; hash = hash->dhb)
+            for (Native.CharacterCacheNode* hash = *(Native.CharacterCacheNode**)bucket; hash != null; hash = hash->dhb)
             {
                 // An unreadable node ends its chain, because its next pointer cannot be read.
-                if (!ClientMemory.줅((nint)hash, sizeof(Native.죘)))
+                if (!ClientMemory.줅((nint)hash, sizeof(Native.CharacterCacheNode)))
                     break;
 
-                Native.죃* item = hash->dhc;
+                Native.CachedCharacter* item = hash->dhc;
                 // A node without a readable item is skipped, but the chain continues to its next
                 // node.
-                if (item == null || !ClientMemory.줅((nint)item, sizeof(Native.죃)))
+                if (item == null || !ClientMemory.줅((nint)item, sizeof(Native.CachedCharacter)))
                     continue;
 
                 Native.Character character = new Native.Character

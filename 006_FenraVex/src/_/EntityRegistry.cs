@@ -31,7 +31,7 @@ internal static unsafe class EntityRegistry
     private static GameEntity lastRequested;
 
     /// <summary>The object's struct in the client's object table, or null when the table does not hold the id.</summary>
-    public static 좪* 죵(ulong id)
+    public static ClientObject* 죵(ulong id)
     {
         if (!TryGetTable(out var table) || table.dhy == 0 || table.dhx == 0 || table.dhv == 0)
             return null;
@@ -41,7 +41,7 @@ internal static unsafe class EntityRegistry
         for (long steps = 0; steps <= table.dhy && global::줅.ClientMemory.줅(node, 24); steps++)
         {
             if (*(ulong*)node == id)
-                return (좪*)global::줅.ClientMemory.죛(global::줅.ClientMemory.죛(node + 16));
+                return (ClientObject*)global::줅.ClientMemory.죛(global::줅.ClientMemory.죛(node + 16));
             node = *(nint*)(node + 8);
         }
         return null;

@@ -1471,7 +1471,7 @@ namespace 줅
         {
             lock (syncRoot)
             {
-                DdoEventProvider existing = providers.FirstOrDefault(provider => 죺.줅(provider.죗()) == 죺.줅(plugin));
+                DdoEventProvider existing = providers.FirstOrDefault(provider => PluginKey.줅(provider.죗()) == PluginKey.줅(plugin));
                 if (existing != null)
                     return providers.Remove(existing);
             }

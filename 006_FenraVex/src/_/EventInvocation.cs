@@ -7,7 +7,7 @@ using 죮;
 namespace 죁;
 
 /// <summary> 등록된 핸들러 하나와 그 인자를 묶은 이벤트 호출. </summary>
-internal class EventInvocation<NameType1, NameType2> : 줅.죽
+internal class EventInvocation<NameType1, NameType2> : 줅.IEventInvocation
 {
     /// <summary>
     /// Plugin id of the handler's owner, taken from the registrar that built this invocation.
@@ -19,11 +19,11 @@ internal class EventInvocation<NameType1, NameType2> : 줅.죽
     private string pluginName;
     private int priority;
     private long sequence;
-    private 줅.죆 kind;
+    private 줅.PluginEventKind kind;
 
     public EventInvocation(
         string in_pluginName,
-        줅.죆 in_kind,
+        줅.PluginEventKind in_kind,
         NameType1 in_param1,
         NameType2 in_param2,
         Func<NameType1, NameType2, Task> in_handler)
@@ -36,7 +36,7 @@ internal class EventInvocation<NameType1, NameType2> : 줅.죽
 
         // Each invocation takes the next value of the shared counter 좴.zc as its sequence, so the
         // sequence records creation order across all invocations.
-        줅(좴.zc++);
+        줅(InvocationSequence.zc++);
     }
 
     public int 죗() => priority;
@@ -44,8 +44,8 @@ internal class EventInvocation<NameType1, NameType2> : 줅.죽
     public long 줅() => sequence;
     public void 줅(long a) => sequence = a;
     [global::System.Runtime.CompilerServices.SpecialName]
-    public 줅.죆 죛() => kind;
-    private void 줅(줅.죆 a) => kind = a;
+    public 줅.PluginEventKind 죛() => kind;
+    private void 줅(줅.PluginEventKind a) => kind = a;
 
     /// <summary>
     /// A null handler makes the call a completed no-op. ConfigureAwait(false) keeps the

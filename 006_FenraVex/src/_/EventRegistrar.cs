@@ -12,14 +12,14 @@ namespace 줅;
 /// <summary> 공개 이벤트 등록을 중재한다. </summary>
 internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1, NameType2>
 {
-    public 죆 Kind() => kind;
-    private 죆 kind;
+    public PluginEventKind Kind() => kind;
+    private PluginEventKind kind;
 
     private IPlugin plugin;
 
     private List<Func<NameType1, NameType2, Task>> handlers = new();
 
-    public EventRegistrar(IPlugin in_plugin, 죆 in_kind)
+    public EventRegistrar(IPlugin in_plugin, PluginEventKind in_kind)
     {
         plugin = in_plugin;
         kind = in_kind;
@@ -34,12 +34,12 @@ internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1,
     /// One invocation per registered handler, in registration order, all sharing the same
     /// arguments. With no handlers the list is empty.
     /// </summary>
-    public List<죽> CreateInvocations(
+    public List<IEventInvocation> CreateInvocations(
         NameType1 in_param1,
         NameType2 in_param2)
     {
         return handlers.Select(handler =>
-                (죽) new EventInvocation<NameType1, NameType2>(
+                (IEventInvocation) new EventInvocation<NameType1, NameType2>(
                     plugin.GetPluginId().ToString(),
                     kind,
                     in_param1,
@@ -49,5 +49,5 @@ internal class EventRegistrar<NameType1, NameType2> : IEventRegistrar<NameType1,
     }
 
     /// <summary>The form the event hub calls.</summary>
-    public List<죽> 줅(NameType1 in_param1, NameType2 in_param2) => CreateInvocations(in_param1, in_param2);
+    public List<IEventInvocation> 줅(NameType1 in_param1, NameType2 in_param2) => CreateInvocations(in_param1, in_param2);
 }

@@ -1,8 +1,8 @@
 /*
- * What the explorer-discovery tracker (_.5.cs) and the social-entity tracker (_.6.cs) read: an
+ * What the explorer-discovery tracker (ExplorerDiscoveryTracker.cs) and the social-entity tracker (SocialEntityTracker.cs) read: an
  * explorer snapshot with its entries, and the client's social table with its nodes. No file holds
  * more of them than these callers use, so each holds only that. The table node follows the shape of
- * the client's hash entries that _.11.cs walks (key at 0, next entry at 8).
+ * the client's hash entries that PartyMemberStore.cs walks (key at 0, next entry at 8).
  */
 using System;
 using System.Collections.Generic;

@@ -30,7 +30,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// Raw pointer to the object's struct, which can go stale, so every reader calls RefreshPointer
     /// first; HasPointer compares against whatever was stored last.
     /// </summary>
-    private unsafe 좪* _instance;
+    private unsafe ClientObject* _instance;
 
     /// <summary>
     /// Values read for this object; each update passes an update counter along with the data.
@@ -158,7 +158,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         _created = DateTime.UtcNow;
         _detailedProperties = new global::죮.PropertyCollection("Details");
         // Stored as given and not checked here; the first use goes through RefreshPointer.
-        _instance = (좪*)(void*)instancePtr;
+        _instance = (ClientObject*)(void*)instancePtr;
         Id = instanceId;
         _mapper = mapper;
     }
@@ -181,13 +181,13 @@ internal partial class GameEntity : IEntity, ISimpleEntity
     /// </summary>
     private unsafe bool RefreshPointer()
     {
-        좪* entry = global::줅.EntityRegistry.죵(Id);
+        ClientObject* entry = global::줅.EntityRegistry.죵(Id);
         if ((nuint)(nint)entry == 0)
         {
             return false;
         }
         _instance = entry;
-        return global::줅.ClientMemory.줅((nint)entry, (long)sizeof(좪));
+        return global::줅.ClientMemory.줅((nint)entry, (long)sizeof(ClientObject));
     }
 
     /// <summary>
@@ -272,7 +272,7 @@ internal partial class GameEntity : IEntity, ISimpleEntity
                 {
                     _hasPhysics = false;
                 }
-                _linkedId = ((((nuint)(nint)(*_instance).dhp != 0 && global::줅.ClientMemory.줅((nint)(*_instance).dhp, (long)sizeof(죤))) ? new ulong?((*(*_instance).dhp).줅) : ((ulong?)null)));
+                _linkedId = ((((nuint)(nint)(*_instance).dhp != 0 && global::줅.ClientMemory.줅((nint)(*_instance).dhp, (long)sizeof(LinkedObject))) ? new ulong?((*(*_instance).dhp).줅) : ((ulong?)null)));
                 // Only the entity whose Id equals 죩.죺() gets its vital ids refreshed here, with
                 // the current _updateCount passed unchanged.
                 if (Id == global::줅.ClientHub.죺() && 줅(out var properties))
@@ -319,8 +319,8 @@ internal partial class GameEntity : IEntity, ISimpleEntity
         {
             return null;
         }
-        죫* weenie = (*description).dku;
-        if ((nuint)(nint)weenie == 0 || !global::줅.ClientMemory.줅((nint)weenie, (long)sizeof(죫)))
+        WeenieRecord* weenie = (*description).dku;
+        if ((nuint)(nint)weenie == 0 || !global::줅.ClientMemory.줅((nint)weenie, (long)sizeof(WeenieRecord)))
         {
             return null;
         }

@@ -32,7 +32,7 @@ namespace 죛
 namespace 줅
 {
     /// <summary>Examine requests, one object id each.</summary>
-    internal static class 좛
+    internal static class ExamineRequests
     {
         private static readonly object sync = new();
         private static readonly Queue<ulong> requests = new();
@@ -63,7 +63,7 @@ namespace 줅
     }
 
     /// <summary>Hotbar slot writes, in the order they were asked.</summary>
-    internal static class 좚
+    internal static class HotbarSlotWrites
     {
         private static readonly object sync = new();
         private static readonly Queue<global::죛.죬> writes = new();
@@ -91,13 +91,13 @@ namespace 줅
     }
 
     /// <summary>Whether the character is attacking repeatedly; no file holds where the client keeps it, so it reads false.</summary>
-    internal static class 좲
+    internal static class RepeatAttack
     {
         public static bool 죗() => false;
     }
 
     /// <summary>The character's movement flags, read and written in the client's memory one direction at a time.</summary>
-    internal static class 죍
+    internal static class MovementControl
     {
         private static bool Get(MovementFlags flag) => ((DdoClient.Memory?.ReadMovement() ?? MovementFlags.None) & flag) != 0;
 

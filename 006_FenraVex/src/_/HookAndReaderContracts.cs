@@ -9,7 +9,7 @@ using CalroZo.Sdk.Windows;
 namespace 죮
 {
     /// <summary>Receives the client's mouse messages from its hook.</summary>
-    internal interface 죜
+    internal interface IMouseHookListener
     {
         void 줅(ref global::죭.좙 state, uint message, POINT point);
 
@@ -29,7 +29,7 @@ namespace 줅
     internal abstract class 좾 { }
 
     /// <summary>Outcome of a version cross-check.</summary>
-    internal enum 죳
+    internal enum VersionCheckResult
     {
         /// <summary>The stored value is trusted or matches the looked-up one.</summary>
         줅,

@@ -9,9 +9,9 @@ using System.Runtime.InteropServices;
 
 namespace 죭
 {
-    /// <summary>A party member's record: hit points with their maximum, the member's entity id (the party tracker _.11.cs reads it), spell and ki points with their maximums, and the leader rank (0 = leader).</summary>
+    /// <summary>A party member's record: hit points with their maximum, the member's entity id (the party tracker PartyMemberStore.cs reads it), spell and ki points with their maximums, and the leader rank (0 = leader).</summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct 죑
+    internal struct PartyMemberRecord
     {
         public int drc;
         public int drd;
@@ -50,13 +50,13 @@ namespace 줅
 namespace 죛
 {
     /// <summary>A named shared-memory block of fixed size, addressed as records of T.</summary>
-    internal sealed unsafe class 줓<T> : IDisposable where T : unmanaged
+    internal sealed unsafe class SharedMemoryBlock<T> : IDisposable where T : unmanaged
     {
         private readonly MemoryMappedFile _file;
         private readonly MemoryMappedViewAccessor _view;
         private readonly byte* _base;
 
-        public 줓(string name, long capacity, MemoryMappedFileAccess access)
+        public SharedMemoryBlock(string name, long capacity, MemoryMappedFileAccess access)
         {
             _file = MemoryMappedFile.CreateOrOpen(name, capacity, access);
             _view = _file.CreateViewAccessor(0, capacity, access);

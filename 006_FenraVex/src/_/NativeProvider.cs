@@ -311,8 +311,8 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public void UnloadPlugin(IPlugin plugin)
     {
-        global::죭.ChatCommandRegistry.UnregisterByOwner(global::줅.죺.줅(plugin));
-        global::죭.ChatDispatcher.DropPendingFor(global::줅.죺.줅(plugin));
+        global::죭.ChatCommandRegistry.UnregisterByOwner(global::줅.PluginKey.줅(plugin));
+        global::죭.ChatDispatcher.DropPendingFor(global::줅.PluginKey.줅(plugin));
         EventHub.죗(plugin);
     }
 
@@ -322,7 +322,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public string GetSubscriptionKeyHash(IPlugin plugin)
     {
-        return HashWithSubscriptionKey(global::줅.죺.줅(plugin).ToString());
+        return HashWithSubscriptionKey(global::줅.PluginKey.줅(plugin).ToString());
     }
 
     /// <summary>
@@ -661,50 +661,50 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     public bool RunningForward
     {
-        get => 죍.죁();
-        set => 죍.죁(value);
+        get => MovementControl.죁();
+        set => MovementControl.죁(value);
     }
 
     public bool WalkingForward
     {
-        get => 죍.죭();
-        set => 죍.죭(value);
+        get => MovementControl.죭();
+        set => MovementControl.죭(value);
     }
 
     public bool RunningBackward
     {
-        get => 죍.좷();
-        set => 죍.좷(value);
+        get => MovementControl.좷();
+        set => MovementControl.좷(value);
     }
 
     public bool WalkingBackward
     {
-        get => 죍.줐();
-        set => 죍.줐(value);
+        get => MovementControl.줐();
+        set => MovementControl.줐(value);
     }
 
     public bool TurnRight
     {
-        get => 죍.죗();
-        set => 죍.죗(value);
+        get => MovementControl.죗();
+        set => MovementControl.죗(value);
     }
 
     public bool TurnLeft
     {
-        get => 죍.줅();
-        set => 죍.줅(value);
+        get => MovementControl.줅();
+        set => MovementControl.줅(value);
     }
 
     public bool StrafeRight
     {
-        get => 죍.죛();
-        set => 죍.죛(value);
+        get => MovementControl.죛();
+        set => MovementControl.죛(value);
     }
 
     public bool StrafeLeft
     {
-        get => 죍.죮();
-        set => 죍.죮(value);
+        get => MovementControl.죮();
+        set => MovementControl.죮(value);
     }
 
     public void MouseEvent(CalroZo.Sdk.Events.MouseEvent mouseEvent)
@@ -739,22 +739,22 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
     /// </summary>
     internal static int Examine(ulong objectId)
     {
-        return 좛.줅(objectId);
+        return ExamineRequests.줅(objectId);
     }
 
     public int ExamineObject(ulong objectId)
     {
-        return 좛.줅(objectId);
+        return ExamineRequests.줅(objectId);
     }
 
     public ulong GetNextExamineRequest()
     {
-        return 좛.줅();
+        return ExamineRequests.줅();
     }
 
     public ulong GetNextHotbarWrite()
     {
-        return 좚.죮();
+        return HotbarSlotWrites.죮();
     }
 
     /// <summary>
@@ -915,7 +915,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
 
     public bool IsHeldAttack()
     {
-        return 좲.죗();
+        return RepeatAttack.죗();
     }
 
     /// <summary>
@@ -2136,7 +2136,7 @@ internal partial class NativeProvider : CalroZo.Sdk.Ddo.IDdoGameDataProvider
             dik = metamagicsOn,
             dil = metamagicsOff
         };
-        return 좚.줅(write);
+        return HotbarSlotWrites.줅(write);
     }
 
     public Task<uint?> GetInstanceQuestDidAsync()

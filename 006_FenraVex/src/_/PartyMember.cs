@@ -63,7 +63,7 @@ internal class PartyMember : IPartyMember
     public unsafe void Update(nint memberPtr, nint positionPtr)
     {
         global::죭.죌 position = *(global::죭.죌*)(void*)positionPtr;
-        global::죭.죑 member = *(global::죭.죑*)(void*)memberPtr;
+        global::죭.PartyMemberRecord member = *(global::죭.PartyMemberRecord*)(void*)memberPtr;
         _namePointer = position.dqz;
         Id = position.dra;
         HitPoints = member.drc;

@@ -121,9 +121,9 @@ namespace 줅
 			for (int i = 0; i < count; i++)
 			{
 				pointer = ClientMemory.죛(table + (IntPtr)i * (IntPtr)16);
-				if (!(pointer == IntPtr.Zero) && ClientMemory.줅(pointer, sizeof(global::죭.죑)))
+				if (!(pointer == IntPtr.Zero) && ClientMemory.줅(pointer, sizeof(global::죭.PartyMemberRecord)))
 				{
-					global::죭.죑 entry = *(global::죭.죑*)(void*)pointer;
+					global::죭.PartyMemberRecord entry = *(global::죭.PartyMemberRecord*)(void*)pointer;
 					if (entry.dre != 0)
 					{
 						var entity = entities.FirstOrDefault(candidate => candidate.Id == entry.dre);

@@ -1,5 +1,5 @@
 /*
- * The timed request base of the game data requests (FenraVex.fe5000cc1d06d67b.cs) and the state
+ * The timed request base of the game data requests (LiveDataRequests.cs) and the state
  * their partial classes keep: each request's refresh interval and last value, the position
  * property's record, and the character, hotbar slot and map info fields their getters return.
  * A timed request hands out its value while it is younger than the interval; otherwise the caller

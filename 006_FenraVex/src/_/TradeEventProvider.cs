@@ -13,17 +13,17 @@ internal sealed class TradeEventProvider : ITradeEventProvider
     /// value through 줔.
     /// </summary>
     private readonly EventRegistrar<ulong, string> opened;
-    private readonly 줔<int> changed;
-    private readonly 줔<ulong> completed;
-    private readonly 줔<ulong> closed;
+    private readonly EventRegistrar<int> changed;
+    private readonly EventRegistrar<ulong> completed;
+    private readonly EventRegistrar<ulong> closed;
 
     public TradeEventProvider(IPlugin in_plugin)
     {
         // Each registrar gets its own kind, which is copied onto every invocation it creates.
-        opened = new EventRegistrar<ulong, string>(in_plugin, 죆.죪);
-        changed = new 줔<int>(in_plugin, 죆.좩);
-        completed = new 줔<ulong>(in_plugin, 죆.죜);
-        closed = new 줔<ulong>(in_plugin, 죆.좺);
+        opened = new EventRegistrar<ulong, string>(in_plugin, PluginEventKind.죪);
+        changed = new EventRegistrar<int>(in_plugin, PluginEventKind.좩);
+        completed = new EventRegistrar<ulong>(in_plugin, PluginEventKind.죜);
+        closed = new EventRegistrar<ulong>(in_plugin, PluginEventKind.좺);
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]
@@ -38,23 +38,23 @@ internal sealed class TradeEventProvider : ITradeEventProvider
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]
-    public 줔<int> Changed() => changed;
+    public EventRegistrar<int> Changed() => changed;
     
     IEventRegistrar<int> ITradeEventProvider.OnChanged => Changed();
 
     [global::System.Runtime.CompilerServices.SpecialName]
-    public 줔<ulong> Completed() => completed;
+    public EventRegistrar<ulong> Completed() => completed;
     
     IEventRegistrar<ulong> ITradeEventProvider.OnCompleted => Completed();
 
     [global::System.Runtime.CompilerServices.SpecialName]
-    public 줔<ulong> Closed() => closed;
+    public EventRegistrar<ulong> Closed() => closed;
     
     IEventRegistrar<ulong> ITradeEventProvider.OnClosed => Closed();
 
     // The registrars under the names the event hub calls.
     public EventRegistrar<ulong, string> 줅() => opened;
-    public 줔<int> 죮() => changed;
-    public 줔<ulong> 죭() => completed;
-    public 줔<ulong> 줐() => closed;
+    public EventRegistrar<int> 죮() => changed;
+    public EventRegistrar<ulong> 죭() => completed;
+    public EventRegistrar<ulong> 줐() => closed;
 }

@@ -185,23 +185,23 @@ internal sealed class VersionCrossCheck
 
     public bool IsConsistent(ushort first, ushort second)
     {
-        return Evaluate(first, second, out _, out _) == 죳.줅;
+        return Evaluate(first, second, out _, out _) == VersionCheckResult.줅;
     }
 
-    public 죳 Evaluate(ushort first, ushort second, out ulong value, out ulong? expected)
+    public VersionCheckResult Evaluate(ushort first, ushort second, out ulong value, out ulong? expected)
     {
         value = 0uL;
         expected = null;
         if (!source.줅(first, second, out var entry))
-            return 죳.죗;
+            return VersionCheckResult.죗;
         value = entry.죮();
         if (trustSource)
-            return 죳.줅;
+            return VersionCheckResult.줅;
         if (entry.죛())
-            return 죳.줅;
+            return VersionCheckResult.줅;
         expected = lookup(first, second);
         if (!expected.HasValue)
-            return 죳.죮;
-        return expected.Value != entry.죮() ? 죳.죛 : 죳.줅;
+            return VersionCheckResult.죮;
+        return expected.Value != entry.죮() ? VersionCheckResult.죛 : VersionCheckResult.줅;
     }
 }

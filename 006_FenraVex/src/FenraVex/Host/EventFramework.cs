@@ -11,7 +11,7 @@ using 죁;
 namespace 줅
 {
     /// <summary>The kind of plugin event a registrar raises; every invocation it creates carries it.</summary>
-    internal enum 죆
+    internal enum PluginEventKind
     {
         줅, 죗, 죮, 죛, 죭, 죁, 줐, 좷, 좿, 죌, 죑, 죵, 죅, 죰, 죟, 줈, 죥, 죨, 죲, 좯, 좠, 죀, 좙, 죞, 죣, 죺, 죂, 좵, 죒, 줖,
         좦, UiEvent, 좨, 줏, 좼, 준, 줉, 죽, 죐, 줁, 죔, 줆, 좛, 좪, 죉, 좲, 죻, 줂, 좚, 줕, 줘, 죸, 줓, 죬, 죋, 죓, 좮, 좫, 좝,
@@ -22,7 +22,7 @@ namespace 줅
     }
 
     /// <summary>One queued run of one plugin handler.</summary>
-    internal interface 죽
+    internal interface IEventInvocation
     {
         /// <summary>Starts the handler; its task, or null when there is nothing to run.</summary>
         Task 죭();
@@ -32,70 +32,70 @@ namespace 줅
     }
 
     /// <summary>The key a plugin is known by in the host's tables: its manifest id (PluginExtensions.GetPluginId).</summary>
-    internal static class 죺
+    internal static class PluginKey
     {
         public static Guid 줅(IPlugin plugin) => plugin.GetPluginId();
     }
 
     /// <summary>Registrar of an event without arguments.</summary>
-    internal class 죠 : IEventRegistrar
+    internal class EventRegistrar : IEventRegistrar
     {
         private readonly IPlugin plugin;
-        private readonly 죆 kind;
+        private readonly PluginEventKind kind;
         private readonly List<Func<Task>> handlers = new();
 
-        public 죠(IPlugin in_plugin, 죆 in_kind)
+        public EventRegistrar(IPlugin in_plugin, PluginEventKind in_kind)
         {
             plugin = in_plugin;
             kind = in_kind;
         }
 
-        public 죆 Kind() => kind;
+        public PluginEventKind Kind() => kind;
 
         public void AddHandler(Func<Task> in_handler) => handlers.Add(in_handler);
 
-        public List<죽> CreateInvocations() =>
-            handlers.Select(handler => (죽)new EventInvocation(plugin.GetPluginId().ToString(), kind, handler)).ToList();
+        public List<IEventInvocation> CreateInvocations() =>
+            handlers.Select(handler => (IEventInvocation)new EventInvocation(plugin.GetPluginId().ToString(), kind, handler)).ToList();
 
         /// <summary>The form the event hub calls.</summary>
-        public List<죽> 죗() => CreateInvocations();
+        public List<IEventInvocation> 죗() => CreateInvocations();
     }
 
     /// <summary>Registrar of an event with one argument.</summary>
-    internal class 줔<NameType1> : IEventRegistrar<NameType1>
+    internal class EventRegistrar<NameType1> : IEventRegistrar<NameType1>
     {
         private readonly IPlugin plugin;
-        private readonly 죆 kind;
+        private readonly PluginEventKind kind;
         private readonly List<Func<NameType1, Task>> handlers = new();
 
-        public 줔(IPlugin in_plugin, 죆 in_kind)
+        public EventRegistrar(IPlugin in_plugin, PluginEventKind in_kind)
         {
             plugin = in_plugin;
             kind = in_kind;
         }
 
-        public 죆 Kind() => kind;
+        public PluginEventKind Kind() => kind;
 
         public void AddHandler(Func<NameType1, Task> in_handler) => handlers.Add(in_handler);
 
-        public List<죽> CreateInvocations(NameType1 in_param1) =>
-            handlers.Select(handler => (죽)new EventInvocation<NameType1>(plugin.GetPluginId().ToString(), kind, in_param1, handler)).ToList();
+        public List<IEventInvocation> CreateInvocations(NameType1 in_param1) =>
+            handlers.Select(handler => (IEventInvocation)new EventInvocation<NameType1>(plugin.GetPluginId().ToString(), kind, in_param1, handler)).ToList();
 
         /// <summary>The form the event hub calls.</summary>
-        public List<죽> 줅(NameType1 in_param1) => CreateInvocations(in_param1);
+        public List<IEventInvocation> 줅(NameType1 in_param1) => CreateInvocations(in_param1);
     }
 
     /// <summary>
     /// A keyed registrar that hands each key to an outside table, on behalf of its plugin: the plugin's chat
     /// commands, whose keys are the command tokens.
     /// </summary>
-    internal class 줁<TKey, TValue> : IKeyedEventRegistrar<TKey, TValue>
+    internal class KeyedEventRegistrar<TKey, TValue> : IKeyedEventRegistrar<TKey, TValue>
     {
         private readonly IPlugin plugin;
         private readonly Func<Guid, TKey, Func<TValue, Task>, bool> add;
         private readonly Action<Guid, TKey> remove;
 
-        public 줁(IPlugin in_plugin, Func<Guid, TKey, Func<TValue, Task>, bool> in_add, Action<Guid, TKey> in_remove)
+        public KeyedEventRegistrar(IPlugin in_plugin, Func<Guid, TKey, Func<TValue, Task>, bool> in_add, Action<Guid, TKey> in_remove)
         {
             plugin = in_plugin;
             add = in_add;
@@ -112,22 +112,22 @@ namespace 줅
         private readonly EventRegistrar<ulong, string> invitation, memberJoined, memberLeft;
         private readonly EventRegistrar<string, PartyInviteResult> inviteResult;
         private readonly EventRegistrar<ulong, bool> memberConnection;
-        private readonly 줔<ulong> leaderChanged;
-        private readonly 줔<PartyType> typeChanged;
+        private readonly EventRegistrar<ulong> leaderChanged;
+        private readonly EventRegistrar<PartyType> typeChanged;
         private readonly EventRegistrar<ulong, RaidTeam> raidTeamChanged;
-        private readonly 죠 disbanded;
+        private readonly EventRegistrar disbanded;
 
         public PartyEventProvider(IPlugin in_plugin)
         {
-            invitation = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyInvitation);
-            inviteResult = new EventRegistrar<string, PartyInviteResult>(in_plugin, 죆.PartyInviteResult);
-            memberJoined = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyMemberJoined);
-            memberLeft = new EventRegistrar<ulong, string>(in_plugin, 죆.PartyMemberLeft);
-            memberConnection = new EventRegistrar<ulong, bool>(in_plugin, 죆.PartyMemberConnection);
-            leaderChanged = new 줔<ulong>(in_plugin, 죆.PartyLeaderChanged);
-            typeChanged = new 줔<PartyType>(in_plugin, 죆.PartyTypeChanged);
-            raidTeamChanged = new EventRegistrar<ulong, RaidTeam>(in_plugin, 죆.PartyRaidTeamChanged);
-            disbanded = new 죠(in_plugin, 죆.PartyDisbanded);
+            invitation = new EventRegistrar<ulong, string>(in_plugin, PluginEventKind.PartyInvitation);
+            inviteResult = new EventRegistrar<string, PartyInviteResult>(in_plugin, PluginEventKind.PartyInviteResult);
+            memberJoined = new EventRegistrar<ulong, string>(in_plugin, PluginEventKind.PartyMemberJoined);
+            memberLeft = new EventRegistrar<ulong, string>(in_plugin, PluginEventKind.PartyMemberLeft);
+            memberConnection = new EventRegistrar<ulong, bool>(in_plugin, PluginEventKind.PartyMemberConnection);
+            leaderChanged = new EventRegistrar<ulong>(in_plugin, PluginEventKind.PartyLeaderChanged);
+            typeChanged = new EventRegistrar<PartyType>(in_plugin, PluginEventKind.PartyTypeChanged);
+            raidTeamChanged = new EventRegistrar<ulong, RaidTeam>(in_plugin, PluginEventKind.PartyRaidTeamChanged);
+            disbanded = new EventRegistrar(in_plugin, PluginEventKind.PartyDisbanded);
         }
 
         // The registrars under the names the event hub calls.
@@ -136,10 +136,10 @@ namespace 줅
         public EventRegistrar<ulong, string> 죭() => memberJoined;
         public EventRegistrar<ulong, string> 줐() => memberLeft;
         public EventRegistrar<ulong, bool> 좿() => memberConnection;
-        public 줔<ulong> 죑() => leaderChanged;
-        public 줔<PartyType> 죅() => typeChanged;
+        public EventRegistrar<ulong> 죑() => leaderChanged;
+        public EventRegistrar<PartyType> 죅() => typeChanged;
         public EventRegistrar<ulong, RaidTeam> 죰() => raidTeamChanged;
-        public 죠 줈() => disbanded;
+        public EventRegistrar 줈() => disbanded;
 
         public IEventRegistrar<ulong, string> OnInvitation => invitation;
         public IEventRegistrar<string, PartyInviteResult> OnInviteResult => inviteResult;
@@ -154,20 +154,20 @@ namespace 줅
 
     internal sealed class GuildEventProvider : IGuildEventProvider
     {
-        private readonly 죠 rosterLoaded;
+        private readonly EventRegistrar rosterLoaded;
         private readonly EventRegistrar<IDdoGuildMember, GuildRosterChange> rosterChanged;
-        private readonly 줔<IDdoGuildMember> memberOnline;
+        private readonly EventRegistrar<IDdoGuildMember> memberOnline;
 
         public GuildEventProvider(IPlugin in_plugin)
         {
-            rosterLoaded = new 죠(in_plugin, 죆.GuildRosterLoaded);
-            rosterChanged = new EventRegistrar<IDdoGuildMember, GuildRosterChange>(in_plugin, 죆.GuildRosterChanged);
-            memberOnline = new 줔<IDdoGuildMember>(in_plugin, 죆.GuildMemberOnline);
+            rosterLoaded = new EventRegistrar(in_plugin, PluginEventKind.GuildRosterLoaded);
+            rosterChanged = new EventRegistrar<IDdoGuildMember, GuildRosterChange>(in_plugin, PluginEventKind.GuildRosterChanged);
+            memberOnline = new EventRegistrar<IDdoGuildMember>(in_plugin, PluginEventKind.GuildMemberOnline);
         }
 
-        public 죠 줅() => rosterLoaded;
+        public EventRegistrar 줅() => rosterLoaded;
         public EventRegistrar<IDdoGuildMember, GuildRosterChange> 죮() => rosterChanged;
-        public 줔<IDdoGuildMember> 죭() => memberOnline;
+        public EventRegistrar<IDdoGuildMember> 죭() => memberOnline;
 
         public IEventRegistrar OnRosterLoaded => rosterLoaded;
         public IEventRegistrar<IDdoGuildMember, GuildRosterChange> OnRosterChanged => rosterChanged;
@@ -176,20 +176,20 @@ namespace 줅
 
     internal sealed class FriendsEventProvider : IFriendsEventProvider
     {
-        private readonly 죠 loaded;
+        private readonly EventRegistrar loaded;
         private readonly EventRegistrar<ulong, string> noteChanged;
-        private readonly 줔<ulong> removed;
+        private readonly EventRegistrar<ulong> removed;
 
         public FriendsEventProvider(IPlugin in_plugin)
         {
-            loaded = new 죠(in_plugin, 죆.FriendsLoaded);
-            noteChanged = new EventRegistrar<ulong, string>(in_plugin, 죆.FriendNoteChanged);
-            removed = new 줔<ulong>(in_plugin, 죆.FriendRemoved);
+            loaded = new EventRegistrar(in_plugin, PluginEventKind.FriendsLoaded);
+            noteChanged = new EventRegistrar<ulong, string>(in_plugin, PluginEventKind.FriendNoteChanged);
+            removed = new EventRegistrar<ulong>(in_plugin, PluginEventKind.FriendRemoved);
         }
 
-        public 죠 줅() => loaded;
+        public EventRegistrar 줅() => loaded;
         public EventRegistrar<ulong, string> 죮() => noteChanged;
-        public 줔<ulong> 죭() => removed;
+        public EventRegistrar<ulong> 죭() => removed;
 
         public IEventRegistrar OnLoaded => loaded;
         public IEventRegistrar<ulong, string> OnNoteChanged => noteChanged;
@@ -200,7 +200,7 @@ namespace 줅
 namespace 죮
 {
     /// <summary>The counter every event invocation takes its sequence number from, in creation order.</summary>
-    internal static class 좴
+    internal static class InvocationSequence
     {
         internal static long zc;
     }
@@ -208,26 +208,26 @@ namespace 죮
 
 namespace 죁
 {
-    internal class EventInvocation : 줅.죽
+    internal class EventInvocation : 줅.IEventInvocation
     {
         private readonly Func<Task> handler;
         private readonly string pluginName;
-        private readonly 줅.죆 kind;
+        private readonly 줅.PluginEventKind kind;
         private readonly long sequence;
         private int priority;
 
-        public EventInvocation(string in_pluginName, 줅.죆 in_kind, Func<Task> in_handler)
+        public EventInvocation(string in_pluginName, 줅.PluginEventKind in_kind, Func<Task> in_handler)
         {
             pluginName = in_pluginName;
             kind = in_kind;
             handler = in_handler;
-            sequence = global::죮.좴.zc++;
+            sequence = global::죮.InvocationSequence.zc++;
         }
 
         public string 죮() => pluginName;
         public void 줅(int a) => priority = a;
         public long 줅() => sequence;
-        public 줅.죆 죛() => kind;
+        public 줅.PluginEventKind 죛() => kind;
 
         public async Task 죭()
         {
@@ -236,28 +236,28 @@ namespace 죁
         }
     }
 
-    internal class EventInvocation<NameType1> : 줅.죽
+    internal class EventInvocation<NameType1> : 줅.IEventInvocation
     {
         private readonly Func<NameType1, Task> handler;
         private readonly NameType1 param1;
         private readonly string pluginName;
-        private readonly 줅.죆 kind;
+        private readonly 줅.PluginEventKind kind;
         private readonly long sequence;
         private int priority;
 
-        public EventInvocation(string in_pluginName, 줅.죆 in_kind, NameType1 in_param1, Func<NameType1, Task> in_handler)
+        public EventInvocation(string in_pluginName, 줅.PluginEventKind in_kind, NameType1 in_param1, Func<NameType1, Task> in_handler)
         {
             pluginName = in_pluginName;
             kind = in_kind;
             param1 = in_param1;
             handler = in_handler;
-            sequence = global::죮.좴.zc++;
+            sequence = global::죮.InvocationSequence.zc++;
         }
 
         public string 죮() => pluginName;
         public void 줅(int a) => priority = a;
         public long 줅() => sequence;
-        public 줅.죆 죛() => kind;
+        public 줅.PluginEventKind 죛() => kind;
 
         public async Task 죭()
         {

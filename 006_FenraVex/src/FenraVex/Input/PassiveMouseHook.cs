@@ -6,7 +6,7 @@ namespace FenraVex.Input;
 /// <summary>
 /// Every member is a no-op or returns a constant, so this hook never changes input.
 /// </summary>
-internal class PassiveMouseHook : global::죮.죜
+internal class PassiveMouseHook : global::죮.IMouseHookListener
 {
 	public void 줅(ref global::죭.좙 state, uint message, POINT point)
 	{

@@ -126,7 +126,7 @@ namespace FenraVex.Protocol
         public DecodeMode Mode { get; }
     }
 
-    /// <summary>Records of Messages/__.cs: ReadFields, or ReadRaw for DecodeMode.Custom.</summary>
+    /// <summary>Records of Messages/Messages.cs: ReadFields, or ReadRaw for DecodeMode.Custom.</summary>
     internal abstract class MessageBase : MessageHandlerBase
     {
         public abstract void ReadFields(PacketReader reader);

@@ -13,7 +13,7 @@ internal static partial class LocationTracking {
     private const string SharedMapName = "Local\\FenraVex.PlayerLocations.v1";
     private const string SharedMapGlobalMutexName = "Local\\FenraVex.PlayerLocations.v1.lock";
 
-    private static global::죛.줓<Slot>? _buffer;
+    private static global::죛.SharedMemoryBlock<Slot>? _buffer;
     private static Mutex? _Mutex;
     private static int _size;
     private static IEntity? _cachedEntity;

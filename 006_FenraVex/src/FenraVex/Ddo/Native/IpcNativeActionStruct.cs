@@ -37,7 +37,7 @@ namespace FenraVex.Ddo
         PartyConvertToRaid,
         PartyConvertToParty,
         PartySetTeam,
-        // The trade actions sit at 24 to 30, the range the game side's trade check (_.8.cs) reads them in.
+        // The trade actions sit at 24 to 30, the range the game side's trade check (TradeActionBuilder.cs) reads them in.
         TradeOpen = 24,
         TradeOffer,
         TradeRevoke,

@@ -12,14 +12,14 @@ namespace 줅;
 /// <summary> 공개 이벤트 등록을 중재한다. </summary>
 internal class EventRegistrar<NameType1, NameType2, NameType3> : IEventRegistrar<NameType1, NameType2, NameType3>
 {
-    public 죆 Kind() => kind;
-    private 죆 kind;
+    public PluginEventKind Kind() => kind;
+    private PluginEventKind kind;
 
     private IPlugin plugin;
 
     private List<Func<NameType1, NameType2, NameType3, Task>> handlers = new();
 
-    public EventRegistrar(IPlugin in_plugin, 죆 in_kind)
+    public EventRegistrar(IPlugin in_plugin, PluginEventKind in_kind)
     {
         plugin = in_plugin;
         kind = in_kind;
@@ -35,13 +35,13 @@ internal class EventRegistrar<NameType1, NameType2, NameType3> : IEventRegistrar
     /// arguments and tagged with this registrar's kind and the plugin's manifest id. With no
     /// handlers the list is empty.
     /// </summary>
-    public List<죽> CreateInvocations(
+    public List<IEventInvocation> CreateInvocations(
         NameType1 in_param1,
         NameType2 in_param2,
         NameType3 in_param3)
     {
         return handlers.Select(handler =>
-                (죽) new EventInvocation<NameType1, NameType2, NameType3>(
+                (IEventInvocation) new EventInvocation<NameType1, NameType2, NameType3>(
                     plugin.GetPluginId().ToString(),
                     kind,
                     in_param1,
@@ -52,5 +52,5 @@ internal class EventRegistrar<NameType1, NameType2, NameType3> : IEventRegistrar
     }
 
     /// <summary>The form the event hub calls.</summary>
-    public List<죽> 줅(NameType1 in_param1, NameType2 in_param2, NameType3 in_param3) => CreateInvocations(in_param1, in_param2, in_param3);
+    public List<IEventInvocation> 줅(NameType1 in_param1, NameType2 in_param2, NameType3 in_param3) => CreateInvocations(in_param1, in_param2, in_param3);
 }
