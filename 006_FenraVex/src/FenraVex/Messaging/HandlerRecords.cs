@@ -1,6 +1,6 @@
 /*
  * The records GameHandlers.cs takes, with the members its Handle methods read. None of them carries a
- * (group, id) binding in the first commit, so only the ones joined to a decoded record reach their
+ * (group, id) binding, so only the ones joined to a decoded record reach their
  * handler from message bytes (ShortcutUpdate is MoveOptionsMessage1); the others are handed to the
  * handler registry as objects (FenraVexRegistry.Dispatch).
  */
