@@ -4,10 +4,10 @@ using QuavadorDungeoneeringHelper;
 namespace QuavadorDungeoneeringHelper.Providers;
 
 internal class DdoComProvider {
-    private static global::죮.죏? _billing;
+    private static global::죮.NativePropertyCollection? _billing;
     private static ulong _cacheIteration;
 
-    public static unsafe global::죮.죏? BillingProperties(bool force = false) {
+    public static unsafe global::죮.NativePropertyCollection? BillingProperties(bool force = false) {
         if (force || _billing == null) {
             if (죩.죮() is not { } t || t.죟 == nuint.Zero) {
                 return _billing;
@@ -23,7 +23,7 @@ internal class DdoComProvider {
                 return _billing;
             }
 
-            var value = new global::죮.죏("Billing Properties");
+            var value = new global::죮.NativePropertyCollection("Billing Properties");
             value.줅((*data).죗, _cacheIteration);
             _billing = value;
         }
