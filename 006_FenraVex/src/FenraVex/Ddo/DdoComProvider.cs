@@ -1507,7 +1507,7 @@ namespace FenraVex.Ddo
             try
             {
               Directory.CreateDirectory(PluginsFolder);
-              Process.Start(new ProcessStartInfo(PluginsFolder) { UseShellExecute = true });
+              Process.Start(new ProcessStartInfo(PluginsFolder) { UseShellExecute = true })?.Dispose();
             }
             catch
             {
