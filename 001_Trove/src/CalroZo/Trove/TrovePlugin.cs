@@ -2554,7 +2554,10 @@ namespace CalroZo.Trove
             if (Caches == null)
                 return Enumerable.Empty<Item>();
 
-            return GetCaches(null).SelectMany(SearchMissingEffects).ToList();
+            lock (_cacheSync)
+            {
+                return GetCaches(null).SelectMany(SearchMissingEffects).ToList();
+            }
         }
 
         /// <summary>
