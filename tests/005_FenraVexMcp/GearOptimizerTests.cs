@@ -6,10 +6,10 @@ namespace FenraVex.Mcp.Tests;
 /// <summary>The optimizer's rules on the stand-in database.</summary>
 public class GearOptimizerTests
 {
-    private static OptimizeResult Optimize(OptimizeRequest req)
+    private static OptimizeResult Optimize(OptimizeRequest req, string extraSql = null)
     {
         using var data = new TempData();
-        using var conn = new SqliteConnection($"Data Source={data.MakeDb()};Pooling=False");
+        using var conn = new SqliteConnection($"Data Source={data.MakeDb(extraSql: extraSql)};Pooling=False");
         conn.Open();
         return GearOptimizer.Optimize(conn, req);
     }
@@ -49,5 +49,16 @@ public class GearOptimizerTests
     {
         var r = Optimize(new OptimizeRequest { Priorities = new[] { Con } });
         Assert.Single(r.Loadout, s => s.ItemId == 4);
+    }
+
+    [Fact]
+    public void TwoStats_ShareEachSocket_OneGemASocket()
+    {
+        var r = Optimize(new OptimizeRequest { Priorities = new[] { Con, new PriorityEntry("Strength", EntryKind.Stat, false, null) } },
+            "INSERT INTO items VALUES (102, 'Topaz of Might', 1, NULL, 852097, 1); INSERT INTO augment_categories VALUES (102, 'Red');"
+            + " INSERT INTO item_effect_stats VALUES (102, 'Strength', 'Enhancement', 4);");
+        // Helm and sword have one socket each, so the three gems can't all count: what a stat achieves is what the
+        // loadout's own gems and items give.
+        Assert.Equal(r.Loadout.SelectMany(s => s.Contributes).Where(c => c.Target == "Strength").Sum(c => c.Value), r.PerEntry[1].Achieved);
     }
 }

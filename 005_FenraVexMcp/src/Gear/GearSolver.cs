@@ -196,9 +196,12 @@ public static class GearSolver
                               Dictionary<long, Candidate> byId, BasketWeights weights, AugmentGraph graph)
     {
         double total = 0;
+        // One gem a socket for the whole basket: the result's own fitting picks them, and every stat counts those.
+        var fitted = ResultBuilder.AssignGems(placed, byId, candidates, statEntries, weights, graph);
+        foreach (var p in placed) p.Gems = fitted.TryGetValue(p, out var gems) ? gems.Select(g => g.Id).ToList() : new();
         foreach (var se in statEntries)
         {
-            var raw = Objective(placed, candidates, se.Target, graph);
+            var raw = Objective(placed, candidates, se.Target, graph, keepGems: true);
             var norm = weights.Normalizer(se.Target);
             // A non-positive normaliser makes the stat count nothing instead of dividing by zero
             // or flipping sign.
@@ -377,9 +380,11 @@ public static class GearSolver
     /// type counts its best value, NOT the sum of its values; distinct types stack.
     ///
     /// Each augment colour of a placed item takes the best not-yet-used gem that fits that colour and reaches the
-    /// placement's slot. The chosen gem ids are recorded on the placement.
+    /// placement's slot. The chosen gem ids are recorded on the placement. With <paramref name="keepGems"/> the
+    /// gems already recorded on each placement are counted instead, as a basket fits them once for all its stats.
     /// </summary>
-    internal static double Objective(IReadOnlyList<Placement> placed, IReadOnlyList<Candidate> gearAndGems, string stat, AugmentGraph graph)
+    internal static double Objective(IReadOnlyList<Placement> placed, IReadOnlyList<Candidate> gearAndGems, string stat, AugmentGraph graph,
+                                     bool keepGems = false)
     {
         graph ??= AugmentGraph.Permissive;
         var byId = gearAndGems.ToDictionary(c => c.Id);
@@ -400,6 +405,11 @@ public static class GearSolver
             // placement also rewrites which gems it reports; Clone copies this list so a stored
             // incumbent keeps the gems chosen when it was scored.
             var socketed = p.Gems;
+            if (keepGems)
+            {
+                foreach (var id in socketed) contributions.AddRange(byId[id].Stats.Where(s => s.Stat == stat));
+                continue;
+            }
             socketed.Clear();
             foreach (var color in held.AugmentColors)
             {

@@ -64,7 +64,7 @@ public static class ResultBuilder
         {
             if (e.Kind == EntryKind.Stat)
             {
-                double raw = GearSolver.Objective(placements, candidates, e.Target, graph);
+                double raw = GearSolver.Objective(placements, candidates, e.Target, graph, keepGems: true);
                 double smax = standaloneMax != null && standaloneMax.TryGetValue(e.Target, out var m) ? m : 0.0;
                 // Fraction of the best this stat can reach alone: raw 30 against smax 40 gives
                 // 0.75. A missing or non-positive maximum yields 0.
@@ -91,7 +91,7 @@ public static class ResultBuilder
     // claims the socket. A socket no gem fits stays empty.
     //
     // Returns: placement → list of gem Candidates to record per socket.
-    private static Dictionary<Placement, List<Candidate>> AssignGems(
+    internal static Dictionary<Placement, List<Candidate>> AssignGems(
         IReadOnlyList<Placement> placements,
         Dictionary<long, Candidate> byId,
         IReadOnlyList<Candidate> candidates,
