@@ -340,6 +340,14 @@ namespace DH.PluginPatcher
             {
                 var uri = new Uri(plugin.UpdateSource);
 
+                if (uri.Scheme != Uri.UriSchemeHttps)
+                {
+                    var argError = $"Invalid UpdateSource: must use https.";
+                    Log(argError);
+                    Console.Error.WriteLine(argError);
+                    return null;
+                }
+
                 if (uri.Host != ValidHost)
                 {
                     var argError = $"Invalid UpdateSource: Hostname must match current cloud provider.";

@@ -10,10 +10,10 @@ using Xunit;
 
 namespace DH.PluginPatcher.Tests
 {
-    // Runs the patcher program against the bucket stand-in, reached as its HTTP proxy on loopback.
+    // Runs the patcher program against the bucket stand-in, reached as its HTTPS proxy on loopback.
     public class PatcherTests : IDisposable
     {
-        const string Source = "http://s3.amazonaws.com/downloads.plugin-host.example/Foo/";
+        const string Source = "https://s3.amazonaws.com/downloads.plugin-host.example/Foo/";
         readonly string dir = Directory.CreateTempSubdirectory("patcher").FullName;
 
         string Plugins => Path.Combine(dir, "app", "plugins");
@@ -72,7 +72,8 @@ namespace DH.PluginPatcher.Tests
             start.ArgumentList.Add(typeof(PluginMetadata).Assembly.Location);
             start.ArgumentList.Add(Plugins + Path.DirectorySeparatorChar);
             start.ArgumentList.Add(framework);
-            start.Environment["http_proxy"] = $"http://127.0.0.1:{bucket.Port}";
+            start.Environment["https_proxy"] = $"http://127.0.0.1:{bucket.Port}";
+            start.Environment["SSL_CERT_FILE"] = bucket.CertificatePath;
             start.Environment.Remove("no_proxy");
             start.Environment.Remove("NO_PROXY");
             using var process = Process.Start(start);
@@ -103,6 +104,7 @@ namespace DH.PluginPatcher.Tests
         [InlineData("checksum", "Checksum Does not match!")]
         [InlineData("host", "Invalid UpdateSource: Hostname must match current cloud provider.")]
         [InlineData("bucket", "Invalid UpdateSource: Bucket must match current cloud provider.")]
+        [InlineData("http", "Invalid UpdateSource: must use https.")]
         [InlineData("framework", "2.0 is greater then currently installed")]
         [InlineData("up to date", "Downloaded Metadata for: Foo")]
         public void RefusesAndLeavesThePluginAsIs(string refusal, string logged)
@@ -110,8 +112,9 @@ namespace DH.PluginPatcher.Tests
             Setup(installed: refusal == "up to date" ? "1.2.0" : "1.0.0",
                 updateSource: refusal switch
                 {
-                    "host" => "http://s3.example.org/downloads.plugin-host.example/Foo/metadata.json",
-                    "bucket" => "http://s3.amazonaws.com/downloads.other.example/Foo/metadata.json",
+                    "host" => "https://s3.example.org/downloads.plugin-host.example/Foo/metadata.json",
+                    "bucket" => "https://s3.amazonaws.com/downloads.other.example/Foo/metadata.json",
+                    "http" => "http://s3.amazonaws.com/downloads.plugin-host.example/Foo/metadata.json",
                     _ => Source + "metadata.json",
                 },
                 badChecksum: refusal == "checksum");
