@@ -213,6 +213,21 @@ public sealed class ViewerTests : IDisposable
     }
 
     [Fact]
+    public void LockedSettingsFileGivesDefaultsAndIsNotOverwritten()
+    {
+        TroveViewerSettings.SetFolder(_root);
+        var file = Path.Combine(_root, "viewer-settings.json");
+        File.WriteAllText(file, "{\"LastServer\":\"" + Server + "\"}");
+        TroveViewerSettings settings;
+        using (new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            settings = TroveViewerSettings.Load();
+
+        Assert.Null(settings.LastServer);
+        TroveViewerSettings.SaveSettings(settings);
+        Assert.Contains(Server, File.ReadAllText(file));
+    }
+
+    [Fact]
     public void CsvExportWritesTheRowsOfTheSelectedCaches()
     {
         OpenWindow();

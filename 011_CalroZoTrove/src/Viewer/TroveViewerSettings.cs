@@ -50,19 +50,22 @@ namespace CalroZo.Trove.Viewer
 
         public string GameInstallPath { get; set; }
 
+        // Set on the defaults returned for a file that exists but cannot be read.
+        private bool _unreadable;
+
         /// <summary>
         /// Any failure reading or parsing yields defaults, so callers always get an instance; with
-        /// no folder set the empty path never exists and defaults are returned.
+        /// no folder set the empty path never exists and defaults are returned. Defaults for a file
+        /// that cannot be read (locked, access denied) are never saved over that file.
         /// </summary>
         public static TroveViewerSettings Load()
         {
             if (!File.Exists(_troveSettingsFile))
                 return new TroveViewerSettings();
 
-            var content = File.ReadAllText(_troveSettingsFile);
             try
             {
-                var settings = JsonConvert.DeserializeObject<TroveViewerSettings>(content);
+                var settings = JsonConvert.DeserializeObject<TroveViewerSettings>(File.ReadAllText(_troveSettingsFile));
                 // An explicit null in the JSON overrides the initializers, so collections are
                 // restored before use.
                 settings.AliasBySubscriptionKeyHash ??= new();
@@ -71,6 +74,10 @@ namespace CalroZo.Trove.Viewer
                 settings.HoverFrameStyle ??= CalroZo.Trove.Viewer.HoverFrameStyle.Auto.ToString();
                 settings.Migrate();
                 return settings;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return new TroveViewerSettings { _unreadable = true };
             }
             catch {
                 // The file can exist but fail to parse (partial write, hand-edit,
@@ -85,6 +92,8 @@ namespace CalroZo.Trove.Viewer
             // SetFolder must run first; otherwise the path is still empty.
             if (string.IsNullOrEmpty(_troveSettingsFile))
                 throw new InvalidOperationException("Settings folder not set. Call SetFolder() first.");
+            if (settings._unreadable)
+                return;
 
             File.WriteAllText(_troveSettingsFile, JsonConvert.SerializeObject(settings, Newtonsoft.Json.Formatting.Indented));
         }
