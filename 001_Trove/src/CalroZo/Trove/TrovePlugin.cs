@@ -100,7 +100,7 @@ namespace CalroZo.Trove
         private readonly ConcurrentDictionary<ulong, DateTime> _examinationRequestedUtc = new();
         private BitArray _filteredBankSearch = new BitArray(6);
         private Dictionary<ulong, Item> _recycleBin = new();
-        private object _cacheSync = new object();
+        internal object _cacheSync = new object();
         /// <summary>
         /// All cache changes run on one reader of this queue, in arrival order.
         /// </summary>

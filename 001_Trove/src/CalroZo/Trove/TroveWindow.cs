@@ -46,8 +46,13 @@ namespace CalroZo.Trove
         };
 
         /// <summary>Runs the current search over the plugin's loaded caches.</summary>
-        public static IngameItemSearchResponse Search(TrovePlugin plugin) =>
-            new CacheSearchClient(plugin.GetCaches()).LocalSearch(BuildRequest(plugin));
+        public static IngameItemSearchResponse Search(TrovePlugin plugin)
+        {
+            lock (plugin._cacheSync)
+            {
+                return new CacheSearchClient(plugin.GetCaches()).LocalSearch(BuildRequest(plugin));
+            }
+        }
 
         public static void Render(TrovePlugin plugin)
         {
