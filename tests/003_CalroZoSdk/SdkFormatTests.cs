@@ -1,5 +1,9 @@
+using System.Numerics;
 using System.Runtime.InteropServices;
+using CalroZo.Sdk.Common;
 using CalroZo.Sdk.Ddo;
+using CalroZo.Sdk.Ddo.Enums;
+using CalroZo.Sdk.Exporters;
 using CalroZo.Sdk.Mmf;
 using Newtonsoft.Json;
 
@@ -52,5 +56,21 @@ public class SdkFormatTests
         string folder = Directory.Exists("/dev/shm") ? "/dev/shm" : Path.GetTempPath();
         foreach (string file in Directory.GetFiles(folder, name + "*"))
             File.Delete(file);
+    }
+
+    [Fact]
+    public void Position_ReadsItsVelocityAndLeavesTheNextFieldInPlace()
+    {
+        var stream = new MemoryStream();
+        using (var w = new BinaryWriter(stream, System.Text.Encoding.UTF8, true))
+        {
+            w.Write((byte)(PosFlags.LandblockRaw | PosFlags.Velocity)); w.Write((byte)0x20); w.Write((byte)0x40);
+            w.Write(1f); w.Write(2f); w.Write(3f); w.Write(7u);
+        }
+        stream.Position = 0;
+        using var reader = new BinaryReader(stream);
+
+        Assert.Equal(new Vector3(1, 2, 3), new Position(reader).Velocity);
+        Assert.Equal(7u, reader.ReadUInt32());
     }
 }

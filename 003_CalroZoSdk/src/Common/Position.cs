@@ -105,11 +105,19 @@ public class Position : ILocation
             Cell = reader.ReadUInt16();
         }
         
-        // The OutdoorRotation and Velocity bits are never checked here, so a record carrying them
-        // would leave their bytes unread.
         if (PosFlags.HasFlag(PosFlags.IndoorPosition))
         {
             Offset = reader.ReadVector();
+        }
+
+        if (PosFlags.HasFlag(PosFlags.OutdoorRotation))
+        {
+            Rotation = reader.ReadDatQuaternion();
+        }
+
+        if (PosFlags.HasFlag(PosFlags.Velocity))
+        {
+            Velocity = reader.ReadVector();
         }
 
         if (PosFlags.HasFlag(PosFlags.CellRotation))
