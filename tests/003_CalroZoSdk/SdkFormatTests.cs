@@ -73,4 +73,23 @@ public class SdkFormatTests
         Assert.Equal(new Vector3(1, 2, 3), new Position(reader).Velocity);
         Assert.Equal(7u, reader.ReadUInt32());
     }
+
+    private class HotbarSlot : IHotbarSlot
+    {
+        public uint ShortcutType => 0;
+        public ulong ItemIid => 0;
+        public uint ReferenceDid => 0;
+        public uint WeaponSet => 0;
+        public ushort MetamagicsOn => 0;
+        public ushort MetamagicsOff => 0;
+        public uint Bar { get; init; }
+        public uint Slot { get; init; }
+    }
+
+    [Fact]
+    public void HotbarSlot_MapsToItsShortcutKeyAction()
+    {
+        IHotbarSlot slot = new HotbarSlot { Bar = 0, Slot = 4 };
+        Assert.Equal((uint)InputActions.SHORTCUT_BAR1_KEY5, slot.GetInputAction());
+    }
 }

@@ -396,9 +396,9 @@ public interface IHotbarSlot
 
 	/// <summary>
 	/// Maps the slot to an InputActions value by name. Bar and slot are zero-based, so bar 0, slot
-	/// 4 builds the text "1_5", which is parsed case-sensitively. Bar 10 and above, or text that
-	/// matches no member, gives null.
+	/// 4 builds the text "SHORTCUT_BAR1_KEY5", which is parsed case-sensitively. Bar 10 and above,
+	/// or text that matches no member, gives null.
 	/// </summary>
 	public uint? GetInputAction() =>
-		Bar < 10 && Enum.TryParse<InputActions>( $"{Bar + 1}_{Slot + 1}", false, out var ret ) ? (uint)ret : null;
+		Bar < 10 && Enum.TryParse<InputActions>( $"SHORTCUT_BAR{Bar + 1}_KEY{Slot + 1}", false, out var ret ) ? (uint)ret : null;
 }
