@@ -157,8 +157,8 @@ namespace CalroZo.Sdk.Exporters
     internal enum IMGFORMAT
     {
         NOIMAGE = 0,
-        TRUE_COLOR = 1,
-        COLOR_MAPPED = 2,
+        COLOR_MAPPED = 1,
+        TRUE_COLOR = 2,
         NO_IMAGE_DATA = 3,
         COLOR_MAPPED_WITH_RLE = 9,
         BLACK_AND_WHITE_WITH_RLE = 10,
