@@ -146,7 +146,7 @@ internal class TargaUtils {
             case IMGFORMAT.COLOR_MAPPED:
                 throw new NotImplementedException();
             case IMGFORMAT.TRUE_COLOR:
-                return DecodeUncompressedTga(data);
+                return DecodeUncompressedTga(data, format);
             case IMGFORMAT.TRUE_COLOR_WITH_RLE:
                 throw new NotImplementedException();
             case IMGFORMAT.BLACK_AND_WHITE_WITH_RLE:
@@ -157,18 +157,42 @@ internal class TargaUtils {
     }
 
     /// <summary>
-    /// Validates an uncompressed tga graphic
+    /// Decodes an uncompressed tga graphic
     /// </summary>
     /// <param name="data">A byte array which contains TGA data</param>
-    /// <returns>Always null</returns>
-    static byte[] DecodeUncompressedTga(byte[] data) {
-        if (!Enum.IsDefined(typeof(IMGFORMAT), data[2])) {
+    /// <param name="format">The pixel format of the result</param>
+    /// <returns>A byte array which contains the pixels</returns>
+    static byte[] DecodeUncompressedTga(byte[] data, ImageFormat format = ImageFormat.R8G8B8A8) {
+        if (!Enum.IsDefined(typeof(IMGFORMAT), (int)data[2])) {
             throw new ArgumentException(strings.INVALID_DATAIMAGE_EXCEPTION); //$NON-NLS-1$
         }
-        if (data[2] != 1) {
+        if (data[2] != 2) {
             throw new InvalidOperationException(strings.CMOSTEAM_INVALID_OPERATION); //$NON-NLS-1$
         }
-        return null;
+        if (format != ImageFormat.R8G8B8A8 && format != ImageFormat.R8G8B8) {
+            throw new ArgumentOutOfRangeException(nameof(data));
+        }
+        int destBytesPerPixel = format == ImageFormat.R8G8B8A8 ? 4 : 3;
+        ushort width = BitConverter.ToUInt16(data, 12);
+        ushort height = BitConverter.ToUInt16(data, 14);
+        if (data[16] != 32 && data[16] != 24) {
+            throw new NotSupportedException(strings.UNSUPPORTED_BPP_MSG);
+        }
+        int sourceBytesPerPixel = data[16] / 8;
+        // The ID field and any colour map (entry size in bits) come before the pixels.
+        long offset = 18 + data[0] + (data[1] != 0 ? BitConverter.ToUInt16(data, 5) * ((data[7] + 7) / 8) : 0);
+        if (offset + (long)width * height * sourceBytesPerPixel > data.Length) {
+            throw new ArgumentException(strings.INVALID_DATAIMAGE_EXCEPTION);
+        }
+        // Rows are stored bottom row first, as the writer above stores them; the result is top row first.
+        byte[] buffer = new byte[width * height * destBytesPerPixel];
+        for (int pixelIndex = 0; pixelIndex < width * height; pixelIndex++) {
+            int destIndex = ((height - pixelIndex / width - 1) * width + pixelIndex % width) * destBytesPerPixel;
+            Array.Copy(data, offset + (long)pixelIndex * sourceBytesPerPixel, buffer, destIndex, Math.Min(sourceBytesPerPixel, destBytesPerPixel));
+            if (destBytesPerPixel > sourceBytesPerPixel)
+                buffer[destIndex + 3] = Byte.MaxValue;
+        }
+        return buffer;
     }
 
     /// <summary>

@@ -92,4 +92,13 @@ public class SdkFormatTests
         IHotbarSlot slot = new HotbarSlot { Bar = 0, Slot = 4 };
         Assert.Equal((uint)InputActions.SHORTCUT_BAR1_KEY5, slot.GetInputAction());
     }
+
+    [Fact]
+    public void Targa_UncompressedTrueColourReadsBackWhatTheWriterWrote()
+    {
+        byte[] pixels = { 1, 2, 3, 4, 5, 6, 7, 8 };
+        byte[] tga = TargaUtils.ConvertTgaToBmp(ImageFormat.R8G8B8A8, 1, 2, pixels);
+
+        Assert.Equal(pixels, TargaUtils.ConvertTgaToBmp(tga));
+    }
 }
