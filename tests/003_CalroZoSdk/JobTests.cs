@@ -99,6 +99,8 @@ public class JobTests
             Assert.True(keymap.GetHotkey("QuickSave").Control);
             Assert.Equal("SelectNearestEnemy", keymap.GetAction(target));
             Assert.Null(keymap.GetHotkey("NoSuchAction"));
+            // The main Enter key's virtual key goes back to the main Enter key's scan code.
+            Assert.Equal(0x1Cu, KeymapLoader.VkeyCodeToScanCode(KeymapLoader.ScanCodeToVkeyCode(0x1C)));
 
             // An empty file, as while the game rewrites it, loads as an empty keymap.
             File.WriteAllText(Path.Combine(written ?? GameFolder.KeymapFolder, GameFolder.KeymapFile), "");

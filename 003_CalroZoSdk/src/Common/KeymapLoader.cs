@@ -95,8 +95,9 @@ namespace CalroZo.Sdk.Common
         /// <returns></returns>
         public static uint VkeyCodeToScanCode(uint scanCode)
         {
-            // The parameter holds a virtual key despite its name. This table is the exact inverse
-            // of the one in ScanCodeToVkeyCode, so the two must be edited together.
+            // The parameter holds a virtual key despite its name. This table is the inverse of the
+            // one in ScanCodeToVkeyCode, so the two must be edited together; VK_RETURN, which both
+            // Enter keys give there, maps back to the main Enter key.
             switch (scanCode)
             {
                 case 0x25: return 0xCB;/*VK_LEFT 0x25Left arrow key setting*/
@@ -113,7 +114,7 @@ namespace CalroZo.Sdk.Common
                 case 0xA3: return 0x9D;/* VK_RCONTROL 0xA3Right Ctrl key settings*/
                 case 0x5B: return 0xDB;/* VK_LWIN 0x5BLeft Windows key setting*/
                 case 0x5C: return 0xDC;/* VK_RWIN 0x5CRight Windows key setting*/
-                case 0x0D: return 0x9C;/*VK_RETURN 0x0D Enter key setting*/
+                case 0x0D: return 0x1C;/*VK_RETURN 0x0D Enter key setting*/
                 case 0x6F: return 0xB5;/*VK_DIVIDE 0x6Fdivision key setting*/
                 case 0x5D: return 0xDD;/* VK_APPS 0x5DSelect key setting*/
                 case 0x13: return 0xC5;/*VK_PAUSE 0x13 PAUSE key setting*/
