@@ -162,11 +162,11 @@ public partial class MessageBusMmf<T> : IDisposable where T : struct
 		byte[] dataBytes = MemoryMarshal.AsBytes(MemoryMarshal.CreateReadOnlySpan(in data, 1)).ToArray();
 
 		int slotOffset = nextSlot * slotSize;
-		// Start stamp, then item, then end stamp; readers accept the slot only when both stamps
-		// match.
-		accessor.Write(slotOffset, nowTimestamp);
-		accessor.WriteArray(slotOffset + 8, dataBytes, 0, itemSize);
+		// End stamp, then item, then start stamp, the reverse of a reader's forward copy; readers
+		// accept the slot only when both stamps match.
 		accessor.Write(slotOffset + 8 + itemSize, nowTimestamp);
+		accessor.WriteArray(slotOffset + 8, dataBytes, 0, itemSize);
+		accessor.Write(slotOffset, nowTimestamp);
 
 		if (acquireLock)
 			sharedMutex.ReleaseMutex();
@@ -203,7 +203,7 @@ public partial class MessageBusMmf<T> : IDisposable where T : struct
 			int endOffset = itemOffset + itemSize;
 			long endTimestamp = BitConverter.ToInt64(buffer, endOffset);
 
-			// Skip incomplete/abandoned slots (end written last; mismatch indicates partial write)
+			// Skip incomplete/abandoned slots (start written last; mismatch indicates partial write)
 			if (startTimestamp != endTimestamp)
 				continue;
 
@@ -256,7 +256,7 @@ public partial class MessageBusMmf<T> : IDisposable where T : struct
 				if (startTs == 0L)
 					return null;
 
-				// Incomplete slot (consumer-lock pattern: end written last)
+				// Incomplete slot (consumer-lock pattern: start written last)
 				if (startTs != endTs)
 				{
 					long currentTick = Environment.TickCount64;
