@@ -61,11 +61,14 @@ namespace FenraVex.Tests
         {
             string marked = TestAssemblies.Write(folder, "Marked", unverifiable: true);
             string markedReader = TestAssemblies.Write(folder, "MarkedReader", readsOtherProcesses: true, unverifiable: true);
-            var context = new UserAssemblyContext(folder, new ManifestGate(ManifestOf(marked, markedReader), folder));
+            // A trusted vendor's public key copied into an unsigned library earns it no pass.
+            string copiedKeyReader = TestAssemblies.Write(folder, "CopiedKeyReader", readsOtherProcesses: true, publicKey: typeof(object).Assembly.GetName().GetPublicKey());
+            var context = new UserAssemblyContext(folder, new ManifestGate(ManifestOf(marked, markedReader, copiedKeyReader), folder));
             try
             {
                 Assert.Equal("Marked", context.LoadFromAssemblyName(new AssemblyName("Marked")).GetName().Name);
                 Assert.Throws<FileNotFoundException>(() => context.LoadFromAssemblyName(new AssemblyName("MarkedReader")));
+                Assert.Throws<FileNotFoundException>(() => context.LoadFromAssemblyName(new AssemblyName("CopiedKeyReader")));
             }
             finally
             {

@@ -10,10 +10,12 @@ namespace FenraVex.Tests
     internal static class TestAssemblies
     {
         /// <summary>A library with one public class; with <paramref name="readsOtherProcesses"/> it also declares a P/Invoke to ReadProcessMemory;
-        /// with <paramref name="unverifiable"/> it carries the unverifiable-code mark.</summary>
-        public static string Write(string folder, string name, bool readsOtherProcesses = false, bool unverifiable = false)
+        /// with <paramref name="unverifiable"/> it carries the unverifiable-code mark; <paramref name="publicKey"/> is put in it unsigned.</summary>
+        public static string Write(string folder, string name, bool readsOtherProcesses = false, bool unverifiable = false, byte[] publicKey = null)
         {
-            var builder = new PersistedAssemblyBuilder(new AssemblyName(name), typeof(object).Assembly);
+            var assemblyName = new AssemblyName(name);
+            assemblyName.SetPublicKey(publicKey);
+            var builder = new PersistedAssemblyBuilder(assemblyName, typeof(object).Assembly);
             if (unverifiable)
                 builder.SetCustomAttribute(new CustomAttributeBuilder(typeof(System.Security.UnverifiableCodeAttribute).GetConstructor(Type.EmptyTypes), Array.Empty<object>()));
             ModuleBuilder module = builder.DefineDynamicModule(name);

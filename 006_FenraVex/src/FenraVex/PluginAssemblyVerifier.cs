@@ -22,7 +22,7 @@ internal static class PluginAssemblyVerifier
 
         /// <summary>
         /// HostAssembly mode accepts at once any assembly whose public key token is in
-        /// TrustedPublicKeyTokens.
+        /// TrustedPublicKeyTokens and whose strong-name signature verifies.
         /// </summary>
         HostAssembly = 1
     }
@@ -139,6 +139,16 @@ internal static class PluginAssemblyVerifier
     ];
 
     /// <summary>
+    /// The 16-byte ECMA standard key (token b77a5c561934e089) holds no RSA key: an assembly carrying it
+    /// is signed with this one (token b03f5f7f11d50a3a) in its place.
+    /// </summary>
+    private static readonly byte[] EcmaStandardKeySigningKey = Convert.FromHexString(
+        "002400000480000094000000060200000024000052534131000400000100010007D1FA57C4AED9F0A32E84AA0FAEFD0D" +
+        "E9E8FD6AEC8F87FB03766C834C99921EB23BE79AD9D5DCC1DD9AD236132102900B723CF980957FC4E177108FC607774F" +
+        "29E8320E92EA05ECE4E821C0A5EFE8F1645C4C0C93C1AB99285D622CAA652C1DFAD63D745D6F2DE5F17E5EAF0FC4963D" +
+        "261C8A12436518206DC093344D5AD293");
+
+    /// <summary>
     /// Returns true when the image has no metadata. The stream position is restored in every case,
     /// so the caller can read the same stream again.
     /// </summary>
@@ -156,8 +166,10 @@ internal static class PluginAssemblyVerifier
 
             MetadataReader metadataReader = pEReader.GetMetadataReader();
             // The trusted-key shortcut is taken before every other check, so those assemblies are
-            // never scanned for P/Invokes or forbidden APIs.
-            if (b == VerificationMode.HostAssembly && HasTrustedPublicKey(metadataReader))
+            // never scanned for P/Invokes or forbidden APIs; a key whose signature does not verify
+            // is scanned like any other.
+            if (b == VerificationMode.HostAssembly && HasTrustedPublicKey(metadataReader) &&
+                HasValidStrongNameSignature(pEReader, metadataReader))
             {
                 return true;
             }
@@ -341,6 +353,76 @@ internal static class PluginAssemblyVerifier
         }
 
         return false;
+    }
+
+    /// <summary>
+    /// The hash covers the headers up to the end of the section table, with the checksum and the
+    /// certificate table entry read as zero, then each section's raw data without the signature
+    /// blob; the blob is the little-endian PKCS#1 signature of that hash under the assembly's key.
+    /// </summary>
+    private static bool HasValidStrongNameSignature(PEReader a, MetadataReader b)
+    {
+        byte[] key = b.GetBlobBytes(b.GetAssemblyDefinition().PublicKey);
+        if (key.Length == 16)
+        {
+            key = EcmaStandardKeySigningKey;
+        }
+
+        DirectoryEntry signatureDirectory = a.PEHeaders.CorHeader.StrongNameSignatureDirectory;
+        if (key.Length < 32 || signatureDirectory.Size == 0 ||
+            !a.PEHeaders.TryGetDirectoryOffset(signatureDirectory, out int signatureOffset))
+        {
+            return false;
+        }
+
+        try
+        {
+            HashAlgorithmName hashName = BitConverter.ToInt32(key, 4) switch
+            {
+                0x800C => HashAlgorithmName.SHA256,
+                0x800D => HashAlgorithmName.SHA384,
+                0x800E => HashAlgorithmName.SHA512,
+                _ => HashAlgorithmName.SHA1
+            };
+            byte[] image = a.GetEntireImage().GetContent().ToArray();
+            int optionalHeader = a.PEHeaders.PEHeaderStartOffset;
+            byte[] headers = image[..(optionalHeader + a.PEHeaders.CoffHeader.SizeOfOptionalHeader +
+                a.PEHeaders.CoffHeader.NumberOfSections * 40)];
+            Array.Clear(headers, optionalHeader + 64, 4);
+            Array.Clear(headers, optionalHeader + (a.PEHeaders.PEHeader.Magic == PEMagic.PE32Plus ? 144 : 128), 8);
+            using IncrementalHash hash = IncrementalHash.CreateHash(hashName);
+            hash.AppendData(headers);
+            int signatureEnd = signatureOffset + signatureDirectory.Size;
+            foreach (SectionHeader section in a.PEHeaders.SectionHeaders)
+            {
+                int start = section.PointerToRawData;
+                int end = start + section.SizeOfRawData;
+                if (signatureOffset >= start && signatureEnd <= end)
+                {
+                    hash.AppendData(image, start, signatureOffset - start);
+                    start = signatureEnd;
+                }
+
+                hash.AppendData(image, start, end - start);
+            }
+
+            // The key blob holds the bit length at 24, the exponent at 28 and the modulus from 32,
+            // all little-endian.
+            int modulusLength = BitConverter.ToInt32(key, 24) / 8;
+            byte[] modulus = key[32..(32 + modulusLength)];
+            byte[] exponent = key[28..32];
+            byte[] signature = image[signatureOffset..signatureEnd];
+            Array.Reverse(modulus);
+            Array.Reverse(exponent);
+            Array.Reverse(signature);
+            using RSA rsa = RSA.Create();
+            rsa.ImportParameters(new RSAParameters { Modulus = modulus, Exponent = exponent.AsSpan().TrimStart((byte)0).ToArray() });
+            return rsa.VerifyHash(hash.GetHashAndReset(), signature, hashName, RSASignaturePadding.Pkcs1);
+        }
+        catch (Exception exception) when (exception is CryptographicException || exception is ArgumentException)
+        {
+            return false;
+        }
     }
 
     /// <summary>
