@@ -119,6 +119,19 @@ internal class ClientAddresses
 		}
 	}
 
+	[JsonConverter(typeof(HexStringConverter))]
+	public nuint Address8
+	{
+		get
+		{
+			return address8;
+		}
+		set
+		{
+			address8 = value;
+		}
+	}
+
 	public nuint GetAddress8() => address8;
 
 	public void SetAddress8(nuint value) => address8 = value;
