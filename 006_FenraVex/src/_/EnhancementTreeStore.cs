@@ -118,8 +118,19 @@ internal static class EnhancementTreeStore
 
 	public static void ClearAll()
 	{
-		primaryTrees.Clear();
-		secondaryTrees.Clear();
-		tertiaryTrees.Clear();
+		lock (primaryLock)
+		{
+			primaryTrees.Clear();
+		}
+
+		lock (secondaryLock)
+		{
+			secondaryTrees.Clear();
+		}
+
+		lock (tertiaryLock)
+		{
+			tertiaryTrees.Clear();
+		}
 	}
 }
