@@ -404,8 +404,13 @@ internal class PropertyCollection : CalroZo.Sdk.Properties.IPropertyCollection
 
         switch (type)
         {
-            // Position returns null without a log line, so ReadProperties simply leaves it out.
+            // Position is read past, its flag byte telling which parts follow as the SDK's position
+            // property reads them, and returns null without a log line, so ReadProperties simply
+            // leaves it out.
             case DdoPropertyTypes.Position:
+                byte flags = reader.ReadByte();
+                reader.ReadBytes(((flags & 0x41) == 0x01 ? 1 : 0) + ((flags & 0x02) != 0 ? 2 : 0) + ((flags & 0x04) != 0 ? 2 : 0) +
+                    ((flags & 0x08) != 0 ? 2 : 0) + ((flags & 0x10) != 0 ? 12 : 0) + ((flags & 0x20) != 0 ? 16 : 0));
                 return null;
             case DdoPropertyTypes.Array:
                 return new global::줐.DataPropertyArray(reader, id);
