@@ -2,7 +2,7 @@
 // can't be had here: this is a small loopback HTTP server that answers GET requests with the files of a folder,
 // path-style like the bucket (/<bucket>/<key> is <folder>/<bucket>/<key>); anything else is 404.
 // The patcher keeps its pinned host in its https:// URLs and reaches this server as its proxy: a CONNECT request
-// gets TLS with a certificate for the asked host, self-signed by this server and written to CertificatePath, which
+// gets TLS with a certificate for the pinned bucket host, self-signed by this server and written to CertificatePath, which
 // the patcher trusts through SSL_CERT_FILE:
 //   dotnet run --project stubs/plugin-bucket -- <folder> 8099
 //   https_proxy=http://127.0.0.1:8099 SSL_CERT_FILE=<printed path> dotnet run --project 007_DHPluginPatcher -- <root>/plugins/ <framework version>
